@@ -502,7 +502,7 @@ namespace ElleDex
         }
         #endregion
 
-        private static string key = "YOUR_ENCRYPTION_KEY";
+        internal static string key = "YOUR_ENCRYPTION_KEY";
 
         public static string Encrypt(string toEncrypt, bool useHashing)
         {

@@ -1,4 +1,5 @@
 using System;
+using Microsoft.ApplicationBlocks.Data;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
@@ -41,20 +42,20 @@ namespace ElleDex
                 // bracket still forms a valid three-part name.
                 string sDb = QuoteDbName(BusinessLayer.str_Database);
 
-                iLicence = Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.Licence"));
-                iUserPrivileges = Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.User_Privileges"));
-                iImport = Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.Import_Config"));
-                iAttach = Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.Attach_Config"));
-                iDrillDown = Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.Drilldown_Config"));
-                iMapping_Comms = Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.Tbl_Mapping WHERE (TargetTableName = 'Comms')"));
-                iMapping_Comm_type = Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.Tbl_Mapping WHERE (TargetTableName = 'CommType')"));
-                iMapping_Campaigns = Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.Tbl_Mapping WHERE (TargetTableName = 'Campaigns')"));
+                iLicence = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.Licence"));
+                iUserPrivileges = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.User_Privileges"));
+                iImport = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.Import_Config"));
+                iAttach = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.Attach_Config"));
+                iDrillDown = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.Drilldown_Config"));
+                iMapping_Comms = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.Tbl_Mapping WHERE (TargetTableName = 'Comms')"));
+                iMapping_Comm_type = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.Tbl_Mapping WHERE (TargetTableName = 'CommType')"));
+                iMapping_Campaigns = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.Tbl_Mapping WHERE (TargetTableName = 'Campaigns')"));
                 // These two counts test only whether an object with this name exists in
                 // sysobjects, not whether it holds rows.
-                iTable_Segmentation = Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + "..sysobjects where name = 'Segmentation'"));
-                iTable_MR_Segmentation = Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + "..sysobjects where name = 'MR_Segmentation'"));
-                iMapping_Segmentation = Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.Tbl_Mapping WHERE (TargetTableName ='Segmentation')"));
-                iMapping_MR_Segmentation = Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.Tbl_Mapping WHERE (TargetTableName ='MR_Segmentation')"));
+                iTable_Segmentation = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + "..sysobjects where name = 'Segmentation'"));
+                iTable_MR_Segmentation = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + "..sysobjects where name = 'MR_Segmentation'"));
+                iMapping_Segmentation = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.Tbl_Mapping WHERE (TargetTableName ='Segmentation')"));
+                iMapping_MR_Segmentation = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + sDb + ".dbo.Tbl_Mapping WHERE (TargetTableName ='MR_Segmentation')"));
 
                 // The setup counts as complete only when every table below is non-empty and the
                 // mappings reach their minimum counts: at least 10 Comms, 2 CommType, 2 Campaigns,
@@ -198,7 +199,7 @@ namespace ElleDex
                             // db_id returns NULL when no database of that name is attached. The
                             // result is folded into a bit, 1 meaning attached, so the next step
                             // offers to attach only when it is not.
-                            bool bflag = Convert.ToBoolean(ExecuteScalar(con, CommandType.Text, "DECLARE @b bit IF db_id('" + dbname.Replace("'", "''") + "') IS NOT NULL  SET @b = 1 ELSE SET @b = 0 SELECT @b"));
+                            bool bflag = Convert.ToBoolean(SqlHelper.ExecuteScalar(con, CommandType.Text, "DECLARE @b bit IF db_id('" + dbname.Replace("'", "''") + "') IS NOT NULL  SET @b = 1 ELSE SET @b = 0 SELECT @b"));
 
                             if (!bflag && MessageBox.Show("Would you like to attach the existing database to the SQL Server?", "Message", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.No)
                             {
@@ -216,10 +217,10 @@ namespace ElleDex
                         // because SQL Server holds attached data and log files open. Deleting
                         // while they are still attached would fail.
                         strm = "USE [master] EXEC master.dbo.sp_detach_db @dbname = N'ElleDex_SampleData', @keepfulltextindexfile = N'true'";
-                        ExecuteNonQuery(con, CommandType.Text, strm);
+                        SqlHelper.ExecuteNonQuery(con, CommandType.Text, strm);
 
                         strm = "USE [master] EXEC master.dbo.sp_detach_db @dbname = N'ElleDex_Trial', @keepfulltextindexfile = N'true'";
-                        ExecuteNonQuery(con, CommandType.Text, strm);
+                        SqlHelper.ExecuteNonQuery(con, CommandType.Text, strm);
 
                         File.Delete(target + "\\ElleDex_SampleData.mdf");
                         File.Delete(target + "\\ElleDex_SampleData_Log.ldf");
@@ -322,7 +323,7 @@ namespace ElleDex
                 servername += "exec @rc = master.dbo.xp_instance_regread N'HKEY_LOCAL_MACHINE',N'Software\\Microsoft\\MSSQLServer\\Setup',N'SQLDataRoot', ";
                 servername += "@dir output, 'no_output' select @dir = @dir + N'\\Data' end SELECT @dir";
 
-                str = Convert.ToString(ExecuteScalar(con, CommandType.Text, servername));
+                str = Convert.ToString(SqlHelper.ExecuteScalar(con, CommandType.Text, servername));
 
                 DirectoryInfo dbs = new DirectoryInfo(Application.StartupPath.ToString() + "\\SampleData\\Databases\\");
                 DirectoryInfo dbd = new DirectoryInfo(str);
@@ -330,62 +331,62 @@ namespace ElleDex
                 CopyFile(dbs, dbd);
 
                 string datacollate = "";
-                datacollate = Convert.ToString(ExecuteScalar(con, CommandType.Text, "SELECT CONVERT(sysname, SERVERPROPERTY('collation'))"));
+                datacollate = Convert.ToString(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT CONVERT(sysname, SERVERPROPERTY('collation'))"));
 
                 // FOR ATTACH with only the primary file lets SQL Server locate the log file named
                 // inside the mdf. The files must already be copied into this folder by CopyFile.
-                ExecuteNonQuery(con, CommandType.Text, "CREATE DATABASE Elledex_SampleData ON PRIMARY (FILENAME = '" + str.Replace("'", "''") + "\\ElleDex_SampleData.mdf') FOR ATTACH");
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "CREATE DATABASE Elledex_SampleData ON PRIMARY (FILENAME = '" + str.Replace("'", "''") + "\\ElleDex_SampleData.mdf') FOR ATTACH");
                 // Each attached database is given the server's collation, so comparisons between
                 // it and the configuration database do not hit collation conflicts.
-                ExecuteNonQuery(con, CommandType.Text, "ALTER DATABASE ElleDex_SampleData COLLATE " + datacollate);
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "ALTER DATABASE ElleDex_SampleData COLLATE " + datacollate);
 
-                ExecuteNonQuery(con, CommandType.Text, "CREATE DATABASE Elledex_Trial ON PRIMARY (FILENAME = '" + str.Replace("'", "''") + "\\ElleDex_Trial.mdf') FOR ATTACH");
-                ExecuteNonQuery(con, CommandType.Text, "ALTER DATABASE ElleDex_Trial COLLATE " + datacollate);
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "CREATE DATABASE Elledex_Trial ON PRIMARY (FILENAME = '" + str.Replace("'", "''") + "\\ElleDex_Trial.mdf') FOR ATTACH");
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "ALTER DATABASE ElleDex_Trial COLLATE " + datacollate);
 
                 string sDb = QuoteDbName(BusinessLayer.str_Database);
                 // These copy the licence, access rights and users from the configured database
                 // into the trial copy. INSERT ... SELECT * only works when both tables have the
                 // same column layout and order.
-                ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.Licence SELECT * FROM " + sDb + ".dbo.Licence");
-                ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.AccessRights SELECT * FROM " + sDb + ".dbo.AccessRights");
-                ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.User_Privileges SELECT * FROM " + sDb + ".dbo.User_Privileges");
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.Licence SELECT * FROM " + sDb + ".dbo.Licence");
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.AccessRights SELECT * FROM " + sDb + ".dbo.AccessRights");
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.User_Privileges SELECT * FROM " + sDb + ".dbo.User_Privileges");
 
                 // ExecuteScalar returns only the first row, so when there are several users every
                 // row below is renamed to this one name. If the table is empty, Convert turns null
                 // into an empty string.
-                string sUser = Convert.ToString(ExecuteScalar(con, CommandType.Text, "SELECT UserName FROM ElleDex_Trial.dbo.User_Privileges"));
+                string sUser = Convert.ToString(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT UserName FROM ElleDex_Trial.dbo.User_Privileges"));
                 string sUserSql = sUser.Replace("'", "''");
                 string sServerSql = (BusinessLayer.str_Server ?? "").Replace("'", "''");
 
                 str = "UPDATE ElleDex_Trial.dbo.AccessRights SET UserName = '" + sUserSql + "' ";
-                ExecuteNonQuery(con, CommandType.Text, str);
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, str);
 
                 str = "UPDATE ElleDex_Trial.dbo.SavedExtractions SET CurrentUser = '" + sUserSql + "' ";
-                ExecuteNonQuery(con, CommandType.Text, str);
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, str);
 
                 // Field1 is set to the encrypted processor ID of this machine, which ties the
                 // trial user rows to the current computer.
-                str = "UPDATE ElleDex_Trial.dbo.User_Privileges SET UserName = '" + sUserSql + "', Field1 = '" + Encrypt(GetProcessorID(), true) + "'";
-                ExecuteNonQuery(con, CommandType.Text, str);
+                str = "UPDATE ElleDex_Trial.dbo.User_Privileges SET UserName = '" + sUserSql + "', Field1 = '" + BusinessLayer.Encrypt(frmNav.GetProcessorID(), true) + "'";
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, str);
 
                 // The rows for the two sample databases are redirected to the current server, so
                 // the trial configuration points at the instance they were just attached to.
                 str = "UPDATE ElleDex_Trial.dbo.Attach_Config SET Servers = '" + sServerSql + "' WHERE ((Databases = 'ElleDex_Trial') OR (Databases = 'ElleDex_SampleData')) ";
-                ExecuteNonQuery(con, CommandType.Text, str);
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, str);
 
                 str = "UPDATE ElleDex_Trial.dbo.Drilldown_Config SET Servers = '" + sServerSql + "' WHERE ((FlatTable_Database = 'ElleDex_Trial') OR (FlatTable_Database = 'ElleDex_SampleData')) ";
-                ExecuteNonQuery(con, CommandType.Text, str);
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, str);
 
                 str = "UPDATE ElleDex_Trial.dbo.tbl_DataRefresh SET SourceServer = '" + sServerSql + "' WHERE ((SourceDB = 'ElleDex_Trial') OR (SourceDB = 'ElleDex_SampleData')) ";
-                ExecuteNonQuery(con, CommandType.Text, str);
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, str);
 
                 str = "UPDATE ElleDex_Trial.dbo.tbl_Mapping SET SourceServer = '" + sServerSql + "', TargetServer = '" + sServerSql + "'  WHERE ((SourceDatabasename = 'ElleDex_Trial') OR (SourceDatabasename = 'ElleDex_SampleData')) ";
-                ExecuteNonQuery(con, CommandType.Text, str);
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, str);
 
                 // The saved SQL password is stored encrypted for both source and target on the
                 // sample mappings.
-                str = "UPDATE ElleDex_Trial.dbo.tbl_Mapping SET SourcePassword = '" + Encrypt(BusinessLayer.str_Password, true) + "', TargetPassword = '" + Encrypt(BusinessLayer.str_Password, true) + "'  WHERE ((SourceDatabasename = 'ElleDex_Trial') OR (SourceDatabasename = 'ElleDex_SampleData')) ";
-                ExecuteNonQuery(con, CommandType.Text, str);
+                str = "UPDATE ElleDex_Trial.dbo.tbl_Mapping SET SourcePassword = '" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', TargetPassword = '" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "'  WHERE ((SourceDatabasename = 'ElleDex_Trial') OR (SourceDatabasename = 'ElleDex_SampleData')) ";
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, str);
 
             }
 
@@ -536,11 +537,11 @@ namespace ElleDex
             // The temporary tables are read on the shared connection, so they must have been
             // created earlier on that same session. If any check table has rows, the user is
             // warned but setup still finishes.
-            if (Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM #NoRecords")) > 0 ||
-                Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM #NoSegCode")) > 0 ||
-                Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM #NoSegRecords")) > 0 ||
-                Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM #NonNumericData")) > 0 ||
-                Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM #NonDateData")) > 0)
+            if (Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM #NoRecords")) > 0 ||
+                Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM #NoSegCode")) > 0 ||
+                Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM #NoSegRecords")) > 0 ||
+                Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM #NonNumericData")) > 0 ||
+                Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM #NonDateData")) > 0)
             {
                 MessageBox.Show("Basic tests have shown that there are  invalid data for selection purposes in your database. Please address these issues otherwise users may experience inconsistent results." + "\r\n" + "Please refer to the Knowledge Base on our web site for further information.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -588,7 +589,7 @@ namespace ElleDex
             if (cmb_ADServer.Text.Trim() == "" || cmb_ADDbase.Text.Trim() == "")
                 return;
 
-            var sData = bl_Get_Tables(cmb_ADServer.Text.Trim(), cmb_ADDbase.Text.Trim());
+            var sData = DbLayer.dl_GetTables(cmb_ADServer.Text.Trim(), cmb_ADDbase.Text.Trim());
             var arData = new string[sData.Length];
             // The comma-separated list of table names becomes the combo box source. An empty
             // string gives one empty entry.
@@ -614,7 +615,7 @@ namespace ElleDex
             if (cmb_DDServer.Text.Trim() == "" || cmb_DDDatabase.Text.Trim() == "")
                 return;
 
-            var sData = bl_Get_Tables(cmb_DDServer.Text.Trim(), cmb_DDDatabase.Text.Trim());
+            var sData = DbLayer.dl_GetTables(cmb_DDServer.Text.Trim(), cmb_DDDatabase.Text.Trim());
             var arData = new string[sData.Length];
             arData = sData.Split(',');
             cmb_DDTable.DataSource = arData.Clone();
@@ -656,7 +657,7 @@ namespace ElleDex
 
             try
             {
-                sData = bl_Get_Tables(cmb_MR_Seg_MapServer.Text.Trim(), cmb_MapDBName.Text.Trim());
+                sData = DbLayer.dl_GetTables(cmb_MR_Seg_MapServer.Text.Trim(), cmb_MapDBName.Text.Trim());
                 arData = new string[sData.Length];
                 arData = sData.Split(',');
                 cmb_Map_SegTable.DataSource = arData.Clone();
@@ -679,7 +680,7 @@ namespace ElleDex
 
             try
             {
-                sData = bl_Get_Tables(cmb_MR_Seg_MapServer.Text.Trim(), cmb_Mr_Seg_MapDBName.Text.Trim());
+                sData = DbLayer.dl_GetTables(cmb_MR_Seg_MapServer.Text.Trim(), cmb_Mr_Seg_MapDBName.Text.Trim());
                 arData = new string[sData.Length];
                 arData = sData.Split(',');
                 cmb_Map_MRSegTable.DataSource = arData.Clone();
@@ -729,7 +730,7 @@ namespace ElleDex
                 Wst = Wst.Substring(0, Wst.Length - 5);
             }
 
-            SqlDataReader exist = ExecuteReader(con, CommandType.Text, "Select * from " + QuoteDbName(BusinessLayer.str_Database) + ".dbo.DrillDown_Config where " + Wst);
+            SqlDataReader exist = SqlHelper.ExecuteReader(con, CommandType.Text, "Select * from " + QuoteDbName(BusinessLayer.str_Database) + ".dbo.DrillDown_Config where " + Wst);
 
             if (exist.HasRows)
             {
@@ -742,7 +743,7 @@ namespace ElleDex
                 exist.Close();
                 // An existing configuration for the table is deleted and then written again by
                 // UpdateDrillDownConfig, so each table has at most one set of rows.
-                ExecuteNonQuery(con, CommandType.Text, "Delete from " + QuoteDbName(BusinessLayer.str_Database) + ".dbo.DrillDown_Config where " + Wst);
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "Delete from " + QuoteDbName(BusinessLayer.str_Database) + ".dbo.DrillDown_Config where " + Wst);
             }
             exist.Close();
 
@@ -750,7 +751,7 @@ namespace ElleDex
             {
                 // Remote servers need a linked server before their tables can be queried through
                 // this connection.
-                bl_AddLinkedServer(cmb_DDServer.Text.Trim());
+                DbLayer.dl_AddLinkedServer(cmb_DDServer.Text.Trim());
             }
 
             UpdateDrillDownConfig(cmb_DDServer.Text, cmb_DDDatabase.Text, cmb_DDTable.Text, cmb_DDColumn.Text);

@@ -1,4 +1,5 @@
 using System;
+using Microsoft.ApplicationBlocks.Data;
 using System.Data;
 using System.Linq;
 using System.Text;
@@ -82,7 +83,7 @@ namespace ElleDex
             strSQL += @"FlatTable_Name = '" + SqlText(strTable) + @"'
                                                 AND FlatTable_Column = '" + SqlText(strColName) + @"'
                                                 AND FlatTable_Database = '" + SqlText(strServer) + @"'";
-            ExecuteNonQuery(con, System.Data.CommandType.Text, strSQL);
+            SqlHelper.ExecuteNonQuery(con, System.Data.CommandType.Text, strSQL);
         }
 
         void dgv_DrillDown_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
@@ -152,7 +153,7 @@ namespace ElleDex
             strTblAlias = "";
             // Looks for existing Attach_Config rows for the same server, database and table, so
             // the table is not added twice.
-            rd = ExecuteReader(con, CommandType.Text, @"Select * from " + BusinessLayer.str_Database + @".dbo.Attach_Config where " + strSQL);
+            rd = SqlHelper.ExecuteReader(con, CommandType.Text, @"Select * from " + BusinessLayer.str_Database + @".dbo.Attach_Config where " + strSQL);
             if (rd.HasRows)
             {
                 rd.Read();
@@ -168,13 +169,13 @@ namespace ElleDex
                 }
                 rd.Close();
                 //Delete records from Tables start
-                ExecuteNonQuery(con, CommandType.Text, @"Delete from " + BusinessLayer.str_Database + @".dbo.Attach_Config where " + strSQL);
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, @"Delete from " + BusinessLayer.str_Database + @".dbo.Attach_Config where " + strSQL);
                 //Delete records from Tables end
                 if (txt_ADTblAlias.Text.Trim().ToUpper() != strTblAlias)
                 {
                     // When the table is re-added under a different alias, rows still filed under
                     // the old alias are removed as well.
-                    ExecuteNonQuery(con, CommandType.Text, @"Delete from " + BusinessLayer.str_Database + @".dbo.Attach_Config where (DbTbl_Alias ='" + SqlText(strTblAlias) + @"')");
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, @"Delete from " + BusinessLayer.str_Database + @".dbo.Attach_Config where (DbTbl_Alias ='" + SqlText(strTblAlias) + @"')");
                 }
             }
             rd.Close();
@@ -182,7 +183,7 @@ namespace ElleDex
             //If table is a remote table link to it from the Server
             if (!cmb_ADServer.Text.Trim().ToUpper().StartsWith("(LOCAL)") && cmb_ADServer.Text.Trim().ToUpper() != str_LocalServer)
             {
-                bl_AddLinkedServer(cmb_ADServer.Text.Trim());
+                DbLayer.dl_AddLinkedServer(cmb_ADServer.Text.Trim());
             }
 
             // The trimmed alias is kept here so the new grid row can be found after the input
@@ -263,7 +264,7 @@ namespace ElleDex
                                 SET Col_Alias = '" + SqlText(strColAlias) + @"' WHERE ";
             strSQLUpdate += @"DbTbl_Alias = '" + SqlText(strTblAlias) + @"'
                 AND Col_Name = '" + SqlText(strColName) + @"'";
-            ExecuteNonQuery(con, CommandType.Text, strSQLUpdate);
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, strSQLUpdate);
         }
 
         void dgv_ADetails_KeyDown(object sender, KeyEventArgs e)
@@ -285,7 +286,7 @@ namespace ElleDex
                         {
                             string strCol = dgv_ADetails[0, x].Value.ToString().Trim();
                             strSQLAll = @"Delete from " + BusinessLayer.str_Database + @".dbo.Attach_Config where DbTbl_Alias='" + SqlText(strTblAlias) + @"' and Col_Name='" + SqlText(strCol) + @"'";
-                            ExecuteNonQuery(con, CommandType.Text, strSQLAll);
+                            SqlHelper.ExecuteNonQuery(con, CommandType.Text, strSQLAll);
                         }
                     }
 
@@ -293,7 +294,7 @@ namespace ElleDex
                     strSQLAll = @"Select [Col_Name], Col_Alias from " + BusinessLayer.str_Database + @".dbo.Attach_Config where (DbTbl_Alias ='" + SqlText(strTblAlias) + @"') ORDER BY [Col_Name]";
                     // Reloads the grid from the database, so it shows only the rows that remain
                     // after the deletes.
-                    dgv_ADetails.DataSource = ExecuteDataset(con, CommandType.Text, strSQLAll).Tables[0];
+                    dgv_ADetails.DataSource = SqlHelper.ExecuteDataset(con, CommandType.Text, strSQLAll).Tables[0];
                 }
                 else
                 {

@@ -1,4 +1,5 @@
 using System;
+using Microsoft.ApplicationBlocks.Data;
 using System.Data;
 using Microsoft.VisualBasic;
 using System.Data.SqlClient;
@@ -80,14 +81,14 @@ namespace ElleDex {
             // The date is written as dd/MM/yyyy with the current culture's separator. For example,
             // 5 March 2024 becomes "05/03/2024" when the culture uses "/" as the date separator.
             str_to_encrypt = "Licence Key: " + txt_LicenceKey.Text + " Installation Date: " + DateTime.Now.ToString("dd/MM/yyyy") + " ServerName: ";
-            str_to_encrypt = str_to_encrypt + GetServerName() + " DatabaseName: " + GetDatabaseName() + " ProcessorID: " + GetProcessorID();
+            str_to_encrypt = str_to_encrypt + GetServerName() + " DatabaseName: " + GetDatabaseName() + " ProcessorID: " + frmNav.GetProcessorID();
             str_to_encrypt = str_to_encrypt + " Current Activation Key: " + txt_ActivationKey.Text + " Expiry Date: " + txt_ExpiryDate.Text + " NoOfLicences: " + txt_NoOfUsers.Text;
             str_to_encrypt = str_to_encrypt + " Organisation: " + txt_Organisation.Text + " eMail: " + txt_EMail.Text;
             str_to_encrypt = str_to_encrypt + " Required Licences: " + txt_RequiredLicences.Text + " Required Period: " + txt_RequiredPeriod.Text;
             // Dashes are removed from the whole text before it is encrypted, including those in
             // the licence key, the activation key and the typed fields. The second argument is
             // passed to Encrypt exactly as it stands.
-            str_to_encrypt = Encrypt(str_to_encrypt.Replace("-",""),true);
+            str_to_encrypt = BusinessLayer.Encrypt(str_to_encrypt.Replace("-",""),true);
             msg_sub = "ElleDex Activation Code Renewal Required";
             msg_body = "Your Licence Renewal/Modification requirements have been sent successfully." + Environment.NewLine + "If payment to extend is required you will be contacted." + Environment.NewLine + "You should get your Activation Code within 24 hrs of payment/authorisation.";
             msg_body = msg_body + Environment.NewLine + "When received please ACTIVATE from the Configuration module for the new details to be applied";
@@ -138,7 +139,7 @@ namespace ElleDex {
             if (bl_ImpServer) {
                 string[] arr;
                 string val = "";
-                val = bl_Get_Tables(cmb_ImpServer.Text.Trim(), cmb_ImpDatabase.Text.Trim());
+                val = DbLayer.dl_GetTables(cmb_ImpServer.Text.Trim(), cmb_ImpDatabase.Text.Trim());
                 // This array is replaced straight away by the result of Split. A table-name string
                 // with no commas gives a single item, and an empty string gives one empty item.
                 arr = new string[val.Length];
@@ -338,72 +339,72 @@ namespace ElleDex {
             // already exists. This relies on every call using the same connection "con", because
             // #tables are private to the session that made them.
             str_SQL = "IF OBJECT_ID (N'Tempdb.dbo.#NoRecords',N'U') IS NOT NULL DROP table #NoRecords";
-            ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
+            SqlHelper.ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
 
             str_SQL = "IF OBJECT_ID (N'Tempdb.dbo.#NoSegCode',N'U') IS NOT NULL DROP table #NoSegCode";
-            ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
+            SqlHelper.ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
 
             str_SQL = "IF OBJECT_ID (N'Tempdb.dbo.#ValueCodes',N'U') IS NOT NULL DROP table #ValueCodes";
-            ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
+            SqlHelper.ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
 
             str_SQL = "IF OBJECT_ID (N'Tempdb.dbo.#NoSegRecords',N'U') IS NOT NULL DROP table #NoSegRecords";
-            ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
+            SqlHelper.ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
 
             str_SQL = "IF OBJECT_ID (N'Tempdb.dbo.#NumericValueCodes',N'U') IS NOT NULL DROP table #NumericValueCodes";
-            ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
+            SqlHelper.ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
 
             str_SQL = "IF OBJECT_ID (N'Tempdb.dbo.#DateValueCodes',N'U') IS NOT NULL DROP table #DateValueCodes";
-            ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
+            SqlHelper.ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
 
             str_SQL = "IF OBJECT_ID (N'Tempdb.dbo.#NonNumericData',N'U') IS NOT NULL DROP table #NonNumericData";
-            ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
+            SqlHelper.ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
 
             str_SQL = "IF OBJECT_ID (N'Tempdb.dbo.#NonDateData',N'U') IS NOT NULL DROP table #NonDateData";
-            ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
+            SqlHelper.ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
 
             // Only the first Import_Config row is used, and TOP 1 has no ORDER BY. If there are
             // several rows, the database, table and column read here may not come from the same
             // row.
             str_SQL = "SELECT TOP 1 ImpDbase FROM " + BusinessLayer.str_Database + ".dbo.Import_Config";
-            string BT_Dbase = Convert.ToString(ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
+            string BT_Dbase = Convert.ToString(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
 
             str_SQL = "SELECT TOP 1 ImpTable FROM " + BusinessLayer.str_Database + ".dbo.Import_Config";
-            string BT_Table = Convert.ToString(ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
+            string BT_Table = Convert.ToString(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
 
             str_SQL = "SELECT TOP 1 ImpCol FROM " + BusinessLayer.str_Database + ".dbo.Import_Config";
-            string BT_Col = Convert.ToString(ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
+            string BT_Col = Convert.ToString(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
 
             // The GROUP BY collapses duplicate mapping rows. ExecuteScalar then takes only the
             // first value, so a second distinct source database would be ignored. If there are no
             // rows, Convert.ToString yields an empty string, and the later SQL fails inside the
             // try block.
             str_SQL = "SELECT SourceDatabasename FROM " + BusinessLayer.str_Database + ".dbo.tbl_Mapping WHERE TargetDatabasename = '" + BusinessLayer.str_Database + "' AND TargetTableName = 'MR_Segmentation' GROUP BY SourceDatabasename";
-            string MR_Dbase = Convert.ToString(ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
+            string MR_Dbase = Convert.ToString(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
             str_SQL = "SELECT SourceTableName FROM " + BusinessLayer.str_Database + ".dbo.tbl_Mapping WHERE TargetTableName = 'MR_Segmentation' GROUP BY SourceTableName";
-            string MR_Table = Convert.ToString(ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
+            string MR_Table = Convert.ToString(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
 
             str_SQL = "SELECT SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.tbl_Mapping WHERE TargetTableName = 'MR_Segmentation' AND TargetColumnName = 'AR_URN'";
-            string MR_URN = Convert.ToString(ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
+            string MR_URN = Convert.ToString(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
             str_SQL = "SELECT SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.tbl_Mapping WHERE TargetTableName = 'MR_Segmentation' AND TargetColumnName = 'Code'";
-            string MR_Code = Convert.ToString(ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
+            string MR_Code = Convert.ToString(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
             str_SQL = "SELECT SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.tbl_Mapping WHERE TargetTableName = 'MR_Segmentation' AND TargetColumnName = 'Data'";
-            string MR_Data = Convert.ToString(ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
+            string MR_Data = Convert.ToString(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
 
             str_SQL = "SELECT SourceTableName FROM " + BusinessLayer.str_Database + ".dbo.tbl_Mapping WHERE TargetTableName = 'MR_Segmentation' GROUP BY SourceTableName";
 
             str_SQL = "SELECT SourceDatabasename FROM " + BusinessLayer.str_Database + ".dbo.tbl_Mapping WHERE TargetDatabasename = '" + BusinessLayer.str_Database + "' AND TargetTableName = 'Segmentation' GROUP BY SourceDatabasename";
-            string SEG_Dbase = Convert.ToString(ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
+            string SEG_Dbase = Convert.ToString(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
             str_SQL = "SELECT SourceTableName FROM " + BusinessLayer.str_Database + ".dbo.tbl_Mapping WHERE TargetTableName = 'Segmentation' GROUP BY SourceTableName";
-            string SEG_Table = Convert.ToString(ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
+            string SEG_Table = Convert.ToString(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
 
             str_SQL = "SELECT SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.tbl_Mapping WHERE TargetTableName = 'Segmentation' AND TargetColumnName = 'Category'";
-            string SEG_Cat = Convert.ToString(ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
+            string SEG_Cat = Convert.ToString(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
             str_SQL = "SELECT SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.tbl_Mapping WHERE TargetTableName = 'Segmentation' AND TargetColumnName = 'Code'";
-            string SEG_Code = Convert.ToString(ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
+            string SEG_Code = Convert.ToString(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
             str_SQL = "SELECT SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.tbl_Mapping WHERE TargetTableName = 'Segmentation' AND TargetColumnName = 'Description'";
-            string SEG_Desc = Convert.ToString(ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
+            string SEG_Desc = Convert.ToString(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
             str_SQL = "SELECT SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.tbl_Mapping WHERE TargetTableName = 'Segmentation' AND TargetColumnName = 'ValueType'";
-            string SEG_Type = Convert.ToString(ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
+            string SEG_Type = Convert.ToString(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
 
             try {
 
@@ -412,20 +413,20 @@ namespace ElleDex {
                 str_SQL = str_SQL + MR_Dbase + "." + MR_Table + " As MR  LEFT OUTER JOIN ";
                 str_SQL = str_SQL + BT_Dbase + "." + BT_Table + " As BT ON MR." + MR_URN + " = BT." + BT_Col;
                 str_SQL = str_SQL + " WHERE (BT." + BT_Col + " IS NULL)";
-                ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
+                SqlHelper.ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
                 //Return all MR_Seg Records not corresponding to valuecode on Segmentation Table
                 str_SQL = "SELECT MR." + MR_Code + " INTO #NoSegCode FROM ";
                 str_SQL = str_SQL + MR_Dbase + "." + MR_Table + " As MR  LEFT OUTER JOIN ";
                 str_SQL = str_SQL + SEG_Dbase + "." + SEG_Table + " As SEG ON MR." + MR_Code + " = SEG." + SEG_Code;
                 str_SQL = str_SQL + " WHERE (SEG." + SEG_Code + " IS NULL)";
-                ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
+                SqlHelper.ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
                 //Return behaviour Records with no SEGMENTS
                 str_SQL = "SELECT BT.* INTO #NoSegRecords FROM ";
                 str_SQL = str_SQL + SEG_Dbase + "." + SEG_Table + " As SEG INNER JOIN ";
                 str_SQL = str_SQL + MR_Dbase + "." + MR_Table + " AS MR ON SEG." + SEG_Code + " = MR." + MR_Code + " RIGHT OUTER JOIN ";
                 str_SQL = str_SQL + BT_Dbase + "." + BT_Table + " AS BT ON MR." + MR_URN + " = BT." + BT_Col;
                 str_SQL = str_SQL + " WHERE (MR." + MR_URN + " IS NULL)";
-                ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
+                SqlHelper.ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
 
                 // Only codes that join to a Segmentation row with a non-null type other than 'bit'
                 // are carried forward. Bit-typed and untyped codes are therefore never checked as
@@ -434,19 +435,19 @@ namespace ElleDex {
                 str_SQL = str_SQL + MR_Dbase + "." + MR_Table + " As MR INNER JOIN ";
                 str_SQL = str_SQL + SEG_Dbase + "." + SEG_Table + " As SEG ON MR." + MR_Code + " = SEG." + SEG_Code;
                 str_SQL = str_SQL + " WHERE ((NOT (SEG." + SEG_Type + " IS NULL)) AND (NOT (SEG." + SEG_Type + " = 'bit')))";
-                ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
+                SqlHelper.ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
 
                 //Return all numeric valuecode Records
                 str_SQL = "SELECT " + MR_URN + ", " + MR_Code + ", " + MR_Data + ", " + SEG_Type + " INTO #NumericValueCodes FROM #ValueCodes WHERE ";
                 str_SQL = str_SQL + "(" + SEG_Type + " = N'int') OR (" + SEG_Type + " = N'bigint') OR (" + SEG_Type + " = N'tinyint') OR (" + SEG_Type + " = N'decimal') OR ";
                 str_SQL = str_SQL + "(" + SEG_Type + " = N'numeric') OR (" + SEG_Type + " = N'money') OR (" + SEG_Type + " = N'smallmoney') OR (" + SEG_Type + " = N'float') OR ";
                 str_SQL = str_SQL + "(" + SEG_Type + " = N'smallmoney') OR (" + SEG_Type + " = N'real')";
-                ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
+                SqlHelper.ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
 
                 //Return all datetime valuecode Records
                 str_SQL = "SELECT " + MR_URN + ", " + MR_Code + ", " + MR_Data + ", " + SEG_Type + " INTO #DateValueCodes FROM #ValueCodes WHERE ";
                 str_SQL = str_SQL + "(" + SEG_Type + " = N'datetime') OR (" + SEG_Type + " = N'smalldatetime')";
-                ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
+                SqlHelper.ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
                 //Numeric code
                 str_SQL = "SELECT NVC." + MR_URN + ", NVC." + MR_Code + ", SEG." + SEG_Desc + ", NVC." + SEG_Type + ", NVC." + MR_Data + " INTO #NonNumericData ";
                 str_SQL = str_SQL + "FROM  #NumericValueCodes AS NVC INNER JOIN ";
@@ -454,7 +455,7 @@ namespace ElleDex {
                 // ISNUMERIC accepts some strings that will not convert to every numeric type, such
                 // as '$' or '1e5'. Values like that are not counted as invalid here.
                 str_SQL = str_SQL + " NVC." + MR_Code + " = SEG." + SEG_Code + " WHERE (ISNUMERIC(NVC." + MR_Data + ") = 0)";
-                ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
+                SqlHelper.ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
                 //Date code
                 str_SQL = "SELECT DVC." + MR_URN + ", DVC." + MR_Code + ", SEG." + SEG_Desc + ", DVC." + SEG_Type + ", DVC." + MR_Data + " INTO #NonDateData ";
                 str_SQL = str_SQL + "FROM  #DateValueCodes AS DVC INNER JOIN ";
@@ -462,20 +463,20 @@ namespace ElleDex {
                 // ISDATE depends on the session's language and DATEFORMAT settings. For example,
                 // '13/01/2020' is valid under dmy and invalid under mdy.
                 str_SQL = str_SQL + " DVC." + MR_Code + " = SEG." + SEG_Code + " WHERE (ISDATE(DVC." + MR_Data + ") = 0)";
-                ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
+                SqlHelper.ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
                 //Display numeric results
                 string str_Result_NoRecords = "Validation Tests have produced the following results:\r\n";
                 // The counts are read back through the same connection that created the #tables;
                 // on any other session these tables would not exist.
-                int I = Convert.ToInt32(ExecuteScalar(con, System.Data.CommandType.Text, "SELECT COUNT(*) FROM #NoRecords"));
+                int I = Convert.ToInt32(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, "SELECT COUNT(*) FROM #NoRecords"));
                 str_Result_NoRecords = str_Result_NoRecords + "Missing Records: " + BusinessLayer.ConvertToComma(I) + "\r\n";
-                I = Convert.ToInt32(ExecuteScalar(con, System.Data.CommandType.Text, "SELECT COUNT(*) FROM #NoSegCode"));
+                I = Convert.ToInt32(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, "SELECT COUNT(*) FROM #NoSegCode"));
                 str_Result_NoRecords = str_Result_NoRecords + "Missing Segmentation Codes: " + BusinessLayer.ConvertToComma(I) + "\r\n";
-                I = Convert.ToInt32(ExecuteScalar(con, System.Data.CommandType.Text, "SELECT COUNT(*) FROM #NoSegRecords"));
+                I = Convert.ToInt32(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, "SELECT COUNT(*) FROM #NoSegRecords"));
                 str_Result_NoRecords = str_Result_NoRecords + "Records without any Segmentation Codes: " + BusinessLayer.ConvertToComma(I) + "\r\n";
-                I = Convert.ToInt32(ExecuteScalar(con, System.Data.CommandType.Text, "SELECT COUNT(*) FROM #NonNumericData"));
+                I = Convert.ToInt32(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, "SELECT COUNT(*) FROM #NonNumericData"));
                 str_Result_NoRecords = str_Result_NoRecords + "Records with invalid numeric data: " + BusinessLayer.ConvertToComma(I) + "\r\n";
-                I = Convert.ToInt32(ExecuteScalar(con, System.Data.CommandType.Text, "SELECT COUNT(*) FROM #NonDateData"));
+                I = Convert.ToInt32(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, "SELECT COUNT(*) FROM #NonDateData"));
                 str_Result_NoRecords = str_Result_NoRecords + "Records with invalid date data: " + BusinessLayer.ConvertToComma(I) + "\r\n";
                 lb_TestResults.Text = "Data Loaded. Please select from buttons below to view results";
                 MessageBox.Show(str_Result_NoRecords, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -1,4 +1,5 @@
 using System;
+using Microsoft.ApplicationBlocks.Data;
 using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
@@ -22,7 +23,7 @@ namespace ElleDex
             // This counts a local temporary table, which SQL Server keeps only for the session
             // that created it. So con must still be that same open session when the button is
             // clicked.
-            int MissingRecords = Convert.ToInt32(ExecuteScalar(con, System.Data.CommandType.Text, "Select Count(*) From #NoRecords"));
+            int MissingRecords = Convert.ToInt32(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, "Select Count(*) From #NoRecords"));
             lb_TestResults.Text = "Missing Records: " + BusinessLayer.ConvertToComma(MissingRecords);
             if (MissingRecords > 0)
             {
@@ -31,7 +32,7 @@ namespace ElleDex
                 string query = "Select Top 1000 * From #NoRecords";
                 // The grid takes the first table of the returned set. The query returns one result
                 // set, so that table holds the rows.
-                dgv_SegmentedDataValidation.DataSource = ExecuteDataset(con, System.Data.CommandType.Text, query).Tables[0];
+                dgv_SegmentedDataValidation.DataSource = SqlHelper.ExecuteDataset(con, System.Data.CommandType.Text, query).Tables[0];
                 
                 string MessageHeader = "Records Missing";
                 // The table name is read from the text box each time. Changing it after the checks
@@ -61,14 +62,14 @@ namespace ElleDex
         {
             // This reads a temporary table on the same session as the other checks, so it relies
             // on con not having been closed and reopened since the table was built.
-            int MissingSegments = Convert.ToInt32(ExecuteScalar(con, System.Data.CommandType.Text, "Select Count(*) From #NoSegCode"));
+            int MissingSegments = Convert.ToInt32(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, "Select Count(*) From #NoSegCode"));
             lb_TestResults.Text = "Missing Segmentation Codes: " + BusinessLayer.ConvertToComma(MissingSegments);
             if (MissingSegments > 0)
             {
                 // This is capped at 1,000 rows to match the note in the message. The label above
                 // still reports the full count.
                 string query = "Select Top 1000 * From #NoSegCode";
-                dgv_SegmentedDataValidation.DataSource = ExecuteDataset(con, System.Data.CommandType.Text, query).Tables[0];
+                dgv_SegmentedDataValidation.DataSource = SqlHelper.ExecuteDataset(con, System.Data.CommandType.Text, query).Tables[0];
                 
                 string MessageHeader = "Segmentation Code Missing";
                 string MessageText = "The codes displayed have been assigned to records in MR_Segmentation that have no corresponding record in Segmentation. " + Environment.NewLine;
@@ -94,14 +95,14 @@ namespace ElleDex
         {
             // This counts rows in the temporary table on the current session. Zero means every
             // imported record has at least one code.
-            int MissingRecords = Convert.ToInt32(ExecuteScalar(con, System.Data.CommandType.Text, "Select Count(*) From #NoSegRecords"));
+            int MissingRecords = Convert.ToInt32(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, "Select Count(*) From #NoSegRecords"));
             lb_TestResults.Text = "Records without any Segmentation Codes: " + BusinessLayer.ConvertToComma(MissingRecords);
             if (MissingRecords > 0)
             {
                 // As in the other checks, only the first 1,000 rows are loaded, and in no set
                 // order.
                 string query = "Select Top 1000 * From #NoSegRecords";
-                dgv_SegmentedDataValidation.DataSource = ExecuteDataset(con, System.Data.CommandType.Text, query).Tables[0];
+                dgv_SegmentedDataValidation.DataSource = SqlHelper.ExecuteDataset(con, System.Data.CommandType.Text, query).Tables[0];
                 
                 string MessageHeader = "Records without Segmentation Codes";
                 string MessageText = "The records displayed are records in " + txt_ImpTable.Text + " that have no segmentation codes assigned to them. " + Environment.NewLine;
@@ -129,14 +130,14 @@ namespace ElleDex
         {
             // The count comes from a temporary table held by this connection's session. The result
             // of Count(*) is an int, so Convert.ToInt32 keeps its value.
-            int MissingRecords = Convert.ToInt32(ExecuteScalar(con, System.Data.CommandType.Text, "Select Count(*) From #NonNumericData"));
+            int MissingRecords = Convert.ToInt32(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, "Select Count(*) From #NonNumericData"));
             lb_TestResults.Text = "Records with invalid numeric data: " + BusinessLayer.ConvertToComma(MissingRecords);
             if (MissingRecords > 0)
             {
                 // At most 1,000 rows are fetched, so a large failure set doesn't load in full into
                 // the grid.
                 string query = "Select Top 1000 * From #NonNumericData";
-                dgv_SegmentedDataValidation.DataSource = ExecuteDataset(con, System.Data.CommandType.Text, query).Tables[0];
+                dgv_SegmentedDataValidation.DataSource = SqlHelper.ExecuteDataset(con, System.Data.CommandType.Text, query).Tables[0];
                 
                 string MessageHeader = "Records with Invalid Numeric Value Data";
                 string MessageText = "The records displayed are records in MR_Segmentation that have invalid numeric values entered for numeric value codes. " + Environment.NewLine;
@@ -163,13 +164,13 @@ namespace ElleDex
         {
             // The count comes from a temporary table held by this connection's session, like the
             // other checks.
-            int MissingRecords = Convert.ToInt32(ExecuteScalar(con, System.Data.CommandType.Text, "Select Count(*) From #NonDateData"));
+            int MissingRecords = Convert.ToInt32(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, "Select Count(*) From #NonDateData"));
             lb_TestResults.Text = "Records with invalid date data: " + BusinessLayer.ConvertToComma(MissingRecords);
             if (MissingRecords > 0)
             {
                 // The row cap matches the 1,000-record note in the message text.
                 string query = "Select Top 1000 * From #NonDateData";
-                dgv_SegmentedDataValidation.DataSource = ExecuteDataset(con, System.Data.CommandType.Text, query).Tables[0];
+                dgv_SegmentedDataValidation.DataSource = SqlHelper.ExecuteDataset(con, System.Data.CommandType.Text, query).Tables[0];
                 
                 string MessageHeader = "Records with Invalid Date Value Data";
                 string MessageText = "The records displayed are records in MR_Segmentation that have invalid date values entered for date value codes. " + Environment.NewLine;

@@ -1,5 +1,6 @@
 #region Namespace
 using System;
+using Microsoft.ApplicationBlocks.Data;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
@@ -37,7 +38,7 @@ namespace ElleDex
             // Every earlier 'Comms' row is removed before the inserts, so saving again replaces
             // the mapping instead of adding a second set. Display_Comms_MapDetails relies on this
             // to find one value per target column.
-            ExecuteNonQuery(con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping where TargetTableName = 'Comms'"); 
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping where TargetTableName = 'Comms'"); 
             // Each insert below writes one row per target column, ten rows in all: URN, CommDate,
             // CommType, Code, CSC, SourceID, CampaignID, TemplateLocation, TemplateRef and
             // CommNotes. Only the source column and the target column name change between rows.
@@ -49,83 +50,83 @@ namespace ElleDex
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_CommsCol.Text.Trim()) + "', 'URN', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
-            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
             // The inserts run one after another with no enclosing transaction in this method. If
             // one fails partway, the rows already written stay in place after the delete.
-            ExecuteNonQuery(con, CommandType.Text, SQLstr);
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             SQLstr = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
             SQLstr = SQLstr + "SourceServer, TargetServer, SourceDatabasename, SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, ";
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_CommDate.Text.Trim()) + "', 'CommDate', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
-            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
-            ExecuteNonQuery(con, CommandType.Text, SQLstr);
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             SQLstr = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
             SQLstr = SQLstr + "SourceServer, TargetServer, SourceDatabasename, SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, ";
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_CommType.Text.Trim()) + "', 'CommType', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
-            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
-            ExecuteNonQuery(con, CommandType.Text, SQLstr);
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             SQLstr = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
             SQLstr = SQLstr + "SourceServer, TargetServer, SourceDatabasename, SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, ";
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_CommCode.Text.Trim()) + "', 'Code', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
-            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
-            ExecuteNonQuery(con, CommandType.Text, SQLstr);
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             SQLstr = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
             SQLstr = SQLstr + "SourceServer, TargetServer, SourceDatabasename, SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, ";
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_CommCSC.Text.Trim()) + "', 'CSC', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
-            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
-            ExecuteNonQuery(con, CommandType.Text, SQLstr);
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             SQLstr = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
             SQLstr = SQLstr + "SourceServer, TargetServer, SourceDatabasename, SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, ";
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_CommSourceID.Text.Trim()) + "', 'SourceID', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
-            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
-            ExecuteNonQuery(con, CommandType.Text, SQLstr);
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             SQLstr = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
             SQLstr = SQLstr + "SourceServer, TargetServer, SourceDatabasename, SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, ";
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_CommCampaignID.Text.Trim()) + "', 'CampaignID', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
-            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
-            ExecuteNonQuery(con, CommandType.Text, SQLstr);
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             SQLstr = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
             SQLstr = SQLstr + "SourceServer, TargetServer, SourceDatabasename, SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, ";
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_TemplateLocation.Text.Trim()) + "', 'TemplateLocation', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
-            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
-            ExecuteNonQuery(con, CommandType.Text, SQLstr);
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             SQLstr = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
             SQLstr = SQLstr + "SourceServer, TargetServer, SourceDatabasename, SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, ";
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_TemplateRef.Text.Trim()) + "', 'TemplateRef', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
-            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
-            ExecuteNonQuery(con, CommandType.Text, SQLstr);
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             SQLstr = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
             SQLstr = SQLstr + "SourceServer, TargetServer, SourceDatabasename, SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, ";
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_CommNotes.Text.Trim()) + "', 'CommNotes', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
-            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
-            ExecuteNonQuery(con, CommandType.Text, SQLstr);
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             // The fields are read back from the table instead of copied from the combo boxes, so
             // the display shows what was actually stored.
             Display_Comms_MapDetails();
@@ -238,7 +239,7 @@ namespace ElleDex
             SQLstr = "Select SourceServer, SourceDatabaseName, SourceTableName FROM ";
             SQLstr = SQLstr + BusinessLayer.str_Database + ".dbo.Tbl_Mapping WHERE (TargetTableName = 'Comms') GROUP BY SourceServer, ";
             SQLstr = SQLstr + "SourceDatabaseName, SourceTableName";
-            SqlDataReader dr = ExecuteReader(con, CommandType.Text, SQLstr);
+            SqlDataReader dr = SqlHelper.ExecuteReader(con, CommandType.Text, SQLstr);
             // When no mapping has been saved yet there are no rows, and the text boxes keep
             // whatever they held before.
             if (dr.HasRows == true)
@@ -256,7 +257,7 @@ namespace ElleDex
             // This lookup is repeated once per target column. Each one reads only the first
             // matching row; the delete in Save_Comms_Mapping keeps that to a single row.
             SQLstr = SQLstr + "WHERE ((TargetTableName = 'Comms') AND (TargetColumnName = 'URN'))";
-            dr = ExecuteReader(con, CommandType.Text, SQLstr);
+            dr = SqlHelper.ExecuteReader(con, CommandType.Text, SQLstr);
             if (dr.HasRows == true)
             {
                 dr.Read();
@@ -265,7 +266,7 @@ namespace ElleDex
             dr.Close();
             SQLstr = "Select SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping ";
             SQLstr = SQLstr + "WHERE ((TargetTableName = 'Comms') AND (TargetColumnName = 'CommDate'))";
-            dr = ExecuteReader(con, CommandType.Text, SQLstr);
+            dr = SqlHelper.ExecuteReader(con, CommandType.Text, SQLstr);
             if (dr.HasRows == true)
             {
                 dr.Read();
@@ -274,7 +275,7 @@ namespace ElleDex
             dr.Close();
             SQLstr = "Select SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping ";
             SQLstr = SQLstr + "WHERE ((TargetTableName = 'Comms') AND (TargetColumnName = 'CommType'))";
-            dr = ExecuteReader(con, CommandType.Text, SQLstr);
+            dr = SqlHelper.ExecuteReader(con, CommandType.Text, SQLstr);
             if (dr.HasRows == true)
             {
                 dr.Read();
@@ -283,7 +284,7 @@ namespace ElleDex
             dr.Close();
             SQLstr = "Select SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping ";
             SQLstr = SQLstr + "WHERE ((TargetTableName = 'Comms') AND (TargetColumnName = 'Code'))";
-            dr = ExecuteReader(con, CommandType.Text, SQLstr);
+            dr = SqlHelper.ExecuteReader(con, CommandType.Text, SQLstr);
             if (dr.HasRows == true)
             {
                 dr.Read();
@@ -292,7 +293,7 @@ namespace ElleDex
             dr.Close();
             SQLstr = "Select SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping ";
             SQLstr = SQLstr + "WHERE ((TargetTableName = 'Comms') AND (TargetColumnName = 'CSC'))";
-            dr = ExecuteReader(con, CommandType.Text, SQLstr);
+            dr = SqlHelper.ExecuteReader(con, CommandType.Text, SQLstr);
             if (dr.HasRows == true)
             {
                 dr.Read();
@@ -301,7 +302,7 @@ namespace ElleDex
             dr.Close();
             SQLstr = "Select SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping ";
             SQLstr = SQLstr + "WHERE ((TargetTableName = 'Comms') AND (TargetColumnName = 'SourceID'))";
-            dr = ExecuteReader(con, CommandType.Text, SQLstr);
+            dr = SqlHelper.ExecuteReader(con, CommandType.Text, SQLstr);
             if (dr.HasRows == true)
             {
                 dr.Read();
@@ -310,7 +311,7 @@ namespace ElleDex
             dr.Close();
             SQLstr = "Select SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping ";
             SQLstr = SQLstr + "WHERE ((TargetTableName = 'Comms') AND (TargetColumnName = 'CampaignID'))";
-            dr = ExecuteReader(con, CommandType.Text, SQLstr);
+            dr = SqlHelper.ExecuteReader(con, CommandType.Text, SQLstr);
             if (dr.HasRows == true)
             {
                 dr.Read();
@@ -319,7 +320,7 @@ namespace ElleDex
             dr.Close();
             SQLstr = "Select SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping ";
             SQLstr = SQLstr + "WHERE ((TargetTableName = 'Comms') AND (TargetColumnName = 'TemplateLocation'))";
-            dr = ExecuteReader(con, CommandType.Text, SQLstr);
+            dr = SqlHelper.ExecuteReader(con, CommandType.Text, SQLstr);
             if (dr.HasRows == true)
             {
                 dr.Read();
@@ -328,7 +329,7 @@ namespace ElleDex
             dr.Close();
             SQLstr = "Select SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping ";
             SQLstr = SQLstr + "WHERE ((TargetTableName = 'Comms') AND (TargetColumnName = 'TemplateRef'))";
-            dr = ExecuteReader(con, CommandType.Text, SQLstr);
+            dr = SqlHelper.ExecuteReader(con, CommandType.Text, SQLstr);
             if (dr.HasRows == true)
             {
                 dr.Read();
@@ -337,7 +338,7 @@ namespace ElleDex
             dr.Close();
             SQLstr = "Select SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping ";
             SQLstr = SQLstr + "WHERE ((TargetTableName = 'Comms') AND (TargetColumnName = 'CommNotes'))";
-            dr = ExecuteReader(con, CommandType.Text, SQLstr);
+            dr = SqlHelper.ExecuteReader(con, CommandType.Text, SQLstr);
             if (dr.HasRows == true)
             {
                 dr.Read();

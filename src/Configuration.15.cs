@@ -175,7 +175,7 @@ namespace ElleDex
             }
             string[] lst_Values;
             string str_QryValue = "";
-            str_QryValue = bl_Get_Tables(cmb_CNServer.Text.Trim(), cmb_CNDatabase.Text.Trim());
+            str_QryValue = DbLayer.dl_GetTables(cmb_CNServer.Text.Trim(), cmb_CNDatabase.Text.Trim());
             lst_Values = new String[str_QryValue.Length];
             // The table names are expected as one comma-separated string.
             lst_Values = str_QryValue.Split(',');

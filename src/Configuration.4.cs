@@ -3,6 +3,7 @@
 #region Namespaces
 
 using System;
+using Microsoft.ApplicationBlocks.Data;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -274,6 +275,7 @@ namespace ElleDex
         #region Prepare Welcome Screen
 
         private frm_Navigation frmNav = new frm_Navigation();
+        private DatabaseLayer DbLayer = new DatabaseLayer();
 
         #endregion Prepare Welcome screen
 
@@ -347,12 +349,12 @@ namespace ElleDex
                 Fill_Servers();
                 // Field9 holds encrypted values, so the lookup key is encrypted the same way
                 // before the text comparison.
-                string encValue = Encrypt("C", true);
-                SqlDataReader reader = ExecuteReader(con, CommandType.Text, "Select Field4 FROM " + BusinessLayer.str_Database + ".dbo.Licence where (Field9 = '" + encValue + "')");
+                string encValue = BusinessLayer.Encrypt("C", true);
+                SqlDataReader reader = SqlHelper.ExecuteReader(con, CommandType.Text, "Select Field4 FROM " + BusinessLayer.str_Database + ".dbo.Licence where (Field9 = '" + encValue + "')");
                 // Read's result is not checked; if no row matches, GetString throws because no
                 // current row exists.
                 reader.Read();
-                str_DB = Decrypt(reader.GetString(0), true);
+                str_DB = BusinessLayer.Decrypt(reader.GetString(0), true);
                 reader.Close();
                 grp_FirstTimeInstallation.Visible = false;
                 grp_ConnectedDatabase.Visible = true;
@@ -389,7 +391,7 @@ namespace ElleDex
                 btn_SampleData_SetUp.Visible = false;
                 // The batch returns 1 or 0 depending on whether the trial database exists, which
                 // decides whether sample data is offered as a refresh.
-                bool IsCreated = Convert.ToBoolean(ExecuteScalar(con, CommandType.Text, "DECLARE @b bit IF db_id('ElleDex_Trial') IS NOT NULL  SET @b = 1 ELSE SET @b = 0 SELECT @b"));
+                bool IsCreated = Convert.ToBoolean(SqlHelper.ExecuteScalar(con, CommandType.Text, "DECLARE @b bit IF db_id('ElleDex_Trial') IS NOT NULL  SET @b = 1 ELSE SET @b = 0 SELECT @b"));
                 if (IsCreated == true)
                 {
                     grp_SampleData.Text = "Sample data already loaded. Would you like to refresh?";
@@ -418,7 +420,7 @@ namespace ElleDex
                 Display_MRS_MapDetails();
                 // The server's machine name is uppercased so later comparisons with other
                 // uppercased names ignore case.
-                str_LocalServer = Convert.ToString(ExecuteScalar(con, CommandType.Text, "SELECT SERVERPROPERTY('MACHINENAME')"));
+                str_LocalServer = Convert.ToString(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT SERVERPROPERTY('MACHINENAME')"));
                 str_LocalServer = str_LocalServer.ToUpper();
                 ToolTip toolTip = new ToolTip();
                 toolTip.SetToolTip(btn_Quit_Config, "Quit ElleDex");
@@ -538,7 +540,16 @@ namespace ElleDex
         public void Fill_Servers()
         {
             SqlDataSourceEnumerator instance = SqlDataSourceEnumerator.Instance;
-            DataTable table = instance.GetDataSources();
+            DataTable table;
+            try { table = instance.GetDataSources(); }
+            catch (NotImplementedException)
+            {
+                // Mono has no server enumerator: the local server stands in for the list.
+                table = new DataTable();
+                table.Columns.Add("ServerName");
+                table.Columns.Add("InstanceName");
+                table.Rows.Add(Environment.MachineName, DBNull.Value);
+            }
             RetrieveServers(table);
             // Each combo gets its own Clone so that binding one combo does not share a currency
             // position with the others.
@@ -620,6 +631,14 @@ namespace ElleDex
         {            
             //Add Header
             cmb_Users.Items.Add("===SELECT USER===");            
+            // Mono has no WMI: there the accounts in /etc/passwd stand in for the machine's accounts.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                foreach (string line in System.IO.File.ReadAllLines("/etc/passwd"))
+                    cmb_Users.Items.Add(line.Split(':')[0]);
+                cmb_Users.Text = "===SELECT USER===";
+                return;
+            }
             //Declare a query for Win32_UserAccount
             SelectQuery sQuery = new SelectQuery("Win32_UserAccount");
 
@@ -691,7 +710,7 @@ namespace ElleDex
             string strInsert = "";
             // Only one import configuration is kept: existing rows are deleted on confirmation
             // before the new row is inserted.
-            SqlDataReader drImp = ExecuteReader(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.Import_Config");
+            SqlDataReader drImp = SqlHelper.ExecuteReader(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.Import_Config");
             if (drImp.HasRows)
             {
                 if (MessageBox.Show("Import & Compare already configured. Do you want to update?", "Message", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.No)
@@ -703,14 +722,14 @@ namespace ElleDex
                 else
                 {
                     //Delete record from Import_Config
-                    ExecuteNonQuery(con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.Import_Config");
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.Import_Config");
 
                     if (MessageBox.Show("Would you like to remove the existing Base Table from the Drill Down Configuration?", "Message",
                         MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                     {
                         // The drill-down rows removed are those for the table and database
                         // currently shown in the text boxes, before they are refreshed below.
-                        ExecuteNonQuery(con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.DrillDown_Config WHERE " +
+                        SqlHelper.ExecuteNonQuery(con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.DrillDown_Config WHERE " +
                         "((FlatTable_Name = '" + txt_ImpTable.Text.ToString().Replace("'", "''") + "') AND (FlatTable_Database = '" + txt_ImpDbase.Text.ToString().Replace("'", "''") + "'))");
                     }
                 }
@@ -722,11 +741,11 @@ namespace ElleDex
             // becomes O''Brien.
             strInsert = "Insert into " + BusinessLayer.str_Database + ".dbo.Import_Config (ImpServer, ImpDbase, ImpTable, ImpCol) " +
             "values ('" + cmb_ImpServer.Text.Trim().Replace("'", "''") + "','" + cmb_ImpDatabase.Text.Trim().Replace("'", "''") + "','" + cmb_ImpTable.Text.Trim().Replace("'", "''") + "','" + cmb_ImpCol.Text.Trim().Replace("'", "''") + "')";
-            ExecuteNonQuery(con, CommandType.Text, strInsert);
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, strInsert);
             Pop_ImportMapping();
             Display_ImpConfigDetails();
             //Removing Data if Exists
-            ExecuteNonQuery(con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.Attach_Config WHERE (DbTbl_Alias = 'dbo.BaseAndImportUnion')");
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.Attach_Config WHERE (DbTbl_Alias = 'dbo.BaseAndImportUnion')");
             string Col_name = "";
             string Col_Alias = "";
             string SqlInsert = "";
@@ -739,7 +758,7 @@ namespace ElleDex
             strInsert += " WHEN 122 THEN 'smallmoney' WHEN 127 THEN 'bigint' WHEN 165 THEN 'varbinary' WHEN 167 THEN 'varchar' WHEN 173 THEN 'binary' WHEN 175 THEN 'char' ";
             strInsert += " WHEN 189 THEN 'timestamp' WHEN 231 THEN 'nvarchar' WHEN 231 THEN 'sysname' WHEN 239 THEN 'nchar' WHEN 241 THEN 'xml' END, xtype ";
             strInsert += " FROM syscolumns WHERE (id = @sys_id)";
-            drImp = ExecuteReader(con, CommandType.Text, strInsert);
+            drImp = SqlHelper.ExecuteReader(con, CommandType.Text, strInsert);
             if (drImp.HasRows)
             {
                 while (drImp.Read())
@@ -756,7 +775,7 @@ namespace ElleDex
                     SqlInsert += "', 'dbo.BaseAndImportUnion', '" + cmb_ImpCol.Text.Trim().Replace("'", "''") + "')";
                     strInsert = "INSERT INTO " + BusinessLayer.str_Database + ".dbo.Attach_Config ([DbTbl_Alias],[Col_Name],[Col_Alias],[Data_Type],[Servers], " +
                         "[Databases],[Db_Alias],[Tables],[Columns]) " + SqlInsert;
-                    ExecuteNonQuery(con, CommandType.Text, strInsert);
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, strInsert);
                 }
             }
             drImp.Close();

@@ -1,4 +1,5 @@
 using System;
+using Microsoft.ApplicationBlocks.Data;
 using System.ComponentModel;
 using System.Data;
 using System.Text;
@@ -56,7 +57,7 @@ namespace ElleDex
             // The match is on "owner.name", so str_UITbl must be schema-qualified, e.g.
             // "dbo.Orders". With no match the scalar is null, Convert.ToInt32 gives 0, and the
             // column query below returns no rows.
-            int i_ADTable = Convert.ToInt32(ExecuteScalar(con_ADConDB, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + SqlLiteral(str_UITbl) + "')"));
+            int i_ADTable = Convert.ToInt32(SqlHelper.ExecuteScalar(con_ADConDB, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + SqlLiteral(str_UITbl) + "')"));
 
             // Maps syscolumns.xtype to a type name. A type not listed here yields NULL, and
             // GetString(1) throws on that row.
@@ -69,7 +70,7 @@ namespace ElleDex
 
             // The reader holds con_ADConDB open while rows are read, so each insert goes through
             // the separate settings connection con.
-            dr_Config = ExecuteReader(con_ADConDB, CommandType.Text, str_SQL);
+            dr_Config = SqlHelper.ExecuteReader(con_ADConDB, CommandType.Text, str_SQL);
             if (dr_Config.HasRows)
             {
                 while (dr_Config.Read())
@@ -84,7 +85,7 @@ namespace ElleDex
 
                     str_SQL = "INSERT INTO " + BusinessLayer.str_Database + ".dbo.Attach_Config ([DbTbl_Alias],[Col_Name],[Col_Alias],[Data_Type],[Servers], " + 
                         "[Databases],[Db_Alias],[Tables],[Columns]) " + str_ADEntry;
-                    ExecuteNonQuery(con, CommandType.Text, str_SQL);
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_SQL);
                 }
             }
             dr_Config.Close();
@@ -163,7 +164,7 @@ namespace ElleDex
             // Clears the columns first so columns generated for an earlier data source do not
             // remain beside the new ones.
             dgv_ADAll.Columns.Clear();
-            dgv_ADAll.DataSource = ExecuteDataset(con, CommandType.Text, str_SQL).Tables[0];
+            dgv_ADAll.DataSource = SqlHelper.ExecuteDataset(con, CommandType.Text, str_SQL).Tables[0];
            
         }
 
@@ -189,7 +190,7 @@ namespace ElleDex
             SqlConnection con_DrlConDB = new SqlConnection(str_DrlConDB);
             // Uses the same owner-qualified lookup as the attach path. An unmatched name gives id
             // 0 and no inserts.
-            i_DrlTable = Convert.ToInt32(ExecuteScalar(con_DrlConDB, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + SqlLiteral(str_UITbl) + "')"));
+            i_DrlTable = Convert.ToInt32(SqlHelper.ExecuteScalar(con_DrlConDB, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + SqlLiteral(str_UITbl) + "')"));
 
 
             str_SQL = "SELECT [name], DataType = CASE xtype WHEN 34 THEN 'image' WHEN 35 THEN 'text' WHEN 36 THEN 'uniqueidentifier' WHEN 48 THEN 'tinyint' ";
@@ -199,7 +200,7 @@ namespace ElleDex
             str_SQL = str_SQL + " WHEN 189 THEN 'timestamp' WHEN 231 THEN 'nvarchar' WHEN 231 THEN 'sysname' WHEN 239 THEN 'nchar' WHEN 241 THEN 'xml' END, xtype ";
             str_SQL = str_SQL + " FROM syscolumns WHERE (id=" + i_DrlTable + ")";
 
-            dr_Config = ExecuteReader(con_DrlConDB, CommandType.Text, str_SQL);
+            dr_Config = SqlHelper.ExecuteReader(con_DrlConDB, CommandType.Text, str_SQL);
             while (dr_Config.Read())
             {
                 str_DrlColumn = dr_Config.GetString(0);
@@ -211,7 +212,7 @@ namespace ElleDex
                 // The settings database is selected and named explicitly, because con may point
                 // elsewhere.
                 str_SQL = "USE [" + BusinessLayer.str_Database + "] INSERT INTO " + BusinessLayer.str_Database + ".dbo.DrillDown_Config (FlatTable_Name, FlatTable_Column, Control_Type, Control_Label, URN_Column, FlatTable_Database, FTable_Alias, Col_DataType, Servers) " + str_DrlEntry;
-                ExecuteNonQuery(con, CommandType.Text, str_SQL);
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_SQL);
             }
             dr_Config.Close();
         }
@@ -227,7 +228,7 @@ namespace ElleDex
             string str_ImpColumns = "";
             string[] str_ImpColArray = new string[1];
             string[] str_GridRow = new string[3];
-            string str_DocCase = Convert.ToString(ExecuteScalar(con, CommandType.Text, "SELECT CONVERT(sysname, SERVERPROPERTY('collation'))"));
+            string str_DocCase = Convert.ToString(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT CONVERT(sysname, SERVERPROPERTY('collation'))"));
 
             btn_ImpSave.Enabled = false;
             btn_ImpMapping_Completed.Visible = false;
@@ -235,19 +236,19 @@ namespace ElleDex
 
             // Drops any earlier temp copy so the rename below cannot collide with it.
             str_SQL = "IF OBJECT_ID (N'" + BusinessLayer.str_Database + ".dbo.Temp_Import_AllRecords',N'U') IS NOT NULL drop table " + BusinessLayer.str_Database +  ".dbo.Temp_Import_AllRecords";
-            ExecuteNonQuery(con, CommandType.Text, str_SQL);
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_SQL);
             
             str_SQL = "DECLARE @b bit IF OBJECT_ID (N'" + BusinessLayer.str_Database + ".dbo.Import_AllRecords',N'U') IS NOT NULL "
                         + " SET @b = 1 ELSE SET @b = 0 SELECT @b";
                        
-            Boolean blImptMapping = Convert.ToBoolean(ExecuteScalar(con, CommandType.Text, str_SQL));
+            Boolean blImptMapping = Convert.ToBoolean(SqlHelper.ExecuteScalar(con, CommandType.Text, str_SQL));
 
             int i_RecCount=0;
 
             if (blImptMapping == true)
             {
                 str_SQL = "SELECT COALESCE(COUNT(*), 0) FROM " + BusinessLayer.str_Database + ".dbo.Import_AllRecords";
-                i_RecCount = Convert.ToInt32(ExecuteScalar(con, CommandType.Text, str_SQL));
+                i_RecCount = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, str_SQL));
 
                 // A populated table is kept by renaming it for the later transfer. An empty one is
                 // simply dropped. In both cases the name is free for the CREATE below.
@@ -255,12 +256,12 @@ namespace ElleDex
                 {
                     str_SQL = "USE [" + BusinessLayer.str_Database + "] IF OBJECT_ID (N'Import_AllRecords',N'U') IS NOT NULL ";
                     str_SQL = str_SQL + "EXEC sp_rename 'Import_AllRecords', 'Temp_Import_AllRecords'";
-                    ExecuteNonQuery(con, CommandType.Text, str_SQL);
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_SQL);
                 }
                 else
                 {
                     str_SQL = "IF OBJECT_ID (N'" + BusinessLayer.str_Database + ".dbo.Import_AllRecords',N'U') IS NOT NULL drop table " + BusinessLayer.str_Database + ".dbo.Import_AllRecords";
-                    ExecuteNonQuery(con, CommandType.Text, str_SQL);
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_SQL);
 
                 }
             }  
@@ -270,20 +271,20 @@ namespace ElleDex
             // Three bookkeeping columns follow the source columns. Import_Id and INCEXC are NOT
             // NULL, so every imported row must supply them.
             str_SQL = str_SQL + ") ALTER table " + BusinessLayer.str_Database + ".dbo.Import_AllRecords ADD [Import_Id] [varchar](20) NOT NULL, [INCEXC] [char](3) NOT NULL, [SavedAsRef] [int] NULL ";
-            ExecuteNonQuery(con, CommandType.Text, str_SQL);
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_SQL);
 
             // A linked server is added only when the import server is neither local nor the
             // application's own server. The view below reads the source through this connection.
             if (!cmb_ImpServer.Text.Trim().ToUpper().StartsWith("(LOCAL)") && cmb_ImpServer.Text.Trim().ToUpper() != BusinessLayer.str_Server && cmb_ImpServer.Text.Trim().ToUpper() != str_LocalServer)
             {
-                bl_AddLinkedServer(cmb_ImpServer.Text.Trim());
+                DbLayer.dl_AddLinkedServer(cmb_ImpServer.Text.Trim());
             }
 
             // Dropping the view is a separate batch because CREATE VIEW must be the first
             // statement of its batch.
             str_SQL = "USE [" + BusinessLayer.str_Database + "] SET ANSI_NULLS ON SET QUOTED_IDENTIFIER ON ";
             str_SQL = str_SQL + "IF EXISTS (SELECT 1 FROM INFORMATION_SCHEMA.VIEWS WHERE TABLE_NAME = 'BaseAndImportUnion') BEGIN DROP VIEW BaseAndImportUnion END";
-            ExecuteNonQuery(con, CommandType.Text, str_SQL);
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_SQL);
 
             // The first branch tags source rows with 'Other', the second tags import rows with
             // their Import_Id. UNION also removes duplicates across the two branches.
@@ -295,7 +296,7 @@ namespace ElleDex
             str_SQL = str_SQL + " UNION SELECT DISTINCT " + bl_GetTableColumnNames_Collation(cmb_ImpServer.Text.Trim(), cmb_ImpDatabase.Text.Trim(), cmb_ImpTable.Text.Trim());
             
             str_SQL = str_SQL + ", Import_Id As UnionSource FROM " + BusinessLayer.str_Database + ".dbo.Import_AllRecords";                  
-            ExecuteNonQuery(con, CommandType.Text, str_SQL);
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_SQL);
 
             // This is offered only when the old table had rows, which means it was renamed to
             // Temp_Import_AllRecords above.
@@ -351,7 +352,7 @@ namespace ElleDex
             string str_SQL = "";
 
             str_SQL = "Select ImpServer, ImpDbase, ImpTable,ImpCol from " + BusinessLayer.str_Database + ".dbo.Import_Config";
-            SqlDataReader dr_Misc = ExecuteReader(con, CommandType.Text, str_SQL);  
+            SqlDataReader dr_Misc = SqlHelper.ExecuteReader(con, CommandType.Text, str_SQL);  
                       
             if (dr_Misc.HasRows)
             {
@@ -378,7 +379,7 @@ namespace ElleDex
             str_SQL = str_SQL + BusinessLayer.str_Database + ".dbo.Tbl_Mapping WHERE (TargetTableName = 'Segmentation') GROUP BY SourceServer, ";
             str_SQL = str_SQL + "SourceAuthMode, SourceUserName, SourcePassword, SourceDatabaseName, SourceTableName";
 
-            SqlDataReader dr_Misc = ExecuteReader(con, CommandType.Text, str_SQL);
+            SqlDataReader dr_Misc = SqlHelper.ExecuteReader(con, CommandType.Text, str_SQL);
 
             if (dr_Misc.HasRows)
             {
@@ -393,7 +394,7 @@ namespace ElleDex
 
             str_SQL = "Select SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping ";
             str_SQL = str_SQL + "WHERE ((TargetTableName = 'Segmentation') AND (TargetColumnName = 'Category'))";
-            dr_Misc = ExecuteReader(con, CommandType.Text, str_SQL);
+            dr_Misc = SqlHelper.ExecuteReader(con, CommandType.Text, str_SQL);
 
             if (dr_Misc.HasRows)
             {
@@ -406,7 +407,7 @@ namespace ElleDex
 
             str_SQL = "Select SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping ";
             str_SQL = str_SQL + "WHERE ((TargetTableName = 'Segmentation') AND (TargetColumnName = 'Code'))";
-            dr_Misc = ExecuteReader(con, CommandType.Text, str_SQL);
+            dr_Misc = SqlHelper.ExecuteReader(con, CommandType.Text, str_SQL);
 
             if (dr_Misc.HasRows)
             {
@@ -419,7 +420,7 @@ namespace ElleDex
 
             str_SQL = "Select SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping ";
             str_SQL = str_SQL + "WHERE ((TargetTableName = 'Segmentation') AND (TargetColumnName = 'Description'))";
-            dr_Misc = ExecuteReader(con, CommandType.Text, str_SQL);
+            dr_Misc = SqlHelper.ExecuteReader(con, CommandType.Text, str_SQL);
 
             if (dr_Misc.HasRows)
             {
@@ -432,7 +433,7 @@ namespace ElleDex
 
             str_SQL = "Select SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping ";
             str_SQL = str_SQL + "WHERE ((TargetTableName = 'Segmentation') AND (TargetColumnName = 'ValueType'))";
-            dr_Misc = ExecuteReader(con, CommandType.Text, str_SQL);
+            dr_Misc = SqlHelper.ExecuteReader(con, CommandType.Text, str_SQL);
 
             if (dr_Misc.HasRows)
             {
@@ -454,7 +455,7 @@ namespace ElleDex
             str_SQL = str_SQL + BusinessLayer.str_Database + ".dbo.Tbl_Mapping WHERE (TargetTableName = 'MR_Segmentation') GROUP BY SourceServer, ";
             str_SQL = str_SQL + "SourceAuthMode, SourceUserName, SourcePassword, SourceDatabaseName, SourceTableName";
 
-            SqlDataReader dr_Misc = ExecuteReader(con, CommandType.Text, str_SQL);
+            SqlDataReader dr_Misc = SqlHelper.ExecuteReader(con, CommandType.Text, str_SQL);
 
             if (dr_Misc.HasRows)
             {
@@ -469,7 +470,7 @@ namespace ElleDex
 
             str_SQL = "Select SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping ";
             str_SQL = str_SQL + "WHERE ((TargetTableName = 'MR_Segmentation') AND (TargetColumnName = 'AR_URN'))";
-            dr_Misc = ExecuteReader(con, CommandType.Text, str_SQL);
+            dr_Misc = SqlHelper.ExecuteReader(con, CommandType.Text, str_SQL);
 
             if (dr_Misc.HasRows)
             {
@@ -482,7 +483,7 @@ namespace ElleDex
 
             str_SQL = "Select SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping ";
             str_SQL = str_SQL + "WHERE ((TargetTableName = 'MR_Segmentation') AND (TargetColumnName = 'Code'))";
-            dr_Misc = ExecuteReader(con, CommandType.Text, str_SQL);
+            dr_Misc = SqlHelper.ExecuteReader(con, CommandType.Text, str_SQL);
 
             if (dr_Misc.HasRows)
             {
@@ -495,7 +496,7 @@ namespace ElleDex
 
             str_SQL = "Select SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping ";
             str_SQL = str_SQL + "WHERE ((TargetTableName = 'MR_Segmentation') AND (TargetColumnName = 'Data'))";
-            dr_Misc = ExecuteReader(con, CommandType.Text, str_SQL);
+            dr_Misc = SqlHelper.ExecuteReader(con, CommandType.Text, str_SQL);
 
             if (dr_Misc.HasRows)
             {
@@ -546,7 +547,7 @@ namespace ElleDex
             str_SQL = str_SQL + " group by FlatTable_Database, FlatTable_Name, URN_Column, Servers order by FlatTable_Database ";
 
             dgv_DDAll.Columns.Clear();
-            dgv_DDAll.DataSource = ExecuteDataset(con, CommandType.Text, str_SQL).Tables[0];
+            dgv_DDAll.DataSource = SqlHelper.ExecuteDataset(con, CommandType.Text, str_SQL).Tables[0];
         }
 
         private void cmb_DDColumn_SelectedIndexChanged(object sender, EventArgs e)
@@ -577,7 +578,7 @@ namespace ElleDex
             {
                 if (dgv_Ctrl[0, i].Selected == true)
                 {
-                    ExecuteNonQuery(con, CommandType.Text, str_SQL);
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_SQL);
                     bl_Status = true;
                 }
             }

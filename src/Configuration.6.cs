@@ -1,4 +1,5 @@
 using System;
+using Microsoft.ApplicationBlocks.Data;
 using System.Data;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -29,17 +30,17 @@ namespace ElleDex
             str_Sql = "Select [Col_Name], Col_Alias from " + BusinessLayer.str_Database + ".dbo.Attach_Config where (DbTbl_Alias ='" + Sql_Quote(str_UITAlias) + "') ORDER BY [Col_Name]";
 
             //Populate the Column Datagridview
-            dgv_ADetails.DataSource = ExecuteDataset(con, CommandType.Text, str_Sql).Tables[0];
+            dgv_ADetails.DataSource = SqlHelper.ExecuteDataset(con, CommandType.Text, str_Sql).Tables[0];
 
             dgv_ADetails.Columns["Col_Name"].ReadOnly = true;
 
             // The temp tables live in the session of con. They are dropped first so that calling
             // the method again in the same session does not fail on CREATE or on SELECT INTO.
             str_Sql = "IF OBJECT_ID (N'Tempdb.dbo.#Attach_Config',N'U') IS NOT NULL DROP table #Attach_Config";
-            ExecuteNonQuery(con, CommandType.Text, str_Sql);
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Sql);
 
             str_Sql = "IF OBJECT_ID (N'Tempdb.dbo.#AD_DeletedColumns',N'U') IS NOT NULL DROP table #AD_DeletedColumns";
-            ExecuteNonQuery(con, CommandType.Text, str_Sql);
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Sql);
 
             str_Col_Name = "";
             str_Col_Alias = "";
@@ -51,12 +52,12 @@ namespace ElleDex
             myConnection = new SqlConnection(txt_Conn);
 
             str_Sql = "CREATE TABLE #Attach_Config([DbTbl_Alias] [varchar](50) NULL, [Col_Name] [varchar](50) NULL, [Col_Alias] [varchar](50) NULL, [Data_Type] [varchar](50) NULL, [Servers] [varchar](50) NULL, [Databases] [varchar](50) NULL, [Db_Alias] [varchar](50) NULL, [Tables] [varchar] (50) NULL, [Columns] [varchar] (50) NULL)";
-            ExecuteNonQuery(con, CommandType.Text, str_Sql);
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Sql);
 
             // The table name must be given as owner.name, for example dbo.Orders. If nothing
             // matches, the scalar is null, Convert gives 0, and the column query then returns no
             // rows.
-            i_id = Convert.ToInt32(ExecuteScalar(myConnection, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + Sql_Quote(str_UITbl) + "')"));
+            i_id = Convert.ToInt32(SqlHelper.ExecuteScalar(myConnection, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + Sql_Quote(str_UITbl) + "')"));
 
             // This maps syscolumns.xtype codes to type names. Any code not listed yields NULL, and
             // GetString on that value throws.
@@ -71,7 +72,7 @@ namespace ElleDex
 
             // This reader runs on the source-server connection while the inserts go through con,
             // so the two must be separate connections.
-            dr_Tester = ExecuteReader(myConnection, CommandType.Text, str_Sql);
+            dr_Tester = SqlHelper.ExecuteReader(myConnection, CommandType.Text, str_Sql);
 
             while (dr_Tester.Read())
             {
@@ -83,7 +84,7 @@ namespace ElleDex
                 str_Col_values = "VALUES('" + Sql_Quote(str_UITAlias) + "', '" + Sql_Quote(str_Col_Name) + "', '" + Sql_Quote(str_Col_Name) + "', '" + Sql_Quote(str_Col_Alias) + "', '" + Sql_Quote(str_UISvr) + "', '" + Sql_Quote(str_UIDB) + "', '" + Sql_Quote(str_UIDB) + "', '" + Sql_Quote(str_UITbl) + "', '" + Sql_Quote(str_UICol) + "')";
 
                 str_Sql = "INSERT INTO #Attach_Config (DbTbl_Alias, Col_Name, Col_Alias, Data_Type, Servers, Databases, Db_Alias, Tables, Columns) " + str_Col_values;
-                ExecuteNonQuery(con, CommandType.Text, str_Sql);
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Sql);
             }
 
             dr_Tester.Close();
@@ -98,16 +99,16 @@ namespace ElleDex
             str_SelectedColumns = "SELECT #Attach_Config.DBTbl_Alias, #Attach_Config.[Col_Name], #Attach_Config.Col_Alias, #Attach_Config.Data_Type, #Attach_Config.Servers, ";
             str_SelectedColumns += "#Attach_Config.Databases, #Attach_Config.Db_Alias, #Attach_Config.Tables, #Attach_Config.Columns INTO #AD_DeletedColumns";
 
-            ExecuteNonQuery(con, CommandType.Text, str_SelectedColumns + str_Sql);
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_SelectedColumns + str_Sql);
 
             // This reader is opened only to check HasRows, and it is closed before the refresh
             // below reopens the same table.
-            dr_Tester = ExecuteReader(con, CommandType.Text, "Select * from #AD_DeletedColumns");
+            dr_Tester = SqlHelper.ExecuteReader(con, CommandType.Text, "Select * from #AD_DeletedColumns");
 
             // Both counts go through Convert.ToInt16, so a count above 32767 throws an
             // OverflowException instead of returning.
-            i_DBColumns = Convert.ToInt16(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM #Attach_Config"));
-            i_FlatColumns = Convert.ToInt16(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + BusinessLayer.str_Database + ".dbo.Attach_Config WHERE Tables = '" + Sql_Quote(str_UITbl) + "'"));
+            i_DBColumns = Convert.ToInt16(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM #Attach_Config"));
+            i_FlatColumns = Convert.ToInt16(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + BusinessLayer.str_Database + ".dbo.Attach_Config WHERE Tables = '" + Sql_Quote(str_UITbl) + "'"));
 
 
             // A schema change is assumed when a live column has no stored row, or when the live
@@ -127,21 +128,21 @@ namespace ElleDex
                     // table, so the aliases and labels already stored for that table are replaced
                     // by the defaults built above.
                     str_Sql = "DELETE FROM " + BusinessLayer.str_Database + ".dbo.Attach_Config WHERE Tables = '" + Sql_Quote(str_UITbl) + "'";
-                    ExecuteNonQuery(con, CommandType.Text, str_Sql);
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Sql);
                     // SELECT * depends on #Attach_Config having the same column count and order as
                     // the stored table.
                     str_Sql = "INSERT INTO " + BusinessLayer.str_Database + ".dbo.Attach_Config SELECT * FROM #Attach_Config";
-                    ExecuteNonQuery(con, CommandType.Text, str_Sql);
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Sql);
 
                     str_Sql = "Select [Col_Name], Col_Alias from " + BusinessLayer.str_Database + ".dbo.Attach_Config where (DbTbl_Alias ='" + Sql_Quote(str_UITAlias) + "') ORDER BY [Col_Name]";
 
                     //Populate the Column Datagridview
-                    dgv_ADetails.DataSource = ExecuteDataset(con, CommandType.Text, str_Sql).Tables[0];
+                    dgv_ADetails.DataSource = SqlHelper.ExecuteDataset(con, CommandType.Text, str_Sql).Tables[0];
 
                     dgv_ADetails.Columns["Col_Name"].ReadOnly = true;
 
                     str_Col_Name = "";
-                    dr_Tester = ExecuteReader(con, CommandType.Text, "Select Col_Name from #AD_DeletedColumns");
+                    dr_Tester = SqlHelper.ExecuteReader(con, CommandType.Text, "Select Col_Name from #AD_DeletedColumns");
                     while (dr_Tester.Read())
                     {
                         str_Col_Name = str_Col_Name + dr_Tester.GetString(0) + ", ";
@@ -187,7 +188,7 @@ namespace ElleDex
 
             str_Sql = "Select FlatTable_Column, Col_DataType, Control_Label, Control_Type from " + BusinessLayer.str_Database + ".dbo.DrillDown_Config where " + str_Sql + " ORDER BY FlatTable_Column";
 
-            dgv_DrillDown.DataSource = ExecuteDataset(con, CommandType.Text, str_Sql).Tables[0];
+            dgv_DrillDown.DataSource = SqlHelper.ExecuteDataset(con, CommandType.Text, str_Sql).Tables[0];
 
             dgv_DrillDown.Columns["FlatTable_Column"].ReadOnly = true;
             dgv_DrillDown.Columns["Col_DataType"].ReadOnly = true;
@@ -195,10 +196,10 @@ namespace ElleDex
 
 
             str_Sql = "IF OBJECT_ID (N'Tempdb.dbo.#DrillDown_Config',N'U') IS NOT NULL DROP table #DrillDown_Config";
-            ExecuteNonQuery(con, CommandType.Text, str_Sql);
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Sql);
 
             str_Sql = "IF OBJECT_ID (N'Tempdb.dbo.#DD_DeletedColumns',N'U') IS NOT NULL DROP table #DD_DeletedColumns";
-            ExecuteNonQuery(con, CommandType.Text, str_Sql);
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Sql);
 
             str_Column = "";
             str_Col_DataType = "";
@@ -209,14 +210,14 @@ namespace ElleDex
             str_Sql += "[URN_Column] [varchar](50) NULL, [FlatTable_Database] [varchar](50) NULL, [FTable_Alias] [varchar](50) NULL, ";
             str_Sql += "[Col_DataType] [varchar](50) NULL, [Servers] [varchar](50) NULL)";
 
-            ExecuteNonQuery(con, CommandType.Text, str_Sql);
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Sql);
 
             i_id = 0;
 
             txt_Conn = "";
             txt_Conn = "Data Source=" + str_UISvr + ";Initial Catalog=" + str_UIDB + ";User=" + BusinessLayer.str_UserID + ";password=" + BusinessLayer.str_Password;
             myConnection = new SqlConnection(txt_Conn);
-            i_id = Convert.ToInt32(ExecuteScalar(myConnection, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + Sql_Quote(str_UITbl) + "')"));
+            i_id = Convert.ToInt32(SqlHelper.ExecuteScalar(myConnection, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + Sql_Quote(str_UITbl) + "')"));
 
             str_Sql = "SELECT [name], DataType = CASE xtype WHEN 34 THEN 'image' WHEN 35 THEN 'text' WHEN 36 THEN 'uniqueidentifier' WHEN 48 THEN 'tinyint' ";
             str_Sql += " WHEN 52 THEN 'smallint' WHEN 56 THEN 'int' WHEN 58 THEN 'smalldatetime' WHEN 59 THEN 'real' WHEN 60 THEN 'money' WHEN 61 THEN 'datetime' ";
@@ -225,7 +226,7 @@ namespace ElleDex
             str_Sql += " WHEN 189 THEN 'timestamp' WHEN 231 THEN 'nvarchar' WHEN 231 THEN 'sysname' WHEN 239 THEN 'nchar' WHEN 241 THEN 'xml' END, xtype ";
             str_Sql += " FROM syscolumns WHERE (id=" + i_id + ")";
 
-            dr_Tester = ExecuteReader(myConnection, CommandType.Text, str_Sql);
+            dr_Tester = SqlHelper.ExecuteReader(myConnection, CommandType.Text, str_Sql);
 
             while (dr_Tester.Read())
             {
@@ -235,7 +236,7 @@ namespace ElleDex
                 // Control_Width is left NULL.
                 str_Col_values = "VALUES('" + Sql_Quote(str_UITbl) + "', '" + Sql_Quote(str_Column) + "', 'Textbox', '" + Sql_Quote(str_Column) + "', '" + Sql_Quote(str_UICol) + "', '" + Sql_Quote(str_UIDB) + "', '" + Sql_Quote(str_UITbl) + "', '" + Sql_Quote(str_Col_DataType) + "', '" + Sql_Quote(str_UISvr) + "') ";
                 str_Sql = "INSERT INTO #DrillDown_Config (FlatTable_Name, FlatTable_Column, Control_Type, Control_Label, URN_Column, FlatTable_Database, FTable_Alias, Col_DataType, Servers) " + str_Col_values;
-                ExecuteNonQuery(con, CommandType.Text, str_Sql);
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Sql);
             }
 
             dr_Tester.Close();
@@ -251,14 +252,14 @@ namespace ElleDex
             str_SelectedColumns += "#DrillDown_Config.Control_Width, #DrillDown_Config.URN_Column, #DrillDown_Config.FlatTable_Database, #DrillDown_Config.FTable_Alias, ";
             str_SelectedColumns += "#DrillDown_Config.Col_DataType, #DrillDown_Config.Servers INTO #DD_DeletedColumns";
 
-            ExecuteNonQuery(con, CommandType.Text, str_SelectedColumns + str_Sql);
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_SelectedColumns + str_Sql);
 
-            dr_Tester = ExecuteReader(con, CommandType.Text, "Select * from #DD_DeletedColumns");
+            dr_Tester = SqlHelper.ExecuteReader(con, CommandType.Text, "Select * from #DD_DeletedColumns");
 
-            i_DBColumns = Convert.ToInt16(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM #DrillDown_Config"));
+            i_DBColumns = Convert.ToInt16(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM #DrillDown_Config"));
             // The stored count is filtered only by table name, so the same table name stored under
             // another database adds to it and leads to a mismatch.
-            i_FlatColumns = Convert.ToInt16(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + BusinessLayer.str_Database + ".dbo.DrillDown_Config WHERE FlatTable_Name = '" + Sql_Quote(str_UITbl) + "'"));
+            i_FlatColumns = Convert.ToInt16(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + BusinessLayer.str_Database + ".dbo.DrillDown_Config WHERE FlatTable_Name = '" + Sql_Quote(str_UITbl) + "'"));
 
             if ((dr_Tester.HasRows && dgv_DrillDown.RowCount > 0) || i_DBColumns != i_FlatColumns)
             {
@@ -271,9 +272,9 @@ namespace ElleDex
                 if (MessageBox.Show("The columns listed are not the same as the columns in this table. Would you like to refresh this schema?", "Message", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     str_Sql = "DELETE FROM " + BusinessLayer.str_Database + ".dbo.DrillDown_Config WHERE FlatTable_Name = '" + Sql_Quote(str_UITbl) + "'";
-                    ExecuteNonQuery(con, CommandType.Text, str_Sql);
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Sql);
                     str_Sql = "INSERT INTO " + BusinessLayer.str_Database + ".dbo.DrillDown_Config SELECT * FROM #DrillDown_Config";
-                    ExecuteNonQuery(con, CommandType.Text, str_Sql);
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Sql);
 
                     if (str_UISvr.ToUpper().StartsWith("(LOCAL)") || str_UISvr.ToUpper() == str_LocalServer)
                     {
@@ -289,12 +290,12 @@ namespace ElleDex
                     // column than on the first load.
                     str_Sql = "Select FlatTable_Column, Col_DataType, Control_Label, Control_Type, Control_Width from " + BusinessLayer.str_Database + ".dbo.DrillDown_Config where " + str_Sql + " ORDER BY FlatTable_Column";
 
-                    dgv_DrillDown.DataSource = ExecuteDataset(con, CommandType.Text, str_Sql).Tables[0];
+                    dgv_DrillDown.DataSource = SqlHelper.ExecuteDataset(con, CommandType.Text, str_Sql).Tables[0];
                     dgv_DrillDown.Columns["FlatTable_Column"].ReadOnly = true;
                     dgv_DrillDown.Columns["Col_DataType"].ReadOnly = true;
 
                     str_Column = "";
-                    dr_Tester = ExecuteReader(con, CommandType.Text, "Select FlatTable_Column from #DD_DeletedColumns");
+                    dr_Tester = SqlHelper.ExecuteReader(con, CommandType.Text, "Select FlatTable_Column from #DD_DeletedColumns");
                     while (dr_Tester.Read())
                     {
                         str_Column = str_Column + dr_Tester.GetString(0) + ", ";
@@ -317,11 +318,11 @@ namespace ElleDex
         private void User_Config()
         {
             // fill up Segment
-            chklst_UGroups.DataSource = ExecuteDataset(con, CommandType.Text, "Select distinct ParentID from " + BusinessLayer.str_Database + ".dbo.Segment_Config where ParentID <>'9999' order by ParentID").Tables[0];
+            chklst_UGroups.DataSource = SqlHelper.ExecuteDataset(con, CommandType.Text, "Select distinct ParentID from " + BusinessLayer.str_Database + ".dbo.Segment_Config where ParentID <>'9999' order by ParentID").Tables[0];
             chklst_UGroups.DisplayMember = "ParentID";
 
             // fill up users
-            SqlDataReader dr_Tester = ExecuteReader(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.User_Privileges where UserName='" + Sql_Quote(str_CurrentUser) + "'");
+            SqlDataReader dr_Tester = SqlHelper.ExecuteReader(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.User_Privileges where UserName='" + Sql_Quote(str_CurrentUser) + "'");
             // If the current user already exists, the combo shows the placeholder. Otherwise it
             // offers the current user's name as the one to add.
             if (dr_Tester.HasRows)
@@ -353,13 +354,13 @@ namespace ElleDex
                 DataTable dt = new DataTable();
                 sql = "Select UserName as 'User Name', Field1 as 'ProcessorID', IsAdmin, Zero_Counts as 'Zero Counts', Import from ";
                 sql = sql + BusinessLayer.str_Database + ".dbo.User_Privileges order by UserName";
-                dt = ExecuteDataset(con, CommandType.Text, sql).Tables[0];
+                dt = SqlHelper.ExecuteDataset(con, CommandType.Text, sql).Tables[0];
                 foreach (DataRow d in dt.Rows)
                 {
                     // Each stored ID is decrypted and only the text after the first ':' is kept,
                     // prefixed with '['. If there is no ':', IndexOf returns -1, i becomes 0, and
                     // the whole string is kept.
-                    str_Pro = Decrypt(d["ProcessorID"].ToString(),true);
+                    str_Pro = BusinessLayer.Decrypt(d["ProcessorID"].ToString(),true);
                     i= str_Pro.IndexOf(":") + 1;
                     i_len = str_Pro.Length - i;
                     str_Pro = "[" + str_Pro.Substring(i,i_len);
@@ -367,12 +368,12 @@ namespace ElleDex
                 }
                 dgv_Users.DataSource = dt;
 
-                i_T = Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + BusinessLayer.str_Database + ".dbo.User_Privileges WHERE (IsAdmin = 1)"));
+                i_T = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + BusinessLayer.str_Database + ".dbo.User_Privileges WHERE (IsAdmin = 1)"));
                 // The local processor ID is encrypted the same way as when saved and compared as
                 // ciphertext, so this only works if Encrypt gives the same output for the same
                 // input each time.
-                str_Pro = Encrypt(GetProcessorID(), true);
-                i_Cur = Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + BusinessLayer.str_Database + ".dbo.User_Privileges WHERE (Field1 = '" + Sql_Quote(str_Pro) + "')"));
+                str_Pro = BusinessLayer.Encrypt(frmNav.GetProcessorID(), true);
+                i_Cur = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + BusinessLayer.str_Database + ".dbo.User_Privileges WHERE (Field1 = '" + Sql_Quote(str_Pro) + "')"));
 
                 //run if there is at least one user, then enable next
                 if (i_T < 1 || i_Cur < 1)
@@ -407,7 +408,7 @@ namespace ElleDex
             str_Sql = "DECLARE @b bit IF db_id('ElleDex_Trial') IS NOT NULL  SET @b = 1 ELSE SET @b = 0 SELECT @b";
 
             SqlDataReader dr_Tester;
-            bool bl_UpDex = Convert.ToBoolean(ExecuteScalar(con, CommandType.Text, str_Sql));
+            bool bl_UpDex = Convert.ToBoolean(SqlHelper.ExecuteScalar(con, CommandType.Text, str_Sql));
             int i_Count;
 
             string str_UserType = "";
@@ -419,8 +420,8 @@ namespace ElleDex
             // below, however, matches on name alone and rebinds every row with that name to this
             // machine.
             str_Sql = "Select * from " + BusinessLayer.str_Database + ".dbo.User_Privileges where ((userName='" + Sql_Quote(cmb_Users.Text.Trim()) + "') ";
-            str_Sql = str_Sql + "AND (Field1 = '" + Sql_Quote(Encrypt(GetProcessorID(),true)) + "'))";
-            dr_Tester = ExecuteReader(con, CommandType.Text, str_Sql);
+            str_Sql = str_Sql + "AND (Field1 = '" + Sql_Quote(BusinessLayer.Encrypt(frmNav.GetProcessorID(),true)) + "'))";
+            dr_Tester = SqlHelper.ExecuteReader(con, CommandType.Text, str_Sql);
 
             isAdmin = 0;
             int_ZeroCounts = 0;
@@ -460,16 +461,16 @@ namespace ElleDex
                     }
                     
 
-                    str_Sql = "UPDATE " + BusinessLayer.str_Database + ".dbo.User_Privileges SET Field1 = '" + Sql_Quote(Encrypt(GetProcessorID(),true)) + "', IsAdmin = " + isAdmin + ", ";
+                    str_Sql = "UPDATE " + BusinessLayer.str_Database + ".dbo.User_Privileges SET Field1 = '" + Sql_Quote(BusinessLayer.Encrypt(frmNav.GetProcessorID(),true)) + "', IsAdmin = " + isAdmin + ", ";
                     str_Sql = str_Sql + "Zero_Counts = " + int_ZeroCounts + ", Import = " + i_Import + ", UserType = '" + str_UserType + "' WHERE UserName='" + Sql_Quote(cmb_Users.Text.Trim()) + "'";
-                    ExecuteNonQuery(con, CommandType.Text, str_Sql);
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Sql);
 
                     //old version of Elledex Trial
                     if (bl_UpDex == true)
                     {
-                        str_Sql = "UPDATE ElleDex_Trial.dbo.User_Privileges SET Field1 = '" + Sql_Quote(Encrypt(GetProcessorID(),true)) + "', IsAdmin = " + isAdmin + ", ";
+                        str_Sql = "UPDATE ElleDex_Trial.dbo.User_Privileges SET Field1 = '" + Sql_Quote(BusinessLayer.Encrypt(frmNav.GetProcessorID(),true)) + "', IsAdmin = " + isAdmin + ", ";
                         str_Sql = str_Sql + "Zero_Counts = " + int_ZeroCounts + ", Import = " + i_Import + ", UserType = '" + str_UserType + "' WHERE UserName='" + Sql_Quote(cmb_Users.Text.Trim()) + "'";
-                        ExecuteNonQuery(con, CommandType.Text, str_Sql);
+                        SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Sql);
                     }
                 }
             }
@@ -479,7 +480,7 @@ namespace ElleDex
 
                 //check if users not exceed
                 str_Sql = "SELECT COUNT(*) FROM " + str_DB + ".dbo.User_Privileges";
-                i_Count = Convert.ToInt32(ExecuteScalar(con, CommandType.Text, str_Sql)) + 1;
+                i_Count = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, str_Sql)) + 1;
                 // A non-numeric licence field makes Convert.ToInt32 throw here.
                 if (i_Count > Convert.ToInt32(txt_NoOfUsers.Text))
                 {
@@ -498,27 +499,27 @@ namespace ElleDex
 
                 // This positional insert depends on the column order of User_Privileges: name,
                 // encrypted ID, IsAdmin, Zero_Counts, Import, UserType.
-                str_Sql = "INSERT INTO " + str_DB + ".dbo.User_Privileges Values('" + Sql_Quote(cmb_Users.Text.Trim()) + "', '" + Sql_Quote(Encrypt(GetProcessorID(),true)) + "', " + isAdmin + ", ";
+                str_Sql = "INSERT INTO " + str_DB + ".dbo.User_Privileges Values('" + Sql_Quote(cmb_Users.Text.Trim()) + "', '" + Sql_Quote(BusinessLayer.Encrypt(frmNav.GetProcessorID(),true)) + "', " + isAdmin + ", ";
                 str_Sql = str_Sql + int_ZeroCounts + ", " + i_Import + ", '" + str_UserType + "')";
-                ExecuteNonQuery(con, CommandType.Text, str_Sql);
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Sql);
 
                 // Each new user also gets an AccessRights row holding only the name.
-                ExecuteNonQuery(con, CommandType.Text, "INSERT INTO " + str_DB + ".dbo.AccessRights (UserName) values ('" + Sql_Quote(cmb_Users.Text.Trim()) + "')");
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "INSERT INTO " + str_DB + ".dbo.AccessRights (UserName) values ('" + Sql_Quote(cmb_Users.Text.Trim()) + "')");
 
                 //old version of Elledex Trial
                 if (bl_UpDex == true)
                 {
-                    str_Sql = "INSERT INTO ElleDex_Trial.dbo.User_Privileges Values('" + Sql_Quote(cmb_Users.Text.Trim()) + "', '" + Sql_Quote(Encrypt(GetProcessorID(),true)) + "', " + isAdmin + ", ";
+                    str_Sql = "INSERT INTO ElleDex_Trial.dbo.User_Privileges Values('" + Sql_Quote(cmb_Users.Text.Trim()) + "', '" + Sql_Quote(BusinessLayer.Encrypt(frmNav.GetProcessorID(),true)) + "', " + isAdmin + ", ";
                     str_Sql = str_Sql + int_ZeroCounts + ", " + i_Import + ", '" + str_UserType + "')";
-                    ExecuteNonQuery(con, CommandType.Text, str_Sql);
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Sql);
 
-                    ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.AccessRights (UserName) values ('" + Sql_Quote(cmb_Users.Text.Trim()) + "')");
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.AccessRights (UserName) values ('" + Sql_Quote(cmb_Users.Text.Trim()) + "')");
                 }
             }
             Display_UserDetails();
 
             //run if there is at least one user, then enable next
-            i_Count =Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + BusinessLayer.str_Database + ".dbo.User_Privileges WHERE (IsAdmin = 1)"));
+            i_Count =Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + BusinessLayer.str_Database + ".dbo.User_Privileges WHERE (IsAdmin = 1)"));
             if (i_Count < 1)
             {
                 btn_Next_User.Enabled = false;
@@ -547,7 +548,7 @@ namespace ElleDex
         {
             bool b_ImConfig = false;
             
-            SqlDataReader dr_Tester = ExecuteReader(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.Import_Config ");
+            SqlDataReader dr_Tester = SqlHelper.ExecuteReader(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.Import_Config ");
             if (dr_Tester.HasRows == false)
             {
                 MessageBox.Show("Import & Compare is not cofigured for this option. Please Configure", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

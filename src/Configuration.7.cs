@@ -1,4 +1,5 @@
 using System;
+using Microsoft.ApplicationBlocks.Data;
 using System.IO;
 using System.Data;
 using System.Windows.Forms;
@@ -34,7 +35,7 @@ namespace ElleDex
                 }
             }
             DataView dv_UPDetails = new DataView();
-            dv_UPDetails = ExecuteDataset(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.AccessRights where UserName='" + Escape_Sql(cmb_Users.Text.Trim()) + "' and Code is not null").Tables[0].DefaultView;
+            dv_UPDetails = SqlHelper.ExecuteDataset(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.AccessRights where UserName='" + Escape_Sql(cmb_Users.Text.Trim()) + "' and Code is not null").Tables[0].DefaultView;
             // A row with a non-null Code means a group row already exists, so it is updated rather
             // than inserted.
             if (dv_UPDetails.Count > 0)
@@ -42,23 +43,23 @@ namespace ElleDex
                 // The update only touches the group row, the one where Databases, Tables and
                 // Columns are all null, and never the per-table rows.
                 if (str_Code.Trim() != "")
-                ExecuteNonQuery(con, CommandType.Text, "Update " + BusinessLayer.str_Database + ".dbo.AccessRights " + " set code='" + Escape_Sql(str_Code.Trim()) + "' where UserName='" + Escape_Sql(cmb_Users.Text.Trim()) + "' and Databases is null and Tables is null and Columns is null");
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "Update " + BusinessLayer.str_Database + ".dbo.AccessRights " + " set code='" + Escape_Sql(str_Code.Trim()) + "' where UserName='" + Escape_Sql(cmb_Users.Text.Trim()) + "' and Databases is null and Tables is null and Columns is null");
                 else
-                ExecuteNonQuery(con, CommandType.Text, "Update " + BusinessLayer.str_Database + ".dbo.AccessRights " + " set code=null where UserName='" + Escape_Sql(cmb_Users.Text.Trim()) + "' and Databases is null and Tables is null and Columns is null");
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "Update " + BusinessLayer.str_Database + ".dbo.AccessRights " + " set code=null where UserName='" + Escape_Sql(cmb_Users.Text.Trim()) + "' and Databases is null and Tables is null and Columns is null");
             }
             else
             {
 
                 // If no row has a code, the user may still have an empty group row. It is reused
                 // so that no second group row is created.
-                dv_UPDetails = ExecuteDataset(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.AccessRights where UserName='" + Escape_Sql(cmb_Users.Text.Trim()) + "' and Code is null " +
+                dv_UPDetails = SqlHelper.ExecuteDataset(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.AccessRights where UserName='" + Escape_Sql(cmb_Users.Text.Trim()) + "' and Code is null " +
                                               " and Databases is null and Tables is null and Columns is null").Tables[0].DefaultView;
                 if (dv_UPDetails.Count > 0)
                 {
                     if (str_Code.Trim() != "")
-                    ExecuteNonQuery(con, CommandType.Text, "Update " + BusinessLayer.str_Database + ".dbo.AccessRights " + " set code='" + Escape_Sql(str_Code) + "' where UserName='" + Escape_Sql(cmb_Users.Text.Trim()) + "' and Databases is null and Tables is null and Columns is null");
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "Update " + BusinessLayer.str_Database + ".dbo.AccessRights " + " set code='" + Escape_Sql(str_Code) + "' where UserName='" + Escape_Sql(cmb_Users.Text.Trim()) + "' and Databases is null and Tables is null and Columns is null");
                     else
-                    ExecuteNonQuery(con, CommandType.Text, "Update " + BusinessLayer.str_Database + ".dbo.AccessRights " + " set code=null where UserName='" + Escape_Sql(cmb_Users.Text.Trim()) + "' and Databases is null and Tables is null and Columns is null");
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "Update " + BusinessLayer.str_Database + ".dbo.AccessRights " + " set code=null where UserName='" + Escape_Sql(cmb_Users.Text.Trim()) + "' and Databases is null and Tables is null and Columns is null");
                                                     
                 }
                 else
@@ -66,7 +67,7 @@ namespace ElleDex
                     // A row is inserted only when at least one group is checked. With nothing
                     // checked and no existing row, nothing is written.
                     if (str_Code.Trim() != "")
-                    ExecuteNonQuery(con, CommandType.Text, "insert into " + BusinessLayer.str_Database + ".dbo.AccessRights (UserName,Code) values ('" + Escape_Sql(cmb_Users.Text.Trim()) + "','" + Escape_Sql(str_Code.Trim()) + "')");
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "insert into " + BusinessLayer.str_Database + ".dbo.AccessRights (UserName,Code) values ('" + Escape_Sql(cmb_Users.Text.Trim()) + "','" + Escape_Sql(str_Code.Trim()) + "')");
                 }
             }
         }
@@ -76,13 +77,13 @@ namespace ElleDex
         {
             string str_queryInsert = "Insert into " + BusinessLayer.str_Database + ".dbo.AccessRights (UserName, Databases , Tables, Columns ) values(";
             DataView dv_UPDetails = new DataView();
-            dv_UPDetails = ExecuteDataset(con, CommandType.Text, "select * from " + 
+            dv_UPDetails = SqlHelper.ExecuteDataset(con, CommandType.Text, "select * from " + 
                                     BusinessLayer.str_Database + ".dbo.AccessRights where UserName='" + Escape_Sql(cmb_Users.Text.Trim()) + "' and Databases is not null and Tables is not null").Tables[0].DefaultView;
             if (dv_UPDetails.Count > 0)
             {
                 // Only per-table rows are removed, the ones where both Databases and Tables are
                 // set. The group row is left alone.
-                ExecuteNonQuery(con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.AccessRights where UserName='" + Escape_Sql(cmb_Users.Text.Trim()) + "' and Databases is not null and  Tables  is  not null  ");
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.AccessRights where UserName='" + Escape_Sql(cmb_Users.Text.Trim()) + "' and Databases is not null and  Tables  is  not null  ");
             }
             
             
@@ -108,7 +109,7 @@ namespace ElleDex
         {
             int int_SelectedRow;
             int_SelectedRow = dgv_Users.CurrentCell.RowIndex;
-            SqlDataReader dr_UPrivileges = ExecuteReader(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.User_Privileges where UserName='" + Escape_Sql(dgv_Users[0,int_SelectedRow].Value.ToString().Trim()) + "'");
+            SqlDataReader dr_UPrivileges = SqlHelper.ExecuteReader(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.User_Privileges where UserName='" + Escape_Sql(dgv_Users[0,int_SelectedRow].Value.ToString().Trim()) + "'");
             if (dr_UPrivileges.HasRows)
             {
                 dr_UPrivileges.Read();
@@ -147,7 +148,7 @@ namespace ElleDex
             // stay checked.
             for (int_Count = 0; int_Count < chklst_UGroups.Items.Count; int_Count++)
                 chklst_UGroups.SetItemChecked(int_Count, false);
-            SqlDataReader dr_UPrivileges = ExecuteReader(con, CommandType.Text, "Select Code from " + BusinessLayer.str_Database + ".dbo.AccessRights where UserName='" + Escape_Sql(cmb_Users.Text.Trim()) + "' and Code is not null");
+            SqlDataReader dr_UPrivileges = SqlHelper.ExecuteReader(con, CommandType.Text, "Select Code from " + BusinessLayer.str_Database + ".dbo.AccessRights where UserName='" + Escape_Sql(cmb_Users.Text.Trim()) + "' and Code is not null");
             if (dr_UPrivileges.HasRows)
             {
                 dr_UPrivileges.Read();
@@ -200,7 +201,7 @@ namespace ElleDex
                               + "' and Databases is not null and Tables is not null";
 
 
-            SqlDataReader dr_UPrivileges = ExecuteReader(con, CommandType.Text, str_Query);
+            SqlDataReader dr_UPrivileges = SqlHelper.ExecuteReader(con, CommandType.Text, str_Query);
 
             if (dr_UPrivileges.HasRows)
             {
@@ -239,7 +240,7 @@ namespace ElleDex
                 string str_Query = "";
                 // This counts every administrator, including ones among the selected rows, so the
                 // check happens before anything is deleted.
-                int int_CountAdmin = Convert.ToInt32(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + BusinessLayer.str_Database + ".dbo.User_Privileges WHERE (IsAdmin = 1)"));
+                int int_CountAdmin = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + BusinessLayer.str_Database + ".dbo.User_Privileges WHERE (IsAdmin = 1)"));
                 if (int_CountAdmin == 0)
                 {
                     btn_Next_User.Enabled = false;
@@ -254,18 +255,18 @@ namespace ElleDex
                         if (dgv_Users[0, int_Count].Value != null && dgv_Users[0, int_Count].Value.ToString().Trim() != "")
                         {
                             str_Query = "Delete from " + str_DB + ".dbo.User_Privileges where UserName='" + Escape_Sql(dgv_Users[0, int_Count].Value.ToString().Trim()) + "'";
-                            ExecuteNonQuery(con, CommandType.Text, str_Query);
+                            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Query);
 
                             str_Query = "Delete from " + str_DB + ".dbo.AccessRights where UserName ='" + Escape_Sql(dgv_Users[0, int_Count].Value.ToString().Trim()) + "'";
-                            ExecuteNonQuery(con, CommandType.Text, str_Query);
+                            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Query);
 
                             // The same rows are also removed from the ElleDex_Trial database,
                             // whatever BusinessLayer.str_Database is.
                             str_Query = "Delete from ElleDex_Trial.dbo.User_Privileges where UserName='" + Escape_Sql(dgv_Users[0, int_Count].Value.ToString().Trim()) + "'";
-                            ExecuteNonQuery(con, CommandType.Text, str_Query);
+                            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Query);
 
                             str_Query = "Delete from ElleDex_Trial.dbo.AccessRights where UserName ='" + Escape_Sql(dgv_Users[0, int_Count].Value.ToString().Trim()) + "'";
-                            ExecuteNonQuery(con, CommandType.Text, str_Query);
+                            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Query);
                         }
                     }
                 }
@@ -304,7 +305,7 @@ namespace ElleDex
                             {
                                 str_Query = "Delete from " + BusinessLayer.str_Database + ".dbo.DrillDown_Config where FlatTable_Database='" + Escape_Sql(dgv_DDAll[0, int_Count].Value.ToString().Trim()) + "." + Escape_Sql(dgv_DDAll[1, int_Count].Value.ToString().Trim()) + ".dbo' and FlatTable_Name='" + Escape_Sql(dgv_DDAll[2, int_Count].Value.ToString().Trim()) + "'";
                             }
-                            ExecuteNonQuery(con, CommandType.Text, str_Query);
+                            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Query);
                             // The detail grid is cleared because it may show columns of a table
                             // that was just deleted.
                             dgv_DrillDown.DataSource = null;
@@ -352,7 +353,7 @@ namespace ElleDex
                         {
                             str_Query = "Delete from " + BusinessLayer.str_Database + ".dbo.DrillDown_Config where FlatTable_Database='" + Escape_Sql(str_Server) + "." + Escape_Sql(str_Database) + ".dbo' and FlatTable_Name='" + Escape_Sql(str_Table) + "' and FlatTable_Column='" + Escape_Sql(Column) + "'";
                         }
-                        ExecuteNonQuery(con, CommandType.Text, str_Query);
+                        SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Query);
                     }
                 }
                 // After deleting, the remaining columns of the same table are reloaded so the grid
@@ -369,7 +370,7 @@ namespace ElleDex
                 str_Query = str_Query + " and FlatTable_Name ='" + Escape_Sql(str_Table) + "'";
  
                 str_Query = "Select FlatTable_Column, Col_DataType, Control_Label, Control_Type, Control_Width from " + BusinessLayer.str_Database + ".dbo.DrillDown_Config where " + str_Query + " ORDER BY FlatTable_Column";
-                dgv_DrillDown.DataSource = ExecuteDataset(con, CommandType.Text, str_Query).Tables[0];
+                dgv_DrillDown.DataSource = SqlHelper.ExecuteDataset(con, CommandType.Text, str_Query).Tables[0];
             }
         }
 
@@ -407,8 +408,8 @@ namespace ElleDex
                                 str_Query = "Delete from " + BusinessLayer.str_Database + ".dbo.Attach_Config where DbTbl_Alias= (select DbTbl_Alias from " + BusinessLayer.str_Database + ".dbo.Attach_Config where Databases='" + Escape_Sql(dgv_ADAll[0, int_Count].Value.ToString().Trim()) + "." + Escape_Sql(dgv_ADAll[1, int_Count].Value.ToString().Trim()) + ".dbo' and Tables='" + Escape_Sql(dgv_ADAll[2, int_Count].Value.ToString().Trim()) + "')";
                                 str_Query1 = "Delete from " + BusinessLayer.str_Database + ".dbo.Attach_Config where Databases='" + Escape_Sql(dgv_ADAll[0, int_Count].Value.ToString().Trim()) + "." + Escape_Sql(dgv_ADAll[1, int_Count].Value.ToString().Trim()) + ".dbo' and Tables='" + Escape_Sql(dgv_ADAll[2, int_Count].Value.ToString().Trim()) + "'";
                             }
-                            ExecuteNonQuery(con, CommandType.Text, str_Query);
-                            ExecuteNonQuery(con, CommandType.Text, str_Query1);
+                            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Query);
+                            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Query1);
                             dgv_ADetails.DataSource = null;
                         }
                     }
@@ -455,7 +456,7 @@ namespace ElleDex
         private bool Validate_Privileges()
         {
             SqlDataReader dr_DrDnConfig;
-            dr_DrDnConfig = ExecuteReader(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.DrillDown_Config");
+            dr_DrDnConfig = SqlHelper.ExecuteReader(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.DrillDown_Config");
             // An empty DrillDown_Config only asks for confirmation. Answering No stops the finish.
             if (!dr_DrDnConfig.HasRows)
             {
@@ -467,7 +468,7 @@ namespace ElleDex
             }
             dr_DrDnConfig.Close();
 
-            dr_DrDnConfig = ExecuteReader(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + "..Attach_Config");
+            dr_DrDnConfig = SqlHelper.ExecuteReader(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + "..Attach_Config");
             if (!dr_DrDnConfig.HasRows)
             {
                 if (MessageBox.Show("Attach Details is not configured. Do you want to continue", "Message", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
@@ -478,7 +479,7 @@ namespace ElleDex
             }
             dr_DrDnConfig.Close();
 
-            dr_DrDnConfig = ExecuteReader(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + "..User_Privileges where UserName='" + Escape_Sql(str_CurrentUser) + "'");
+            dr_DrDnConfig = SqlHelper.ExecuteReader(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + "..User_Privileges where UserName='" + Escape_Sql(str_CurrentUser) + "'");
             // A missing User_Privileges row for the current user always blocks the finish and
             // switches to the Users & Privileges tab.
             if (!dr_DrDnConfig.HasRows)
@@ -512,7 +513,7 @@ namespace ElleDex
             // key's position. A server, database or user value containing the text of a later key
             // would split in the wrong place.
             str_ini = "SERVER=" + BusinessLayer.str_Server.Trim() + "DATABASE=" + BusinessLayer.str_Database.Trim() +"USER_ID="+ BusinessLayer.str_UserID.Trim()+"PASSWORD="+ BusinessLayer.str_Password.Trim();
-            str_ini = Encrypt(str_ini, true);
+            str_ini = BusinessLayer.Encrypt(str_ini, true);
             outputFile.Write(str_ini);
             outputFile.Close();
         }
@@ -536,7 +537,7 @@ namespace ElleDex
             // are treated as an error and no values are set.
             if ((str_ini != "") && (str_ini != null))
             {
-                str_ini = Decrypt(str_ini, true);
+                str_ini = BusinessLayer.Decrypt(str_ini, true);
                 str_Search = "DATABASE=";
                 int_SearchPos = str_ini.IndexOf(str_Search, 0);
                 // 7 is the length of "SERVER=". With "SERVER=S1DATABASE=D1..." the key "DATABASE="
@@ -581,7 +582,7 @@ namespace ElleDex
         private void User_Settings()
         {
             SqlDataReader dr_UPrivileges;
-            dr_UPrivileges = ExecuteReader(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.User_Privileges where UserName='" + Escape_Sql(str_CurrentUser) + "'");
+            dr_UPrivileges = SqlHelper.ExecuteReader(con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.User_Privileges where UserName='" + Escape_Sql(str_CurrentUser) + "'");
             if (dr_UPrivileges.HasRows)
             {
                 dr_UPrivileges.Read();

@@ -1,4 +1,5 @@
 using System;
+using Microsoft.ApplicationBlocks.Data;
 using System.ComponentModel;
 using System.Data;
 using System.Data.SqlClient;
@@ -9,12 +10,6 @@ namespace ElleDex
 {
     public partial class Configuration : System.Windows.Forms.Form
     {
-        private static string EscapeSqlLiteral(string value)
-        {
-            // Doubling each single quote keeps the value inside one T-SQL string literal, so
-            // O'Neil becomes O''Neil. A null value gives an empty literal.
-            return value == null ? "" : value.Replace("'", "''");
-        }
         private static string EscapeSqlIdentifier(string value)
         {
             // Inside [ ] only the closing bracket needs escaping, and it is doubled, so a]b
@@ -109,9 +104,9 @@ namespace ElleDex
                 // The name is matched as owner.name, so the table combo must hold a value such as
                 // dbo.Table. If no object matches, the scalar is null, Convert.ToInt32 turns it
                 // into 0, and the xtype lookup below finds no column, which fails the check.
-                ObjectID = Convert.ToInt32(ExecuteScalar(SQLConSourceServer, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + strTable + "')"));
+                ObjectID = Convert.ToInt32(SqlHelper.ExecuteScalar(SQLConSourceServer, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + strTable + "')"));
                 str2 = "SELECT xtype FROM syscolumns WHERE ((id=" + ObjectID + ") AND ([name] = '" + EscapeSqlLiteral(cmb_Map_SegCol_Category.Text.Trim()) + "'))";
-                str = Convert.ToString(ExecuteScalar(SQLConSourceServer, CommandType.Text, str2));
+                str = Convert.ToString(SqlHelper.ExecuteScalar(SQLConSourceServer, CommandType.Text, str2));
                 // The check stops at the first column that fails and reports only that field.
                 if (!strValidDataTypes.Contains("," + str + ","))
                 {
@@ -127,9 +122,9 @@ namespace ElleDex
             //Validate Code
             if (cmb_Map_SegCol_Code.Text.Trim() != "")
             {
-                ObjectID = Convert.ToInt32(ExecuteScalar(SQLConSourceServer, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + strTable + "')"));
+                ObjectID = Convert.ToInt32(SqlHelper.ExecuteScalar(SQLConSourceServer, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + strTable + "')"));
                 str2 = "SELECT xtype FROM syscolumns WHERE ((id=" + ObjectID + ") AND ([name] = '" + EscapeSqlLiteral(cmb_Map_SegCol_Code.Text.Trim()) + "'))";
-                str = Convert.ToString(ExecuteScalar(SQLConSourceServer, CommandType.Text, str2));
+                str = Convert.ToString(SqlHelper.ExecuteScalar(SQLConSourceServer, CommandType.Text, str2));
                 if (!strValidDataTypes.Contains("," + str + ","))
                 {
                     MessageBox.Show("The data type of the column selected for the 'Code' field is incompatible with data type 'varchar' in ElleDex", "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -144,9 +139,9 @@ namespace ElleDex
             //Validate Desc
             if (cmb_Map_SegCol_Desc.Text.Trim() != "")
             {
-                ObjectID = Convert.ToInt32(ExecuteScalar(SQLConSourceServer, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + strTable + "')"));
+                ObjectID = Convert.ToInt32(SqlHelper.ExecuteScalar(SQLConSourceServer, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + strTable + "')"));
                 str2 = "SELECT xtype FROM syscolumns WHERE ((id=" + ObjectID + ") AND ([name] = '" + EscapeSqlLiteral(cmb_Map_SegCol_Desc.Text.Trim()) + "'))";
-                str = Convert.ToString(ExecuteScalar(SQLConSourceServer, CommandType.Text, str2));
+                str = Convert.ToString(SqlHelper.ExecuteScalar(SQLConSourceServer, CommandType.Text, str2));
                 if (!strValidDataTypes.Contains("," + str + ","))
                 {
                     MessageBox.Show("The data type of the column selected for the 'Description' field is incompatible with data type 'varchar' in ElleDex", "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -161,9 +156,9 @@ namespace ElleDex
             //Validate Value
             if (cmb_Map_SegCol_Value.Text.Trim() != "")
             {
-                ObjectID = Convert.ToInt32(ExecuteScalar(SQLConSourceServer, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + strTable + "')"));
+                ObjectID = Convert.ToInt32(SqlHelper.ExecuteScalar(SQLConSourceServer, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + strTable + "')"));
                 str2 = "SELECT xtype FROM syscolumns WHERE ((id=" + ObjectID + ") AND ([name] = '" + EscapeSqlLiteral(cmb_Map_SegCol_Value.Text.Trim()) + "'))";
-                str = Convert.ToString(ExecuteScalar(SQLConSourceServer, CommandType.Text, str2));
+                str = Convert.ToString(SqlHelper.ExecuteScalar(SQLConSourceServer, CommandType.Text, str2));
                 if (!strValidDataTypes.Contains("," + str + ","))
                 {
                     MessageBox.Show("The data type of the column selected for the 'Value Type' field is incompatible with data type 'varchar' in ElleDex", "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -201,9 +196,9 @@ namespace ElleDex
             //Validate URN
             if (cmb_Map_MRSegCol_URN.Text.Trim() != "")
             {
-                ObjectID = Convert.ToInt32(ExecuteScalar(SQLConSourceServer, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + strTable + "')"));
+                ObjectID = Convert.ToInt32(SqlHelper.ExecuteScalar(SQLConSourceServer, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + strTable + "')"));
                 str2 = "SELECT xtype FROM syscolumns WHERE ((id=" + ObjectID + ") AND ([name] = '" + EscapeSqlLiteral(cmb_Map_MRSegCol_URN.Text.Trim()) + "'))";
-                str = Convert.ToString(ExecuteScalar(SQLConSourceServer, CommandType.Text, str2));
+                str = Convert.ToString(SqlHelper.ExecuteScalar(SQLConSourceServer, CommandType.Text, str2));
                 if (!strValidDataTypesNum.Contains("," + str + ","))
                 {
                     MessageBox.Show("The data type of the column selected for the 'URN' field is incompatible with data type 'int' in ElleDex", "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -218,9 +213,9 @@ namespace ElleDex
             //Validate Code
             if (cmb_Map_MRSegCol_Code.Text.Trim() != "")
             {
-                ObjectID = Convert.ToInt32(ExecuteScalar(SQLConSourceServer, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + strTable + "')"));
+                ObjectID = Convert.ToInt32(SqlHelper.ExecuteScalar(SQLConSourceServer, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + strTable + "')"));
                 str2 = "SELECT xtype FROM syscolumns WHERE ((id=" + ObjectID + ") AND ([name] = '" + EscapeSqlLiteral(cmb_Map_MRSegCol_Code.Text.Trim()) + "'))";
-                str = Convert.ToString(ExecuteScalar(SQLConSourceServer, CommandType.Text, str2));
+                str = Convert.ToString(SqlHelper.ExecuteScalar(SQLConSourceServer, CommandType.Text, str2));
                 if (!strValidDataTypesStr.Contains("," + str + ","))
                 {
                     MessageBox.Show("The data type of the column selected for the 'Code' field is incompatible with data type 'varchar' in ElleDex", "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -235,9 +230,9 @@ namespace ElleDex
             //Validate Data
             if (cmb_Map_MRSegCol_Data.Text.Trim() != "")
             {
-                ObjectID = Convert.ToInt32(ExecuteScalar(SQLConSourceServer, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + strTable + "')"));
+                ObjectID = Convert.ToInt32(SqlHelper.ExecuteScalar(SQLConSourceServer, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + strTable + "')"));
                 str2 = "SELECT xtype FROM syscolumns WHERE ((id=" + ObjectID + ") AND ([name] = '" + EscapeSqlLiteral(cmb_Map_MRSegCol_Data.Text.Trim()) + "'))";
-                str = Convert.ToString(ExecuteScalar(SQLConSourceServer, CommandType.Text, str2));
+                str = Convert.ToString(SqlHelper.ExecuteScalar(SQLConSourceServer, CommandType.Text, str2));
                 if (!strValidDataTypesStr.Contains("," + str + ","))
                 {
                     MessageBox.Show("The data type of the column selected for the 'Data' field is incompatible with data type 'varchar' in ElleDex", "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -283,8 +278,8 @@ namespace ElleDex
             strQuery += EscapeSqlLiteral(cmb_Map_SegTable.Text) + "','Segmentation','" + EscapeSqlLiteral(cmb_Map_SegCol_Category.Text.Trim()) + "','Category','" + EscapeSqlLiteral(cmb_MapServer.Text) + "','";
             // The mapping rows store the current user's credentials for both source and target,
             // with the password passed through Encrypt.
-            strQuery += BusinessLayer.str_Server + "','" + EscapeSqlLiteral(cmb_MapDBName.Text) + "','" + BusinessLayer.str_UserID + "','" + Encrypt(BusinessLayer.str_Password, true) + "','";
-            strQuery += SourceAuthMode + "', '" + BusinessLayer.str_Database + "','" + BusinessLayer.str_UserID + "','" + Encrypt(BusinessLayer.str_Password, true) + "', '" + TargetAuthMode + "')";
+            strQuery += BusinessLayer.str_Server + "','" + EscapeSqlLiteral(cmb_MapDBName.Text) + "','" + BusinessLayer.str_UserID + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','";
+            strQuery += SourceAuthMode + "', '" + BusinessLayer.str_Database + "','" + BusinessLayer.str_UserID + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', '" + TargetAuthMode + "')";
             cmd.CommandText = strQuery;
             cmd.Connection = con;
             cmd.ExecuteNonQuery();
@@ -292,8 +287,8 @@ namespace ElleDex
             strQuery = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping(SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, SourceServer, TargetServer, SourceDatabasename, ";
             strQuery += "SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, TargetUserName, TargetPassword, TargetAuthMode) values ('";
             strQuery += EscapeSqlLiteral(cmb_Map_SegTable.Text) + "','Segmentation','" + EscapeSqlLiteral(cmb_Map_SegCol_Code.Text.Trim()) + "','Code','" + EscapeSqlLiteral(cmb_MapServer.Text) + "','";
-            strQuery += BusinessLayer.str_Server + "','" + EscapeSqlLiteral(cmb_MapDBName.Text) + "','" + BusinessLayer.str_UserID + "','" + Encrypt(BusinessLayer.str_Password, true) + "','";
-            strQuery += SourceAuthMode + "', '" + BusinessLayer.str_Database + "','" + BusinessLayer.str_UserID + "','" + Encrypt(BusinessLayer.str_Password, true) + "', '" + TargetAuthMode + "')";
+            strQuery += BusinessLayer.str_Server + "','" + EscapeSqlLiteral(cmb_MapDBName.Text) + "','" + BusinessLayer.str_UserID + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','";
+            strQuery += SourceAuthMode + "', '" + BusinessLayer.str_Database + "','" + BusinessLayer.str_UserID + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', '" + TargetAuthMode + "')";
             cmd.CommandText = strQuery;
             cmd.Connection = con;
             cmd.ExecuteNonQuery();
@@ -301,8 +296,8 @@ namespace ElleDex
             strQuery = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping(SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, SourceServer, TargetServer, SourceDatabasename, ";
             strQuery += "SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, TargetUserName, TargetPassword, TargetAuthMode) values ('";
             strQuery += EscapeSqlLiteral(cmb_Map_SegTable.Text) + "','Segmentation','" + EscapeSqlLiteral(cmb_Map_SegCol_Desc.Text.Trim()) + "','Description','" + EscapeSqlLiteral(cmb_MapServer.Text) + "','";
-            strQuery += BusinessLayer.str_Server + "','" + EscapeSqlLiteral(cmb_MapDBName.Text) + "','" + BusinessLayer.str_UserID + "','" + Encrypt(BusinessLayer.str_Password, true) + "','";
-            strQuery += SourceAuthMode + "', '" + BusinessLayer.str_Database + "','" + BusinessLayer.str_UserID + "','" + Encrypt(BusinessLayer.str_Password, true) + "', '" + TargetAuthMode + "')";
+            strQuery += BusinessLayer.str_Server + "','" + EscapeSqlLiteral(cmb_MapDBName.Text) + "','" + BusinessLayer.str_UserID + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','";
+            strQuery += SourceAuthMode + "', '" + BusinessLayer.str_Database + "','" + BusinessLayer.str_UserID + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', '" + TargetAuthMode + "')";
             cmd.CommandText = strQuery;
             cmd.Connection = con;
             cmd.ExecuteNonQuery();
@@ -310,8 +305,8 @@ namespace ElleDex
             strQuery = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping(SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, SourceServer, TargetServer, SourceDatabasename, ";
             strQuery += "SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, TargetUserName, TargetPassword, TargetAuthMode) values ('";
             strQuery += EscapeSqlLiteral(cmb_Map_SegTable.Text) + "','Segmentation','" + EscapeSqlLiteral(cmb_Map_SegCol_Value.Text.Trim()) + "','ValueType','" + EscapeSqlLiteral(cmb_MapServer.Text) + "','";
-            strQuery += BusinessLayer.str_Server + "','" + EscapeSqlLiteral(cmb_MapDBName.Text) + "','" + BusinessLayer.str_UserID + "','" + Encrypt(BusinessLayer.str_Password, true) + "','";
-            strQuery += SourceAuthMode + "', '" + BusinessLayer.str_Database + "','" + BusinessLayer.str_UserID + "','" + Encrypt(BusinessLayer.str_Password, true) + "', '" + TargetAuthMode + "')";
+            strQuery += BusinessLayer.str_Server + "','" + EscapeSqlLiteral(cmb_MapDBName.Text) + "','" + BusinessLayer.str_UserID + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','";
+            strQuery += SourceAuthMode + "', '" + BusinessLayer.str_Database + "','" + BusinessLayer.str_UserID + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', '" + TargetAuthMode + "')";
             cmd.CommandText = strQuery;
             cmd.Connection = con;
             cmd.ExecuteNonQuery();
@@ -323,7 +318,7 @@ namespace ElleDex
             strQuery += "IF EXISTS (SELECT 1 FROM INFORMATION_SCHEMA.VIEWS WHERE TABLE_NAME = 'Segmentation') BEGIN DROP View Segmentation END";
             // CREATE VIEW must be the first statement in its batch, so the drop runs as its own
             // command.
-            ExecuteNonQuery(ElleDex.Configuration.con, System.Data.CommandType.Text, strQuery);
+            SqlHelper.ExecuteNonQuery(ElleDex.Configuration.con, System.Data.CommandType.Text, strQuery);
 
             String strLinkedServer = "";
             // The server names are compared without regard to case. Any other server is reached
@@ -331,7 +326,7 @@ namespace ElleDex
             // name.
             if (BusinessLayer.str_Server.ToUpper() != cmb_MapServer.Text.Trim().ToUpper())
             {
-                bl_AddLinkedServer(cmb_MapServer.Text.Trim());
+                DbLayer.dl_AddLinkedServer(cmb_MapServer.Text.Trim());
                 strLinkedServer = "FROM [" + EscapeSqlIdentifier(cmb_MapServer.Text.Trim()) + "].[" + EscapeSqlIdentifier(cmb_MapDBName.Text) + "]." + QuoteTableName(cmb_Map_SegTable.Text);
             }
             else
@@ -348,7 +343,7 @@ namespace ElleDex
             // A null value type is shown as 'bit'.
             strQuery += EscapeSqlIdentifier(cmb_Map_SegCol_Value.Text.Trim()) + "],'bit') COLLATE DATABASE_DEFAULT AS [ValueType] ";
             strQuery += strLinkedServer;
-            ExecuteNonQuery(ElleDex.Configuration.con, System.Data.CommandType.Text, strQuery);
+            SqlHelper.ExecuteNonQuery(ElleDex.Configuration.con, System.Data.CommandType.Text, strQuery);
 
             // The display refresh runs only after the view has been rebuilt, so it shows the new
             // mapping.
@@ -380,33 +375,33 @@ namespace ElleDex
             strQuery = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping(SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, SourceServer, TargetServer, SourceDatabasename, ";
             strQuery += "SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, TargetUserName, TargetPassword, TargetAuthMode) values ('";
             strQuery += EscapeSqlLiteral(cmb_Map_MRSegTable.Text) + "','MR_Segmentation', '" + EscapeSqlLiteral(cmb_Map_MRSegCol_URN.Text.Trim()) + "','AR_URN','" + EscapeSqlLiteral(cmb_MR_Seg_MapServer.Text.Trim()) + "','";
-            strQuery += BusinessLayer.str_Server + "', '" + EscapeSqlLiteral(cmb_Mr_Seg_MapDBName.Text) + "','" + BusinessLayer.str_UserID + "','" + Encrypt(BusinessLayer.str_Password, true) + "', '";
-            strQuery += SourceAuthMode + "','" + BusinessLayer.str_Database + "','" + BusinessLayer.str_UserID + "','" + Encrypt(BusinessLayer.str_Password, true) + "', '" + TargetAuthMode + "')";
-            ExecuteNonQuery(ElleDex.Configuration.con, System.Data.CommandType.Text, strQuery);
+            strQuery += BusinessLayer.str_Server + "', '" + EscapeSqlLiteral(cmb_Mr_Seg_MapDBName.Text) + "','" + BusinessLayer.str_UserID + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', '";
+            strQuery += SourceAuthMode + "','" + BusinessLayer.str_Database + "','" + BusinessLayer.str_UserID + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', '" + TargetAuthMode + "')";
+            SqlHelper.ExecuteNonQuery(ElleDex.Configuration.con, System.Data.CommandType.Text, strQuery);
 
             strQuery = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping(SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, SourceServer, TargetServer, SourceDatabasename, ";
             strQuery += "SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, TargetUserName, TargetPassword, TargetAuthMode) values ('";
             strQuery += EscapeSqlLiteral(cmb_Map_MRSegTable.Text) + "','MR_Segmentation', '" + EscapeSqlLiteral(cmb_Map_MRSegCol_Code.Text.Trim()) + "','Code','" + EscapeSqlLiteral(cmb_MR_Seg_MapServer.Text.Trim()) + "','";
-            strQuery += BusinessLayer.str_Server + "', '" + EscapeSqlLiteral(cmb_Mr_Seg_MapDBName.Text) + "','" + BusinessLayer.str_UserID + "','" + Encrypt(BusinessLayer.str_Password, true) + "', '";
-            strQuery += SourceAuthMode + "','" + BusinessLayer.str_Database + "','" + BusinessLayer.str_UserID + "','" + Encrypt(BusinessLayer.str_Password, true) + "', '" + TargetAuthMode + "')";
-            ExecuteNonQuery(ElleDex.Configuration.con, System.Data.CommandType.Text, strQuery);
+            strQuery += BusinessLayer.str_Server + "', '" + EscapeSqlLiteral(cmb_Mr_Seg_MapDBName.Text) + "','" + BusinessLayer.str_UserID + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', '";
+            strQuery += SourceAuthMode + "','" + BusinessLayer.str_Database + "','" + BusinessLayer.str_UserID + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', '" + TargetAuthMode + "')";
+            SqlHelper.ExecuteNonQuery(ElleDex.Configuration.con, System.Data.CommandType.Text, strQuery);
 
 
             strQuery = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping(SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, SourceServer, TargetServer, SourceDatabasename, ";
             strQuery += "SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, TargetUserName, TargetPassword, TargetAuthMode) values ('";
             strQuery += EscapeSqlLiteral(cmb_Map_MRSegTable.Text) + "','MR_Segmentation', '" + EscapeSqlLiteral(cmb_Map_MRSegCol_Data.Text.Trim()) + "','Data','" + EscapeSqlLiteral(cmb_MR_Seg_MapServer.Text.Trim()) + "','";
-            strQuery += BusinessLayer.str_Server + "', '" + EscapeSqlLiteral(cmb_Mr_Seg_MapDBName.Text) + "','" + BusinessLayer.str_UserID + "','" + Encrypt(BusinessLayer.str_Password, true) + "', '";
-            strQuery += SourceAuthMode + "','" + BusinessLayer.str_Database + "','" + BusinessLayer.str_UserID + "','" + Encrypt(BusinessLayer.str_Password, true) + "', '" + TargetAuthMode + "')";
-            ExecuteNonQuery(ElleDex.Configuration.con, System.Data.CommandType.Text, strQuery);
+            strQuery += BusinessLayer.str_Server + "', '" + EscapeSqlLiteral(cmb_Mr_Seg_MapDBName.Text) + "','" + BusinessLayer.str_UserID + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', '";
+            strQuery += SourceAuthMode + "','" + BusinessLayer.str_Database + "','" + BusinessLayer.str_UserID + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', '" + TargetAuthMode + "')";
+            SqlHelper.ExecuteNonQuery(ElleDex.Configuration.con, System.Data.CommandType.Text, strQuery);
 
             strQuery = "USE [" + BusinessLayer.str_Database + "] SET ANSI_NULLS ON SET QUOTED_IDENTIFIER ON ";
             strQuery += "IF EXISTS (SELECT 1 FROM INFORMATION_SCHEMA.VIEWS WHERE TABLE_NAME = 'MR_Segmentation') BEGIN DROP VIEW MR_Segmentation END";
-            ExecuteNonQuery(ElleDex.Configuration.con, System.Data.CommandType.Text, strQuery);
+            SqlHelper.ExecuteNonQuery(ElleDex.Configuration.con, System.Data.CommandType.Text, strQuery);
 
             String strLinkedServer = "";
             if (BusinessLayer.str_Server.ToUpper() != cmb_MR_Seg_MapServer.Text.Trim().ToUpper())
             {
-                bl_AddLinkedServer(cmb_MR_Seg_MapServer.Text.Trim());
+                DbLayer.dl_AddLinkedServer(cmb_MR_Seg_MapServer.Text.Trim());
                 strLinkedServer = "FROM [" + EscapeSqlIdentifier(cmb_MR_Seg_MapServer.Text.Trim()) + "].[" + EscapeSqlIdentifier(cmb_Mr_Seg_MapDBName.Text) + "]." + QuoteTableName(cmb_Map_MRSegTable.Text);
             }
             else
@@ -419,7 +414,7 @@ namespace ElleDex
             strQuery += EscapeSqlIdentifier(cmb_Map_MRSegCol_Code.Text.Trim()) + "] COLLATE DATABASE_DEFAULT AS [Code], [";
             strQuery += EscapeSqlIdentifier(cmb_Map_MRSegCol_Data.Text.Trim()) + "] COLLATE DATABASE_DEFAULT AS [Data] ";
             strQuery += strLinkedServer;
-            ExecuteNonQuery(ElleDex.Configuration.con, System.Data.CommandType.Text, strQuery);
+            SqlHelper.ExecuteNonQuery(ElleDex.Configuration.con, System.Data.CommandType.Text, strQuery);
 
             Display_MRS_MapDetails();
             this.UseWaitCursor = false;
@@ -499,7 +494,7 @@ namespace ElleDex
                 }
                 // Only the first matching row is read. If there is none, the check boxes keep
                 // their previous values.
-                SqlDataReader dr = ExecuteReader(ElleDex.Configuration.con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.User_Privileges where UserName='"
+                SqlDataReader dr = SqlHelper.ExecuteReader(ElleDex.Configuration.con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.User_Privileges where UserName='"
                                                         + EscapeSqlLiteral(cmb_Users.Text) + "'");
                 if (dr.HasRows)
                 {

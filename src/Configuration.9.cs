@@ -1,4 +1,5 @@
 using System;
+using Microsoft.ApplicationBlocks.Data;
 using System.Data;
 using System.Drawing;
 using System.Text;
@@ -56,7 +57,7 @@ namespace ElleDex
         {
             string Installed = "";
             string pid = "";
-            string cls = Encrypt("C", true); string cle = Encrypt("E", true);   
+            string cls = BusinessLayer.Encrypt("C", true); string cle = BusinessLayer.Encrypt("E", true);   
             string txtlCENSE = "";
             string corg = "";
             string SQL = "";
@@ -64,15 +65,15 @@ namespace ElleDex
             try
             {
                 kt = this.txt_ActivationKey.Text.Replace("-", "").Trim();
-                SqlDataReader dr1 = ExecuteReader(con, CommandType.Text, "Select SCSKey, Field4, Field5 FROM " + QuoteDatabaseName(BusinessLayer.str_Database) + ".dbo.Licence where (Field9 = '" + cls + "')");
+                SqlDataReader dr1 = SqlHelper.ExecuteReader(con, CommandType.Text, "Select SCSKey, Field4, Field5 FROM " + QuoteDatabaseName(BusinessLayer.str_Database) + ".dbo.Licence where (Field9 = '" + cls + "')");
                 dr1.Read();
 
                 txtlCENSE = dr1.GetString(0);
-                str_DB = Decrypt(dr1.GetString(1), true);
-                Installed = Decrypt(dr1.GetString(2), true);
+                str_DB = BusinessLayer.Decrypt(dr1.GetString(1), true);
+                Installed = BusinessLayer.Decrypt(dr1.GetString(2), true);
                 dr1.Close();
 
-                pid = GetProcessorID();
+                pid = frmNav.GetProcessorID();
 
                 if (txtlCENSE == kt && pid == Installed)
                 {
@@ -85,7 +86,7 @@ namespace ElleDex
                     return;
                 }
 
-                int UsersRegistered = Convert.ToInt16(ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + QuoteDatabaseName(BusinessLayer.str_Database) + ".dbo.User_Privileges"));
+                int UsersRegistered = Convert.ToInt16(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + QuoteDatabaseName(BusinessLayer.str_Database) + ".dbo.User_Privileges"));
                 int LicenceCover = Convert.ToInt16(kt.Substring(25, 1));
                 if (UsersRegistered > LicenceCover)
                 {
@@ -135,47 +136,47 @@ namespace ElleDex
 
                 SQL = "DECLARE @b bit IF db_id('ElleDex_Trial') IS NOT NULL " + " SET @b = 1 ELSE SET @b = 0 SELECT @b";
 
-                bool TR = Convert.ToBoolean(ExecuteScalar(con, CommandType.Text, SQL));
+                bool TR = Convert.ToBoolean(SqlHelper.ExecuteScalar(con, CommandType.Text, SQL));
 
                 if (txtlCENSE == "PPPP")
                 {
                     SQL = "UPDATE " + QuoteDatabaseName(str_DB) + ".dbo.Licence SET SCSKey = '" + kt.Replace("'", "''")
-                    + "', Field6 = '" + Encrypt(this.txt_ExpiryDate.Text, true)
-                    + "', Field8 = '" + Encrypt(this.txt_NoOfUsers.Text, true)
+                    + "', Field6 = '" + BusinessLayer.Encrypt(this.txt_ExpiryDate.Text, true)
+                    + "', Field8 = '" + BusinessLayer.Encrypt(this.txt_NoOfUsers.Text, true)
                     + "' WHERE (Field9 = '" + cls + "')";
 
-                    ExecuteNonQuery(con, CommandType.Text, SQL);
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQL);
 
                     if (TR == true)
                     {
                         SQL = "UPDATE ElleDex_Trial.dbo.Licence SET SCSKey = '" + kt.Replace("'", "''")
-                        + "', Field6 = '" + Encrypt(this.txt_ExpiryDate.Text, true)
-                        + "', Field8 = '" + Encrypt(this.txt_NoOfUsers.Text, true)
+                        + "', Field6 = '" + BusinessLayer.Encrypt(this.txt_ExpiryDate.Text, true)
+                        + "', Field8 = '" + BusinessLayer.Encrypt(this.txt_NoOfUsers.Text, true)
                         + "' WHERE (Field9 = '" + cls + "')";
 
-                        ExecuteNonQuery(con, CommandType.Text, SQL);
+                        SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQL);
                     }
                 }
                 else
                 {
                     SQL = "UPDATE " + QuoteDatabaseName(str_DB) + ".dbo.Licence SET Field9 = '" + cle + "' WHERE Field9 = '" + cls + "' ";
-                    ExecuteNonQuery(con, CommandType.Text, SQL);
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQL);
 
-                    corg = "'" + Encrypt(this.txt_Organisation.Text, true) + "', '" + Encrypt(this.txt_InstallationDate.Text, true) + "', '";
-                    corg += Encrypt(GetServerName(), true) + "', '" + Encrypt(GetDatabaseName(), true) + "', '" + Encrypt(GetProcessorID(), true) + "', '";
-                    corg += Encrypt(this.txt_ExpiryDate.Text, true) + "', '" + Encrypt(this.txt_EMail.Text, true) + "', '" + Encrypt(this.txt_NoOfUsers.Text, true) + "'";
+                    corg = "'" + BusinessLayer.Encrypt(this.txt_Organisation.Text, true) + "', '" + BusinessLayer.Encrypt(this.txt_InstallationDate.Text, true) + "', '";
+                    corg += BusinessLayer.Encrypt(GetServerName(), true) + "', '" + BusinessLayer.Encrypt(GetDatabaseName(), true) + "', '" + BusinessLayer.Encrypt(frmNav.GetProcessorID(), true) + "', '";
+                    corg += BusinessLayer.Encrypt(this.txt_ExpiryDate.Text, true) + "', '" + BusinessLayer.Encrypt(this.txt_EMail.Text, true) + "', '" + BusinessLayer.Encrypt(this.txt_NoOfUsers.Text, true) + "'";
                     SQL = "INSERT INTO " + QuoteDatabaseName(str_DB) + ".dbo.Licence (SCSKey, Field1, Field2, Field3, Field4, Field5, Field6, Field7, Field8, Field9) "+
                         " VALUES('" + kt.Replace("'", "''") + "'," + corg + ", '" + cls + "')";
-                    ExecuteNonQuery(con, CommandType.Text, SQL);
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQL);
 
                     if (TR == true)
                     {
                         SQL = "UPDATE ElleDex_Trial.dbo.Licence SET Field9 = '" + cle + "' WHERE Field9 = '" + cls + "' ";
-                        ExecuteNonQuery(con, CommandType.Text, SQL);
+                        SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQL);
 
                         SQL = "INSERT INTO ElleDex_Trial.dbo.Licence (SCSKey, Field1, Field2, Field3, Field4, Field5, Field6, Field7, Field8, Field9) "+
                             " VALUES('" + kt.Replace("'", "''") + "'," + corg + ", '" + cls + "')";
-                        ExecuteNonQuery(con, CommandType.Text, SQL);
+                        SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQL);
                     }
                 }
                 
@@ -188,42 +189,42 @@ namespace ElleDex
 
         private void PostToLicenceTable()
         {
-            string cls = Encrypt("C", true); string cle = Encrypt("L", true);
-            SqlDataReader dr1 = ExecuteReader(con, CommandType.Text, "Select Field4 from " + QuoteDatabaseName(BusinessLayer.str_Database) + ".dbo.Licence where (Field9 = '" + cls + "')");
+            string cls = BusinessLayer.Encrypt("C", true); string cle = BusinessLayer.Encrypt("L", true);
+            SqlDataReader dr1 = SqlHelper.ExecuteReader(con, CommandType.Text, "Select Field4 from " + QuoteDatabaseName(BusinessLayer.str_Database) + ".dbo.Licence where (Field9 = '" + cls + "')");
 
             if (dr1.HasRows)
             {
                 dr1.Read();
-                str_DB = Decrypt(dr1.GetString(0), true);
+                str_DB = BusinessLayer.Decrypt(dr1.GetString(0), true);
             }
             else
             { str_DB = BusinessLayer.str_Database; }
 
             dr1.Close();
 
-            string corg = "'" + Encrypt(this.txt_Organisation.Text, true) + "', '" + Encrypt(this.txt_InstallationDate.Text, true) + "', '";
-            corg += Encrypt(GetServerName(), true) + "', '" + Encrypt(GetDatabaseName(), true) + "', '" + Encrypt(GetProcessorID(), true) + "', '";
-            corg += Encrypt(this.txt_ExpiryDate.Text, true) + "', '" + Encrypt(this.txt_EMail.Text, true) + "', '" + Encrypt(this.txt_NoOfUsers.Text, true) + "'";
+            string corg = "'" + BusinessLayer.Encrypt(this.txt_Organisation.Text, true) + "', '" + BusinessLayer.Encrypt(this.txt_InstallationDate.Text, true) + "', '";
+            corg += BusinessLayer.Encrypt(GetServerName(), true) + "', '" + BusinessLayer.Encrypt(GetDatabaseName(), true) + "', '" + BusinessLayer.Encrypt(frmNav.GetProcessorID(), true) + "', '";
+            corg += BusinessLayer.Encrypt(this.txt_ExpiryDate.Text, true) + "', '" + BusinessLayer.Encrypt(this.txt_EMail.Text, true) + "', '" + BusinessLayer.Encrypt(this.txt_NoOfUsers.Text, true) + "'";
 
             string SQL = "DELETE FROM " + QuoteDatabaseName(BusinessLayer.str_Database) +".dbo.Licence WHERE Field9 = '" + cle + "' INSERT INTO " + QuoteDatabaseName(str_DB) + ".dbo.Licence (SCSKey, Field1, Field2, Field3, Field4, Field5, Field6, Field7, Field8, Field9) "+
                 " VALUES('" + this.txt_LicenceKey.Text.Replace("-", "").Trim().Replace("'", "''") + "', " + corg + ", '" + cle + "')";
-            ExecuteNonQuery(con, CommandType.Text, SQL);
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQL);
 
              SQL = "INSERT INTO " + QuoteDatabaseName(str_DB) +".dbo.Licence (SCSKey, Field1, Field2, Field3, Field4, Field5, Field6, Field7, Field8, Field9) "+
                 " VALUES('PPPP'," + corg + ", '" + cls + "')";
-            ExecuteNonQuery(con, CommandType.Text, SQL);
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQL);
 
             SQL = "DECLARE @b bit IF db_id('ElleDex_Trial') IS NOT NULL " + " SET @b = 1 ELSE SET @b = 0 SELECT @b";
-            bool TR = Convert.ToBoolean(ExecuteScalar(con, CommandType.Text, SQL));
+            bool TR = Convert.ToBoolean(SqlHelper.ExecuteScalar(con, CommandType.Text, SQL));
 
             if (TR == true)
             {
                 SQL = "DELETE FROM ElleDex_Trial.dbo.Licence WHERE Field9 = '" + cle + "' INSERT INTO ElleDex_Trial.dbo.Licence "+
                     "(SCSKey, Field1, Field2, Field3, Field4, Field5, Field6, Field7, Field8, Field9) VALUES('" + this.txt_LicenceKey.Text.Replace("-", "").Trim().Replace("'", "''") + "', " + corg + ", '" + cle + "')";
-                ExecuteNonQuery(con, CommandType.Text, SQL);
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQL);
 
                 SQL = "INSERT INTO ElleDex_Trial.dbo.Licence (SCSKey, Field1, Field2, Field3, Field4, Field5, Field6, Field7, Field8, Field9) VALUES('PPPP'," + corg + ", '" + cls + "')";
-                ExecuteNonQuery(con, CommandType.Text, SQL);                
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQL);                
             }
         }
 
@@ -544,7 +545,7 @@ namespace ElleDex
 
         private void btn_Next_User_Click(object sender, EventArgs e)
         {
-            bool Tr = Convert.ToBoolean(ExecuteScalar(con, CommandType.Text, "DECLARE @b bit IF db_id('ElleDex_Trial') IS NOT NULL " + " SET @b = 1 ELSE SET @b = 0 SELECT @b"));
+            bool Tr = Convert.ToBoolean(SqlHelper.ExecuteScalar(con, CommandType.Text, "DECLARE @b bit IF db_id('ElleDex_Trial') IS NOT NULL " + " SET @b = 1 ELSE SET @b = 0 SELECT @b"));
 
             tabControl1.TabPages.Add(tab_SampleData);
             tabControl1.SelectedTab = tab_SampleData;

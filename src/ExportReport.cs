@@ -124,8 +124,8 @@ namespace ElleDex
                     MessageBox.Show("Data exported to Excel successfully.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     EXL.UserControl = true;
                     EXL.Visible = true;
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(workbook);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(EXL);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(workbook)) System.Runtime.InteropServices.Marshal.ReleaseComObject(workbook);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(EXL)) System.Runtime.InteropServices.Marshal.ReleaseComObject(EXL);
                     EXL = null;
                 }
                 catch (System.Runtime.InteropServices.COMException)
@@ -389,9 +389,9 @@ namespace ElleDex
             finally
 			{
 				
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(oNewSheet);
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(oSheets);
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(xlApp);
+				if (System.Runtime.InteropServices.Marshal.IsComObject(oNewSheet)) System.Runtime.InteropServices.Marshal.ReleaseComObject(oNewSheet);
+				if (System.Runtime.InteropServices.Marshal.IsComObject(oSheets)) System.Runtime.InteropServices.Marshal.ReleaseComObject(oSheets);
+				if (System.Runtime.InteropServices.Marshal.IsComObject(xlApp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(xlApp);
 				xlApp = null;
 			}
 		}

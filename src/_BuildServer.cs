@@ -1,6 +1,7 @@
 namespace ElleDex
 {
     using System;
+    using Microsoft.ApplicationBlocks.Data;
     using System.Data;
     using System.Linq;
     using System.Windows.Forms;
@@ -34,7 +35,7 @@ namespace ElleDex
 
             string[] strArr;
             string str = "";
-            str = bl_Get_Tables(cmb_CommsServer.Text.Trim(), cmb_CommsDatabase.Text.Trim());
+            str = DbLayer.dl_GetTables(cmb_CommsServer.Text.Trim(), cmb_CommsDatabase.Text.Trim());
             // This array is discarded at once, because Split below returns a new array. Table
             // names are expected as one comma-separated string, so a name containing a comma would
             // be split in two.
@@ -386,7 +387,7 @@ namespace ElleDex
             // removed first, so saving again leaves exactly the two rows inserted below rather
             // than piling up duplicates. A failure between the delete and the inserts leaves the
             // table with no Comm Types mapping.
-            ExecuteNonQuery(con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping where TargetTableName = 'CommType'");
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping where TargetTableName = 'CommType'");
 
             strsql = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
             strsql += "SourceServer, TargetServer, SourceDatabasename, SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, ";
@@ -398,9 +399,9 @@ namespace ElleDex
             // The password is passed through Encrypt before being stored, and the result is
             // quote-escaped afterwards because the encrypted text is placed in a literal like any
             // other value.
-            strsql += EscapeSqlLiteral(cmb_CTDatabase.Text.Trim()) + "', '" + EscapeSqlLiteral(BusinessLayer.str_UserID) + "', '" + EscapeSqlLiteral(Encrypt(BusinessLayer.str_Password, true)) + "','SQL SERVER','";
-            strsql += EscapeSqlLiteral(BusinessLayer.str_Database) + "',' " + EscapeSqlLiteral(BusinessLayer.str_UserID) + "','" + EscapeSqlLiteral(Encrypt(BusinessLayer.str_Password, true)) + "', 'SQL SERVER')";
-            ExecuteNonQuery(con, CommandType.Text, strsql);
+            strsql += EscapeSqlLiteral(cmb_CTDatabase.Text.Trim()) + "', '" + EscapeSqlLiteral(BusinessLayer.str_UserID) + "', '" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "','SQL SERVER','";
+            strsql += EscapeSqlLiteral(BusinessLayer.str_Database) + "',' " + EscapeSqlLiteral(BusinessLayer.str_UserID) + "','" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "', 'SQL SERVER')";
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, strsql);
 
             strsql = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
             strsql += "SourceServer, TargetServer, SourceDatabasename, SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, ";
@@ -409,9 +410,9 @@ namespace ElleDex
             // for display.
             strsql += "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + EscapeSqlLiteral(cmb_CTTable.Text.Trim()) + "', 'CommType', '";
             strsql += EscapeSqlLiteral(cmb_CT.Text.Trim()) + "', 'CommType', '" + EscapeSqlLiteral(cmb_CTServer.Text.Trim()) + "', '" + EscapeSqlLiteral(BusinessLayer.str_Server) + "', '";
-            strsql += EscapeSqlLiteral(cmb_CTDatabase.Text.Trim()) + "', '" + EscapeSqlLiteral(BusinessLayer.str_UserID) + "', '" + EscapeSqlLiteral(Encrypt(BusinessLayer.str_Password, true)) + "','SQL SERVER','";
-            strsql += EscapeSqlLiteral(BusinessLayer.str_Database) + "',' " + EscapeSqlLiteral(BusinessLayer.str_UserID) + "','" + EscapeSqlLiteral(Encrypt(BusinessLayer.str_Password, true)) + "', 'SQL SERVER')";
-            ExecuteNonQuery(con, CommandType.Text, strsql);
+            strsql += EscapeSqlLiteral(cmb_CTDatabase.Text.Trim()) + "', '" + EscapeSqlLiteral(BusinessLayer.str_UserID) + "', '" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "','SQL SERVER','";
+            strsql += EscapeSqlLiteral(BusinessLayer.str_Database) + "',' " + EscapeSqlLiteral(BusinessLayer.str_UserID) + "','" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "', 'SQL SERVER')";
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, strsql);
             // The mapping is shown back by reading the saved rows, not the combo boxes, because
             // the click handler blanks the combos right after this returns.
             Display_CT_MapDetails();
@@ -470,7 +471,7 @@ namespace ElleDex
             // At most one row per key is expected after the delete-then-insert in Save_CT_Mapping,
             // so only the first row is read. When no mapping exists yet, the text boxes keep
             // whatever they already showed.
-            SqlDataReader rd = ExecuteReader(con, CommandType.Text, strsql);
+            SqlDataReader rd = SqlHelper.ExecuteReader(con, CommandType.Text, strsql);
             if (rd.HasRows)
             {
                 rd.Read();
@@ -489,7 +490,7 @@ namespace ElleDex
 
             // This is a separate lookup because the type column lives in its own mapping row,
             // keyed by TargetColumnName 'CommType'.
-            rd = ExecuteReader(con, CommandType.Text, strsql);
+            rd = SqlHelper.ExecuteReader(con, CommandType.Text, strsql);
             if (rd.HasRows)
             {
                 rd.Read();
@@ -631,7 +632,7 @@ namespace ElleDex
 
             string[] strArr;
             string str = "";
-            str = bl_Get_Tables(cmb_CTServer.Text.Trim(), cmb_CTDatabase.Text.Trim());
+            str = DbLayer.dl_GetTables(cmb_CTServer.Text.Trim(), cmb_CTDatabase.Text.Trim());
             strArr = new string[str.Length];
 
             strArr = str.Split(',');
@@ -724,7 +725,7 @@ namespace ElleDex
             // Same replace-as-a-set rule as the Comm Types mapping, keyed on TargetTableName
             // 'Campaigns'. Only the rows for this target are deleted, so other targets' mappings
             // survive.
-            ExecuteNonQuery(con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping where TargetTableName = 'Campaigns'");
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping where TargetTableName = 'Campaigns'");
 
             strsql = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
             strsql += "SourceServer, TargetServer, SourceDatabasename, SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, ";
@@ -732,9 +733,9 @@ namespace ElleDex
             // The identity column row uses target column 'CampaignID', which is the key
             // Display_CN_MapDetails looks up for server, database and table.
             strsql += EscapeSqlLiteral(cmb_CNid.Text.Trim()) + "', 'CampaignID', '" + EscapeSqlLiteral(cmb_CNServer.Text.Trim()) + "', '" + EscapeSqlLiteral(BusinessLayer.str_Server) + "', '";
-            strsql += EscapeSqlLiteral(cmb_CNDatabase.Text.Trim()) + "', '" + EscapeSqlLiteral(BusinessLayer.str_UserID) + "', '" + EscapeSqlLiteral(Encrypt(BusinessLayer.str_Password, true)) + "','SQL SERVER','";
-            strsql += EscapeSqlLiteral(BusinessLayer.str_Database) + "',' " + EscapeSqlLiteral(BusinessLayer.str_UserID) + "','" + EscapeSqlLiteral(Encrypt(BusinessLayer.str_Password, true)) + "', 'SQL SERVER')";
-            ExecuteNonQuery(con, CommandType.Text, strsql);
+            strsql += EscapeSqlLiteral(cmb_CNDatabase.Text.Trim()) + "', '" + EscapeSqlLiteral(BusinessLayer.str_UserID) + "', '" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "','SQL SERVER','";
+            strsql += EscapeSqlLiteral(BusinessLayer.str_Database) + "',' " + EscapeSqlLiteral(BusinessLayer.str_UserID) + "','" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "', 'SQL SERVER')";
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, strsql);
 
             strsql = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
             strsql += "SourceServer, TargetServer, SourceDatabasename, SourceUserName, SourcePassword, SourceAuthMode, TargetDatabasename, ";
@@ -742,9 +743,9 @@ namespace ElleDex
             // The campaign name column row uses target column 'Campaign'. Only its
             // SourceColumnName is shown back on screen.
             strsql += EscapeSqlLiteral(cmb_CN.Text.Trim()) + "', 'Campaign', '" + EscapeSqlLiteral(cmb_CNServer.Text.Trim()) + "', '" + EscapeSqlLiteral(BusinessLayer.str_Server) + "', '";
-            strsql += EscapeSqlLiteral(cmb_CNDatabase.Text.Trim()) + "', '" + EscapeSqlLiteral(BusinessLayer.str_UserID) + "', '" + EscapeSqlLiteral(Encrypt(BusinessLayer.str_Password, true)) + "','SQL SERVER','";
-            strsql += EscapeSqlLiteral(BusinessLayer.str_Database) + "',' " + EscapeSqlLiteral(BusinessLayer.str_UserID) + "','" + EscapeSqlLiteral(Encrypt(BusinessLayer.str_Password, true)) + "', 'SQL SERVER')";
-            ExecuteNonQuery(con, CommandType.Text, strsql);
+            strsql += EscapeSqlLiteral(cmb_CNDatabase.Text.Trim()) + "', '" + EscapeSqlLiteral(BusinessLayer.str_UserID) + "', '" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "','SQL SERVER','";
+            strsql += EscapeSqlLiteral(BusinessLayer.str_Database) + "',' " + EscapeSqlLiteral(BusinessLayer.str_UserID) + "','" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "', 'SQL SERVER')";
+            SqlHelper.ExecuteNonQuery(con, CommandType.Text, strsql);
             Display_CN_MapDetails();
         }
 
@@ -799,7 +800,7 @@ namespace ElleDex
 
             // Like the Comm Types display: the first matching row supplies server, database and
             // table, and empty results leave the text boxes unchanged.
-            SqlDataReader rd = ExecuteReader(con, CommandType.Text, strsql);
+            SqlDataReader rd = SqlHelper.ExecuteReader(con, CommandType.Text, strsql);
             if (rd.HasRows)
             {
                 rd.Read();
@@ -814,7 +815,7 @@ namespace ElleDex
             strsql = "Select SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping ";
             strsql += "WHERE ((TargetTableName = 'Campaigns') AND (TargetColumnName = 'Campaign'))";
 
-            rd = ExecuteReader(con, CommandType.Text, strsql);
+            rd = SqlHelper.ExecuteReader(con, CommandType.Text, strsql);
             if (rd.HasRows)
             {
                 rd.Read();

@@ -2396,19 +2396,19 @@ namespace ElleDex
         /// Pages are changed only by the navigation buttons, and moving the control down would show
         /// the headers.
         /// </summary>
-        private TabControl tabControl1;
-        private TabPage tabPage1;
+        internal TabControl tabControl1;
+        internal TabPage tabPage1;
         private GroupBox groupBox2;
         private Button btn_Nav;
         private Button btn_Next;
-        private Button btn_CumCount;
+        internal Button btn_CumCount;
         private Button btn_OpenExist;
         /// <summary>
         /// Exclude grid columns follow the Include grid's Category, Code, Description, Gross Count,
         /// DataType, From Value, To Value and Sgval Code columns. The hidden ones hold each row's
         /// selection criteria, so both grids must stay in step.
         /// </summary>
-        private DataGridView dg_Exclude;
+        internal DataGridView dg_Exclude;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
@@ -2514,7 +2514,7 @@ namespace ElleDex
         /// The Output checkbox column stores the strings "1" and "0", not booleans. Its null value
         /// displays as unchecked.
         /// </summary>
-        private DataGridView dg_Include;
+        internal DataGridView dg_Include;
         private TabPage tabPage2;
         private Label lbl_RecordsSelectedTotals;
         /// <summary>
@@ -2528,7 +2528,7 @@ namespace ElleDex
         private Button btn_Refresh_NewTab2;
         private Button btn_Quit_NewTab2;
         private Label lbl_Tvw_ADetails;
-        private Button btn_ShowDetails;
+        internal Button btn_ShowDetails;
         private Label lbl_RecordDetailsSelected;
         private DataGrid dg_ADetails;
         private Button btn_Back;
@@ -2536,11 +2536,11 @@ namespace ElleDex
         private GroupBox grp_AdminSaveOption;
         private RadioButton rad_Public;
         private RadioButton rad_Private;
-        private Button btn_Save;
+        internal Button btn_Save;
         /// <summary>
         /// List names are limited to 250 characters.
         /// </summary>
-        private TextBox txt_Save;
+        internal TextBox txt_Save;
         private Label lbl_Save;
         private GroupBox groupBox5;
         private GroupBox groupBox4;
@@ -2553,7 +2553,7 @@ namespace ElleDex
         /// <summary>
         /// Clicking the page background runs the quit handler, the same one the quit buttons use.
         /// </summary>
-        private TabPage tabPage4;
+        internal TabPage tabPage4;
         private GroupBox groupBox8;
         private Label lbl_SavedCampaignLists;
         private ComboBox dd_SavedResults;

@@ -525,7 +525,7 @@ namespace ElleDex
             byte[] keyArray;
             byte[] toEncryptArray = Convert.FromBase64String(cipherString);
 
-            string key = "<encryption-key>";
+            string key = BusinessLayer.key;
 
             if (useHashing)
             {
@@ -559,7 +559,7 @@ namespace ElleDex
             byte[] keyArray;
             byte[] toEncryptArray = UTF8Encoding.UTF8.GetBytes(toEncrypt);
 
-            string key = "<encryption-key>";
+            string key = BusinessLayer.key;
             //If hashing use get hashcode regards to your key
             if (useHashing)
             {
@@ -596,6 +596,9 @@ namespace ElleDex
         private string identifier(string wmiClass, string wmiProperty)
         {
             string result = "";
+            // Mono has no WMI: there the machine id stands in for the board's serial number.
+            if (Type.GetType("Mono.Runtime") != null)
+                return wmiClass == "Win32_BaseBoard" && System.IO.File.Exists("/etc/machine-id") ? System.IO.File.ReadAllText("/etc/machine-id").Trim() : "";
             ManagementClass mc = new ManagementClass(wmiClass);
             ManagementObjectCollection moc = mc.GetInstances();
             foreach (ManagementObject mo in moc)
