@@ -471,7 +471,7 @@ namespace ElleDex
             }
             else
             {
-                if (VerifyDatabase())
+                if (VerifyDatabase(strConnection, cmb_CCD_CDB.Text.Trim()))
                 {
                     BusinessLayer.str_Database = cmb_CCD_CDB.Text.Trim();
                     BusinessLayer.str_Server = cmb_CCD_Server.Text.Trim();
