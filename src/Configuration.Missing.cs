@@ -586,5 +586,67 @@ namespace ElleDex
             catch (Exception) { }
         }
         #endregion
+
+        #region Licence tab
+        /// <summary>
+        /// Posts the licence that was typed. For a database that does not exist yet
+        /// (EXISTINGDB "FALSE") it first creates the database and runs the schema script shipped
+        /// beside the exe (Database\ElleDex.sql, batches split on GO lines); then server.ini is
+        /// written, con opened on the database and Users &amp; Privileges is next, as for an
+        /// existing database. On failure what was made is rolled back.
+        /// </summary>
+        private void btn_Next_Licence_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                PopulateLicenceDetails();
+                if (EXISTINGDB == "FALSE")
+                {
+                    TARGETSERVERNAME = BusinessLayer.str_Server;
+                    TARGETDBNAME = BusinessLayer.str_Database;
+                    TARGETAUTHMODE = "SQL";
+                    TARGETSQLUSER = BusinessLayer.str_UserID;
+                    TARGETSQLPWD = BusinessLayer.str_Password;
+                    con = new SqlConnection(ConnString);
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "CREATE DATABASE " + QuoteDbName(TARGETDBNAME));
+                    DatabaseCreated = "YES";
+
+                    SqlConnection dbCon = new SqlConnection("Data Source=" + TARGETSERVERNAME + ";Initial Catalog=" + TARGETDBNAME + ";User=" + TARGETSQLUSER + ";password=" + TARGETSQLPWD);
+                    string script = System.IO.File.ReadAllText(Application.StartupPath + "\\Database\\ElleDex.sql");
+                    foreach (string batch in System.Text.RegularExpressions.Regex.Split(script, @"^\s*GO\s*$", System.Text.RegularExpressions.RegexOptions.Multiline | System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                        if (batch.Trim() != "")
+                            SqlHelper.ExecuteNonQuery(dbCon, CommandType.Text, batch);
+                    ScriptRun = "YES";
+                }
+                PostToLicenceTable();
+                LicenseInfo = "YES";
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (EXISTINGDB == "FALSE")
+                {
+                    if (con != null) con.Close();
+                    RollBack();
+                }
+                return;
+            }
+            Open_Connection("workstation id=" + BusinessLayer.str_Server + ";packet size=4096;MultipleActiveResultSets=True; user id=" + BusinessLayer.str_UserID
+                + ";password=" + BusinessLayer.str_Password + ";server=" + BusinessLayer.str_Server + ";persist security info=False;initial catalog=" + BusinessLayer.str_Database);
+            Ini_Settings();
+            txt_Server_CDB.Text = BusinessLayer.str_Server;
+            txt_Database_CDB.Text = BusinessLayer.str_Database;
+            txt_AdminUser_CDB.Text = BusinessLayer.str_UserID;
+            grp_ConnectedDatabase.Visible = true;
+            grp_DatabaseMigration.Visible = true;
+            grp_FirstTimeInstallation.Visible = false;
+            btn_Next_Licence.Enabled = false;
+
+            tabControl1.TabPages.Add(tab_UserPrivileges);
+            tabControl1.SelectedTab = tab_UserPrivileges;
+            Display_LicenceTab();
+            User_Config();
+        }
+        #endregion
     }
 }

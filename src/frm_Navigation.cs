@@ -146,6 +146,8 @@ namespace ElleDex
             //Check whether configuration not incomplete
 
             DatabaseLayer.CheckIncompleteConfig(str_sql);
+            // The forms work on the first connection, where SET DATEFORMAT dmy is in force.
+            DatabaseLayer.con = con;
 
             IntAdmin = Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text,
                       "SELECT COUNT(*) FROM " + BusinessLayer.str_Database + ".dbo.User_Privileges").ToString();
@@ -153,7 +155,8 @@ namespace ElleDex
             intUserCnt = Convert.ToInt32(IntAdmin);
 
 
-            str_CurrentUser = WindowsIdentity.GetCurrent().Name.Split('\\')[1];
+            // The part after the domain; on Mono the name has no domain part.
+            str_CurrentUser = System.Linq.Enumerable.Last(WindowsIdentity.GetCurrent().Name.Split('\\'));
 
             str_sql = "SELECT UserName, IsAdmin FROM " + BusinessLayer.str_Database + ".dbo.User_Privileges WHERE " +
                       "((UserName = @UserName) AND (Field1 = @Field1))";
