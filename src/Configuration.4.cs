@@ -351,10 +351,9 @@ namespace ElleDex
                 // before the text comparison.
                 string encValue = BusinessLayer.Encrypt("C", true);
                 SqlDataReader reader = SqlHelper.ExecuteReader(con, CommandType.Text, "Select Field4 FROM " + BusinessLayer.str_Database + ".dbo.Licence where (Field9 = '" + encValue + "')");
-                // Read's result is not checked; if no row matches, GetString throws because no
-                // current row exists.
-                reader.Read();
-                str_DB = BusinessLayer.Decrypt(reader.GetString(0), true);
+                // Without a current row (the licence deleted) str_DB stays as it is.
+                if (reader.Read())
+                    str_DB = BusinessLayer.Decrypt(reader.GetString(0), true);
                 reader.Close();
                 grp_FirstTimeInstallation.Visible = false;
                 grp_ConnectedDatabase.Visible = true;

@@ -171,6 +171,7 @@ namespace ElleDex
                 System.Windows.Forms.MessageBox.Show("You are not authorised to use this Application. Please contact your system Administrator", "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 dr1.Close();
                 System.Windows.Forms.Application.Exit();
+                return;
             }
             else
             {
@@ -182,7 +183,9 @@ namespace ElleDex
                 if (dr1.GetBoolean(1) == false && DatabaseLayer.ConComp == true)
                 {
                     System.Windows.Forms.MessageBox.Show("The Configuration for this application has not been completed. Please contact your System Administrator. ElleDex will now close", "Incomplete Configuration", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    dr1.Close();
                     System.Windows.Forms.Application.Exit();
+                    return;
                 }
                 else if (dr1.GetBoolean(1) == true && DatabaseLayer.ConComp == true)
                 {
@@ -218,7 +221,9 @@ namespace ElleDex
             {
                 // if no licence
                 System.Windows.Forms.MessageBox.Show("Licence information has been deleted. Please contact your system Administrator", "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                dr1.Close();
                 System.Windows.Forms.Application.Exit();
+                return;
             }
             dr1.Close();
             Get_UserPriviliges();
