@@ -526,47 +526,32 @@ namespace ElleDex
         #region First Time Installation controls
         private void txt_FTI_AdminLogIn_TextChanged(object sender, EventArgs e)
         {
-            if (this.txt_FTI_AdminLogIn.Text.Trim() == "" || this.txt_FTI_Password.Text.Trim() == "" || this.txt_FTI_ConPassword.Text.Trim() == "" || this.cmb_FTI_CDB.Text.Trim() == "")
-            { this.btn_Next_CDB.Enabled = false; }
-            else { this.btn_Next_CDB.Enabled = true; }
+            cmb_FTI_CDB_TextChanged(sender, e);
         }
 
         private void txt_FTI_Password_TextChanged(object sender, EventArgs e)
         {
-            if (this.txt_FTI_AdminLogIn.Text.Trim() == "" || this.txt_FTI_Password.Text.Trim() == "" || this.txt_FTI_ConPassword.Text.Trim() == "" || this.cmb_FTI_CDB.Text.Trim() == "")
-            { this.btn_Next_CDB.Enabled = false; }
-            else { this.btn_Next_CDB.Enabled = true; }
+            cmb_FTI_CDB_TextChanged(sender, e);
         }
 
         private void txt_FTI_ConPassword_TextChanged(object sender, EventArgs e)
         {
-            if (this.txt_FTI_AdminLogIn.Text.Trim() == "" || this.txt_FTI_Password.Text.Trim() == "" || this.txt_FTI_ConPassword.Text.Trim() == "" || this.cmb_FTI_CDB.Text.Trim() == "")
-            { this.btn_Next_CDB.Enabled = false; }
-            else { this.btn_Next_CDB.Enabled = true; }
+            cmb_FTI_CDB_TextChanged(sender, e);
         }
 
         private void txt_FTI_AdminLogIn_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (Convert.ToInt32(e.KeyChar) == 39 || Convert.ToInt32(e.KeyChar) == 34)
-            {
-                e.KeyChar = Convert.ToChar(0);
-            }
+            cmb_FTI_CDB_KeyPress(sender, e);
         }
 
         private void txt_FTI_Password_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (Convert.ToInt32(e.KeyChar) == 39 || Convert.ToInt32(e.KeyChar) == 34)
-            {
-                e.KeyChar = Convert.ToChar(0);
-            }
+            cmb_FTI_CDB_KeyPress(sender, e);
         }
 
         private void txt_FTI_ConPassword_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (Convert.ToInt32(e.KeyChar) == 39 || Convert.ToInt32(e.KeyChar) == 34)
-            {
-                e.KeyChar = Convert.ToChar(0);
-            }
+            cmb_FTI_CDB_KeyPress(sender, e);
         }
 
         private void cmb_FTI_Server_Leave(object sender, EventArgs e)
