@@ -609,10 +609,12 @@ namespace ElleDex
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                if (EXISTINGDB == "FALSE")
+                if (DatabaseCreated == "YES")
                 {
-                    if (con != null) con.Close();
+                    con.Close();
                     RollBack();
+                    DatabaseCreated = "NO";
+                    ScriptRun = "NO";
                 }
                 return;
             }

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -87,6 +87,31 @@ namespace ElleDex.Tests
             Assert.False(new BusinessLayer().Read_ini());
             Assert.Equal(FirstStart.Database, BusinessLayer.str_Database);
             Assert.Equal(start.Sql.Server, BusinessLayer.str_Server);
+        }
+
+        [Fact]
+        public void A_creation_that_fails_drops_the_new_database_again()
+        {
+            string[] settings = { BusinessLayer.str_Server, BusinessLayer.str_Database, BusinessLayer.str_UserID, BusinessLayer.str_Password };
+            string script = Path.Combine(Application.StartupPath, "Database", "ElleDex.sql");
+            File.Move(script, script + ".away");
+            try
+            {
+                Configuration config = new Configuration();
+                FirstStart.Connect(config, start.Sql.Server, "Elledex_Failed");
+                Forms.Text(config, "txt_LicenceKey", "TST1005000000000000000000000000XD");
+                Forms.ClickAnswering(config, "btn_Next_Licence_Click");
+                Assert.Equal(0, Convert.ToInt32(start.Sql.Scalar("master", "SELECT COUNT(*) FROM sysdatabases WHERE name = 'Elledex_Failed'")));
+                Assert.Equal("tab_Licence", SelectedTab(config).Name);
+            }
+            finally
+            {
+                File.Move(script + ".away", script);
+                BusinessLayer.str_Server = settings[0];
+                BusinessLayer.str_Database = settings[1];
+                BusinessLayer.str_UserID = settings[2];
+                BusinessLayer.str_Password = settings[3];
+            }
         }
 
         [Fact]
