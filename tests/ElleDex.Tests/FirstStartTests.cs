@@ -59,6 +59,29 @@ namespace ElleDex.Tests
         }
     }
 
+    // A configured installation on the sample data: the first start, the sample databases, a current
+    // licence row written by the test itself, and the start screen loaded as the program loads it.
+    public sealed class Installed : IDisposable
+    {
+        public readonly FirstStart Start = new FirstStart();
+        public readonly frm_Navigation Nav = new frm_Navigation();
+
+        public Installed()
+        {
+            Start.SampleData();
+            Start.Sql.Scalar("ElleDex_Trial", "DELETE FROM Licence; INSERT INTO Licence (SCSKey, Field6, Field8, Field9) VALUES ('KEY', '" + BusinessLayer.Encrypt(DateTime.Today.AddYears(1).ToString(), true) + "', '"
+                + BusinessLayer.Encrypt("No Limit", true) + "', '" + BusinessLayer.Encrypt("C", true) + "')");
+            Forms.ClickAnswering(Nav, "frm_Navigation_Load");
+        }
+
+        public StandIn Sql { get { return Start.Sql; } }
+
+        public void Dispose()
+        {
+            Start.Dispose();
+        }
+    }
+
     public class FirstStartTests : IClassFixture<FirstStart>
     {
         private readonly FirstStart start;
