@@ -50,7 +50,7 @@ namespace ElleDex
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_CommsCol.Text.Trim()) + "', 'URN', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "','";
             SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
             // The inserts run one after another with no enclosing transaction in this method. If
             // one fails partway, the rows already written stay in place after the delete.
@@ -60,7 +60,7 @@ namespace ElleDex
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_CommDate.Text.Trim()) + "', 'CommDate', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "','";
             SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
             SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             SQLstr = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
@@ -68,7 +68,7 @@ namespace ElleDex
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_CommType.Text.Trim()) + "', 'CommType', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "','";
             SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
             SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             SQLstr = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
@@ -76,7 +76,7 @@ namespace ElleDex
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_CommCode.Text.Trim()) + "', 'Code', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "','";
             SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
             SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             SQLstr = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
@@ -84,7 +84,7 @@ namespace ElleDex
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_CommCSC.Text.Trim()) + "', 'CSC', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "','";
             SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
             SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             SQLstr = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
@@ -92,7 +92,7 @@ namespace ElleDex
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_CommSourceID.Text.Trim()) + "', 'SourceID', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "','";
             SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
             SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             SQLstr = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
@@ -100,7 +100,7 @@ namespace ElleDex
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_CommCampaignID.Text.Trim()) + "', 'CampaignID', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "','";
             SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
             SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             SQLstr = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
@@ -108,7 +108,7 @@ namespace ElleDex
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_TemplateLocation.Text.Trim()) + "', 'TemplateLocation', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "','";
             SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
             SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             SQLstr = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
@@ -116,7 +116,7 @@ namespace ElleDex
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_TemplateRef.Text.Trim()) + "', 'TemplateRef', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "','";
             SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
             SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             SQLstr = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
@@ -124,7 +124,7 @@ namespace ElleDex
             SQLstr = SQLstr + "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + Sql_Literal(cmb_CommsTable.Text.Trim()) + "', 'Comms', '" + Sql_Literal(cmb_CommNotes.Text.Trim()) + "', 'CommNotes', '";
             SQLstr = SQLstr + Sql_Literal(cmb_CommsServer.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_Server) + "', '"; 
             SQLstr = SQLstr + Sql_Literal(cmb_CommsDatabase.Text.Trim()) + "', '" + Sql_Literal(BusinessLayer.str_UserID) + "', '"; 
-            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "',' ";
+            SQLstr = SQLstr + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "','SQL SERVER','" + BusinessLayer.str_Database + "','";
             SQLstr = SQLstr + Sql_Literal(BusinessLayer.str_UserID) + "','" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', 'SQL SERVER')";
             SqlHelper.ExecuteNonQuery(con, CommandType.Text, SQLstr);
             // The fields are read back from the table instead of copied from the combo boxes, so

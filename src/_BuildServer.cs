@@ -400,7 +400,7 @@ namespace ElleDex
             // quote-escaped afterwards because the encrypted text is placed in a literal like any
             // other value.
             strsql += EscapeSqlLiteral(cmb_CTDatabase.Text.Trim()) + "', '" + EscapeSqlLiteral(BusinessLayer.str_UserID) + "', '" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "','SQL SERVER','";
-            strsql += EscapeSqlLiteral(BusinessLayer.str_Database) + "',' " + EscapeSqlLiteral(BusinessLayer.str_UserID) + "','" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "', 'SQL SERVER')";
+            strsql += EscapeSqlLiteral(BusinessLayer.str_Database) + "','" + EscapeSqlLiteral(BusinessLayer.str_UserID) + "','" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "', 'SQL SERVER')";
             SqlHelper.ExecuteNonQuery(con, CommandType.Text, strsql);
 
             strsql = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
@@ -411,7 +411,7 @@ namespace ElleDex
             strsql += "TargetUserName, TargetPassword, TargetAuthMode) VALUES ('" + EscapeSqlLiteral(cmb_CTTable.Text.Trim()) + "', 'CommType', '";
             strsql += EscapeSqlLiteral(cmb_CT.Text.Trim()) + "', 'CommType', '" + EscapeSqlLiteral(cmb_CTServer.Text.Trim()) + "', '" + EscapeSqlLiteral(BusinessLayer.str_Server) + "', '";
             strsql += EscapeSqlLiteral(cmb_CTDatabase.Text.Trim()) + "', '" + EscapeSqlLiteral(BusinessLayer.str_UserID) + "', '" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "','SQL SERVER','";
-            strsql += EscapeSqlLiteral(BusinessLayer.str_Database) + "',' " + EscapeSqlLiteral(BusinessLayer.str_UserID) + "','" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "', 'SQL SERVER')";
+            strsql += EscapeSqlLiteral(BusinessLayer.str_Database) + "','" + EscapeSqlLiteral(BusinessLayer.str_UserID) + "','" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "', 'SQL SERVER')";
             SqlHelper.ExecuteNonQuery(con, CommandType.Text, strsql);
             // The mapping is shown back by reading the saved rows, not the combo boxes, because
             // the click handler blanks the combos right after this returns.
@@ -734,7 +734,7 @@ namespace ElleDex
             // Display_CN_MapDetails looks up for server, database and table.
             strsql += EscapeSqlLiteral(cmb_CNid.Text.Trim()) + "', 'CampaignID', '" + EscapeSqlLiteral(cmb_CNServer.Text.Trim()) + "', '" + EscapeSqlLiteral(BusinessLayer.str_Server) + "', '";
             strsql += EscapeSqlLiteral(cmb_CNDatabase.Text.Trim()) + "', '" + EscapeSqlLiteral(BusinessLayer.str_UserID) + "', '" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "','SQL SERVER','";
-            strsql += EscapeSqlLiteral(BusinessLayer.str_Database) + "',' " + EscapeSqlLiteral(BusinessLayer.str_UserID) + "','" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "', 'SQL SERVER')";
+            strsql += EscapeSqlLiteral(BusinessLayer.str_Database) + "','" + EscapeSqlLiteral(BusinessLayer.str_UserID) + "','" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "', 'SQL SERVER')";
             SqlHelper.ExecuteNonQuery(con, CommandType.Text, strsql);
 
             strsql = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_Mapping (SourceTableName,TargetTableName,SourceColumnName,TargetColumnName, ";
@@ -744,7 +744,7 @@ namespace ElleDex
             // SourceColumnName is shown back on screen.
             strsql += EscapeSqlLiteral(cmb_CN.Text.Trim()) + "', 'Campaign', '" + EscapeSqlLiteral(cmb_CNServer.Text.Trim()) + "', '" + EscapeSqlLiteral(BusinessLayer.str_Server) + "', '";
             strsql += EscapeSqlLiteral(cmb_CNDatabase.Text.Trim()) + "', '" + EscapeSqlLiteral(BusinessLayer.str_UserID) + "', '" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "','SQL SERVER','";
-            strsql += EscapeSqlLiteral(BusinessLayer.str_Database) + "',' " + EscapeSqlLiteral(BusinessLayer.str_UserID) + "','" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "', 'SQL SERVER')";
+            strsql += EscapeSqlLiteral(BusinessLayer.str_Database) + "','" + EscapeSqlLiteral(BusinessLayer.str_UserID) + "','" + EscapeSqlLiteral(BusinessLayer.Encrypt(BusinessLayer.str_Password, true)) + "', 'SQL SERVER')";
             SqlHelper.ExecuteNonQuery(con, CommandType.Text, strsql);
             Display_CN_MapDetails();
         }

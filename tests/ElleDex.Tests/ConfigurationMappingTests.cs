@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ElleDex.Tests
+{
+    // The Configuration's mapping tabs (Comms, Comm Types, Campaigns, Segmentation Data) and the
+    // Segmentation Data Validation, on the sample data, through Configuration as the start
+    // screen's Configuration link opens it.
+    public class ConfigurationMappingTests : IClassFixture<Installed>
+    {
+        private readonly Installed installed;
+
+        public ConfigurationMappingTests(Installed installed)
+        {
+            this.installed = installed;
+            // The licence row a licence key writes names its database (Field4), which the
+            // Configuration reads on opening; the fixture's row lacks it.
+            Scalar("UPDATE Licence SET Field4 = '" + BusinessLayer.Encrypt(FirstStart.Database, true) + "' WHERE Field4 IS NULL");
+        }
+
+        private Configuration Open()
+        {
+            Configuration config = new Configuration();
+            Forms.ClickAnswering(config, "Configuration_Load");
+            return config;
+        }
+
+        // Fills a combo as a person does: its Enter handler lists the choices, then one is picked.
+        private static void Pick(Configuration config, string combo, string choice)
+        {
+            Forms.Click(config, combo + "_Enter");
+            ComboBox box = Forms.Get<ComboBox>(config, combo);
+            Assert.Contains(choice, ToList(box));
+            box.SelectedItem = choice;
+        }
+
+        private static List<string> ToList(ComboBox box)
+        {
+            List<string> items = new List<string>();
+            foreach (object item in box.Items)
+                items.Add(Convert.ToString(item));
+            return items;
+        }
+
+        private object Scalar(string sql)
+        {
+            return installed.Sql.Scalar("ElleDex_Trial", sql);
+        }
+
+        private static readonly string[] CommsCombos = { "cmb_CommsCol", "cmb_CommDate", "cmb_CommType", "cmb_CommCode", "cmb_CommCSC", "cmb_CommSourceID", "cmb_CommCampaignID", "cmb_TemplateLocation", "cmb_TemplateRef", "cmb_CommNotes" };
+        private static readonly string[] CommsColumns = { "URN", "CommDate", "CommType", "Code", "CSC", "SourceID", "CampaignID", "TemplateLocation", "TemplateRef", "CommNotes" };
+
+        private void PickCommsTable(Configuration config)
+        {
+            Forms.Text(config, "cmb_CommsServer", installed.Sql.Server);
+            Pick(config, "cmb_CommsDatabase", "Elledex_SampleData");
+            Pick(config, "cmb_CommsTable", "DBO.COMMS");
+        }
+
+        [Fact]
+        public void Comms_mapping_replaces_its_ten_rows_and_shows_them_back()
+        {
+            Configuration config = Open();
+            PickCommsTable(config);
+            for (int i = 0; i < CommsCombos.Length; i++)
+                Pick(config, CommsCombos[i], CommsColumns[i]);
+            Assert.Equal(new List<string> { "Communications Table mapping updated" }, Forms.ClickAnswering(config, "btn_UpdateCommMapping_Click"));
+
+            Assert.Equal(10, Scalar("SELECT COUNT(*) FROM Tbl_Mapping WHERE TargetTableName = 'Comms'"));
+            Assert.Equal(10, Scalar("SELECT COUNT(*) FROM Tbl_Mapping WHERE TargetTableName = 'Comms' AND SourceColumnName = TargetColumnName AND SourceTableName = 'DBO.COMMS' AND TargetUserName = '" + StandIn.User + "'"));
+            Assert.Equal("DBO.COMMS", Forms.Get<TextBox>(config, "txt_CommsTable").Text);
+            Assert.Equal("TemplateLocation", Forms.Get<TextBox>(config, "txt_TemplateLocation").Text);
+            Assert.True(Forms.Get<Button>(config, "btn_Next_Comms").Enabled);
+        }
+
+        [Fact]
+        public void Comms_mapping_refuses_an_empty_column_and_keeps_the_saved_rows()
+        {
+            Configuration config = Open();
+            PickCommsTable(config);
+            for (int i = 0; i < CommsCombos.Length - 1; i++)
+                Pick(config, CommsCombos[i], CommsColumns[i]);
+            object saved = Scalar("SELECT COUNT(*) FROM Tbl_Mapping WHERE TargetTableName = 'Comms' AND SourceColumnName = 'CommNotes'");
+            Assert.Equal(new List<string> { "Please select Comm Notes Column" }, Forms.ClickAnswering(config, "btn_UpdateCommMapping_Click"));
+            Assert.Equal(saved, Scalar("SELECT COUNT(*) FROM Tbl_Mapping WHERE TargetTableName = 'Comms' AND SourceColumnName = 'CommNotes'"));
+            Assert.Equal("DBO.COMMS", Forms.Get<ComboBox>(config, "cmb_CommsTable").Text);
+            Assert.False(Forms.Get<Button>(config, "btn_Next_Comms").Enabled);
+        }
+    }
+}
