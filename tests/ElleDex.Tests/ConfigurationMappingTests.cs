@@ -88,5 +88,32 @@ namespace ElleDex.Tests
             Assert.Equal("DBO.COMMS", Forms.Get<ComboBox>(config, "cmb_CommsTable").Text);
             Assert.False(Forms.Get<Button>(config, "btn_Next_Comms").Enabled);
         }
+
+        [Fact]
+        public void Comm_types_and_campaigns_mappings_replace_their_two_rows_and_show_them_back()
+        {
+            Configuration config = Open();
+            Forms.Text(config, "cmb_CTServer", installed.Sql.Server);
+            Pick(config, "cmb_CTDatabase", "Elledex_SampleData");
+            Pick(config, "cmb_CTTable", "DBO.COMMTYPE");
+            Pick(config, "cmb_CTid", "CTid");
+            Pick(config, "cmb_CT", "CommType");
+            Assert.Equal(new List<string> { "Comm Types Table mapping updated" }, Forms.ClickAnswering(config, "btn_UpdateCTMapping_Click"));
+            Forms.Text(config, "cmb_CNServer", installed.Sql.Server);
+            Pick(config, "cmb_CNDatabase", "Elledex_SampleData");
+            Pick(config, "cmb_CNTable", "DBO.CAMPAIGNS");
+            Pick(config, "cmb_CNid", "CampaignID");
+            Pick(config, "cmb_CN", "Campaign");
+            Assert.Equal(new List<string> { "Campaigns Table mapping updated" }, Forms.ClickAnswering(config, "btn_UpdateCNMapping_Click"));
+
+            Assert.Equal(2, Scalar("SELECT COUNT(*) FROM Tbl_Mapping WHERE TargetTableName = 'CommType'"));
+            Assert.Equal(2, Scalar("SELECT COUNT(*) FROM Tbl_Mapping WHERE TargetTableName = 'Campaigns'"));
+            Assert.Equal(4, Scalar("SELECT COUNT(*) FROM Tbl_Mapping WHERE TargetTableName IN ('CommType', 'Campaigns') AND SourceColumnName = TargetColumnName AND SourceServer = '" + installed.Sql.Server + "' AND TargetUserName = '" + StandIn.User + "'"));
+            Assert.Equal("DBO.COMMTYPE", Forms.Get<TextBox>(config, "txt_CTTable").Text);
+            Assert.Equal("CommType", Forms.Get<TextBox>(config, "txt_CT").Text);
+            Assert.Equal("DBO.CAMPAIGNS", Forms.Get<TextBox>(config, "txt_CNTable").Text);
+            Assert.Equal("Campaign", Forms.Get<TextBox>(config, "txt_CN").Text);
+            Assert.True(Forms.Get<Button>(config, "btn_Next_CN").Enabled);
+        }
     }
 }
