@@ -657,7 +657,7 @@ namespace ElleDex
 
             try
             {
-                sData = DbLayer.dl_GetTables(cmb_MR_Seg_MapServer.Text.Trim(), cmb_MapDBName.Text.Trim());
+                sData = DbLayer.dl_GetTables(cmb_MapServer.Text.Trim(), cmb_MapDBName.Text.Trim());
                 arData = new string[sData.Length];
                 arData = sData.Split(',');
                 cmb_Map_SegTable.DataSource = arData.Clone();

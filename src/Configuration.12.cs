@@ -289,6 +289,11 @@ namespace ElleDex {
             // routines may read the values the boxes currently hold.
             Save_SEG_Mapping();
             Save_MRS_Mapping();
+            // A save that its validation stopped has told the user; the entries stay for them.
+            if (!Validate_Segmentation() || !Validate_Mr_segmentation()) {
+                this.UseWaitCursor = false;
+                return;
+            }
             cmb_MapServer.Text = string.Empty;
             cmb_MapDBName.Text = string.Empty;
             cmb_Map_SegTable.Text = string.Empty;

@@ -30,7 +30,7 @@ namespace ElleDex.Tests
         // Fills a combo as a person does: its Enter handler lists the choices, then one is picked.
         private static void Pick(Configuration config, string combo, string choice)
         {
-            Forms.Click(config, combo + "_Enter");
+            Assert.Empty(Forms.ClickAnswering(config, combo + "_Enter"));
             ComboBox box = Forms.Get<ComboBox>(config, combo);
             Assert.Contains(choice, ToList(box));
             box.SelectedItem = choice;
@@ -114,6 +114,71 @@ namespace ElleDex.Tests
             Assert.Equal("DBO.CAMPAIGNS", Forms.Get<TextBox>(config, "txt_CNTable").Text);
             Assert.Equal("Campaign", Forms.Get<TextBox>(config, "txt_CN").Text);
             Assert.True(Forms.Get<Button>(config, "btn_Next_CN").Enabled);
+        }
+
+        // The Segmentation Data tab filled top to bottom: the Segmentation source, then the
+        // MR_Segmentation source; an empty mrData leaves its column unchosen.
+        private List<string> MapSegmentation(Configuration config, string segTable, string mrData)
+        {
+            Forms.Text(config, "cmb_MapServer", installed.Sql.Server);
+            Pick(config, "cmb_MapDBName", "Elledex_SampleData");
+            Pick(config, "cmb_Map_SegTable", segTable);
+            Pick(config, "cmb_Map_SegCol_Category", "Category");
+            Pick(config, "cmb_Map_SegCol_Code", "Code");
+            Pick(config, "cmb_Map_SegCol_Desc", "Description");
+            Pick(config, "cmb_Map_SegCol_Value", "ValueType");
+            Forms.Text(config, "cmb_MR_Seg_MapServer", installed.Sql.Server);
+            Pick(config, "cmb_Mr_Seg_MapDBName", "Elledex_SampleData");
+            Pick(config, "cmb_Map_MRSegTable", "DBO.CUSTOMERSEGMENTS");
+            Pick(config, "cmb_Map_MRSegCol_URN", "AR_URN");
+            Pick(config, "cmb_Map_MRSegCol_Code", "Code");
+            if (mrData != "")
+                Pick(config, "cmb_Map_MRSegCol_Data", mrData);
+            return Forms.ClickAnswering(config, "btn_SaveNewMapping_Click");
+        }
+
+        private const string Mapped = "The data has been mapped successfully.";
+
+        [Fact]
+        public void Segmentation_data_mapping_replaces_its_rows_and_recreates_both_views()
+        {
+            Configuration config = Open();
+            List<string> dialogs = MapSegmentation(config, "DBO.SEGMENTCODES", "Data");
+            Assert.Single(dialogs);
+            Assert.StartsWith(Mapped, dialogs[0]);
+
+            Assert.Equal(4, Scalar("SELECT COUNT(*) FROM Tbl_Mapping WHERE TargetTableName = 'Segmentation' AND SourceColumnName = TargetColumnName AND SourceTableName = 'DBO.SEGMENTCODES'"));
+            Assert.Equal(3, Scalar("SELECT COUNT(*) FROM Tbl_Mapping WHERE TargetTableName = 'MR_Segmentation' AND SourceColumnName = TargetColumnName AND SourceTableName = 'DBO.CUSTOMERSEGMENTS'"));
+            Assert.Equal(installed.Sql.Scalar("Elledex_SampleData", "SELECT COUNT(*) FROM SegmentCodes"), Scalar("SELECT COUNT(*) FROM Segmentation WHERE ParentID = '9999'"));
+            Assert.Equal("bit", Scalar("SELECT ValueType FROM Segmentation WHERE Code = 'BOOK'"));
+            Assert.Equal(installed.Sql.Scalar("Elledex_SampleData", "SELECT COUNT(*) FROM (SELECT DISTINCT AR_URN, Code, Data FROM CustomerSegments) d"), Scalar("SELECT COUNT(*) FROM MR_Segmentation"));
+            Assert.Equal("DBO.SEGMENTCODES", Forms.Get<TextBox>(config, "txt_SGM_Table").Text);
+            Assert.Equal("DBO.CUSTOMERSEGMENTS", Forms.Get<TextBox>(config, "txt_MRS_Table").Text);
+        }
+
+        [Fact]
+        public void A_segmentation_remapping_is_refused_while_a_column_is_empty_and_once_saved_the_views_read_the_new_source()
+        {
+            installed.Sql.Scalar("Elledex_SampleData", "IF OBJECT_ID('RegionCodes') IS NULL BEGIN SELECT * INTO RegionCodes FROM SegmentCodes WHERE Category = 'REGION' INSERT INTO RegionCodes SELECT * FROM RegionCodes END");
+            Configuration config = Open();
+            Assert.Equal(new List<string> { "Please complete all fields" }, MapSegmentation(config, "DBO.REGIONCODES", ""));
+            Assert.Equal("Data", Scalar("SELECT SourceColumnName FROM Tbl_Mapping WHERE TargetTableName = 'MR_Segmentation' AND TargetColumnName = 'Data'"));
+            Assert.Equal("DBO.CUSTOMERSEGMENTS", Forms.Get<ComboBox>(config, "cmb_Map_MRSegTable").Text);
+
+            Pick(config, "cmb_Map_MRSegCol_Data", "Code");
+            List<string> dialogs = Forms.ClickAnswering(config, "btn_SaveNewMapping_Click");
+            Assert.StartsWith(Mapped, dialogs[0]);
+            try
+            {
+                Assert.Equal(4, Scalar("SELECT COUNT(*) FROM Tbl_Mapping WHERE TargetTableName = 'Segmentation' AND SourceTableName = 'DBO.REGIONCODES'"));
+                Assert.Equal(3, Scalar("SELECT COUNT(*) FROM Segmentation WHERE Category = 'REGION' AND ValueType = 'bit'"));
+                Assert.Equal(0, Scalar("SELECT COUNT(*) FROM Segmentation WHERE Category <> 'REGION'"));
+                Assert.Equal(0, Scalar("SELECT COUNT(*) FROM MR_Segmentation WHERE Data <> Code OR Data IS NULL"));
+            }
+            finally
+            {
+                MapSegmentation(Open(), "DBO.SEGMENTCODES", "Data");
+            }
         }
     }
 }
