@@ -446,7 +446,7 @@ namespace ElleDex {
                 str_SQL = "SELECT " + MR_URN + ", " + MR_Code + ", " + MR_Data + ", " + SEG_Type + " INTO #NumericValueCodes FROM #ValueCodes WHERE ";
                 str_SQL = str_SQL + "(" + SEG_Type + " = N'int') OR (" + SEG_Type + " = N'bigint') OR (" + SEG_Type + " = N'tinyint') OR (" + SEG_Type + " = N'decimal') OR ";
                 str_SQL = str_SQL + "(" + SEG_Type + " = N'numeric') OR (" + SEG_Type + " = N'money') OR (" + SEG_Type + " = N'smallmoney') OR (" + SEG_Type + " = N'float') OR ";
-                str_SQL = str_SQL + "(" + SEG_Type + " = N'smallmoney') OR (" + SEG_Type + " = N'real')";
+                str_SQL = str_SQL + "(" + SEG_Type + " = N'smallint') OR (" + SEG_Type + " = N'real')";
                 SqlHelper.ExecuteNonQuery(con, System.Data.CommandType.Text, str_SQL);
 
                 //Return all datetime valuecode Records

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -178,6 +180,72 @@ namespace ElleDex.Tests
             finally
             {
                 MapSegmentation(Open(), "DBO.SEGMENTCODES", "Data");
+            }
+        }
+
+        // The Data Validation tab's check: its dialogs, its count label and the rows its grid shows.
+        private List<string> Check(Configuration config, string button, out string count, out List<string> rows)
+        {
+            List<string> dialogs = Forms.ClickAnswering(config, button);
+            count = Forms.Get<Control>(config, "lb_TestResults").Text;
+            DataTable grid = (DataTable)Forms.Get<DataGridView>(config, "dgv_SegmentedDataValidation").DataSource;
+            rows = grid == null ? new List<string>() : grid.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(v => Convert.ToString(v).Trim()))).ToList();
+            return dialogs;
+        }
+
+        [Fact]
+        public void Validation_shows_its_five_counts_and_a_check_lists_the_code_that_Segmentation_lacks()
+        {
+            installed.Sql.Scalar("Elledex_SampleData", "INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (1001, 'ZZZZ', NULL)");
+            try
+            {
+                Configuration config = Open();
+                List<string> dialogs = Forms.ClickAnswering(config, "btn_Next_SD_Click");
+                Assert.Single(dialogs);
+                Assert.StartsWith("Validation Tests have produced the following results:", dialogs[0]);
+                Assert.Contains("Missing Segmentation Codes: 1\r\n", dialogs[0]);
+                Assert.Equal("tab_SDV", Forms.Get<TabControl>(config, "tabControl1").SelectedTab.Name);
+
+                string count;
+                List<string> rows;
+                Assert.Equal(new List<string> { "Segmentation Code Missing" }, Check(config, "btn_MissingSegments_Click", out count, out rows));
+                Assert.Equal("Missing Segmentation Codes: 1", count);
+                Assert.Equal(new List<string> { "ZZZZ" }, rows);
+            }
+            finally
+            {
+                installed.Sql.Scalar("Elledex_SampleData", "DELETE FROM CustomerSegments WHERE Code = 'ZZZZ'");
+            }
+        }
+
+        [Fact]
+        public void Each_validation_check_finds_the_bad_record_added_for_it()
+        {
+            installed.Sql.Scalar("Elledex_SampleData", "INSERT INTO Customers (URN) VALUES (9002) INSERT INTO SegmentCodes (Category, Code, Description, ValueType) VALUES ('PROFILE', 'KIDS', 'Children', 'smallint') "
+                + "INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (9001, 'STH', NULL) INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (1001, 'ZZZZ', NULL) "
+                + "INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (1002, 'AGE', 'forty') INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (1003, 'KIDS', 'two') INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (1002, 'LPD', 'someday')");
+            try
+            {
+                Configuration config = Open();
+                Assert.Single(Forms.ClickAnswering(config, "btn_LoadValidation_Click"));
+                string count;
+                List<string> rows;
+                Assert.Equal(new List<string> { "Records Missing" }, Check(config, "btn_MissingRecords_Click", out count, out rows));
+                Assert.Equal(new List<string> { "9001" }, rows);
+                Assert.Equal(new List<string> { "Segmentation Code Missing" }, Check(config, "btn_MissingSegments_Click", out count, out rows));
+                Assert.Equal(new List<string> { "ZZZZ" }, rows);
+                Assert.Equal(new List<string> { "Records without Segmentation Codes" }, Check(config, "btn_NoSegmentRecords_Click", out count, out rows));
+                Assert.Equal(new List<string> { "9002|||||||" }, rows);
+                Assert.Equal(new List<string> { "Records with Invalid Numeric Value Data" }, Check(config, "btn_InvalidNumericData_Click", out count, out rows));
+                Assert.Equal("Records with invalid numeric data: 2", count);
+                Assert.Contains("1002|AGE|Age|int|forty", rows);
+                Assert.Contains("1003|KIDS|Children|smallint|two", rows);
+                Assert.Equal(new List<string> { "Records with Invalid Date Value Data" }, Check(config, "btn_InvalidDateData_Click", out count, out rows));
+                Assert.Contains("1002|LPD|Last purchase date|datetime|someday", rows);
+            }
+            finally
+            {
+                installed.Sql.Scalar("Elledex_SampleData", "DELETE FROM Customers WHERE URN = 9002 DELETE FROM SegmentCodes WHERE Code = 'KIDS' DELETE FROM CustomerSegments WHERE AR_URN = 9001 OR Code IN ('ZZZZ', 'KIDS') OR Data IN ('forty', 'someday')");
             }
         }
     }
