@@ -411,6 +411,7 @@ namespace ElleDex {
             str_SQL = "SELECT SourceColumnName FROM " + BusinessLayer.str_Database + ".dbo.tbl_Mapping WHERE TargetTableName = 'Segmentation' AND TargetColumnName = 'ValueType'";
             string SEG_Type = Convert.ToString(SqlHelper.ExecuteScalar(con, System.Data.CommandType.Text, str_SQL));
 
+            bool loaded = false;
             try {
 
                 //Return all Behaviour Records with no MR_Seg record
@@ -486,8 +487,12 @@ namespace ElleDex {
                 lb_TestResults.Text = "Data Loaded. Please select from buttons below to view results";
                 MessageBox.Show(str_Result_NoRecords, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 btn_LoadValidation.Text = "Re-load Validation Data";
-            } catch {
+                loaded = true;
+            } catch (Exception ex) {
+                MessageBox.Show("Validation Data could not be loaded.\r\n" + ex.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
+            // The checks read the #tables made above, so they wait for a load that succeeded.
+            btn_MissingRecords.Enabled = btn_MissingSegments.Enabled = btn_NoSegmentRecords.Enabled = btn_InvalidNumericData.Enabled = btn_InvalidDateData.Enabled = loaded;
         }
         private void btn_Next_SD_Click(object sender, EventArgs e) {
             LoadSegValidationTables();

@@ -248,5 +248,26 @@ namespace ElleDex.Tests
                 installed.Sql.Scalar("Elledex_SampleData", "DELETE FROM Customers WHERE URN = 9002 DELETE FROM SegmentCodes WHERE Code = 'KIDS' DELETE FROM CustomerSegments WHERE AR_URN = 9001 OR Code IN ('ZZZZ', 'KIDS') OR Data IN ('forty', 'someday')");
             }
         }
+
+        [Fact]
+        public void A_validation_load_that_fails_is_reported_and_its_checks_wait_for_one_that_succeeds()
+        {
+            string[] checks = { "btn_MissingRecords", "btn_MissingSegments", "btn_NoSegmentRecords", "btn_InvalidNumericData", "btn_InvalidDateData" };
+            Configuration config = Open();
+            Scalar("UPDATE Import_Config SET ImpTable = 'dbo.NoSuchTable'");
+            try
+            {
+                List<string> dialogs = Forms.ClickAnswering(config, "btn_LoadValidation_Click");
+                Assert.Single(dialogs);
+                Assert.StartsWith("Validation Data could not be loaded.", dialogs[0]);
+                Assert.All(checks, b => Assert.False(Forms.Get<Button>(config, b).Enabled));
+            }
+            finally
+            {
+                Scalar("UPDATE Import_Config SET ImpTable = 'dbo.Customers'");
+            }
+            Assert.StartsWith("Validation Tests have produced the following results:", Forms.ClickAnswering(config, "btn_LoadValidation_Click")[0]);
+            Assert.All(checks, b => Assert.True(Forms.Get<Button>(config, b).Enabled));
+        }
     }
 }
