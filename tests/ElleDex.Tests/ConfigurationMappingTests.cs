@@ -176,10 +176,15 @@ namespace ElleDex.Tests
                 Assert.Equal(3, Scalar("SELECT COUNT(*) FROM Segmentation WHERE Category = 'REGION' AND ValueType = 'bit'"));
                 Assert.Equal(0, Scalar("SELECT COUNT(*) FROM Segmentation WHERE Category <> 'REGION'"));
                 Assert.Equal(0, Scalar("SELECT COUNT(*) FROM MR_Segmentation WHERE Data <> Code OR Data IS NULL"));
+                // What the start screen's Next loads for Create New's trees (frm_Navigation.btn_Next_Nav_Click).
+                Scalar("EXEC Load_Tables");
+                Assert.Equal(3, Scalar("SELECT COUNT(*) FROM Segment_Config WHERE Category = 'REGION'"));
+                Assert.Equal(3, Scalar("SELECT COUNT(*) FROM Segment_Config"));
             }
             finally
             {
                 MapSegmentation(Open(), "DBO.SEGMENTCODES", "Data");
+                Scalar("EXEC Load_Tables");
             }
         }
 
