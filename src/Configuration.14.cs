@@ -431,8 +431,12 @@ namespace ElleDex
             cmb_CommsCol.Text = "";
             cmb_CommDate.Text = "";
             cmb_CommType.Text = "";
+            cmb_CommCode.Text = "";
+            cmb_CommCSC.Text = "";
             cmb_CommSourceID.Text = "";
             cmb_CommCampaignID.Text = "";
+            cmb_TemplateLocation.Text = "";
+            cmb_TemplateRef.Text = "";
             cmb_CommNotes.Text = "";
             // Setting DataSource to null empties the Items collection. cmb_CommsDatabase_Enter
             // then sees Items.Count == 0 and reloads the list for the new server.
@@ -441,8 +445,12 @@ namespace ElleDex
             cmb_CommsCol.DataSource = null;
             cmb_CommDate.DataSource = null;
             cmb_CommType.DataSource = null;
+            cmb_CommCode.DataSource = null;
+            cmb_CommCSC.DataSource = null;
             cmb_CommSourceID.DataSource = null;
             cmb_CommCampaignID.DataSource = null;
+            cmb_TemplateLocation.DataSource = null;
+            cmb_TemplateRef.DataSource = null;
             cmb_CommNotes.DataSource = null;
         }
         #endregion
@@ -456,16 +464,24 @@ namespace ElleDex
             cmb_CommsCol.Text = "";
             cmb_CommDate.Text = "";
             cmb_CommType.Text = "";
+            cmb_CommCode.Text = "";
+            cmb_CommCSC.Text = "";
             cmb_CommSourceID.Text = "";
             cmb_CommCampaignID.Text = "";
+            cmb_TemplateLocation.Text = "";
+            cmb_TemplateRef.Text = "";
             cmb_CommNotes.Text = "";
             // Emptying these lists lets them be filled again for the newly chosen database.
             cmb_CommsTable.DataSource = null;
             cmb_CommsCol.DataSource = null;
             cmb_CommDate.DataSource = null;
             cmb_CommType.DataSource = null;
+            cmb_CommCode.DataSource = null;
+            cmb_CommCSC.DataSource = null;
             cmb_CommSourceID.DataSource = null;
             cmb_CommCampaignID.DataSource = null;
+            cmb_TemplateLocation.DataSource = null;
+            cmb_TemplateRef.DataSource = null;
             cmb_CommNotes.DataSource = null;
         }
         #endregion
@@ -478,14 +494,22 @@ namespace ElleDex
             cmb_CommsCol.Text = "";
             cmb_CommDate.Text = "";
             cmb_CommType.Text = "";
+            cmb_CommCode.Text = "";
+            cmb_CommCSC.Text = "";
             cmb_CommSourceID.Text = "";
             cmb_CommCampaignID.Text = "";
+            cmb_TemplateLocation.Text = "";
+            cmb_TemplateRef.Text = "";
             cmb_CommNotes.Text = "";
             cmb_CommsCol.DataSource = null;
             cmb_CommDate.DataSource = null;
             cmb_CommType.DataSource = null;
+            cmb_CommCode.DataSource = null;
+            cmb_CommCSC.DataSource = null;
             cmb_CommSourceID.DataSource = null;
             cmb_CommCampaignID.DataSource = null;
+            cmb_TemplateLocation.DataSource = null;
+            cmb_TemplateRef.DataSource = null;
             cmb_CommNotes.DataSource = null;
         }
         #endregion

@@ -78,7 +78,7 @@ namespace ElleDex.Tests
         }
 
         [Fact]
-        public void Comms_mapping_refuses_an_empty_column_and_keeps_the_saved_rows()
+        public void Comms_mapping_refuses_an_empty_column_and_another_table_empties_the_column_choices()
         {
             Configuration config = Open();
             PickCommsTable(config);
@@ -89,6 +89,12 @@ namespace ElleDex.Tests
             Assert.Equal(saved, Scalar("SELECT COUNT(*) FROM Tbl_Mapping WHERE TargetTableName = 'Comms' AND SourceColumnName = 'CommNotes'"));
             Assert.Equal("DBO.COMMS", Forms.Get<ComboBox>(config, "cmb_CommsTable").Text);
             Assert.False(Forms.Get<Button>(config, "btn_Next_Comms").Enabled);
+
+            // Another table empties every column choice, and the columns are those of the new table.
+            Pick(config, "cmb_CommNotes", "CommNotes");
+            Pick(config, "cmb_CommsTable", "DBO.CAMPAIGNS");
+            Assert.All(CommsCombos, c => Assert.Equal("", Forms.Get<ComboBox>(config, c).Text));
+            Pick(config, "cmb_TemplateRef", "Campaign");
         }
 
         [Fact]
