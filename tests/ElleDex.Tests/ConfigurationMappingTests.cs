@@ -97,22 +97,23 @@ namespace ElleDex.Tests
             Pick(config, "cmb_TemplateRef", "Campaign");
         }
 
+        // The Comm Types or Campaigns tab (prefix CT or CN): server, database, table, id and name columns, then its update.
+        private List<string> MapTwoColumns(Configuration config, string prefix, string table, string id, string name, string update)
+        {
+            Forms.Text(config, "cmb_" + prefix + "Server", installed.Sql.Server);
+            Pick(config, "cmb_" + prefix + "Database", "Elledex_SampleData");
+            Pick(config, "cmb_" + prefix + "Table", table);
+            Pick(config, "cmb_" + prefix + "id", id);
+            Pick(config, "cmb_" + prefix, name);
+            return Forms.ClickAnswering(config, update);
+        }
+
         [Fact]
         public void Comm_types_and_campaigns_mappings_replace_their_two_rows_and_show_them_back()
         {
             Configuration config = Open();
-            Forms.Text(config, "cmb_CTServer", installed.Sql.Server);
-            Pick(config, "cmb_CTDatabase", "Elledex_SampleData");
-            Pick(config, "cmb_CTTable", "DBO.COMMTYPE");
-            Pick(config, "cmb_CTid", "CTid");
-            Pick(config, "cmb_CT", "CommType");
-            Assert.Equal(new List<string> { "Comm Types Table mapping updated" }, Forms.ClickAnswering(config, "btn_UpdateCTMapping_Click"));
-            Forms.Text(config, "cmb_CNServer", installed.Sql.Server);
-            Pick(config, "cmb_CNDatabase", "Elledex_SampleData");
-            Pick(config, "cmb_CNTable", "DBO.CAMPAIGNS");
-            Pick(config, "cmb_CNid", "CampaignID");
-            Pick(config, "cmb_CN", "Campaign");
-            Assert.Equal(new List<string> { "Campaigns Table mapping updated" }, Forms.ClickAnswering(config, "btn_UpdateCNMapping_Click"));
+            Assert.Equal(new List<string> { "Comm Types Table mapping updated" }, MapTwoColumns(config, "CT", "DBO.COMMTYPE", "CTid", "CommType", "btn_UpdateCTMapping_Click"));
+            Assert.Equal(new List<string> { "Campaigns Table mapping updated" }, MapTwoColumns(config, "CN", "DBO.CAMPAIGNS", "CampaignID", "Campaign", "btn_UpdateCNMapping_Click"));
 
             Assert.Equal(2, Scalar("SELECT COUNT(*) FROM Tbl_Mapping WHERE TargetTableName = 'CommType'"));
             Assert.Equal(2, Scalar("SELECT COUNT(*) FROM Tbl_Mapping WHERE TargetTableName = 'Campaigns'"));
