@@ -491,8 +491,9 @@ namespace ElleDex {
             } catch (Exception ex) {
                 MessageBox.Show("Validation Data could not be loaded.\r\n" + ex.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            // The checks read the #tables made above, so they wait for a load that succeeded.
-            btn_MissingRecords.Enabled = btn_MissingSegments.Enabled = btn_NoSegmentRecords.Enabled = btn_InvalidNumericData.Enabled = btn_InvalidDateData.Enabled = loaded;
+            // The checks and Completed read the #tables made above, so they wait for a load that
+            // succeeded.
+            btn_MissingRecords.Enabled = btn_MissingSegments.Enabled = btn_NoSegmentRecords.Enabled = btn_InvalidNumericData.Enabled = btn_InvalidDateData.Enabled = btn_Completed.Enabled = loaded;
         }
         private void btn_Next_SD_Click(object sender, EventArgs e) {
             LoadSegValidationTables();

@@ -262,9 +262,9 @@ namespace ElleDex.Tests
         }
 
         [Fact]
-        public void A_validation_load_that_fails_is_reported_and_its_checks_wait_for_one_that_succeeds()
+        public void A_validation_load_that_fails_is_reported_and_its_checks_and_Completed_wait_for_one_that_succeeds()
         {
-            string[] checks = { "btn_MissingRecords", "btn_MissingSegments", "btn_NoSegmentRecords", "btn_InvalidNumericData", "btn_InvalidDateData" };
+            string[] checks = { "btn_MissingRecords", "btn_MissingSegments", "btn_NoSegmentRecords", "btn_InvalidNumericData", "btn_InvalidDateData", "btn_Completed" };
             Configuration config = Open();
             Scalar("UPDATE Import_Config SET ImpTable = 'dbo.NoSuchTable'");
             try
