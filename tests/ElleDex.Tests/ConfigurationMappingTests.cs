@@ -214,8 +214,8 @@ namespace ElleDex.Tests
                 Configuration config = Open();
                 List<string> dialogs = Forms.ClickAnswering(config, "btn_Next_SD_Click");
                 Assert.Single(dialogs);
-                Assert.StartsWith("Validation Tests have produced the following results:", dialogs[0]);
-                Assert.Contains("Missing Segmentation Codes: 1\r\n", dialogs[0]);
+                Assert.Equal("Validation Tests have produced the following results:\r\nMissing Records: 0\r\nMissing Segmentation Codes: 1\r\nRecords without any Segmentation Codes: 0\r\n"
+                    + "Records with invalid numeric data: 0\r\nRecords with invalid date data: 0\r\n", dialogs[0]);
                 Assert.Equal("tab_SDV", Forms.Get<TabControl>(config, "tabControl1").SelectedTab.Name);
 
                 string count;
