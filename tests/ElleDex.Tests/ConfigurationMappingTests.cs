@@ -34,16 +34,8 @@ namespace ElleDex.Tests
         {
             Assert.Empty(Forms.ClickAnswering(config, combo + "_Enter"));
             ComboBox box = Forms.Get<ComboBox>(config, combo);
-            Assert.Contains(choice, ToList(box));
+            Assert.Contains(choice, box.Items.Cast<object>().Select(item => Convert.ToString(item)));
             box.SelectedItem = choice;
-        }
-
-        private static List<string> ToList(ComboBox box)
-        {
-            List<string> items = new List<string>();
-            foreach (object item in box.Items)
-                items.Add(Convert.ToString(item));
-            return items;
         }
 
         private object Scalar(string sql)
