@@ -750,13 +750,13 @@ namespace ElleDex
             string SqlInsert = "";
             // The batch finds the BaseAndImportUnion object and maps each column's xtype code to a
             // type name; unlisted codes give NULL.
-            strInsert = "Declare @sys_id int SELECT @sys_id = object_id FROM sys.objects WHERE name = 'BaseAndImportUnion'";
+            strInsert = "Declare @sys_id int SELECT @sys_id = object_id FROM " + BusinessLayer.str_Database + ".sys.objects WHERE name = 'BaseAndImportUnion'";
             strInsert += " SELECT [name], DataType = CASE xtype WHEN 34 THEN 'image' WHEN 35 THEN 'text' WHEN 36 THEN 'uniqueidentifier' WHEN 48 THEN 'tinyint' ";
             strInsert += " WHEN 52 THEN 'smallint' WHEN 56 THEN 'int' WHEN 58 THEN 'smalldatetime' WHEN 59 THEN 'real' WHEN 60 THEN 'money' WHEN 61 THEN 'datetime' ";
             strInsert += " WHEN 62 THEN 'float' WHEN 98 THEN 'sql_variant' WHEN 99 THEN 'ntext' WHEN 104 THEN 'bit' WHEN 106 THEN 'decimal' WHEN 108 THEN 'numeric' ";
             strInsert += " WHEN 122 THEN 'smallmoney' WHEN 127 THEN 'bigint' WHEN 165 THEN 'varbinary' WHEN 167 THEN 'varchar' WHEN 173 THEN 'binary' WHEN 175 THEN 'char' ";
             strInsert += " WHEN 189 THEN 'timestamp' WHEN 231 THEN 'nvarchar' WHEN 231 THEN 'sysname' WHEN 239 THEN 'nchar' WHEN 241 THEN 'xml' END, xtype ";
-            strInsert += " FROM syscolumns WHERE (id = @sys_id)";
+            strInsert += " FROM " + BusinessLayer.str_Database + ".dbo.syscolumns WHERE (id = @sys_id)";
             drImp = SqlHelper.ExecuteReader(con, CommandType.Text, strInsert);
             if (drImp.HasRows)
             {

@@ -275,7 +275,7 @@ namespace ElleDex
 
             // A linked server is added only when the import server is neither local nor the
             // application's own server. The view below reads the source through this connection.
-            if (!cmb_ImpServer.Text.Trim().ToUpper().StartsWith("(LOCAL)") && cmb_ImpServer.Text.Trim().ToUpper() != BusinessLayer.str_Server && cmb_ImpServer.Text.Trim().ToUpper() != str_LocalServer)
+            if (!cmb_ImpServer.Text.Trim().ToUpper().StartsWith("(LOCAL)") && cmb_ImpServer.Text.Trim().ToUpper() != BusinessLayer.str_Server.ToUpper() && cmb_ImpServer.Text.Trim().ToUpper() != str_LocalServer)
             {
                 DbLayer.dl_AddLinkedServer(cmb_ImpServer.Text.Trim());
             }
@@ -309,7 +309,7 @@ namespace ElleDex
                 //New import table columns
                 str_ImpColumns = bl_GetTableColumns(BusinessLayer.str_Server, BusinessLayer.str_Database, "Import_AllRecords");
                 // Drops the text after the last comma before splitting into column entries.
-                str_ImpColumns = str_ImpColumns.Substring(0, str_ImpColumns.LastIndexOf(','));
+                str_ImpColumns = str_ImpColumns.Substring(0, Math.Max(0, str_ImpColumns.LastIndexOf(',')));
                 str_ImpColArray = str_ImpColumns.Split(new char[] { ',' });
 
                 dg_ImpTbl_RevisedMapping.DataSource = null;
@@ -331,7 +331,7 @@ namespace ElleDex
                 // The leading comma produces an empty first entry, which gives the old-column list
                 // a blank choice. Cutting at the last "Import_Id" removes that column and
                 // everything after it.
-                str_ImpColumns = "," + str_ImpColumns.Substring(0, str_ImpColumns.LastIndexOf(','));
+                str_ImpColumns = "," + str_ImpColumns.Substring(0, Math.Max(0, str_ImpColumns.LastIndexOf(',')));
                 if (str_ImpColumns.Contains("Import_Id"))
                 {
                     str_ImpColumns = str_ImpColumns.Substring(0, str_ImpColumns.LastIndexOf("Import_Id"));
