@@ -711,7 +711,7 @@ namespace ElleDex
 
             // A local server is matched by the machine name, by a (local) prefix, or by the stored
             // local server name. Local tables are keyed by database alone, and remote ones by
-            // server.database.dbo, which matches how they are saved.
+            // database and server, which matches how they are saved.
             if (str_CompName.Trim().ToUpper() == cmb_DDServer.Text.Trim().ToUpper() || cmb_DDServer.Text.Trim().ToUpper().StartsWith("(LOCAL)", StringComparison.Ordinal) || cmb_DDServer.Text.Trim().ToUpper() == str_LocalServer)
             {
                 Wst = " FlatTable_Database ='" + cmb_DDDatabase.Text.Trim().Replace("'", "''") + "' and ";
@@ -719,7 +719,7 @@ namespace ElleDex
             }
             else
             {
-                Wst = " FlatTable_Database ='" + cmb_DDServer.Text.Trim().Replace("'", "''") + "." + cmb_DDDatabase.Text.Trim().Replace("'", "''") + ".dbo' and ";
+                Wst = " FlatTable_Database ='" + cmb_DDDatabase.Text.Trim().Replace("'", "''") + "' and Servers ='" + cmb_DDServer.Text.Trim().Replace("'", "''") + "' and ";
                 Wst = Wst + " FlatTable_Name='" + cmb_DDTable.Text.Trim().Replace("'", "''") + "' and ";
             }
 
@@ -747,7 +747,7 @@ namespace ElleDex
             }
             exist.Close();
 
-            if (!cmb_DDServer.Text.Trim().ToUpper().StartsWith("(LOCAL)", StringComparison.Ordinal) && cmb_DDServer.Text.Trim().ToUpper() != str_LocalServer)
+            if (str_CompName.Trim().ToUpper() != cmb_DDServer.Text.Trim().ToUpper() && !cmb_DDServer.Text.Trim().ToUpper().StartsWith("(LOCAL)", StringComparison.Ordinal) && cmb_DDServer.Text.Trim().ToUpper() != str_LocalServer)
             {
                 // Remote servers need a linked server before their tables can be queried through
                 // this connection.

@@ -64,8 +64,8 @@ namespace ElleDex
             string strTable = dgv_DDAll[2, iSrc].Value.ToString().Trim();
             string strColName = dgv_DrillDown[0, iRow].Value.ToString().Trim();
             string strCol = "";
-            // Only columns 2 and 3 map to a config column. For any other column strCol stays
-            // empty.
+            // Only columns 2 and 3 map to a config column; an edit of any other column is not
+            // saved.
             if (dgv_DrillDown.CurrentCell.ColumnIndex == 2)
             {
                 strCol = "Control_Label";
@@ -73,6 +73,10 @@ namespace ElleDex
             else if (dgv_DrillDown.CurrentCell.ColumnIndex == 3)
             {
                 strCol = "Control_Type";
+            }
+            else
+            {
+                return;
             }
             string strValue = dgv_DrillDown.CurrentCell.Value.ToString().Trim();
 
@@ -133,23 +137,11 @@ namespace ElleDex
             //Check if this table has already been save
             SqlDataReader rd;
             string strTblAlias;
-            // The server counts as local when it matches the computer name, starts with "(LOCAL)"
-            // or equals str_LocalServer. In that case Databases is stored as the bare database
-            // name.
-            if (str_CompName.Trim().ToUpper() == cmb_ADServer.Text.Trim().ToUpper() || cmb_ADServer.Text.Trim().ToUpper().StartsWith("(LOCAL)") || cmb_ADServer.Text.Trim().ToUpper() == str_LocalServer)
-            {
-                strSQL = @" Servers ='" + SqlText(cmb_ADServer.Text.Trim()) + @"' and ";
-                strSQL += @" Databases ='" + SqlText(cmb_ADDbase.Text.Trim()) + @"' and ";
-                strSQL += @" Tables ='" + SqlText(cmb_ADTable.Text.Trim()) + @"'";
-            }
-            else //in case of a remote server
-            {
-                // A remote table stores Databases as a fully qualified prefix. For example, server
-                // SRV1 and database Sales give "SRV1.Sales.dbo".
-                strSQL = @" Servers ='" + SqlText(cmb_ADServer.Text.Trim()) + @"' and ";
-                strSQL += @" Databases ='" + SqlText(cmb_ADServer.Text.Trim() + "." + cmb_ADDbase.Text.Trim()) + ".dbo' and ";
-                strSQL += @" Tables ='" + SqlText(cmb_ADTable.Text.Trim()) + @"'";
-            }
+            // A table is stored under its server and its bare database name, whether the server
+            // is local or remote.
+            strSQL = @" Servers ='" + SqlText(cmb_ADServer.Text.Trim()) + @"' and ";
+            strSQL += @" Databases ='" + SqlText(cmb_ADDbase.Text.Trim()) + @"' and ";
+            strSQL += @" Tables ='" + SqlText(cmb_ADTable.Text.Trim()) + @"'";
             strTblAlias = "";
             // Looks for existing Attach_Config rows for the same server, database and table, so
             // the table is not added twice.
@@ -157,9 +149,9 @@ namespace ElleDex
             if (rd.HasRows)
             {
                 rd.Read();
-                // Column 5 holds the table alias. It is upper-cased so it can be compared with the
+                // Column 0 holds the table alias. It is upper-cased so it can be compared with the
                 // new alias regardless of case.
-                strTblAlias = rd.GetString(5).ToUpper();
+                strTblAlias = rd.GetString(0).ToUpper();
                 if (MessageBox.Show("Attach Details already configured with this table. Do you want to update this table", "Message", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.No)
                 {
                     // The reader is closed on every path before the connection runs another
@@ -181,7 +173,7 @@ namespace ElleDex
             rd.Close();
 
             //If table is a remote table link to it from the Server
-            if (!cmb_ADServer.Text.Trim().ToUpper().StartsWith("(LOCAL)") && cmb_ADServer.Text.Trim().ToUpper() != str_LocalServer)
+            if (str_CompName.Trim().ToUpper() != cmb_ADServer.Text.Trim().ToUpper() && !cmb_ADServer.Text.Trim().ToUpper().StartsWith("(LOCAL)") && cmb_ADServer.Text.Trim().ToUpper() != str_LocalServer)
             {
                 DbLayer.dl_AddLinkedServer(cmb_ADServer.Text.Trim());
             }

@@ -173,8 +173,8 @@ namespace ElleDex
             int i_FlatColumns, i_DBColumns;
             bool b_LookforChanges = false;
 
-            // Local servers are stored under the bare database name, and remote servers under
-            // server.database.dbo. This filter must match how FlatTable_Database was written.
+            // Tables are stored under the bare database name; a remote table is also matched by
+            // its server.
             if (str_UISvr.ToUpper().StartsWith("(LOCAL)") || str_UISvr.ToUpper() == str_LocalServer)
 
             {
@@ -182,7 +182,7 @@ namespace ElleDex
             }
             else
             {
-                str_Sql = " FlatTable_Database ='" + Sql_Quote(str_UISvr) + "." + Sql_Quote(str_UIDB) + ".dbo'";
+                str_Sql = " FlatTable_Database ='" + Sql_Quote(str_UIDB) + "' and Servers ='" + Sql_Quote(str_UISvr) + "'";
             }
             str_Sql = str_Sql + " and FlatTable_Name ='" + Sql_Quote(str_UITbl) + "'";
 
@@ -282,7 +282,7 @@ namespace ElleDex
                     }
                     else
                     {
-                        str_Sql = " FlatTable_Database ='" + Sql_Quote(str_UISvr) + "." + Sql_Quote(str_UIDB) + ".dbo'";
+                        str_Sql = " FlatTable_Database ='" + Sql_Quote(str_UIDB) + "' and Servers ='" + Sql_Quote(str_UISvr) + "'";
                     }
                     str_Sql = str_Sql + " and FlatTable_Name ='" + Sql_Quote(str_UITbl) + "'";
 

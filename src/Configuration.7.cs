@@ -293,9 +293,8 @@ namespace ElleDex
                     {
                         if (dgv_DDAll[0, int_Count].Value != null && dgv_DDAll[0, int_Count].Value.ToString().Trim() != "")
                         {
-                            // A local table is stored in DrillDown_Config by database name only,
-                            // and a remote one as "server.database.dbo". The key has to be rebuilt
-                            // the same way or no row matches.
+                            // A table is stored in DrillDown_Config by its bare database name; a
+                            // remote one is also matched by its server.
                             if (dgv_DDAll[0, int_Count].Value.ToString().Trim().ToUpper().StartsWith("(LOCAL)") 
                                 || (dgv_DDAll[0, int_Count].Value.ToString().Trim().ToUpper() == str_LocalServer))
                             {
@@ -303,7 +302,7 @@ namespace ElleDex
                             }
                             else
                             {
-                                str_Query = "Delete from " + BusinessLayer.str_Database + ".dbo.DrillDown_Config where FlatTable_Database='" + Escape_Sql(dgv_DDAll[0, int_Count].Value.ToString().Trim()) + "." + Escape_Sql(dgv_DDAll[1, int_Count].Value.ToString().Trim()) + ".dbo' and FlatTable_Name='" + Escape_Sql(dgv_DDAll[2, int_Count].Value.ToString().Trim()) + "'";
+                                str_Query = "Delete from " + BusinessLayer.str_Database + ".dbo.DrillDown_Config where FlatTable_Database='" + Escape_Sql(dgv_DDAll[1, int_Count].Value.ToString().Trim()) + "' and Servers='" + Escape_Sql(dgv_DDAll[0, int_Count].Value.ToString().Trim()) + "' and FlatTable_Name='" + Escape_Sql(dgv_DDAll[2, int_Count].Value.ToString().Trim()) + "'";
                             }
                             SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Query);
                             // The detail grid is cleared because it may show columns of a table
@@ -351,7 +350,7 @@ namespace ElleDex
                         }
                         else
                         {
-                            str_Query = "Delete from " + BusinessLayer.str_Database + ".dbo.DrillDown_Config where FlatTable_Database='" + Escape_Sql(str_Server) + "." + Escape_Sql(str_Database) + ".dbo' and FlatTable_Name='" + Escape_Sql(str_Table) + "' and FlatTable_Column='" + Escape_Sql(Column) + "'";
+                            str_Query = "Delete from " + BusinessLayer.str_Database + ".dbo.DrillDown_Config where FlatTable_Database='" + Escape_Sql(str_Database) + "' and Servers='" + Escape_Sql(str_Server) + "' and FlatTable_Name='" + Escape_Sql(str_Table) + "' and FlatTable_Column='" + Escape_Sql(Column) + "'";
                         }
                         SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Query);
                     }
@@ -365,7 +364,7 @@ namespace ElleDex
                 }
                 else
                 {
-                    str_Query = " FlatTable_Database ='" + Escape_Sql(str_Server) + "." + Escape_Sql(str_Database) + ".dbo'";
+                    str_Query = " FlatTable_Database ='" + Escape_Sql(str_Database) + "' and Servers ='" + Escape_Sql(str_Server) + "'";
                 }
                 str_Query = str_Query + " and FlatTable_Name ='" + Escape_Sql(str_Table) + "'";
  
@@ -397,16 +396,14 @@ namespace ElleDex
                             if (dgv_ADAll[0, int_Count].Value.ToString().Trim().ToUpper().StartsWith("(LOCAL)") || (dgv_ADAll[0, int_Count].Value.ToString().Trim().ToUpper() == str_LocalServer))
                             {
                                 // Rows sharing the alias are deleted before the row itself. If the
-                                // second query ran first, this subquery would find nothing. The
-                                // subquery must return at most one alias, or SQL Server raises an
-                                // error.
-                                str_Query = "Delete from " + BusinessLayer.str_Database + ".dbo.Attach_Config where DbTbl_Alias= (select DbTbl_Alias from " + BusinessLayer.str_Database + ".dbo.Attach_Config where Databases='" + Escape_Sql(dgv_ADAll[1, int_Count].Value.ToString().Trim()) + "' and Tables='" + Escape_Sql(dgv_ADAll[2, int_Count].Value.ToString().Trim()) + "')";
+                                // second query ran first, this subquery would find nothing.
+                                str_Query = "Delete from " + BusinessLayer.str_Database + ".dbo.Attach_Config where DbTbl_Alias IN (select DbTbl_Alias from " + BusinessLayer.str_Database + ".dbo.Attach_Config where Databases='" + Escape_Sql(dgv_ADAll[1, int_Count].Value.ToString().Trim()) + "' and Tables='" + Escape_Sql(dgv_ADAll[2, int_Count].Value.ToString().Trim()) + "')";
                                 str_Query1 = "Delete from " + BusinessLayer.str_Database + ".dbo.Attach_Config where Databases='" + Escape_Sql(dgv_ADAll[1, int_Count].Value.ToString().Trim()) + "' and Tables='" + Escape_Sql(dgv_ADAll[2, int_Count].Value.ToString().Trim()) + "'";
                             }
                             else
                             {
-                                str_Query = "Delete from " + BusinessLayer.str_Database + ".dbo.Attach_Config where DbTbl_Alias= (select DbTbl_Alias from " + BusinessLayer.str_Database + ".dbo.Attach_Config where Databases='" + Escape_Sql(dgv_ADAll[0, int_Count].Value.ToString().Trim()) + "." + Escape_Sql(dgv_ADAll[1, int_Count].Value.ToString().Trim()) + ".dbo' and Tables='" + Escape_Sql(dgv_ADAll[2, int_Count].Value.ToString().Trim()) + "')";
-                                str_Query1 = "Delete from " + BusinessLayer.str_Database + ".dbo.Attach_Config where Databases='" + Escape_Sql(dgv_ADAll[0, int_Count].Value.ToString().Trim()) + "." + Escape_Sql(dgv_ADAll[1, int_Count].Value.ToString().Trim()) + ".dbo' and Tables='" + Escape_Sql(dgv_ADAll[2, int_Count].Value.ToString().Trim()) + "'";
+                                str_Query = "Delete from " + BusinessLayer.str_Database + ".dbo.Attach_Config where DbTbl_Alias IN (select DbTbl_Alias from " + BusinessLayer.str_Database + ".dbo.Attach_Config where Servers='" + Escape_Sql(dgv_ADAll[0, int_Count].Value.ToString().Trim()) + "' and Databases='" + Escape_Sql(dgv_ADAll[1, int_Count].Value.ToString().Trim()) + "' and Tables='" + Escape_Sql(dgv_ADAll[2, int_Count].Value.ToString().Trim()) + "')";
+                                str_Query1 = "Delete from " + BusinessLayer.str_Database + ".dbo.Attach_Config where Servers='" + Escape_Sql(dgv_ADAll[0, int_Count].Value.ToString().Trim()) + "' and Databases='" + Escape_Sql(dgv_ADAll[1, int_Count].Value.ToString().Trim()) + "' and Tables='" + Escape_Sql(dgv_ADAll[2, int_Count].Value.ToString().Trim()) + "'";
                             }
                             SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Query);
                             SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Query1);

@@ -382,6 +382,7 @@ namespace SqlServerStandIn
                 return d == null ? null : (object)Iso(d.Value);
             }, false);
             c.CreateFunction("tsql_isdate", (object v) => (v == null || v is long || v is double) ? 0L : (ToDate(v, 0, s.DateFormat) != null ? 1L : 0L), false);
+            c.CreateFunction<object>("tsql_subquery_rows", () => throw new TsqlError(512, "Subquery returned more than 1 value. This is not permitted when the subquery follows =, !=, <, <= , >, >= or when the subquery is used as an expression."), false);
             c.CreateFunction("tsql_isnumeric", (object v) => (long)IsNumeric(v), true);
             c.CreateFunction("tsql_num", (object v) => Num(v), true);
             c.CreateFunction("tsql_tobit", (object v) =>

@@ -490,7 +490,8 @@ namespace SqlServerStandIn
                     {
                         var q = SubQuery(sq.QueryExpression);
                         t = q.Cols.Count > 0 ? q.Cols[0].Type : TT.Unk();
-                        return "(" + q.Sql + ")";
+                        // A subquery used as a value that returns more than one row is error 512.
+                        return "(CASE WHEN (SELECT COUNT(*) FROM (SELECT 1 FROM (" + q.Sql + ") LIMIT 2)) > 1 THEN tsql_subquery_rows() ELSE (" + q.Sql + ") END)";
                     }
                 case ParameterlessCall pc:
                     if (pc.ParameterlessCallType == ParameterlessCallType.CurrentTimestamp) { t = TT.Of(ColType.DateTime); return "tsql_getdate()"; }

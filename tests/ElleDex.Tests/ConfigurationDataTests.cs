@@ -50,6 +50,11 @@ namespace ElleDex.Tests
         // other boxes are closed. Returns the boxes' texts.
         private static List<string> Answer(object form, string handler, params string[] answers)
         {
+            return Answer(form, handler, EventArgs.Empty, answers);
+        }
+
+        private static List<string> Answer(object form, string handler, EventArgs args, params string[] answers)
+        {
             List<string> texts = new List<string>();
             Queue<string> queue = new Queue<string>(answers);
             Timer timer = new Timer { Interval = 50 };
@@ -69,9 +74,59 @@ namespace ElleDex.Tests
                 }
             };
             timer.Start();
-            try { Forms.Click(form, handler); }
+            try { form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, args }); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
             finally { timer.Dispose(); }
             return texts;
+        }
+
+        // A click on a table's row of a list grid (dgv_ADAll, dgv_DDAll).
+        private static List<string> ClickRow(Configuration config, string grid, string handler, int column, string value)
+        {
+            DataGridView list = Forms.Get<DataGridView>(config, grid);
+            int row = list.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[column].Value) == value).Index;
+            list.CurrentCell = list[column, row];
+            return Answer(config, handler, new DataGridViewCellMouseEventArgs(column, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+        }
+
+        // Types a value into a detail grid's cell as a user would, ending the edit.
+        private static List<string> Edit(Configuration config, string grid, string handler, string key, int column, string value)
+        {
+            DataGridView details = Forms.Get<DataGridView>(config, grid);
+            int row = Row(details, key).Index;
+            details.CurrentCell = details[column, row];
+            details[column, row].Value = value;
+            return Answer(config, handler, new DataGridViewCellEventArgs(column, row));
+        }
+
+        // Selects the first cell of the row whose cell in column is key and presses Delete on the
+        // grid, answering Yes.
+        private static List<string> Delete(Configuration config, string grid, string handler, int column, string key)
+        {
+            DataGridView view = Forms.Get<DataGridView>(config, grid);
+            view.ClearSelection();
+            view[0, view.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[column].Value) == key).Index].Selected = true;
+            return Answer(config, handler, new KeyEventArgs(Keys.Delete), "Yes");
+        }
+
+        private static DataGridViewRow Row(DataGridView grid, string key)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[0].Value) == key);
+        }
+
+        private static List<string> Column(Configuration config, string grid, int column)
+        {
+            return Forms.Get<DataGridView>(config, grid).Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => Convert.ToString(r.Cells[column].Value)).ToList();
+        }
+
+        private List<string> AddAttach(Configuration config, string server, string alias)
+        {
+            Forms.Text(config, "cmb_ADServer", server);
+            Forms.Text(config, "cmb_ADDbase", Source);
+            Forms.Text(config, "cmb_ADTable", "dbo.Prospects");
+            Forms.Text(config, "cmb_ADCols", "ProspectNo");
+            Forms.Text(config, "txt_ADTblAlias", alias);
+            return Answer(config, "btn_AD_AddNew_Click", "Yes");
         }
 
         private static void Import(Configuration config, string server, string table, string column)
@@ -122,6 +177,52 @@ namespace ElleDex.Tests
                 Assert.Equal("7 Ann Lee Leeds IMP1 INC 3", Scalar("SELECT CONVERT(varchar, ProspectNo) + ' ' + FullName + ' ' + Town + ' ' + Import_Id + ' ' + INCEXC + ' ' + CONVERT(varchar, SavedAsRef) FROM Import_AllRecords"));
                 Assert.Equal(DBNull.Value, Scalar("SELECT OBJECT_ID('Temp_Import_AllRecords')"));
                 Assert.Equal("IMP1", Scalar("SELECT UnionSource FROM BaseAndImportUnion WHERE ProspectNo = 7"));
+            }
+        }
+
+        [Fact]
+        public void Attach_details_adds_a_table_shows_and_edits_its_columns_and_deletes_a_column_and_the_table()
+        {
+            using (Configuration config = Open())
+            {
+                Assert.Contains("Please select table name", Answer(config, "btn_AD_AddNew_Click"));
+                Assert.Contains("Table added. Please make any alterations you wish to apply to the configuration below", AddAttach(config, Server, "Prospects"));
+                Assert.Equal(3, Count("SELECT COUNT(*) FROM Attach_Config WHERE DbTbl_Alias = 'Prospects' AND Databases = 'ElleDex_SampleData' AND Tables = 'dbo.Prospects'"));
+                Assert.Contains("Prospects", Column(config, "dgv_ADAll", 4));
+
+                ClickRow(config, "dgv_ADAll", "dgv_ADAll_CellMouseClick", 4, "Customers");
+                Assert.Contains("Postcode", Column(config, "dgv_ADetails", 0));
+                ClickRow(config, "dgv_ADAll", "dgv_ADAll_CellMouseClick", 4, "Prospects");
+                Assert.Equal(new List<string> { "FullName", "ProspectNo", "Town" }, Column(config, "dgv_ADetails", 0));
+
+                Edit(config, "dgv_ADetails", "dgv_ADetails_CellEndEdit", "FullName", 1, "Name");
+                Assert.Equal("Name", Scalar("SELECT Col_Alias FROM Attach_Config WHERE DbTbl_Alias = 'Prospects' AND Col_Name = 'FullName'"));
+                Assert.Contains("Cell cannot be left blank", Edit(config, "dgv_ADetails", "dgv_ADetails_CellEndEdit", "Town", 1, " "));
+                Assert.Equal("Town", Scalar("SELECT Col_Alias FROM Attach_Config WHERE DbTbl_Alias = 'Prospects' AND Col_Name = 'Town'"));
+
+                Delete(config, "dgv_ADetails", "dgv_ADetails_KeyDown", 0, "Town");
+                Assert.Equal(new List<string> { "FullName", "ProspectNo" }, Column(config, "dgv_ADetails", 0));
+                Assert.Equal(2, Count("SELECT COUNT(*) FROM Attach_Config WHERE DbTbl_Alias = 'Prospects'"));
+
+                Delete(config, "dgv_ADAll", "dgv_ADAll_KeyDown", 4, "Prospects");
+                Assert.Equal(0, Count("SELECT COUNT(*) FROM Attach_Config WHERE DbTbl_Alias = 'Prospects'"));
+                Assert.Equal(8, Count("SELECT COUNT(*) FROM Attach_Config WHERE DbTbl_Alias = 'Customers'"));
+            }
+        }
+
+        [Fact]
+        public void Attach_details_re_added_under_a_new_alias_keeps_no_row_under_the_old_one()
+        {
+            using (Configuration config = Open())
+            {
+                AddAttach(config, Server, "Prospects");
+                // A row of the same alias filed under the server's other name.
+                Scalar("INSERT INTO Attach_Config VALUES ('Prospects', 'Town', 'Town', 'varchar', '(local)', 'ElleDex_SampleData', 'ElleDex_SampleData', 'dbo.Prospects', 'ProspectNo')");
+                Assert.Contains("Attach Details already configured with this table. Do you want to update this table", AddAttach(config, Server, "Leads"));
+                Assert.Equal(0, Count("SELECT COUNT(*) FROM Attach_Config WHERE DbTbl_Alias = 'Prospects'"));
+                Assert.Equal(3, Count("SELECT COUNT(*) FROM Attach_Config WHERE DbTbl_Alias = 'Leads'"));
+                Assert.DoesNotContain("Prospects", Column(config, "dgv_ADAll", 4));
+                Delete(config, "dgv_ADAll", "dgv_ADAll_KeyDown", 4, "Leads");
             }
         }
     }
