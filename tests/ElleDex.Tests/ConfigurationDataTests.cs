@@ -129,6 +129,15 @@ namespace ElleDex.Tests
             return Answer(config, "btn_AD_AddNew_Click", "Yes");
         }
 
+        private static List<string> AddDrilldown(Configuration config, string server)
+        {
+            Forms.Text(config, "cmb_DDServer", server);
+            Forms.Text(config, "cmb_DDDatabase", Source);
+            Forms.Text(config, "cmb_DDTable", "dbo.Prospects");
+            Forms.Text(config, "cmb_DDColumn", "ProspectNo");
+            return Answer(config, "btn_DD_AddNew_Click", "Yes");
+        }
+
         private static void Import(Configuration config, string server, string table, string column)
         {
             Forms.Text(config, "cmb_ImpServer", server);
@@ -142,6 +151,8 @@ namespace ElleDex.Tests
         {
             using (Configuration config = Open())
             {
+                Import(config, Server, "", "URN");
+                Assert.Equal(new List<string> { "Please select table" }, Answer(config, "btn_ImpSave_Click"));
                 Import(config, Server, "dbo.Customers", "URN");
                 List<string> dialogs = Answer(config, "btn_ImpSave_Click", "Yes", "No");
                 Assert.Equal("Import & Compare already configured. Do you want to update?", dialogs[0]);
@@ -223,6 +234,65 @@ namespace ElleDex.Tests
                 Assert.Equal(3, Count("SELECT COUNT(*) FROM Attach_Config WHERE DbTbl_Alias = 'Leads'"));
                 Assert.DoesNotContain("Prospects", Column(config, "dgv_ADAll", 4));
                 Delete(config, "dgv_ADAll", "dgv_ADAll_KeyDown", 4, "Leads");
+            }
+        }
+
+        [Fact]
+        public void Drilldown_adds_a_flat_table_shows_and_edits_its_columns_and_deletes_a_column_and_the_table()
+        {
+            using (Configuration config = Open())
+            {
+                Assert.Contains("Please select table name", Answer(config, "btn_DD_AddNew_Click"));
+                Assert.Contains("Table added. Please make any alterations you wish to apply to the configuration below", AddDrilldown(config, Server));
+                Assert.Equal(3, Count("SELECT COUNT(*) FROM DrillDown_Config WHERE FlatTable_Name = 'dbo.Prospects' AND FlatTable_Database = 'ElleDex_SampleData' AND Control_Type = 'Textbox' AND URN_Column = 'ProspectNo'"));
+                Assert.Contains("dbo.Prospects", Column(config, "dgv_DDAll", 2));
+
+                ClickRow(config, "dgv_DDAll", "dgv_DDAll_CellMouseClick", 2, "dbo.CustomerProfile");
+                Assert.Contains("LoyaltyTier", Column(config, "dgv_DrillDown", 0));
+                ClickRow(config, "dgv_DDAll", "dgv_DDAll_CellMouseClick", 2, "dbo.Prospects");
+                Assert.Equal(new List<string> { "FullName", "ProspectNo", "Town" }, Column(config, "dgv_DrillDown", 0));
+
+                Edit(config, "dgv_DrillDown", "dgv_DrillDown_CellEndEdit", "FullName", 2, "Full name");
+                Edit(config, "dgv_DrillDown", "dgv_DrillDown_CellEndEdit", "FullName", 3, "Combo");
+                Assert.Contains("Control Type must be either 'Combo', 'PopUp', or Textbox'", Edit(config, "dgv_DrillDown", "dgv_DrillDown_CellEndEdit", "Town", 3, "Slider"));
+                Assert.Equal("Full name Combo", Scalar("SELECT Control_Label + ' ' + Control_Type FROM DrillDown_Config WHERE FlatTable_Column = 'FullName'"));
+                Assert.Equal("Textbox", Scalar("SELECT Control_Type FROM DrillDown_Config WHERE FlatTable_Column = 'Town'"));
+
+                Delete(config, "dgv_DrillDown", "dgv_DrillDown_KeyDown", 0, "Town");
+                Assert.Equal(new List<string> { "FullName", "ProspectNo" }, Column(config, "dgv_DrillDown", 0));
+                Assert.Equal(2, Count("SELECT COUNT(*) FROM DrillDown_Config WHERE FlatTable_Name = 'dbo.Prospects'"));
+                // The reloaded grid also shows Control_Width, which is not saved.
+                Edit(config, "dgv_DrillDown", "dgv_DrillDown_CellEndEdit", "FullName", 4, "120");
+                Assert.Equal(DBNull.Value, Scalar("SELECT Control_Width FROM DrillDown_Config WHERE FlatTable_Column = 'FullName'"));
+
+                Delete(config, "dgv_DDAll", "dgv_DDAll_KeyDown", 2, "dbo.Prospects");
+                Assert.Equal(0, Count("SELECT COUNT(*) FROM DrillDown_Config WHERE FlatTable_Name = 'dbo.Prospects'"));
+                Assert.Equal(8, Count("SELECT COUNT(*) FROM DrillDown_Config WHERE FlatTable_Name = 'dbo.CustomerProfile'"));
+            }
+        }
+
+        // The stand-in reached by its address, not as the program's local server: the tables are
+        // read through a linked server of that name.
+        [Fact]
+        public void A_table_of_a_remote_server_is_stored_shown_found_again_and_deleted_like_a_local_one()
+        {
+            using (Configuration config = Open(false))
+            {
+                AddAttach(config, Server, "Remote");
+                Assert.Equal(3, Count("SELECT COUNT(*) FROM Attach_Config WHERE DbTbl_Alias = 'Remote' AND Servers = '" + Server + "' AND Databases = 'ElleDex_SampleData'"));
+                List<string> again = AddAttach(config, Server, "Remote");
+                Assert.Contains("Attach Details already configured with this table. Do you want to update this table", again);
+                Assert.Contains(again, t => t.StartsWith("The server '" + Server + "' already exists."));
+                Assert.Equal(new List<string> { "FullName", "ProspectNo", "Town" }, Column(config, "dgv_ADetails", 0));
+                Delete(config, "dgv_ADAll", "dgv_ADAll_KeyDown", 4, "Remote");
+                Assert.Equal(0, Count("SELECT COUNT(*) FROM Attach_Config WHERE DbTbl_Alias = 'Remote'"));
+
+                AddDrilldown(config, Server);
+                Assert.Equal(new List<string> { "FullName", "ProspectNo", "Town" }, Column(config, "dgv_DrillDown", 0));
+                Assert.Contains("Drilldown already configured with this table. Do you want to update this table", AddDrilldown(config, Server));
+                Assert.Equal(3, Count("SELECT COUNT(*) FROM DrillDown_Config WHERE FlatTable_Name = 'dbo.Prospects' AND Servers = '" + Server + "'"));
+                Delete(config, "dgv_DDAll", "dgv_DDAll_KeyDown", 2, "dbo.Prospects");
+                Assert.Equal(0, Count("SELECT COUNT(*) FROM DrillDown_Config WHERE FlatTable_Name = 'dbo.Prospects'"));
             }
         }
     }
