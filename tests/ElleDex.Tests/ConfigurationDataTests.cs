@@ -80,13 +80,15 @@ namespace ElleDex.Tests
             return texts;
         }
 
-        // A click on a table's row of a list grid (dgv_ADAll, dgv_DDAll).
-        private static List<string> ClickRow(Configuration config, string grid, string handler, int column, string value)
+        // A click on a table's row of a list grid (dgv_ADAll, dgv_DDAll); returns the column names
+        // the detail grid then shows.
+        private static List<string> Show(Configuration config, string grid, int column, string value, string details)
         {
             DataGridView list = Forms.Get<DataGridView>(config, grid);
             int row = list.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[column].Value) == value).Index;
             list.CurrentCell = list[column, row];
-            return Answer(config, handler, new DataGridViewCellMouseEventArgs(column, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            Answer(config, grid + "_CellMouseClick", new DataGridViewCellMouseEventArgs(column, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            return Column(config, details, 0);
         }
 
         // Types a value into a detail grid's cell as a user would, ending the edit.
@@ -201,10 +203,8 @@ namespace ElleDex.Tests
                 Assert.Equal(3, Count("SELECT COUNT(*) FROM Attach_Config WHERE DbTbl_Alias = 'Prospects' AND Databases = 'ElleDex_SampleData' AND Tables = 'dbo.Prospects'"));
                 Assert.Contains("Prospects", Column(config, "dgv_ADAll", 4));
 
-                ClickRow(config, "dgv_ADAll", "dgv_ADAll_CellMouseClick", 4, "Customers");
-                Assert.Contains("Postcode", Column(config, "dgv_ADetails", 0));
-                ClickRow(config, "dgv_ADAll", "dgv_ADAll_CellMouseClick", 4, "Prospects");
-                Assert.Equal(new List<string> { "FullName", "ProspectNo", "Town" }, Column(config, "dgv_ADetails", 0));
+                Assert.Contains("Postcode", Show(config, "dgv_ADAll", 4, "Customers", "dgv_ADetails"));
+                Assert.Equal(new List<string> { "FullName", "ProspectNo", "Town" }, Show(config, "dgv_ADAll", 4, "Prospects", "dgv_ADetails"));
 
                 Edit(config, "dgv_ADetails", "dgv_ADetails_CellEndEdit", "FullName", 1, "Name");
                 Assert.Equal("Name", Scalar("SELECT Col_Alias FROM Attach_Config WHERE DbTbl_Alias = 'Prospects' AND Col_Name = 'FullName'"));
@@ -247,10 +247,8 @@ namespace ElleDex.Tests
                 Assert.Equal(3, Count("SELECT COUNT(*) FROM DrillDown_Config WHERE FlatTable_Name = 'dbo.Prospects' AND FlatTable_Database = 'ElleDex_SampleData' AND Control_Type = 'Textbox' AND URN_Column = 'ProspectNo'"));
                 Assert.Contains("dbo.Prospects", Column(config, "dgv_DDAll", 2));
 
-                ClickRow(config, "dgv_DDAll", "dgv_DDAll_CellMouseClick", 2, "dbo.CustomerProfile");
-                Assert.Contains("LoyaltyTier", Column(config, "dgv_DrillDown", 0));
-                ClickRow(config, "dgv_DDAll", "dgv_DDAll_CellMouseClick", 2, "dbo.Prospects");
-                Assert.Equal(new List<string> { "FullName", "ProspectNo", "Town" }, Column(config, "dgv_DrillDown", 0));
+                Assert.Contains("LoyaltyTier", Show(config, "dgv_DDAll", 2, "dbo.CustomerProfile", "dgv_DrillDown"));
+                Assert.Equal(new List<string> { "FullName", "ProspectNo", "Town" }, Show(config, "dgv_DDAll", 2, "dbo.Prospects", "dgv_DrillDown"));
 
                 Edit(config, "dgv_DrillDown", "dgv_DrillDown_CellEndEdit", "FullName", 2, "Full name");
                 Edit(config, "dgv_DrillDown", "dgv_DrillDown_CellEndEdit", "FullName", 3, "Combo");
