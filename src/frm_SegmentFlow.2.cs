@@ -68,14 +68,15 @@ namespace ElleDex
         {
             Fill_SegmentCategory();
             Fill_SegmentValue();
-            Fill_DrillDown();
             Fill_vccTreeview();
+            Fill_DrillDown();
         }
         private void Fill_SegmentValue()
         {
             DataView Tbl_TreeView;
             Random rd = new Random();
             int rad_node = 0;
+            tvw_SgmtValue.Nodes.Clear();
             Ds = new DataSet();
             Ds.Tables.Add(DL.Fill_DataTable("Select Category, Code,Description,ParentID,ValueType,count" +
                 " from " + BusinessLayer.str_Database + ".dbo.Segment_Config  order by Category,Code", DatabaseLayer.con, "Tbl_SM"));
@@ -96,6 +97,7 @@ namespace ElleDex
             DataView Tbl_TreeView;
             Random rd = new Random();
             int rad_node = 0;
+            tvw_VCC.Nodes.Clear();
             Ds = new DataSet();
             Ds.Tables.Add(DL.Fill_DataTable("Select Category, Code,Description,ParentID,ValueType,count" +
                 " from " + BusinessLayer.str_Database + ".dbo.Segment_Config  order by Category,Code", DatabaseLayer.con, "Tbl_SM"));
@@ -115,6 +117,7 @@ namespace ElleDex
             DatabaseLayer DL = new DatabaseLayer();            
             Random rd = new Random();
             int rad_node = 0;
+            tvw_Drilldown.Nodes.Clear();
             Ds.Tables.Add(DL.Fill_DataTable("Select LTRIM(RTRIM(FlatTable_Name)) as FlatTable_Name," +
                 " LTRIM(RTRIM(Control_Label)) as Control_Label, LTRIM(RTRIM(Col_DataType)) as Col_DataType, " +
                 " LTRIM(RTRIM(Control_Type)) as Control_Type, " +

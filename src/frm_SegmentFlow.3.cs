@@ -388,6 +388,7 @@ namespace ElleDex
                 Dt_DrillDown.Columns.Add("DataType");
                 Dt_DrillDown.Columns.Add("ControlType");
                 Dt_DrillDown.Columns.Add("Original_Column");
+                Dt_VCC = Dt_DrillDown.Clone();
 
                 dg_DrillDown.DataSource = Dt_DrillDown;
                 DataGridTableStyle ts = new DataGridTableStyle();

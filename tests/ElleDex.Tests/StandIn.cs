@@ -74,11 +74,11 @@ namespace ElleDex.Tests
             Get<Control>(form, control).Text = text;
         }
 
-        public static void Click(object form, string handler)
+        public static void Click(object form, string handler, EventArgs args = null)
         {
             try
             {
-                form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(form, new object[] { null, args ?? EventArgs.Empty });
             }
             catch (TargetInvocationException e)
             {
@@ -86,8 +86,8 @@ namespace ElleDex.Tests
             }
         }
 
-        // Runs a handler while a timer closes each modal dialog it opens, and returns the texts of those dialogs.
-        public static List<string> ClickAnswering(object form, string handler)
+        // Runs a handler while a timer closes each modal dialog it opens (with the answer given, if any), and returns the texts of those dialogs.
+        public static List<string> ClickAnswering(object form, string handler, EventArgs args = null, DialogResult answer = DialogResult.None)
         {
             List<string> texts = new List<string>();
             Timer timer = new Timer { Interval = 50 };
@@ -97,11 +97,11 @@ namespace ElleDex.Tests
                 {
                     FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     texts.Add(text != null ? (string)text.GetValue(dialog) : dialog.Text);
-                    dialog.Close();
+                    if (answer != DialogResult.None) dialog.DialogResult = answer; else dialog.Close();
                 }
             };
             timer.Start();
-            try { Click(form, handler); }
+            try { Click(form, handler, args); }
             finally { timer.Dispose(); }
             return texts;
         }
