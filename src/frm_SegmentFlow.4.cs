@@ -166,17 +166,17 @@ namespace ElleDex
 					return ;
 				}
 				// Style 101 is the SQL Server mm/dd/yyyy form. It is applied to both the stored
-				// data and the picker text, so both sides compare as datetime.
+				// data and the picked date, written in that form, so both sides compare as datetime.
 				if(chk_SgmtValDtFrom.Checked && chk_SgValDtTo.Checked==false)
-					str_WhereClause="SELECT COUNT(*) From Mr_Segmentation WHERE Code = '" + str_SqlQuery + "' and data is not null and convert(datetime,data,101) " 
-						+ cmb_SgvalDateFrom.Text.Trim() + " convert(datetime,'" + dtp_SgvalDateFrom.Text.Trim() + "',101) ";
+					str_WhereClause="SELECT DISTINCT COUNT(*) From Mr_Segmentation WHERE Code = '" + str_SqlQuery + "' and data is not null and convert(datetime,data,101) " 
+						+ cmb_SgvalDateFrom.Text.Trim() + " convert(datetime,'" + dtp_SgvalDateFrom.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "',101) ";
 				else if(chk_SgmtValDtFrom.Checked==false && chk_SgValDtTo.Checked)
-					str_WhereClause="SELECT COUNT(*) From Mr_Segmentation WHERE Code = '" + str_SqlQuery + "' and data is not null and convert(datetime,data,101) " 
-						+ cmb_SgvalDateTo.Text.Trim() + " convert(datetime,'" + dtp_SgvalDateTo.Text.Trim() + "',101) ";
+					str_WhereClause="SELECT DISTINCT COUNT(*) From Mr_Segmentation WHERE Code = '" + str_SqlQuery + "' and data is not null and convert(datetime,data,101) " 
+						+ cmb_SgvalDateTo.Text.Trim() + " convert(datetime,'" + dtp_SgvalDateTo.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "',101) ";
 				else if(chk_SgmtValDtFrom.Checked && chk_SgValDtTo.Checked)
-					str_WhereClause="SELECT COUNT(*) From Mr_Segmentation WHERE Code = '" + str_SqlQuery + "' and data is not null and convert(datetime,data,101) " 
-						+ cmb_SgvalDateFrom.Text.Trim() + " convert(datetime,'" + dtp_SgvalDateFrom.Text.Trim() + "',101) and convert(datetime,data,101) " 
-						+ cmb_SgvalDateTo.Text.Trim() + " convert(datetime,'" + dtp_SgvalDateTo.Text.Trim() + "',101)";
+					str_WhereClause="SELECT DISTINCT COUNT(*) From Mr_Segmentation WHERE Code = '" + str_SqlQuery + "' and data is not null and convert(datetime,data,101) " 
+						+ cmb_SgvalDateFrom.Text.Trim() + " convert(datetime,'" + dtp_SgvalDateFrom.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "',101) and convert(datetime,data,101) " 
+						+ cmb_SgvalDateTo.Text.Trim() + " convert(datetime,'" + dtp_SgvalDateTo.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "',101)";
 			}
 			// This is empty when no bound box is checked or neither group is visible. In that case
 			// no query runs and the Include and Exclude buttons are left as they were.

@@ -65,6 +65,42 @@ namespace ElleDex.Tests
             return nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
         }
 
+
+        private TreeNode Node(string tree, string tagStart)
+        {
+            return Get<TreeView>(tree).Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>())).First(n => n.Tag.ToString().StartsWith(tagStart));
+        }
+
+        // A value code's count, with its From and To bounds (an empty operator leaves a bound unchecked).
+        private List<string> CountValue(string code, string op1, string from, string op2, string to)
+        {
+            Forms.Click(form, "rad_SegmentationByValue_Click");
+            TreeNode node = Node("tvw_SgmtValue", code + "@_");
+            node.TreeView.SelectedNode = node;
+            Forms.Click(form, "tvw_SgmtValue_NodeMouseClick", new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+            bool date = Get<GroupBox>("grp_SgmtValDate").Visible;
+            Get<CheckBox>(date ? "chk_SgmtValDtFrom" : "chk_SgValFrom").Checked = op1 != "";
+            Get<CheckBox>(date ? "chk_SgValDtTo" : "chk_SgValTo").Checked = op2 != "";
+            Get<ComboBox>(date ? "cmb_SgvalDateFrom" : "cmb_SgvalOpr1").Text = op1;
+            Get<ComboBox>(date ? "cmb_SgvalDateTo" : "cmb_SgvalOpr2").Text = op2;
+            if (date)
+            {
+                if (op1 != "") Get<DateTimePicker>("dtp_SgvalDateFrom").Value = DateTime.Parse(from);
+                if (op2 != "") Get<DateTimePicker>("dtp_SgvalDateTo").Value = DateTime.Parse(to);
+            }
+            else
+            {
+                Forms.Text(form, "txt_SgmtValFrom", from);
+                Forms.Text(form, "txt_SgmtValTo", to);
+            }
+            return Forms.ClickAnswering(form, "btn_SgmtValCount_Click");
+        }
+
+        private string[] Row(string grid, int row)
+        {
+            return Get<DataGridView>(grid).Rows[row].Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray();
+        }
+
         [Fact]
         public void Dynamic_segmentation_opens_with_its_trees_and_code_counts()
         {
@@ -76,6 +112,30 @@ namespace ElleDex.Tests
             TreeView drilldown = Get<TreeView>("tvw_Drilldown");
             Assert.Equal(new[] { "dbo.CustomerProfile" }, Texts(drilldown.Nodes));
             Assert.Equal(8, drilldown.Nodes[0].Nodes.Count);
+        }
+    
+        [Fact]
+        public void A_value_code_is_counted_and_added_for_numbers_text_and_dates()
+        {
+            Open("rad_Main_DSM");
+            Assert.Empty(CountValue("AGE", ">", "40", "<", "60"));
+            Assert.Equal("10", Forms.Get<TextBox>(form, "txt_SgvalCount").Text);
+            Forms.Click(form, "btn_SgmtValInclude_Click");
+            Assert.Empty(CountValue("PREF", "=", "Post", "", ""));
+            Assert.Equal("10", Forms.Get<TextBox>(form, "txt_SgvalCount").Text);
+            Forms.Click(form, "btn_SgmtValExclude_Click");
+            Assert.Equal(new[] { "VAL", "Source=AGE@ChkValFrom=1@OprValFrom=>@ValFrom=40@ChkValTo=1@OprValTo=<@ValTo=60@", "10" }, Row("dgv_Include", 0).Where((c, i) => i != 2));
+            Assert.StartsWith("Select AR_URN  From Mr_Segmentation WHERE Code = 'PREF'", Row("dgv_Exclude", 0)[2]);
+        }
+
+        [Fact]
+        public void A_date_value_criterion_is_a_list_of_records_on_the_picked_day()
+        {
+            Open("rad_Main_DSM");
+            Assert.Empty(CountValue("LPD", ">", "2023-03-05", "", ""));
+            Assert.Equal("25", Forms.Get<TextBox>(form, "txt_SgvalCount").Text);
+            Forms.Click(form, "btn_SgmtValInclude_Click");
+            Assert.StartsWith("Select AR_URN  From Mr_Segmentation WHERE Code = 'LPD'", Row("dgv_Include", 0)[2]);
         }
     }
 }
