@@ -577,10 +577,10 @@ namespace ElleDex
             int Result = 0;
             Result = SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, strQry);
             txt_DDCount.Text = Result.ToString();
-            SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Select AR_URN as URN " +
-                " into #CampaignURN from #Drill_Down");
+            SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Insert into #CampaignURN Select AR_URN " +
+                " from #Drill_Down");
             str_DDQuery = strQry;
-            str_SelectedCriteria = str_DDQuery.Replace("Insert into #Drill_Down select X.AR_URN", "Select X.AR_URN as URN ");
+            str_SelectedCriteria = str_DDQuery.Replace("Insert into #Drill_Down select X.AR_URN", "Select X.AR_URN ");
         }
 
         private void cmb_SelectedValueChanged(object sender, EventArgs e)

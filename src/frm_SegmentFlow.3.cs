@@ -91,7 +91,7 @@ namespace ElleDex
                         else
                             if (str_DataType == "CHAR" || str_DataType == "NCHAR" || str_DataType == "NTEXT" || str_DataType == "NVARCHAR" || str_DataType == "TEXT" || str_DataType == "VARCHAR")
                         {
-                            if (dg_DrillDown[count_DrillDown, 4].ToString().Trim().ToUpper() == "NULL")
+                            if (dg_DrillDown[count_DrillDown, 2].ToString().Trim().ToUpper() == "NULL" || dg_DrillDown[count_DrillDown, 4].ToString().Trim().ToUpper() == "NULL")
                             {
                                 if (dg_DrillDown[count_DrillDown, 2].ToString().Trim().ToUpper() == "NULL" || dg_DrillDown[count_DrillDown, 4].ToString().Trim().ToUpper() == "NULL")
                                 {
@@ -150,7 +150,7 @@ namespace ElleDex
                         else
                             if (str_DataType == "SMALLDATETIME" || str_DataType == "DATETIME")
                         {
-                            if (dg_DrillDown[count_DrillDown, 4].ToString().Trim().ToUpper() == "NULL")
+                            if (dg_DrillDown[count_DrillDown, 2].ToString().Trim().ToUpper() == "NULL" || dg_DrillDown[count_DrillDown, 4].ToString().Trim().ToUpper() == "NULL")
                             {
                                 if (dg_DrillDown[count_DrillDown, 2].ToString().Trim().ToUpper() == "NULL" || dg_DrillDown[count_DrillDown, 4].ToString().Trim().ToUpper() == "NULL")
                                 {
@@ -354,7 +354,7 @@ namespace ElleDex
 
             if (str_Database.IndexOf(".") > 0)
             {
-                str_DDQueryPart = "Select distinct MR_SEG." + str_URN +
+                str_DDQueryPart = "Select distinct MR_SEG.AR_URN" +
                     " as AR_URN, '" + str_TableCompare + "' as Data from " +
                     BusinessLayer.str_Database + ".dbo.MR_Segmentation MR_SEG inner join " +
                     str_Database +
@@ -363,11 +363,11 @@ namespace ElleDex
             }
             else
             {
-                str_DDQueryPart = "Select distinct MR_SEG." + str_URN +
+                str_DDQueryPart = "Select distinct MR_SEG.AR_URN" +
                     " as AR_URN, '" + str_TableCompare + "' as Data from " +
                     BusinessLayer.str_Database + ".dbo.MR_Segmentation MR_SEG inner join " +
                     str_Database +
-                    "." + str_TableCompare + " as " + str_TableCompare + " on MR_SEG.AR_URN = " + str_TableCompare + "." + str_URN + " " +
+                    "." + str_TableCompare + " on MR_SEG.AR_URN = " + str_TableCompare + "." + str_URN + " " +
                     str_Where;
             }
             return str_DDQueryPart;

@@ -96,6 +96,21 @@ namespace ElleDex.Tests
             return Forms.ClickAnswering(form, "btn_SgmtValCount_Click");
         }
 
+        // Drags a drilldown field onto the drilldown grid and types its operators and values.
+        private void AddDrill(string label, string op1, string from, string op2, string to)
+        {
+            Forms.Click(form, "rad_Drilldown_Click");
+            TreeNode node = Node("tvw_Drilldown", label + "@");
+            node.TreeView.SelectedNode = node;
+            Forms.Click(form, "dg_DrillDown_DragEnter", new DragEventArgs(new DataObject(DataFormats.Text, node.Text), 0, 0, 0, DragDropEffects.Move, DragDropEffects.None));
+            System.Data.DataTable grid = Get<System.Data.DataTable>("Dt_DrillDown");
+            System.Data.DataRow row = grid.Rows[grid.Rows.Count - 1];
+            row[1] = op1;
+            row[2] = from;
+            row[3] = op2;
+            row[4] = to;
+        }
+
         private string[] Row(string grid, int row)
         {
             return Get<DataGridView>(grid).Rows[row].Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray();
@@ -136,6 +151,20 @@ namespace ElleDex.Tests
             Assert.Equal("25", Forms.Get<TextBox>(form, "txt_SgvalCount").Text);
             Forms.Click(form, "btn_SgmtValInclude_Click");
             Assert.StartsWith("Select AR_URN  From Mr_Segmentation WHERE Code = 'LPD'", Row("dgv_Include", 0)[2]);
+        }
+    
+        [Fact]
+        public void A_drilldown_filter_is_counted_and_counts_as_the_first_include()
+        {
+            Open("rad_Main_DSM");
+            AddDrill("Gender", "=", "M", "", "");
+            AddDrill("TotalOrders", ">", "5", "", "");
+            Assert.Empty(Forms.ClickAnswering(form, "btn_DDCount_Click"));
+            Assert.Equal("7", Forms.Get<TextBox>(form, "txt_DDCount").Text);
+            Forms.Click(form, "btn_DDInclude_Click");
+            Assert.Equal("DD", Row("dgv_Include", 0)[0]);
+            Assert.Empty(Forms.ClickAnswering(form, "btn_Count_Click"));
+            Assert.Equal("7", Forms.Get<TextBox>(form, "txt_GetCount").Text);
         }
     }
 }
