@@ -119,11 +119,9 @@ namespace ElleDex
 			str_SQL=str_SQL +"@Description)";
 			
 			SqlTransaction tran=DatabaseLayer.con.BeginTransaction();
-			// This delete runs inside the transaction but before the try, so if it throws, the
-			// transaction is never rolled back or committed.
-			SqlHelper.ExecuteNonQuery(tran,System.Data.CommandType.Text,"Delete from " +BusinessLayer.str_Database +".dbo.MR_Segmentation where Code=@Code",new SqlParameter("@Code",this.txt_Code.Text.Trim()));
 			try
 			{
+				SqlHelper.ExecuteNonQuery(tran,System.Data.CommandType.Text,"Delete from " +BusinessLayer.str_Database +".dbo.MR_Segmentation where Code=@Code",new SqlParameter("@Code",this.txt_Code.Text.Trim()));
 				SqlHelper.ExecuteNonQuery(tran,System.Data.CommandType.Text,str_SQL,
 					new SqlParameter("@Category",this.txt_Category.Text.Trim()),
 					new SqlParameter("@Code",this.txt_Code.Text.Trim()),

@@ -83,10 +83,10 @@ namespace ElleDex
       strSql = strSql + "@Code,";
       strSql = strSql + "@Description)";
       objTran = DatabaseLayer.con.BeginTransaction();
-      SqlHelper.ExecuteNonQuery(objTran, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.MR_Segmentation where Code=@Code",
-        new SqlParameter("@Code", txt_Code.Text.Trim()));
       try
       {
+        SqlHelper.ExecuteNonQuery(objTran, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.MR_Segmentation where Code=@Code",
+          new SqlParameter("@Code", txt_Code.Text.Trim()));
         SqlHelper.ExecuteNonQuery(objTran, CommandType.Text, strSql,
           new SqlParameter("@Category", txt_Category.Text.Trim()),
           new SqlParameter("@Code", txt_Code.Text.Trim()),

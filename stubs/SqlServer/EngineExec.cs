@@ -350,6 +350,8 @@ namespace SqlServerStandIn
             var nt = spec.Target as NamedTableReference;
             if (nt == null) throw new TsqlError(102, "INSERT target not supported by the stand-in.");
             var ti = ResolveTable(nt.SchemaObject, db, true);
+            var view = ti;
+            List<string> baseCols = ti.Kind == "V" ? WriteThrough(ref ti, true) : null;
             if (ti.Kind != "U") throw new TsqlError(4405, "View or function '" + nt.SchemaObject.BaseIdentifier.Value + "' is not updatable because the modification affects multiple base tables.");
             var cols = new List<OutCol>();
             if (spec.Columns != null && spec.Columns.Count > 0)
@@ -357,11 +359,13 @@ namespace SqlServerStandIn
                 foreach (var c in spec.Columns)
                 {
                     string cn0 = c.MultiPartIdentifier.Identifiers.Last().Value;
+                    if (baseCols != null) cn0 = ViewColumn(view, baseCols, cn0);
                     var col = ti.Cols.FirstOrDefault(k => string.Equals(k.Name, cn0, StringComparison.OrdinalIgnoreCase));
                     if (col == null) throw new TsqlError(207, "Invalid column name '" + cn0 + "'.");
                     cols.Add(col);
                 }
             }
+            else if (baseCols != null) cols = view.Cols.Select(c => ti.Cols.First(k => k.Name == ViewColumn(view, baseCols, c.Name))).ToList();
             else cols = ti.Cols.Where(c => !c.Type.Identity).ToList();
             var x = new Xlat(this, db);
             string head = "INSERT INTO " + ti.SqlRef + " (" + string.Join(", ", cols.Select(c => Xlat.Q(c.Name))) + ") ";
@@ -430,6 +434,37 @@ namespace SqlServerStandIn
                 }
             rowCount = n;
             results.Add(new Done { HasCount = !noCount, RowCount = n });
+        }
+
+        // Writing through a view, as SQL Server allows it: a view over one table, without DISTINCT, GROUP BY or
+        // TOP, stands for that table. Gives the table's column under each view column (null for a derived one;
+        // a COLLATE'd column counts as derived for an INSERT).
+        List<string> WriteThrough(ref TableInfo ti, bool insert)
+        {
+            var st = (ViewStatementBody)Parse(ti.ViewText).Batches.SelectMany(b => b.Statements).First();
+            var qs = st.SelectStatement.QueryExpression as QuerySpecification;
+            if (qs == null || qs.UniqueRowFilter == UniqueRowFilter.Distinct || qs.GroupByClause != null || qs.TopRowFilter != null)
+                throw new TsqlError(4403, "Cannot update the view or function '" + ti.Name + "' because it contains aggregates, or a DISTINCT or GROUP BY clause, or PIVOT or UNPIVOT operator.");
+            var nt = qs.FromClause != null && qs.FromClause.TableReferences.Count == 1 ? qs.FromClause.TableReferences[0] as NamedTableReference : null;
+            if (nt == null) return null;
+            var baseTable = ResolveTable(nt.SchemaObject, ti.Db, true);
+            var cols = new List<string>();
+            foreach (var e in qs.SelectElements)
+            {
+                if (e is SelectStarExpression) { cols.AddRange(baseTable.Cols.Select(c => c.Name)); continue; }
+                var c = ((SelectScalarExpression)e).Expression as ColumnReferenceExpression;
+                cols.Add(c == null || (insert && c.Collation != null) ? null : c.MultiPartIdentifier.Identifiers.Last().Value);
+            }
+            ti = baseTable;
+            return cols;
+        }
+
+        static string ViewColumn(TableInfo view, List<string> baseCols, string name)
+        {
+            int i = view.Cols.FindIndex(k => string.Equals(k.Name, name, StringComparison.OrdinalIgnoreCase));
+            if (i < 0) throw new TsqlError(207, "Invalid column name '" + name + "'.");
+            if (baseCols[i] == null) throw new TsqlError(4406, "Update or insert of view or function '" + view.Name + "' failed because it contains a derived or constant field.");
+            return baseCols[i];
         }
 
         // Finds the FROM item an UPDATE/DELETE target names (by alias or table name).
@@ -558,11 +593,15 @@ namespace SqlServerStandIn
             else
             {
                 var ti = ResolveTable(tn.SchemaObject, db, true);
+                var view = ti;
+                List<string> baseCols = ti.Kind == "V" ? WriteThrough(ref ti, false) : null;
                 if (ti.Kind != "U") throw new TsqlError(4405, "View or function '" + tn.SchemaObject.BaseIdentifier.Value + "' is not updatable.");
                 string alias = tn.Alias != null ? tn.Alias.Value : tn.SchemaObject.BaseIdentifier.Value;
-                x.AddSource(alias, ti.Cols);
+                x.AddSource(alias, view.Cols);
                 string where = spec.WhereClause != null ? " WHERE " + x.Bool(spec.WhereClause.SearchCondition) : "";
-                sql = "DELETE FROM " + ti.SqlRef + " AS " + Xlat.Q(alias) + where;
+                if (baseCols == null) sql = "DELETE FROM " + ti.SqlRef + " AS " + Xlat.Q(alias) + where;
+                else sql = "DELETE FROM " + ti.SqlRef + " WHERE rowid IN (SELECT " + Xlat.Q("__rid") + " FROM (SELECT rowid AS " + Xlat.Q("__rid")
+                    + string.Concat(view.Cols.Select((c, i) => baseCols[i] == null ? "" : ", " + Xlat.Q(baseCols[i]) + " AS " + Xlat.Q(c.Name))) + " FROM " + ti.SqlRef + ") AS " + Xlat.Q(alias) + where + ")";
             }
             long n;
             using (var c = Cmd(sql, x)) n = c.ExecuteNonQuery();

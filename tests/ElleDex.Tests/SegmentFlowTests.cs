@@ -66,6 +66,11 @@ namespace ElleDex.Tests
         }
 
 
+        private static DragEventArgs Drag(TreeNode node)
+        {
+            return new DragEventArgs(new DataObject(DataFormats.Text, node.Text), 0, 0, 0, DragDropEffects.Move, DragDropEffects.None);
+        }
+
         private TreeNode Node(string tree, string tagStart)
         {
             return Get<TreeView>(tree).Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>())).First(n => n.Tag.ToString().StartsWith(tagStart));
@@ -74,6 +79,7 @@ namespace ElleDex.Tests
         // A value code's count, with its From and To bounds (an empty operator leaves a bound unchecked).
         private List<string> CountValue(string code, string op1, string from, string op2, string to)
         {
+            Get<RadioButton>("rad_SegmentationByValue").Checked = true;
             Forms.Click(form, "rad_SegmentationByValue_Click");
             TreeNode node = Node("tvw_SgmtValue", code + "@_");
             node.TreeView.SelectedNode = node;
@@ -99,16 +105,34 @@ namespace ElleDex.Tests
         // Drags a drilldown field onto the drilldown grid and types its operators and values.
         private void AddDrill(string label, string op1, string from, string op2, string to)
         {
+            Get<RadioButton>("rad_Drilldown").Checked = true;
             Forms.Click(form, "rad_Drilldown_Click");
             TreeNode node = Node("tvw_Drilldown", label + "@");
             node.TreeView.SelectedNode = node;
-            Forms.Click(form, "dg_DrillDown_DragEnter", new DragEventArgs(new DataObject(DataFormats.Text, node.Text), 0, 0, 0, DragDropEffects.Move, DragDropEffects.None));
+            Forms.Click(form, "dg_DrillDown_DragEnter", Drag(node));
             System.Data.DataTable grid = Get<System.Data.DataTable>("Dt_DrillDown");
             System.Data.DataRow row = grid.Rows[grid.Rows.Count - 1];
             row[1] = op1;
             row[2] = from;
             row[3] = op2;
             row[4] = to;
+        }
+
+        // A new segment of the records aged over 40, less the drilldown's men, saved under SEGTEST.
+        private List<string> SaveSegment(string code)
+        {
+            Open("rad_Main_DSM");
+            CountValue("AGE", ">", "40", "", "");
+            Forms.Click(form, "btn_SgmtValInclude_Click");
+            AddDrill("Gender", "=", "M", "", "");
+            Forms.ClickAnswering(form, "btn_DDCount_Click");
+            Forms.Click(form, "btn_DDExclude_Click");
+            Forms.ClickAnswering(form, "btn_Count_Click");
+            Forms.Click(form, "btn_New_Click");
+            Forms.Text(form, "txt_Category", "SEGTEST");
+            Forms.Text(form, "txt_Code", code);
+            Forms.Text(form, "txt_Description", "Women over 40");
+            return Forms.ClickAnswering(form, "btn_Save_Click");
         }
 
         private string[] Row(string grid, int row)
@@ -165,6 +189,50 @@ namespace ElleDex.Tests
             Assert.Equal("DD", Row("dgv_Include", 0)[0]);
             Assert.Empty(Forms.ClickAnswering(form, "btn_Count_Click"));
             Assert.Equal("7", Forms.Get<TextBox>(form, "txt_GetCount").Text);
+        }
+    
+        [Fact]
+        public void A_segment_is_saved_with_its_records_and_selections_and_shows_in_the_category_tree()
+        {
+            Assert.Equal(new[] { "Record Saved Successfully" }, SaveSegment("OVER40F"));
+            Assert.Equal(11, flow.Scalar("SELECT COUNT(*) FROM MR_Segmentation WHERE Code = 'OVER40F'"));
+            Assert.Equal("SEGTEST", flow.Scalar("SELECT Category FROM SegmentationMaster WHERE SegmentCode = 'OVER40F'"));
+            Assert.Equal(11, flow.Scalar("SELECT URN_Count FROM Tbl_CodeCriteria WHERE Code = 'OVER40F'"));
+            Assert.Equal(11, flow.Scalar("SELECT [count] FROM Segment_Config WHERE Code = 'OVER40F' AND ValueType = 'Bit'"));
+            Assert.Equal("EXCLUDE", flow.Scalar("SELECT Grid_Type FROM Tbl_Selections WHERE Code = 'OVER40F' AND SelectionType = 'DD'"));
+            Assert.Contains("(OVER40F)[Women over 40](11)", Get<TreeView>("tvw_SgmtCategory").Nodes.Cast<TreeNode>().Single(n => n.Text == "SEGTEST").Nodes.Cast<TreeNode>().Select(n => n.Text));
+        }
+    
+        [Fact]
+        public void Get_count_is_the_includes_less_the_excludes_with_its_criteria()
+        {
+            Open("rad_Main_DSM");
+            CountValue("AGE", ">", "60", "", "");
+            Forms.Click(form, "btn_SgmtValInclude_Click");
+            CountValue("PREF", "=", "Post", "", "");
+            Forms.Click(form, "btn_SgmtValInclude_Click");
+            AddDrill("Gender", "=", "M", "", "");
+            Forms.ClickAnswering(form, "btn_DDCount_Click");
+            Forms.Click(form, "btn_DDExclude_Click");
+            Assert.Empty(Forms.ClickAnswering(form, "btn_Count_Click"));
+            Assert.Equal("8", Get<TextBox>("txt_GetCount").Text);
+            Assert.StartsWith("select *  from ((Select AR_URN  From Mr_Segmentation WHERE Code = 'AGE'", Get<TextBox>("txt_Criteria").Text);
+            Assert.Contains(") as URNCount  Where URNCount.AR_URN not in ((Select X.AR_URN  from (", Get<TextBox>("txt_Criteria").Text);
+            Assert.True(Get<Button>("btn_Save").Enabled);
+        }
+
+        [Fact]
+        public void A_saved_segment_dragged_onto_a_grid_brings_its_stored_selections()
+        {
+            SaveSegment("DRAGME");
+            Open("rad_Main_DSM");
+            TreeNode node = Node("tvw_SgmtCategory", "DRAGME");
+            node.TreeView.SelectedNode = node;
+            Forms.Click(form, "dgv_Include_DragEnter", Drag(node));
+            Assert.Equal(new[] { "VAL", "18" }, Row("dgv_Include", 0).Where((c, i) => i == 0 || i == 3));
+            Assert.Equal("DD", Row("dgv_Exclude", 0)[0]);
+            Forms.ClickAnswering(form, "btn_Count_Click");
+            Assert.Equal("11", Get<TextBox>("txt_GetCount").Text);
         }
     }
 }
