@@ -409,9 +409,10 @@ namespace ElleDex
                 strLinkedServer = "FROM [" + EscapeSqlIdentifier(cmb_Mr_Seg_MapDBName.Text) + "]." + QuoteTableName(cmb_Map_MRSegTable.Text);
             }
 
-            // AR_URN is not given a collation, unlike Code and Data.
-            strQuery = "CREATE VIEW [MR_Segmentation] AS SELECT DISTINCT [" + EscapeSqlIdentifier(cmb_Map_MRSegCol_URN.Text.Trim()) + "] As [AR_URN], [";
-            strQuery += EscapeSqlIdentifier(cmb_Map_MRSegCol_Code.Text.Trim()) + "] COLLATE DATABASE_DEFAULT AS [Code], [";
+            // AR_URN and Code are plain columns of a view without DISTINCT, so that the Segment Flow's
+            // Save can write its records through the view; Data gets the database's collation.
+            strQuery = "CREATE VIEW [MR_Segmentation] AS SELECT [" + EscapeSqlIdentifier(cmb_Map_MRSegCol_URN.Text.Trim()) + "] As [AR_URN], [";
+            strQuery += EscapeSqlIdentifier(cmb_Map_MRSegCol_Code.Text.Trim()) + "] AS [Code], [";
             strQuery += EscapeSqlIdentifier(cmb_Map_MRSegCol_Data.Text.Trim()) + "] COLLATE DATABASE_DEFAULT AS [Data] ";
             strQuery += strLinkedServer;
             SqlHelper.ExecuteNonQuery(ElleDex.Configuration.con, System.Data.CommandType.Text, strQuery);

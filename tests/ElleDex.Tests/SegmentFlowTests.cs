@@ -234,5 +234,24 @@ namespace ElleDex.Tests
             Forms.ClickAnswering(form, "btn_Count_Click");
             Assert.Equal("11", Get<TextBox>("txt_GetCount").Text);
         }
+    
+        [Fact]
+        public void A_segment_is_saved_after_the_configuration_maps_the_segmentation_data_again()
+        {
+            flow.Scalar("UPDATE Licence SET Field4 = '" + BusinessLayer.Encrypt(BusinessLayer.str_Database, true) + "' WHERE Field4 IS NULL");
+            using (Configuration config = new Configuration())
+            {
+                Forms.ClickAnswering(config, "Configuration_Load");
+                string[] combos = { "cmb_MapServer", "cmb_MapDBName", "cmb_Map_SegTable", "cmb_Map_SegCol_Category", "cmb_Map_SegCol_Code", "cmb_Map_SegCol_Desc", "cmb_Map_SegCol_Value",
+                    "cmb_MR_Seg_MapServer", "cmb_Mr_Seg_MapDBName", "cmb_Map_MRSegTable", "cmb_Map_MRSegCol_URN", "cmb_Map_MRSegCol_Code", "cmb_Map_MRSegCol_Data" };
+                string[] picks = { flow.Sql.Server, "ElleDex_SampleData", "DBO.SEGMENTCODES", "Category", "Code", "Description", "ValueType",
+                    flow.Sql.Server, "ElleDex_SampleData", "DBO.CUSTOMERSEGMENTS", "AR_URN", "Code", "Data" };
+                for (int i = 0; i < combos.Length; i++)
+                    Forms.Text(config, combos[i], picks[i]);
+                Assert.Equal(1, Forms.ClickAnswering(config, "btn_SaveNewMapping_Click", null, DialogResult.Cancel).Count);
+            }
+            Assert.Equal(new[] { "Record Saved Successfully" }, SaveSegment("MAPPED"));
+            Assert.Equal(11, flow.Scalar("SELECT COUNT(*) FROM MR_Segmentation WHERE Code = 'MAPPED'"));
+        }
     }
 }
