@@ -416,15 +416,14 @@ namespace ElleDex
 			if(rad_Add.Checked == true)
 				return;
 
-			this.hitTestGridView = this.dgv_Include.HitTest(e.X, e.Y);
 			int_RowID = this.dgv_Include.CurrentCell.RowIndex;
 
 			// The last row is the grid's blank new-row and has no selection to reopen.
 			if(int_RowID == this.dgv_Include.RowCount-1)	// if clicked on last row
 				return;
 		
-			// A negative RowY or ColumnX from the hit test means the header was clicked.
-			if(this.hitTestGridView.RowY < 0 || this.hitTestGridView.ColumnX < 0) // If clicked on Header text
+			// A negative row or column index means the header was clicked.
+			if(e.RowIndex < 0 || e.ColumnIndex < 0) // If clicked on Header text
 				return;
 
 			Fill_GrdInlcExcl(this.dgv_Include, int_RowID);
@@ -435,13 +434,12 @@ namespace ElleDex
 			if(rad_Add.Checked == true)
 				return;
 
-			hitTestGridView = this.dgv_Exclude.HitTest(e.X, e.Y);
 			int int_RowID = dgv_Exclude.CurrentCell.RowIndex;
 
 			if(int_RowID == this.dgv_Exclude.RowCount-1) // if double clicked on last row i.e., empty row
 				return;
 
-			if(this.hitTestGridView.RowY < 0 || this.hitTestGridView.ColumnX < 0) // If double clicked on Header text
+			if(e.RowIndex < 0 || e.ColumnIndex < 0) // If double clicked on Header text
 				return;
 			
 			Fill_GrdInlcExcl(this.dgv_Exclude, int_RowID);

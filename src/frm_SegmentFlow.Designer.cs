@@ -1018,9 +1018,9 @@ namespace ElleDex
             this.rad_EditAnotherCode.AutoSize = false;
             this.rad_EditAnotherCode.Location = new System.Drawing.Point(128, 13);
             this.rad_EditAnotherCode.Name = "rad_EditAnotherCode";
-            this.rad_EditAnotherCode.Size = new System.Drawing.Size(85, 17);
+            this.rad_EditAnotherCode.Size = new System.Drawing.Size(109, 17);
             this.rad_EditAnotherCode.TabIndex = 2;
-            this.rad_EditAnotherCode.Text = "Lock for Edit";
+            this.rad_EditAnotherCode.Text = "Edit another code";
             this.rad_EditAnotherCode.UseVisualStyleBackColor = true;
             // 
             // rad_LockforEdit
@@ -1029,10 +1029,10 @@ namespace ElleDex
             this.rad_LockforEdit.Checked = true;
             this.rad_LockforEdit.Location = new System.Drawing.Point(14, 13);
             this.rad_LockforEdit.Name = "rad_LockforEdit";
-            this.rad_LockforEdit.Size = new System.Drawing.Size(109, 17);
+            this.rad_LockforEdit.Size = new System.Drawing.Size(85, 17);
             this.rad_LockforEdit.TabIndex = 0;
             this.rad_LockforEdit.TabStop = true;
-            this.rad_LockforEdit.Text = "Edit another code";
+            this.rad_LockforEdit.Text = "Lock for Edit";
             this.rad_LockforEdit.UseVisualStyleBackColor = true;
             // 
             // btn_Previous1

@@ -253,5 +253,44 @@ namespace ElleDex.Tests
             Assert.Equal(new[] { "Record Saved Successfully" }, SaveSegment("MAPPED"));
             Assert.Equal(11, flow.Scalar("SELECT COUNT(*) FROM MR_Segmentation WHERE Code = 'MAPPED'"));
         }
+    
+        [Fact]
+        public void A_segment_is_edited_from_its_reopened_rows_and_then_deleted()
+        {
+            SaveSegment("EDITME");
+            Get<RadioButton>("rad_Edit").Checked = true;
+            Forms.Click(form, "rad_Edit_Click");
+            TreeNode node = Node("tvw_SgmtCategory", "EDITME");
+            node.TreeView.SelectedNode = node;
+            Forms.Click(form, "dgv_Include_DragEnter", Drag(node));
+            Assert.Equal("EDITME", Get<TextBox>("txt_Code").Text);
+            Assert.Equal("Women over 40", Get<TextBox>("txt_Description").Text);
+            Assert.Equal("Lock for Edit", Get<RadioButton>("rad_LockforEdit").Text);
+            Assert.Equal("Edit another code", Get<RadioButton>("rad_EditAnotherCode").Text);
+
+            DataGridView include = Get<DataGridView>("dgv_Include");
+            include.CurrentCell = include[0, 0];
+            Forms.Click(form, "dgv_Include_CellMouseDoubleClick", new DataGridViewCellMouseEventArgs(0, 0, 5, 5, new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0)));
+            Assert.True(Get<RadioButton>("rad_SegmentationByValue").Checked);
+            Assert.Equal("40", Get<TextBox>("txt_SgmtValFrom").Text);
+            Assert.Equal("18", Get<TextBox>("txt_SgvalCount").Text);
+
+            Forms.Text(form, "txt_Description", "Women aged over 40");
+            Forms.ClickAnswering(form, "btn_Count_Click");
+            Assert.Equal(new[] { "Record updated Successfully" }, Forms.ClickAnswering(form, "btn_Save_Click"));
+            Assert.Equal("Women aged over 40", flow.Scalar("SELECT SegmentDescription FROM SegmentationMaster WHERE SegmentCode = 'EDITME'"));
+            Assert.Equal(11, flow.Scalar("SELECT COUNT(*) FROM MR_Segmentation WHERE Code = 'EDITME'"));
+
+            Get<RadioButton>("rad_Delete").Checked = true;
+            Forms.Click(form, "rad_Delete_Click");
+            node = Node("tvw_SgmtCategory", "EDITME");
+            node.TreeView.SelectedNode = node;
+            Forms.Click(form, "dgv_Delete_DragEnter", Drag(node));
+            Assert.Equal(new[] { "Do you want to delete selected codes", "Selected Records deleted successfully" }, Forms.ClickAnswering(form, "btn_Delete_Click"));
+            foreach (string table in new[] { "SegmentationMaster WHERE SegmentCode", "Tbl_CodeCriteria WHERE Code", "Tbl_Selections WHERE Code", "Segment_Config WHERE Code", "MR_Segmentation WHERE Code" })
+                Assert.Equal(0, flow.Scalar("SELECT COUNT(*) FROM " + table + " = 'EDITME'"));
+            Assert.DoesNotContain("EDITME", Get<TreeView>("tvw_SgmtCategory").Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => n.Tag.ToString()));
+            Assert.Equal(6, Get<TreeView>("tvw_SgmtValue").Nodes.Count);
+        }
     }
 }
