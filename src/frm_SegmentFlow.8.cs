@@ -211,7 +211,6 @@ namespace ElleDex
         SqlCommand Exe_cmd = new SqlCommand();
         Exe_cmd.CommandText = dgv_Include.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
         Exe_cmd.Connection = DatabaseLayer.con;
-        Exe_cmd.ExecuteNonQuery();
 
         DataSet Ds = new DataSet();
         SqlDataAdapter Dap = new SqlDataAdapter();
@@ -241,7 +240,6 @@ namespace ElleDex
         SqlCommand Exe_cmd = new SqlCommand();
         Exe_cmd.CommandText = dgv_Exclude.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
         Exe_cmd.Connection = DatabaseLayer.con;
-        Exe_cmd.ExecuteNonQuery();
 
         DataSet Ds = new DataSet();
         SqlDataAdapter Dap = new SqlDataAdapter();

@@ -292,5 +292,15 @@ namespace ElleDex.Tests
             Assert.DoesNotContain("EDITME", Get<TreeView>("tvw_SgmtCategory").Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => n.Tag.ToString()));
             Assert.Equal(6, Get<TreeView>("tvw_SgmtValue").Nodes.Count);
         }
+    
+        [Fact]
+        public void A_typed_criterion_runs_once_and_shows_its_row_count()
+        {
+            Open("rad_Main_DSM");
+            DataGridView include = Get<DataGridView>("dgv_Include");
+            include.Rows.Add(new object[] { "", "", "Select AR_URN into #Typed from MR_Segmentation where Code = 'BOOK' select AR_URN from #Typed", "" });
+            Assert.Empty(Forms.ClickAnswering(form, "dgv_Include_CellLeave", new DataGridViewCellEventArgs(2, 0)));
+            Assert.Equal("6", Row("dgv_Include", 0)[3]);
+        }
     }
 }
