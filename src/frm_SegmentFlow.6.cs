@@ -276,7 +276,7 @@ namespace ElleDex
                 }
                 // Finds the end date of tasks already tied to this activity title. The end date
                 // cannot move earlier than the first returned row's date.
-                DataSet Tasks = SqlHelper.ExecuteDataset(DatabaseLayer.con, CommandType.Text, "select DS.enddate from " + BusinessLayer.str_Database + ".dbo.SavedExtractions DS inner join " + BusinessLayer.str_Database + ".dbo.tbl_Task TT on DS.TRID = TT.TRID where LTRIM(RTRIM(Title)) =@Title", new SqlParameter("@Title", txtActName.Text.Trim()));
+                DataSet Tasks = SqlHelper.ExecuteDataset(DatabaseLayer.con, CommandType.Text, "select DS.enddate from " + BusinessLayer.str_Database + ".dbo.SavedExtractions DS inner join " + BusinessLayer.str_Database + ".dbo.tbl_Task TT on DS.TRID = TT.TRID where LTRIM(RTRIM(Title)) =@Title", new SqlParameter("@Title", "zAD_Public_" + txtActName.Text.Trim()));
                 if (Tasks.Tables.Count > 0 && Tasks.Tables[0].Rows.Count > 0)
                 {
                     if (dtp_ActEndDate.Value < Convert.ToDateTime(Tasks.Tables[0].Rows[0]["EndDate"]))
@@ -291,8 +291,8 @@ namespace ElleDex
                 // column.
                 if (ActivityMode == "ADD")
                 {
-                    str = "insert into " + BusinessLayer.str_Database + ".dbo.SavedExtractions (TITLE, DATE_TIME, CurrentUser, [Status]) VALUES (@Title,GetDate(),@CurrentUser, 'Public')";
-                    SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, str, new SqlParameter("@Title", "zAD_Public_" + txtActName.Text.Trim()), new SqlParameter("@CurrentUser", BusinessLayer.str_CurrentUser));
+                    str = "insert into " + BusinessLayer.str_Database + ".dbo.SavedExtractions (TITLE, DATE_TIME, CurrentUser, [Status], StartDate, EndDate) VALUES (@Title,GetDate(),@CurrentUser, 'Public', @StartDate, @EndDate)";
+                    SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, str, new SqlParameter("@Title", "zAD_Public_" + txtActName.Text.Trim()), new SqlParameter("@CurrentUser", BusinessLayer.str_CurrentUser), new SqlParameter("@StartDate", dtp_ActStartDate.Value.ToString("dd/MM/yyyy")), new SqlParameter("@EndDate", dtp_ActEndDate.Value.ToString("dd/MM/yyyy")));
                     // The title is user text, so it goes through QuoteName to form the table name.
                     str = "Create Table " + BusinessLayer.str_Database + ".dbo." + QuoteName("zAD_Public_" + txtActName.Text.Trim()) + "  ([URN] [int] NULL) ON [PRIMARY]";
                     SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, str);
@@ -311,8 +311,9 @@ namespace ElleDex
                 Fill_Activity();
                 clearAll();
             }
-            catch (Exception)
+            catch (Exception err)
             {
+                MessageBox.Show(err.Message, "Error");
             }
         }
 

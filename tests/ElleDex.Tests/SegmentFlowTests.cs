@@ -135,6 +135,16 @@ namespace ElleDex.Tests
             return Forms.ClickAnswering(form, "btn_Save_Click");
         }
 
+        // A new activity with its dates, on the Activity/Campaign Creation page.
+        private List<string> SaveActivity(string name, string start, string end)
+        {
+            Open("rad_Main_AC");
+            Forms.Text(form, "txtActName", name);
+            Get<DateTimePicker>("dtp_ActStartDate").Value = DateTime.Parse(start);
+            Get<DateTimePicker>("dtp_ActEndDate").Value = DateTime.Parse(end);
+            return Forms.ClickAnswering(form, "btnActSave_Click");
+        }
+
         private string[] Row(string grid, int row)
         {
             return Get<DataGridView>(grid).Rows[row].Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray();
@@ -301,6 +311,26 @@ namespace ElleDex.Tests
             include.Rows.Add(new object[] { "", "", "Select AR_URN into #Typed from MR_Segmentation where Code = 'BOOK' select AR_URN from #Typed", "" });
             Assert.Empty(Forms.ClickAnswering(form, "dgv_Include_CellLeave", new DataGridViewCellEventArgs(2, 0)));
             Assert.Equal("6", Row("dgv_Include", 0)[3]);
+        }
+    
+        [Fact]
+        public void An_activity_is_created_with_its_dates_listed_and_updated()
+        {
+            Assert.Equal(new[] { "Activity saved successfully" }, SaveActivity("Spring", "2026-03-02", "2026-03-27"));
+            Assert.Equal(new DateTime(2026, 3, 2), flow.Scalar("SELECT StartDate FROM SavedExtractions WHERE TITLE = 'zAD_Public_Spring'"));
+            Assert.Equal(0, flow.Scalar("SELECT COUNT(*) FROM zAD_Public_Spring"));
+            DataGridView grid = Get<DataGridView>("dg_Activity");
+            int row = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToString(r.Cells[1].Value) == "Spring").Index;
+            Assert.Equal(new DateTime(2026, 3, 27), grid[3, row].Value);
+
+            Forms.Click(form, "dg_Activity_CellDoubleClick", new DataGridViewCellEventArgs(1, row));
+            Assert.True(Get<TextBox>("txtActName").ReadOnly);
+            Assert.Equal(new DateTime(2026, 3, 2), Get<DateTimePicker>("dtp_ActStartDate").Value);
+            Get<DateTimePicker>("dtp_ActEndDate").Value = new DateTime(2026, 4, 10);
+            Assert.Equal(new[] { "Activity saved successfully" }, Forms.ClickAnswering(form, "btnActSave_Click"));
+            Assert.Equal(new DateTime(2026, 4, 10), flow.Scalar("SELECT EndDate FROM SavedExtractions WHERE TITLE = 'zAD_Public_Spring'"));
+
+            Assert.StartsWith("There is already an object named 'zAD_Public_Spring'", SaveActivity("Spring", "2026-03-02", "2026-03-27").Single());
         }
     }
 }
