@@ -434,7 +434,7 @@ namespace ElleDex
                 DatabaseLayer db = new DatabaseLayer();
                 DataSet objDataSet = new DataSet();
                 chkActivity.Items.Clear();
-                objDataSet.Tables.Add(db.Fill_DataTable("Select TRID,  Replace(TITLE,'zAD_Public_','') as 'Activity/Campaign Name' from " + BusinessLayer.str_Database + ".dbo.SavedExtractions", DatabaseLayer.con, BusinessLayer.str_Database + ".dbo.SavedExtractions"));
+                objDataSet.Tables.Add(db.Fill_DataTable("Select TRID,  Replace(TITLE,'zAD_Public_','') as 'Activity/Campaign Name' from " + BusinessLayer.str_Database + ".dbo.SavedExtractions where Status = 'Public'", DatabaseLayer.con, BusinessLayer.str_Database + ".dbo.SavedExtractions"));
                 for (int int_ctr = 0; int_ctr < objDataSet.Tables[BusinessLayer.str_Database + ".dbo.SavedExtractions"].Rows.Count; int_ctr++)
                 {
                     chkActivity.Items.Add(objDataSet.Tables[BusinessLayer.str_Database + ".dbo.SavedExtractions"].Rows[int_ctr]["Activity/Campaign Name"].ToString());
@@ -500,8 +500,7 @@ namespace ElleDex
             {
                 str_Qry = "SELECT DISTINCT COUNT(*) from " + BusinessLayer.str_Database + ".dbo.Tbl_LscActivity where LSCode = @LSCode and Activity=@Activity";
                 int int_RecCount = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, str_Qry, new SqlParameter("@LSCode", cmbLSC.Text), new SqlParameter("@Activity", "zAD_Public_" + chkActivity.CheckedItems[int_ctr].ToString())).ToString());
-                // Only a count of exactly 1 counts as an existing link.
-                if (int_RecCount == 1)
+                if (int_RecCount > 0)
                 {
                     MessageBox.Show("Relationship between Activity/Campaign '" + chkActivity.CheckedItems[int_ctr].ToString().Trim() + "' and Life Stage Code '" + cmbLSC.Text.Trim() + "' already exist", "Message");
                     return;
@@ -550,11 +549,12 @@ namespace ElleDex
                         if (objDs.Tables.Count > 0 && objDs.Tables[0].Rows.Count > 0)
                         {
                             // Any layout other than the two columns is handled by creating the
-                            // two-column table under the default schema and then filling it.
+                            // two-column table afresh and then filling it.
                             if (objDs.Tables[0].Rows.Count != 2)
                             {
                                 string str = "zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString().Trim();
-                                SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Create Table " + QuoteName(str) + " (URN int, Code varchar(30))");
+                                SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Drop Table " + BusinessLayer.str_Database + ".dbo." + QuoteName(str));
+                                SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Create Table " + BusinessLayer.str_Database + ".dbo." + QuoteName(str) + " (URN int, Code varchar(30))");
                                 SQLQry = "Insert into " + BusinessLayer.str_Database + ".dbo." + QuoteName("zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString().Trim()) + "(URN, Code) select AR_URN, Code from " + BusinessLayer.str_Database + ".dbo.mr_segmentation where Code = @Code";
                                 SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, SQLQry, new SqlParameter("@Code", cmbLSC.Text));
                             }
@@ -572,16 +572,17 @@ namespace ElleDex
                                 else
                                 {
                                     str = "zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString().Trim();
-                                    SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Create Table " + QuoteName(str) + " (URN int, Code varchar(30))");
+                                    SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Drop Table " + BusinessLayer.str_Database + ".dbo." + QuoteName(str));
+                                    SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Create Table " + BusinessLayer.str_Database + ".dbo." + QuoteName(str) + " (URN int, Code varchar(30))");
                                     SQLQry = "Insert into " + BusinessLayer.str_Database + ".dbo." + QuoteName("zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString().Trim()) + "(URN, Code) select AR_URN, Code from " + BusinessLayer.str_Database + ".dbo.mr_segmentation where Code =@Code";
                                     SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, SQLQry, new SqlParameter("@Code", cmbLSC.Text));
                                 }
-                                // The link row and metadata update run for both two-column cases.
-                                SQLQry = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_LscActivity(LSCode, Activity) Values (@LSCode,@Activity  )";
-                                SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, SQLQry, new SqlParameter("@LSCode", cmbLSC.Text), new SqlParameter("@Activity", "zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString()));
-                                SQLQry = "update " + BusinessLayer.str_Database + ".dbo.SavedExtractions SET INCL = isnull(RTRIM(INCL),'')  + @Incl, LST_COLS =@LstCols where LTRIM(RTRIM(TITLE)) = @Title";
-                                SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, SQLQry, new SqlParameter("@Incl", QryInc), new SqlParameter("@LstCols", strLstCols), new SqlParameter("@Title", "zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString().Trim())); 
                             }
+                            // The link row and metadata update run for every layout.
+                            SQLQry = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_LscActivity(LSCode, Activity) Values (@LSCode,@Activity  )";
+                            SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, SQLQry, new SqlParameter("@LSCode", cmbLSC.Text), new SqlParameter("@Activity", "zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString()));
+                            SQLQry = "update " + BusinessLayer.str_Database + ".dbo.SavedExtractions SET INCL = isnull(RTRIM(INCL),'')  + @Incl, LST_COLS =@LstCols where LTRIM(RTRIM(TITLE)) = @Title";
+                            SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, SQLQry, new SqlParameter("@Incl", QryInc), new SqlParameter("@LstCols", strLstCols), new SqlParameter("@Title", "zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString().Trim())); 
                         }
                     }
                 }

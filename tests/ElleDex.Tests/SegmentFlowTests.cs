@@ -145,6 +145,19 @@ namespace ElleDex.Tests
             return Forms.ClickAnswering(form, "btnActSave_Click");
         }
 
+        // Links a code of a category to the activities named, on the Activity/Campaign Code Relation page.
+        private List<string> Link(string category, string code, params string[] activities)
+        {
+            Open("rad_Main_ALRelation");
+            Get<ComboBox>("cmb_AC_Category").Text = category;
+            Forms.Click(form, "cmb_AC_Category_SelectedIndexChanged");
+            Get<ComboBox>("cmbLSC").SelectedItem = code;
+            CheckedListBox list = Get<CheckedListBox>("chkActivity");
+            foreach (string activity in activities)
+                list.SetItemChecked(list.Items.IndexOf(activity), true);
+            return Forms.ClickAnswering(form, "btnSaveLscAct_Click");
+        }
+
         private string[] Row(string grid, int row)
         {
             return Get<DataGridView>(grid).Rows[row].Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray();
@@ -331,6 +344,24 @@ namespace ElleDex.Tests
             Assert.Equal(new DateTime(2026, 4, 10), flow.Scalar("SELECT EndDate FROM SavedExtractions WHERE TITLE = 'zAD_Public_Spring'"));
 
             Assert.StartsWith("There is already an object named 'zAD_Public_Spring'", SaveActivity("Spring", "2026-03-02", "2026-03-27").Single());
+        }
+    
+        [Fact]
+        public void A_code_is_linked_to_an_activity_with_its_records_and_shown_in_the_links_grid()
+        {
+            flow.Scalar("INSERT INTO SavedExtractions (TITLE, Status) VALUES ('A saved list', 'Private')");
+            SaveSegment("LINKME");
+            SaveSegment("LINKTOO");
+            SaveActivity("Summer", "2026-06-01", "2026-06-30");
+            Assert.Equal(new[] { "Code succesfully related to Activity" }, Link("SEGTEST", "LINKME", "Summer"));
+            Assert.DoesNotContain("A saved list", Get<CheckedListBox>("chkActivity").Items.Cast<string>());
+            Assert.Equal(11, flow.Scalar("SELECT COUNT(*) FROM zAD_Public_Summer WHERE Code = 'LINKME'"));
+            Assert.Contains(new[] { "LINKME", "Summer" }, Get<DataGridView>("dg_LscCode_Activity").Rows.Cast<DataGridViewRow>().Select(r => new[] { Convert.ToString(r.Cells[1].Value), Convert.ToString(r.Cells[2].Value) }));
+
+            Assert.Equal(new[] { "Code succesfully related to Activity" }, Link("SEGTEST", "LINKTOO", "Summer"));
+            Assert.Equal(22, flow.Scalar("SELECT COUNT(*) FROM zAD_Public_Summer"));
+            Assert.Equal(2, flow.Scalar("SELECT COUNT(*) FROM Tbl_LscActivity WHERE Activity = 'zAD_Public_Summer'"));
+            Assert.StartsWith("Relationship between Activity/Campaign 'Summer' and Life Stage Code 'LINKME' already exist", Link("SEGTEST", "LINKME", "Summer").Single());
         }
     }
 }
