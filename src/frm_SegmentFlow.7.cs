@@ -73,7 +73,7 @@ namespace ElleDex
                             // next one to fill, so the two must stay in step: each Rows.Add is
                             // paired with one l++.
                             dgv_Calendar.Rows.Add();
-                              dgv_Calendar.Rows[l].Cells[0].Value = ds.Tables[0].Rows[i]["Title"].ToString().Trim().Replace("AD_Public_", "");
+                              dgv_Calendar.Rows[l].Cells[0].Value = ds.Tables[0].Rows[i]["Title"].ToString().Trim().Replace("zAD_Public_", "");
 
                             str_Title = ds.Tables[0].Rows[i]["Title"].ToString().Trim();
                             l++;
@@ -143,8 +143,8 @@ namespace ElleDex
                                     k++;
                                 }
                             }
-                            l++;
                         }
+                        l++;
                     }
 
                     // Hides every day column before the picked date; column 0 holds the name. If
@@ -257,7 +257,7 @@ namespace ElleDex
                         if (str_Title1 == "" || str_Title1 != ds.Tables[0].Rows[i]["Title"].ToString().Trim())
                         {
                             dgv_Calendar.Rows.Add();
-                            dgv_Calendar.Rows[l].Cells[0].Value = ds.Tables[0].Rows[i]["Title"].ToString().Trim().Replace("AD_Public_", "");
+                            dgv_Calendar.Rows[l].Cells[0].Value = ds.Tables[0].Rows[i]["Title"].ToString().Trim().Replace("zAD_Public_", "");
 
                             str_Title1 = ds.Tables[0].Rows[i]["Title"].ToString().Trim();
                             l++;
@@ -319,8 +319,8 @@ namespace ElleDex
                                     k++;
                                 }
                             }
-                            l++;
                         }
+                        l++;
                     }
                     for (int q = 1; q < dgv_Calendar.Columns.Count; q++)
                     {

@@ -377,7 +377,7 @@ namespace ElleDex
         DataSet DSTask = new DataSet();
         tvw_Activity.Nodes.Clear();
         DSTask = SqlHelper.ExecuteDataset(DatabaseLayer.con, CommandType.Text, "Select distinct title, DS.Trid from SavedExtractions DS" +
-                                                                                " Left join tbl_Task TT on TT.TRID = DS.TRID where (status is not null or LTRIM(RTRIM(status))  ='Public')");
+                                                                                " Left join tbl_Task TT on TT.TRID = DS.TRID where (status is not null and LTRIM(RTRIM(status))  ='Public')");
         TreeNode myNode;
         for (int i = 0; i < DSTask.Tables[0].Rows.Count; i++)
         {
@@ -389,7 +389,7 @@ namespace ElleDex
           Random rand = new Random();
           strNodeName = DSTask.Tables[0].Rows[i]["title"].ToString();
           TreeNode myNodeMain = new TreeNode();
-          myNodeMain.Text = strNodeName.Trim().Replace("AD_Public_", "");
+          myNodeMain.Text = strNodeName.Trim().Replace("zAD_Public_", "");
           indexs = rand.Next();
           myNodeMain.Tag = "PRN" + indexs.ToString();
           strQuery = "Select * from tbl_Task where TRID = @TRID and ParentTaskId Is null";
@@ -415,7 +415,7 @@ namespace ElleDex
             {
               try
               {
-                tvw_Activity.Nodes[i].Nodes[j].Nodes.Add(findParent(tvw_Activity.Nodes[i].Nodes[j]));
+                findParent(tvw_Activity.Nodes[i].Nodes[j]);
               }
               catch (Exception)
               {

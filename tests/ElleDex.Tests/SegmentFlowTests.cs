@@ -158,6 +158,21 @@ namespace ElleDex.Tests
             return Forms.ClickAnswering(form, "btnSaveLscAct_Click");
         }
 
+        // The tracker from the given day, in the given mode (0 activities, 1 include/exclude codes, 2 resources).
+        private DataGridView Tracker(string from, int mode)
+        {
+            Open("rad_Main_CP");
+            Get<DateTimePicker>("dtp_CPCalStartdate").Value = DateTime.Parse(from);
+            Get<ComboBox>("cmb_CPlanner").SelectedIndex = mode;
+            Forms.ClickAnswering(form, "cmb_CPlanner_SelectedIndexChanged");
+            return Get<DataGridView>("dgv_Calendar");
+        }
+
+        private static List<string> Names(DataGridView calendar)
+        {
+            return calendar.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)).ToList();
+        }
+
         private string[] Row(string grid, int row)
         {
             return Get<DataGridView>(grid).Rows[row].Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray();
@@ -362,6 +377,29 @@ namespace ElleDex.Tests
             Assert.Equal(22, flow.Scalar("SELECT COUNT(*) FROM zAD_Public_Summer"));
             Assert.Equal(2, flow.Scalar("SELECT COUNT(*) FROM Tbl_LscActivity WHERE Activity = 'zAD_Public_Summer'"));
             Assert.StartsWith("Relationship between Activity/Campaign 'Summer' and Life Stage Code 'LINKME' already exist", Link("SEGTEST", "LINKME", "Summer").Single());
+        }
+    
+        [Fact]
+        public void The_tracker_shows_the_activities_and_the_linked_codes_activities()
+        {
+            flow.Scalar("INSERT INTO SavedExtractions (TITLE, Status) VALUES ('Another list', 'Private')");
+            SaveSegment("TRACKME");
+            SaveActivity("Autumn", "2026-09-01", "2026-09-30");
+            SaveActivity("Winter", "2026-10-01", "2026-10-05");
+            Link("SEGTEST", "TRACKME", "Autumn");
+
+            List<string> names = Names(Tracker("2026-09-01", 0));
+            Assert.Equal("", names[names.IndexOf("Autumn") + 1]);
+            Assert.Equal("", names[names.IndexOf("Winter") + 1]);
+            Assert.Equal("01/09/2026", Get<DataGridView>("dgv_Calendar").Columns[1].HeaderText);
+            string[] tree = Texts(Get<TreeView>("tvw_Activity").Nodes);
+            Assert.Contains("Autumn", tree);
+            Assert.DoesNotContain("Another list", tree);
+
+            names = Names(Tracker("2026-09-01", 1));
+            Assert.Contains("[TRACKME][Women over 40]", Texts(Get<TreeView>("Tvw_InEx").Nodes));
+            Assert.Contains("Autumn", names);
+            Assert.DoesNotContain("Winter", names);
         }
     }
 }
