@@ -23,9 +23,10 @@ namespace ElleDex
                 {
                     this.UseWaitCursor = true; Application.DoEvents();
                     int ROWS = 1;
-                    // Deletes every task with the selected node's name, so tasks sharing a name
-                    // are all removed together.
-                    SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "delete from tbl_Task where TaskName = @TaskName", new SqlParameter("@TaskName", tvw_Activity.SelectedNode.Text));
+                    // Deletes the task with the selected node's name under the node's activity.
+                    TreeNode activity = tvw_Activity.SelectedNode;
+                    while (activity.Parent != null) activity = activity.Parent;
+                    SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "delete from tbl_Task where TaskName = @TaskName and TRID in (select TRID from SavedExtractions where LTRIM(RTRIM(Title)) = @Title)", new SqlParameter("@TaskName", tvw_Activity.SelectedNode.Text), new SqlParameter("@Title", "zAD_Public_" + activity.Text.Trim()));
                     // ROWS starts at 1 so the loop runs at least once; each pass removes one more
                     // level of orphaned subtasks, stopping when a pass deletes nothing.
                     while (ROWS > 0)

@@ -107,7 +107,7 @@ namespace ElleDex
                         strSQL = "Select TRID, StartDate, EndDate from SavedExtractions where LTRIM(RTRIM(Title)) = @Name";
                         // Saved extractions are stored with this prefix on Title, while the tree
                         // shows the name without it, so the prefix is added back to match the row.
-                        strLookup = "AD_Public_" + tvw_Activity.SelectedNode.Text.Trim();
+                        strLookup = "zAD_Public_" + tvw_Activity.SelectedNode.Text.Trim();
                     }
                 }
                 else
@@ -124,16 +124,13 @@ namespace ElleDex
                         else
                         {
                             strSQL = "Select TRID, StartDate, EndDate from SavedExtractions where LTRIM(RTRIM(Title)) = @Name";
-                            strLookup = "AD_Public_" + tvw_Activity.SelectedNode.Parent.Text.Trim();
+                            strLookup = "zAD_Public_" + tvw_Activity.SelectedNode.Parent.Text.Trim();
                         }
                     }
                     else
                     {
                         strSQL = "Select TRID, StartDate, EndDate from SavedExtractions where LTRIM(RTRIM(Title)) = @Name";
-                        // This branch runs only when the selected node has no parent, so
-                        // SelectedNode.Parent is null and .Text throws; the outer catch then ends
-                        // the save silently.
-                        strLookup = "AD_Public_" + tvw_Activity.SelectedNode.Parent.Text.Trim();
+                        strLookup = "zAD_Public_" + tvw_Activity.SelectedNode.Text.Trim();
                     }
                 }
 

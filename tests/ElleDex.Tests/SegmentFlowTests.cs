@@ -173,6 +173,33 @@ namespace ElleDex.Tests
             return calendar.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)).ToList();
         }
 
+        // A task's fields on the task panel the menu item opened, then Save.
+        private List<string> SaveTask(string menu, string name, string start, string end, string resource)
+        {
+            if (menu != null)
+                Forms.Click(form, menu);
+            Forms.Text(form, "txt_CPTaskName", name);
+            Get<DateTimePicker>("DTP_CPStartDate").Value = DateTime.Parse(start);
+            Get<DateTimePicker>("DTP_CPEndDate").Value = DateTime.Parse(end);
+            Get<DateTimePicker>("DTP_CPDeadline").Value = DateTime.Parse(end);
+            if (resource != null)
+                Get<DataGridView>("dg_CPResources").Rows.Add(resource, "2");
+            return Forms.ClickAnswering(form, "btn_CPSaveTask_Click");
+        }
+
+        private TreeNode Select(params string[] path)
+        {
+            TreeNodeCollection nodes = Get<TreeView>("tvw_Activity").Nodes;
+            TreeNode node = null;
+            foreach (string text in path)
+            {
+                node = nodes.Cast<TreeNode>().Single(n => n.Text == text);
+                nodes = node.Nodes;
+            }
+            node.TreeView.SelectedNode = node;
+            return node;
+        }
+
         private string[] Row(string grid, int row)
         {
             return Get<DataGridView>(grid).Rows[row].Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray();
@@ -232,6 +259,7 @@ namespace ElleDex.Tests
         [Fact]
         public void A_segment_is_saved_with_its_records_and_selections_and_shows_in_the_category_tree()
         {
+            Assert.Equal(new[] { "Please enter Code" }, SaveSegment(""));
             Assert.Equal(new[] { "Record Saved Successfully" }, SaveSegment("OVER40F"));
             Assert.Equal(11, flow.Scalar("SELECT COUNT(*) FROM MR_Segmentation WHERE Code = 'OVER40F'"));
             Assert.Equal("SEGTEST", flow.Scalar("SELECT Category FROM SegmentationMaster WHERE SegmentCode = 'OVER40F'"));
@@ -400,6 +428,40 @@ namespace ElleDex.Tests
             Assert.Contains("[TRACKME][Women over 40]", Texts(Get<TreeView>("Tvw_InEx").Nodes));
             Assert.Contains("Autumn", names);
             Assert.DoesNotContain("Winter", names);
+        }
+    
+        [Fact]
+        public void A_task_and_its_subtask_are_created_under_an_activity_shown_edited_and_deleted()
+        {
+            SaveActivity("Harvest", "2026-11-01", "2026-11-30");
+            Tracker("2026-11-01", 0);
+            Select("Harvest");
+            Assert.Equal(new[] { "Task saved successfully" }, SaveTask("menuItem1_Click", "Plan", "2026-11-02", "2026-11-10", "Anna"));
+            Select("Harvest", "Plan");
+            Assert.Equal(new[] { "Task saved successfully" }, SaveTask("MenuItemSubtask_Click", "Draft", "2026-11-03", "2026-11-05", null));
+            Assert.Equal("Draft", Select("Harvest", "Plan", "Draft").Text);
+
+            DataGridView calendar = Tracker("2026-11-01", 0);
+            int row = Names(calendar).IndexOf("Harvest") + 1;
+            Assert.Equal("Plan", calendar[2, row].Value);
+            Assert.Equal(System.Drawing.Color.Blue, calendar[10, row].Style.BackColor);
+            Assert.Equal("Draft", calendar[3, row + 1].Value);
+
+            TreeNode plan = Select("Harvest", "Plan");
+            Forms.Click(form, "tvw_Activity_NodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(plan, MouseButtons.Left, 2, 0, 0));
+            Assert.Equal("Anna", Get<DataGridView>("dg_CPResources")[0, 0].Value);
+            Assert.Equal(new[] { "Task saved successfully" }, SaveTask(null, "Plan", "2026-11-02", "2026-11-12", null));
+            Assert.Equal(new DateTime(2026, 11, 12), flow.Scalar("SELECT EndDate FROM Tbl_Task WHERE TaskName = 'Plan'"));
+
+            calendar = Tracker("2026-11-01", 2);
+            Assert.Contains("Anna", Names(calendar));
+            Assert.Equal("2", calendar[1, Names(calendar).IndexOf("Anna") + 1].Value);
+
+            Tracker("2026-11-01", 0);
+            Select("Harvest", "Plan", "Draft");
+            Forms.ClickAnswering(form, "menuItem3_Click", null, DialogResult.Yes);
+            Assert.Equal(0, flow.Scalar("SELECT COUNT(*) FROM Tbl_Task WHERE TaskName = 'Draft'"));
+            Assert.Empty(Select("Harvest", "Plan").Nodes);
         }
     }
 }
