@@ -345,20 +345,21 @@ namespace ElleDex
         
         private void dg_VCC_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
+            DataGrid grid = (DataGrid)sender;
             cmb = new ComboBox();
             cmb.SendToBack();
-            hitTestGrid = dg_VCC.HitTest(e.X, e.Y);
+            hitTestGrid = grid.HitTest(e.X, e.Y);
             if (hitTestGrid.Row < 0 || hitTestGrid.Column < 0)
                 return;
-            if (((DataTable)dg_VCC.DataSource).Rows.Count <= hitTestGrid.Row)
+            if (((DataTable)grid.DataSource).Rows.Count <= hitTestGrid.Row)
             {
                 return;
             }
-            str_GridSelect = "VCC";
+            str_GridSelect = grid == dg_DrillDown ? "DrillDown" : "VCC";
 
-            if (dg_VCC[hitTestGrid.Row, 0].ToString().Trim() != null)
+            if (grid[hitTestGrid.Row, 0].ToString().Trim() != null)
             {
-                datagridtextBox1 = (DataGridTextBoxColumn)(dg_VCC.TableStyles[0].GridColumnStyles[hitTestGrid.Column]);
+                datagridtextBox1 = (DataGridTextBoxColumn)(grid.TableStyles[0].GridColumnStyles[hitTestGrid.Column]);
                 if (datagridtextBox1.TextBox.Controls.Count > 0)
                     datagridtextBox1.TextBox.Controls.Clear();
 
@@ -368,7 +369,7 @@ namespace ElleDex
                     string str_Datatype, str_Table, str_Column, str_Type;
                     if (hitTestGrid.Column == 1 || hitTestGrid.Column == 3)
                     {
-                        str_Datatype = dg_VCC[hitTestGrid.Row, 7].ToString().Trim().ToUpper();
+                        str_Datatype = grid[hitTestGrid.Row, 7].ToString().Trim().ToUpper();
                         if (str_Datatype == "VARCHAR" || str_Datatype == "NVARCHAR" || str_Datatype == "CHAR" || str_Datatype == "TEXT")
                         {
                             cmb.Items.AddRange(new object[] { "", "LIKE", "=", "<>" });
@@ -400,11 +401,11 @@ namespace ElleDex
 
                     else if (hitTestGrid.Column == 2 || hitTestGrid.Column == 4)
                     {
-                        str_Datatype = dg_VCC[hitTestGrid.Row, 8].ToString().Trim().ToUpper();
+                        str_Datatype = grid[hitTestGrid.Row, 8].ToString().Trim().ToUpper();
                         if (str_Datatype == "COMBO")
                         {
-                            str_Table = dg_VCC[hitTestGrid.Row, 5].ToString().Trim();
-                            str_Column = dg_VCC[hitTestGrid.Row, 6].ToString().Trim();
+                            str_Table = grid[hitTestGrid.Row, 5].ToString().Trim();
+                            str_Column = grid[hitTestGrid.Row, 6].ToString().Trim();
                             if (str_Table.IndexOf(".") > 0)
                             {
                                 str_Column = str_Table + str_Column;
@@ -413,7 +414,7 @@ namespace ElleDex
                             {
                                 str_Column = str_Table + "." + str_Column;
                             }
-                            cmb = BsLayer.bl_FillCombo(str_Column, dg_VCC[hitTestGrid.Row, 9].ToString().Trim());
+                            cmb = BsLayer.bl_FillCombo(str_Column, grid[hitTestGrid.Row, 9].ToString().Trim());
                             datagridtextBox1.TextBox.Controls.Add(cmb);
                             cmb.BringToFront();
                             cmb.Size = new Size(70, 10);
@@ -425,7 +426,7 @@ namespace ElleDex
                         else
                             if (str_Datatype != "COMBO")
                             {
-                                str_Type = dg_VCC[hitTestGrid.Row, 7].ToString().Trim().ToUpper();
+                                str_Type = grid[hitTestGrid.Row, 7].ToString().Trim().ToUpper();
                                 if (str_Type == "DATETIME")
                                 {
                                     dtp_ctrl = new DateTimePicker();

@@ -1726,6 +1726,7 @@ namespace ElleDex
             this.dg_DrillDown.Size = new System.Drawing.Size(308, 226);
             this.dg_DrillDown.TabIndex = 10;
             this.dg_DrillDown.DragEnter += new System.Windows.Forms.DragEventHandler(this.dg_DrillDown_DragEnter);
+            this.dg_DrillDown.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dg_VCC_MouseDown);
             // 
             // btn_DDInclude
             // 

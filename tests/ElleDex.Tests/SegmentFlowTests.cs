@@ -247,7 +247,12 @@ namespace ElleDex.Tests
         {
             Open("rad_Main_DSM");
             AddDrill("Gender", "=", "M", "", "");
-            AddDrill("TotalOrders", ">", "5", "", "");
+            AddDrill("TotalOrders", "", "5", "", "");
+            DataGrid grid = Get<DataGrid>("dg_DrillDown");
+            System.Drawing.Rectangle cell = grid.GetCellBounds(1, 1);
+            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0) });
+            Get<ComboBox>("cmb").SelectedItem = ">";
+            Assert.Equal(">", grid[1, 1]);
             Assert.Empty(Forms.ClickAnswering(form, "btn_DDCount_Click"));
             Assert.Equal("7", Forms.Get<TextBox>(form, "txt_DDCount").Text);
             Forms.Click(form, "btn_DDInclude_Click");
