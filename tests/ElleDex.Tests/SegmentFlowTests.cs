@@ -217,31 +217,26 @@ namespace ElleDex.Tests
             Assert.Equal(new[] { "dbo.CustomerProfile" }, Texts(drilldown.Nodes));
             Assert.Equal(8, drilldown.Nodes[0].Nodes.Count);
         }
-    
+
         [Fact]
         public void A_value_code_is_counted_and_added_for_numbers_text_and_dates()
         {
             Open("rad_Main_DSM");
             Assert.Empty(CountValue("AGE", ">", "40", "<", "60"));
-            Assert.Equal("10", Forms.Get<TextBox>(form, "txt_SgvalCount").Text);
+            Assert.Equal("10", Get<TextBox>("txt_SgvalCount").Text);
             Forms.Click(form, "btn_SgmtValInclude_Click");
             Assert.Empty(CountValue("PREF", "=", "Post", "", ""));
-            Assert.Equal("10", Forms.Get<TextBox>(form, "txt_SgvalCount").Text);
+            Assert.Equal("10", Get<TextBox>("txt_SgvalCount").Text);
             Forms.Click(form, "btn_SgmtValExclude_Click");
             Assert.Equal(new[] { "VAL", "Source=AGE@ChkValFrom=1@OprValFrom=>@ValFrom=40@ChkValTo=1@OprValTo=<@ValTo=60@", "10" }, Row("dgv_Include", 0).Where((c, i) => i != 2));
             Assert.StartsWith("Select AR_URN  From Mr_Segmentation WHERE Code = 'PREF'", Row("dgv_Exclude", 0)[2]);
+            // A date code's criterion is a list of records too, on the day picked.
+            Assert.Empty(CountValue("LPD", ">", "2023-03-05", "", ""));
+            Assert.Equal("25", Get<TextBox>("txt_SgvalCount").Text);
+            Forms.Click(form, "btn_SgmtValInclude_Click");
+            Assert.StartsWith("Select AR_URN  From Mr_Segmentation WHERE Code = 'LPD'", Row("dgv_Include", 1)[2]);
         }
 
-        [Fact]
-        public void A_date_value_criterion_is_a_list_of_records_on_the_picked_day()
-        {
-            Open("rad_Main_DSM");
-            Assert.Empty(CountValue("LPD", ">", "2023-03-05", "", ""));
-            Assert.Equal("25", Forms.Get<TextBox>(form, "txt_SgvalCount").Text);
-            Forms.Click(form, "btn_SgmtValInclude_Click");
-            Assert.StartsWith("Select AR_URN  From Mr_Segmentation WHERE Code = 'LPD'", Row("dgv_Include", 0)[2]);
-        }
-    
         [Fact]
         public void A_drilldown_filter_is_counted_and_counts_as_the_first_include()
         {
@@ -254,13 +249,13 @@ namespace ElleDex.Tests
             Get<ComboBox>("cmb").SelectedItem = ">";
             Assert.Equal(">", grid[1, 1]);
             Assert.Empty(Forms.ClickAnswering(form, "btn_DDCount_Click"));
-            Assert.Equal("7", Forms.Get<TextBox>(form, "txt_DDCount").Text);
+            Assert.Equal("7", Get<TextBox>("txt_DDCount").Text);
             Forms.Click(form, "btn_DDInclude_Click");
             Assert.Equal("DD", Row("dgv_Include", 0)[0]);
             Assert.Empty(Forms.ClickAnswering(form, "btn_Count_Click"));
-            Assert.Equal("7", Forms.Get<TextBox>(form, "txt_GetCount").Text);
+            Assert.Equal("7", Get<TextBox>("txt_GetCount").Text);
         }
-    
+
         [Fact]
         public void A_segment_is_saved_with_its_records_and_selections_and_shows_in_the_category_tree()
         {
@@ -273,7 +268,7 @@ namespace ElleDex.Tests
             Assert.Equal("EXCLUDE", flow.Scalar("SELECT Grid_Type FROM Tbl_Selections WHERE Code = 'OVER40F' AND SelectionType = 'DD'"));
             Assert.Contains("(OVER40F)[Women over 40](11)", Get<TreeView>("tvw_SgmtCategory").Nodes.Cast<TreeNode>().Single(n => n.Text == "SEGTEST").Nodes.Cast<TreeNode>().Select(n => n.Text));
         }
-    
+
         [Fact]
         public void Get_count_is_the_includes_less_the_excludes_with_its_criteria()
         {
@@ -305,7 +300,7 @@ namespace ElleDex.Tests
             Forms.ClickAnswering(form, "btn_Count_Click");
             Assert.Equal("11", Get<TextBox>("txt_GetCount").Text);
         }
-    
+
         [Fact]
         public void A_segment_is_saved_after_the_configuration_maps_the_segmentation_data_again()
         {
@@ -324,7 +319,7 @@ namespace ElleDex.Tests
             Assert.Equal(new[] { "Record Saved Successfully" }, SaveSegment("MAPPED"));
             Assert.Equal(11, flow.Scalar("SELECT COUNT(*) FROM MR_Segmentation WHERE Code = 'MAPPED'"));
         }
-    
+
         [Fact]
         public void A_segment_is_edited_from_its_reopened_rows_and_then_deleted()
         {
@@ -363,7 +358,7 @@ namespace ElleDex.Tests
             Assert.DoesNotContain("EDITME", Get<TreeView>("tvw_SgmtCategory").Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => n.Tag.ToString()));
             Assert.Equal(6, Get<TreeView>("tvw_SgmtValue").Nodes.Count);
         }
-    
+
         [Fact]
         public void A_typed_criterion_runs_once_and_shows_its_row_count()
         {
@@ -373,7 +368,7 @@ namespace ElleDex.Tests
             Assert.Empty(Forms.ClickAnswering(form, "dgv_Include_CellLeave", new DataGridViewCellEventArgs(2, 0)));
             Assert.Equal("6", Row("dgv_Include", 0)[3]);
         }
-    
+
         [Fact]
         public void An_activity_is_created_with_its_dates_listed_and_updated()
         {
@@ -393,7 +388,7 @@ namespace ElleDex.Tests
 
             Assert.StartsWith("There is already an object named 'zAD_Public_Spring'", SaveActivity("Spring", "2026-03-02", "2026-03-27").Single());
         }
-    
+
         [Fact]
         public void A_code_is_linked_to_an_activity_with_its_records_and_shown_in_the_links_grid()
         {
@@ -411,7 +406,7 @@ namespace ElleDex.Tests
             Assert.Equal(2, flow.Scalar("SELECT COUNT(*) FROM Tbl_LscActivity WHERE Activity = 'zAD_Public_Summer'"));
             Assert.StartsWith("Relationship between Activity/Campaign 'Summer' and Life Stage Code 'LINKME' already exist", Link("SEGTEST", "LINKME", "Summer").Single());
         }
-    
+
         [Fact]
         public void The_tracker_shows_the_activities_and_the_linked_codes_activities()
         {
@@ -434,7 +429,7 @@ namespace ElleDex.Tests
             Assert.Contains("Autumn", names);
             Assert.DoesNotContain("Winter", names);
         }
-    
+
         [Fact]
         public void A_task_and_its_subtask_are_created_under_an_activity_shown_edited_and_deleted()
         {
