@@ -504,6 +504,16 @@ namespace ElleDex
 
         internal static string key = "YOUR_ENCRYPTION_KEY";
 
+        // Hands a web or mail address to the desktop's browser or mail program. Mono's shell-execute
+        // can't, so there the address goes to xdg-open.
+        public static void OpenAddress(string address)
+        {
+            if (Type.GetType("Mono.Runtime") != null)
+                Process.Start("xdg-open", "\"" + address + "\"");
+            else
+                Process.Start(address);
+        }
+
         public static string Encrypt(string toEncrypt, bool useHashing)
         {
             byte[] keyArray;

@@ -44,7 +44,7 @@ namespace ElleDex
                 lnk.Location = new Point(56, 100);
                 lnk.Size = new Size(400, 20);
                 lnk.Text = link;
-                lnk.LinkClicked += delegate { Process.Start(link.Contains("@") && !link.Contains("://") ? "mailto:" + link : link); };
+                lnk.LinkClicked += delegate { BusinessLayer.OpenAddress(link.Contains("@") && !link.Contains("://") ? "mailto:" + link : link); };
                 frm.Controls.Add(lnk);
             }
 

@@ -761,12 +761,12 @@ namespace ElleDex
 
         private void ll_eMail_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start("mailto:" + ll_eMail.Text);
+            BusinessLayer.OpenAddress("mailto:" + ll_eMail.Text);
         }
 
         private void ll_Guides_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.solrovo.co.uk/Guides.html");
+            BusinessLayer.OpenAddress("http://www.solrovo.co.uk/Guides.html");
         }
 
         private void button1_Click(object sender, EventArgs e)
