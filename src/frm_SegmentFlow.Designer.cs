@@ -1602,6 +1602,7 @@ namespace ElleDex
             this.grp_ADetails.TabIndex = 28;
             this.grp_ADetails.TabStop = false;
             this.grp_ADetails.Text = "Attach Details";
+            this.grp_ADetails.Visible = false;
             // 
             // grp_SgmtCategory
             // 
