@@ -490,8 +490,7 @@ namespace SqlServerStandIn
                     {
                         var q = SubQuery(sq.QueryExpression);
                         t = q.Cols.Count > 0 ? q.Cols[0].Type : TT.Unk();
-                        // A subquery used as a value that returns more than one row is error 512.
-                        return "(CASE WHEN (SELECT COUNT(*) FROM (SELECT 1 FROM (" + q.Sql + ") LIMIT 2)) > 1 THEN tsql_subquery_rows() ELSE (" + q.Sql + ") END)";
+                        return "(" + q.Sql + ")";
                     }
                 case ParameterlessCall pc:
                     if (pc.ParameterlessCallType == ParameterlessCallType.CurrentTimestamp) { t = TT.Of(ColType.DateTime); return "tsql_getdate()"; }
@@ -524,6 +523,12 @@ namespace SqlServerStandIn
             if (v is double) return Inv((double)v);
             if (v is bool) return (bool)v ? "1" : "0";
             return Lit(System.Convert.ToString(v, CultureInfo.InvariantCulture));
+        }
+
+        // A subquery compared with =, <>, <, >, <= or >= that returns more than one row is error 512.
+        static string OneRow(ScalarExpression e, string sql)
+        {
+            return e is ScalarSubquery ? "(CASE WHEN (SELECT COUNT(*) FROM (SELECT 1 FROM " + sql + " LIMIT 2)) > 1 THEN tsql_subquery_rows() ELSE " + sql + " END)" : sql;
         }
 
         QOut SubQuery(QueryExpression q)
@@ -737,7 +742,7 @@ namespace SqlServerStandIn
                 case BooleanComparisonExpression bc:
                     {
                         TT ta, tb;
-                        string a = Expr(bc.FirstExpression, out ta), c = Expr(bc.SecondExpression, out tb);
+                        string a = OneRow(bc.FirstExpression, Expr(bc.FirstExpression, out ta)), c = OneRow(bc.SecondExpression, Expr(bc.SecondExpression, out tb));
                         Coerce(ref a, ta, ref c, tb);
                         string op;
                         switch (bc.ComparisonType)
