@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ElleDex.Tests
+{
+    // Configuration on a configured installation (the Installed fixture: linked to ElleDex_Trial),
+    // opened as the start screen's Configuration link opens it. The licence rows are the test's own.
+    public sealed class ConfiguredSetup : IDisposable
+    {
+        public readonly Installed Installation = new Installed();
+        public readonly string Ini;
+        public static readonly string User = Environment.UserName.Replace(".", "_");
+
+        public ConfiguredSetup()
+        {
+            Ini = File.ReadAllText(IniPath);
+            Licence("No Limit");
+        }
+
+        public static string IniPath { get { return Path.Combine(Application.StartupPath, "server.ini"); } }
+        public StandIn Sql { get { return Installation.Sql; } }
+
+        // The current (C) row and the licence key (L) row of ElleDex_Trial, as the first start writes them.
+        public void Licence(string users)
+        {
+            string fields = "', '" + BusinessLayer.Encrypt("Test Org", true) + "', '" + BusinessLayer.Encrypt(DateTime.Today.ToShortDateString(), true) + "', '" + BusinessLayer.Encrypt(Sql.Server, true)
+                + "', '" + BusinessLayer.Encrypt(FirstStart.Database, true) + "', '" + BusinessLayer.Encrypt(new frm_Navigation().GetProcessorID(), true) + "', '" + BusinessLayer.Encrypt(DateTime.Today.AddDays(10).ToShortDateString(), true)
+                + "', '" + BusinessLayer.Encrypt("admin@test.example", true) + "', '" + BusinessLayer.Encrypt(users, true) + "', '";
+            Sql.Scalar("ElleDex_Trial", "DELETE FROM Licence; INSERT INTO Licence (SCSKey, Field1, Field2, Field3, Field4, Field5, Field6, Field7, Field8, Field9) VALUES ('TST1005000000000000000000000000XD"
+                + fields + BusinessLayer.Encrypt("L", true) + "'); INSERT INTO Licence (SCSKey, Field1, Field2, Field3, Field4, Field5, Field6, Field7, Field8, Field9) VALUES ('PPPP" + fields + BusinessLayer.Encrypt("C", true) + "')");
+        }
+
+        // Configuration as ll_Configuration_LinkClicked creates it, its Load run; returns the Load's dialogs.
+        public Configuration Open(out List<string> dialogs)
+        {
+            File.WriteAllText(IniPath, Ini);
+            Configuration config = new Configuration();
+            dialogs = Forms.ClickAnswering(config, "Configuration_Load");
+            return config;
+        }
+
+        public Configuration Open()
+        {
+            List<string> dialogs;
+            return Open(out dialogs);
+        }
+
+        public void Dispose()
+        {
+            Installation.Dispose();
+        }
+    }
+
+    public class ConfigurationSetupTests : IClassFixture<ConfiguredSetup>
+    {
+        private readonly ConfiguredSetup setup;
+
+        public ConfigurationSetupTests(ConfiguredSetup setup)
+        {
+            this.setup = setup;
+        }
+
+        // The Database Migration group's fields.
+        private void ChangeTo(Configuration config, string database)
+        {
+            Forms.Text(config, "cmb_CCD_Server", setup.Sql.Server);
+            Forms.Text(config, "txt_CCD_AdminLogIn", StandIn.User);
+            Forms.Text(config, "txt_CCD_Password", StandIn.Password);
+            Forms.Text(config, "txt_CCD_ConPassword", StandIn.Password);
+            Forms.Text(config, "cmb_CCD_CDB", database);
+        }
+
+        [Fact]
+        public void The_connected_database_shows_server_ini_and_the_lists_fill()
+        {
+            List<string> dialogs;
+            Configuration config = setup.Open(out dialogs);
+            Assert.Empty(dialogs);
+            Assert.Equal(setup.Sql.Server, Forms.Get<TextBox>(config, "txt_Server_CDB").Text);
+            Assert.Equal("ElleDex_Trial", Forms.Get<TextBox>(config, "txt_Database_CDB").Text);
+            Assert.Equal(StandIn.User, Forms.Get<TextBox>(config, "txt_AdminUser_CDB").Text);
+            Assert.Contains("(LOCAL)", (string[])Forms.Get<ComboBox>(config, "cmb_CCD_Server").DataSource);
+            ChangeTo(config, "");
+            Forms.Click(config, "cmb_CCD_CDB_Enter");
+            Assert.Contains("Elledex", (string[])Forms.Get<ComboBox>(config, "cmb_CCD_CDB").DataSource);
+        }
+    }
+}
