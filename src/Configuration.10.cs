@@ -462,27 +462,26 @@ namespace ElleDex
                 return;
             }
 
-            // A database that does not exist is flagged through EXISTINGDB and leaves the saved
-            // settings unchanged. A database that exists must also pass VerifyDatabase before the
-            // new details replace the current ones.
-            if (!dbExistence(strConnection, cmb_CCD_CDB.Text.Trim()))
+            // A database that exists must pass VerifyDatabase before the new details replace the
+            // current ones. A database that does not exist is flagged through EXISTINGDB and, as
+            // on the first start, the Licence tab's Next creates it.
+            bool bl_Exists = dbExistence(strConnection, cmb_CCD_CDB.Text.Trim());
+            if (bl_Exists && !VerifyDatabase(strConnection, cmb_CCD_CDB.Text.Trim()))
+            {
+                return;
+            }
+            BusinessLayer.str_Database = cmb_CCD_CDB.Text.Trim();
+            BusinessLayer.str_Server = cmb_CCD_Server.Text.Trim();
+            BusinessLayer.str_UserID = txt_CCD_AdminLogIn.Text.Trim();
+            BusinessLayer.str_Password = txt_CCD_Password.Text.Trim();
+            if (!bl_Exists)
             {
                 EXISTINGDB = "FALSE";
-            }
-            else
-            {
-                if (VerifyDatabase(strConnection, cmb_CCD_CDB.Text.Trim()))
-                {
-                    BusinessLayer.str_Database = cmb_CCD_CDB.Text.Trim();
-                    BusinessLayer.str_Server = cmb_CCD_Server.Text.Trim();
-                    BusinessLayer.str_UserID = txt_CCD_AdminLogIn.Text.Trim();
-                    BusinessLayer.str_Password = txt_CCD_Password.Text.Trim();
-
-                }
-                else
-                {
-                    return;
-                }
+                ConnString = strConnection;
+                btn_Next_Licence.Visible = true;
+                btn_Next_Licence.Enabled = true;
+                tabControl1.SelectedTab = tab_Licence;
+                return;
             }
 
             // The shared connection is reopened with the current BusinessLayer values.

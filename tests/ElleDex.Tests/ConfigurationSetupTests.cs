@@ -18,7 +18,6 @@ namespace ElleDex.Tests
         public ConfiguredSetup()
         {
             Ini = File.ReadAllText(IniPath);
-            Licence("No Limit");
         }
 
         public static string IniPath { get { return Path.Combine(Application.StartupPath, "server.ini"); } }
@@ -35,9 +34,10 @@ namespace ElleDex.Tests
         }
 
         // Configuration as ll_Configuration_LinkClicked creates it, its Load run; returns the Load's dialogs.
-        public Configuration Open(out List<string> dialogs)
+        public Configuration Open(out List<string> dialogs, string users = "No Limit")
         {
             File.WriteAllText(IniPath, Ini);
+            Licence(users);
             Configuration config = new Configuration();
             dialogs = Forms.ClickAnswering(config, "Configuration_Load");
             return config;
@@ -87,6 +87,45 @@ namespace ElleDex.Tests
             ChangeTo(config, "");
             Forms.Click(config, "cmb_CCD_CDB_Enter");
             Assert.Contains("Elledex", (string[])Forms.Get<ComboBox>(config, "cmb_CCD_CDB").DataSource);
+        }
+    
+        private static string IniDatabase()
+        {
+            Assert.False(new BusinessLayer().Read_ini());
+            return BusinessLayer.str_Database;
+        }
+
+        [Fact]
+        public void Changing_the_database_switches_to_an_existing_one_and_creates_a_new_one_through_the_licence_tab()
+        {
+            Configuration config = setup.Open();
+            ChangeTo(config, FirstStart.Database);
+            Assert.Empty(Forms.ClickAnswering(config, "btn_SaveDB_ChangedDetails_Click"));
+            Assert.Equal(FirstStart.Database, Forms.Get<TextBox>(config, "txt_Database_CDB").Text);
+            Assert.Equal(FirstStart.Database, IniDatabase());
+
+            config = setup.Open();
+            ChangeTo(config, "Elledex_Moved");
+            Assert.Empty(Forms.ClickAnswering(config, "btn_SaveDB_ChangedDetails_Click"));
+            Assert.Equal("tab_Licence", Forms.Get<TabControl>(config, "tabControl1").SelectedTab.Name);
+            Assert.Equal(setup.Ini, File.ReadAllText(ConfiguredSetup.IniPath));
+            Assert.Empty(Forms.ClickAnswering(config, "btn_Next_Licence_Click"));
+            Assert.Equal("Elledex_Moved", IniDatabase());
+            Assert.Equal(1, setup.Sql.Scalar("Elledex_Moved", "SELECT COUNT(*) FROM Licence WHERE SCSKey = 'PPPP'"));
+            Assert.Equal("Elledex_Moved", Forms.Get<TextBox>(config, "txt_Database_CDB").Text);
+        }
+
+        [Fact]
+        public void A_wrong_password_or_an_empty_field_keeps_the_database()
+        {
+            Configuration config = setup.Open();
+            ChangeTo(config, FirstStart.Database);
+            Forms.Text(config, "txt_CCD_Password", "wrong");
+            Forms.Text(config, "txt_CCD_ConPassword", "wrong");
+            Assert.Equal(new List<string> { "Either the Server does not exist or it does not allow the connection. Please check credentials and try again." }, Forms.ClickAnswering(config, "btn_SaveDB_ChangedDetails_Click"));
+            Forms.Text(config, "txt_CCD_AdminLogIn", "");
+            Assert.Equal(new List<string> { "Please enter the administrator login" }, Forms.ClickAnswering(config, "btn_SaveDB_ChangedDetails_Click"));
+            Assert.Equal("ElleDex_Trial", IniDatabase());
         }
     }
 }
