@@ -33,7 +33,7 @@ namespace ElleDex
 
             DateTime newDate = new DateTime(TenDays.Year, TenDays.Month, TenDays.Day, 0, 0, 0);
             TimeSpan Diff_dates = newDate.Subtract(DateTime.Now);
-            txt_DaysToActivation.Text = Diff_dates.ToString().Substring(0,Diff_dates.ToString().IndexOf("."));
+            txt_DaysToActivation.Text = Diff_dates.Days.ToString();
 
             txt_DaysToActivation.Text = System.Convert.ToString(1 + Convert.ToInt32(txt_DaysToActivation.Text)); 
 
@@ -87,7 +87,7 @@ namespace ElleDex
                 }
 
                 int UsersRegistered = Convert.ToInt16(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + QuoteDatabaseName(BusinessLayer.str_Database) + ".dbo.User_Privileges"));
-                int LicenceCover = Convert.ToInt16(kt.Substring(25, 1));
+                int LicenceCover = Convert.ToInt16(kt.Substring(23, 3));
                 if (UsersRegistered > LicenceCover)
                 {
                     MessageBox.Show("There are " + UsersRegistered + " registered users but the new Licence only covers " + LicenceCover + ". Please delete users from the 'Users & Privileges' tab or request additional Licences.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -118,7 +118,7 @@ namespace ElleDex
 
                     DateTime Exp = new DateTime( yr,mth,day, 0, 0, 0);
                     TimeSpan Diff_dates = Exp.Subtract(DateTime.Now);
-                    txt_DaysToActivation.Text = Diff_dates.ToString().Substring(0, Diff_dates.ToString().IndexOf("."));
+                    txt_DaysToActivation.Text = Diff_dates.Days.ToString();
                     txt_DaysToActivation.Text = System.Convert.ToString(1 + Convert.ToInt32(txt_DaysToActivation.Text));
                 }
                 lbl_DaysToActivation.Text = "Days to Renewal";

@@ -14,6 +14,7 @@ namespace ElleDex.Tests
         public readonly Installed Installation = new Installed();
         public readonly string Ini;
         public static readonly string User = Environment.UserName.Replace(".", "_");
+        public const string Key = "TST1005000000000000000000000000X";
 
         public ConfiguredSetup()
         {
@@ -29,7 +30,7 @@ namespace ElleDex.Tests
             string fields = "', '" + BusinessLayer.Encrypt("Test Org", true) + "', '" + BusinessLayer.Encrypt(DateTime.Today.ToShortDateString(), true) + "', '" + BusinessLayer.Encrypt(Sql.Server, true)
                 + "', '" + BusinessLayer.Encrypt(FirstStart.Database, true) + "', '" + BusinessLayer.Encrypt(new frm_Navigation().GetProcessorID(), true) + "', '" + BusinessLayer.Encrypt(DateTime.Today.AddDays(10).ToShortDateString(), true)
                 + "', '" + BusinessLayer.Encrypt("admin@test.example", true) + "', '" + BusinessLayer.Encrypt(users, true) + "', '";
-            Sql.Scalar("ElleDex_Trial", "DELETE FROM Licence; INSERT INTO Licence (SCSKey, Field1, Field2, Field3, Field4, Field5, Field6, Field7, Field8, Field9) VALUES ('TST1005000000000000000000000000XD"
+            Sql.Scalar("ElleDex_Trial", "DELETE FROM Licence; INSERT INTO Licence (SCSKey, Field1, Field2, Field3, Field4, Field5, Field6, Field7, Field8, Field9) VALUES ('" + Key
                 + fields + BusinessLayer.Encrypt("L", true) + "'); INSERT INTO Licence (SCSKey, Field1, Field2, Field3, Field4, Field5, Field6, Field7, Field8, Field9) VALUES ('PPPP" + fields + BusinessLayer.Encrypt("C", true) + "')");
         }
 
@@ -64,6 +65,11 @@ namespace ElleDex.Tests
             this.setup = setup;
         }
 
+        private static string Shown(Configuration config, string control)
+        {
+            return Forms.Get<Control>(config, control).Text;
+        }
+
         // The Database Migration group's fields.
         private void ChangeTo(Configuration config, string database)
         {
@@ -80,9 +86,9 @@ namespace ElleDex.Tests
             List<string> dialogs;
             Configuration config = setup.Open(out dialogs);
             Assert.Empty(dialogs);
-            Assert.Equal(setup.Sql.Server, Forms.Get<TextBox>(config, "txt_Server_CDB").Text);
-            Assert.Equal("ElleDex_Trial", Forms.Get<TextBox>(config, "txt_Database_CDB").Text);
-            Assert.Equal(StandIn.User, Forms.Get<TextBox>(config, "txt_AdminUser_CDB").Text);
+            Assert.Equal(setup.Sql.Server, Shown(config, "txt_Server_CDB"));
+            Assert.Equal("ElleDex_Trial", Shown(config, "txt_Database_CDB"));
+            Assert.Equal(StandIn.User, Shown(config, "txt_AdminUser_CDB"));
             Assert.Contains("(LOCAL)", (string[])Forms.Get<ComboBox>(config, "cmb_CCD_Server").DataSource);
             ChangeTo(config, "");
             Forms.Click(config, "cmb_CCD_CDB_Enter");
@@ -101,7 +107,7 @@ namespace ElleDex.Tests
             Configuration config = setup.Open();
             ChangeTo(config, FirstStart.Database);
             Assert.Empty(Forms.ClickAnswering(config, "btn_SaveDB_ChangedDetails_Click"));
-            Assert.Equal(FirstStart.Database, Forms.Get<TextBox>(config, "txt_Database_CDB").Text);
+            Assert.Equal(FirstStart.Database, Shown(config, "txt_Database_CDB"));
             Assert.Equal(FirstStart.Database, IniDatabase());
 
             config = setup.Open();
@@ -112,7 +118,7 @@ namespace ElleDex.Tests
             Assert.Empty(Forms.ClickAnswering(config, "btn_Next_Licence_Click"));
             Assert.Equal("Elledex_Moved", IniDatabase());
             Assert.Equal(1, setup.Sql.Scalar("Elledex_Moved", "SELECT COUNT(*) FROM Licence WHERE SCSKey = 'PPPP'"));
-            Assert.Equal("Elledex_Moved", Forms.Get<TextBox>(config, "txt_Database_CDB").Text);
+            Assert.Equal("Elledex_Moved", Shown(config, "txt_Database_CDB"));
         }
 
         [Fact]
@@ -126,6 +132,33 @@ namespace ElleDex.Tests
             Forms.Text(config, "txt_CCD_AdminLogIn", "");
             Assert.Equal(new List<string> { "Please enter the administrator login" }, Forms.ClickAnswering(config, "btn_SaveDB_ChangedDetails_Click"));
             Assert.Equal("ElleDex_Trial", IniDatabase());
+        }
+    
+        [Fact]
+        public void The_licence_tab_shows_the_current_licence()
+        {
+            Configuration config = setup.Open();
+            Assert.Equal(ConfiguredSetup.Key, Shown(config, "txt_LicenceKey").Replace("-", ""));
+            Assert.Equal("Test Org", Shown(config, "txt_Organisation"));
+            Assert.Equal("admin@test.example", Shown(config, "txt_EMail"));
+            Assert.Equal(DateTime.Today.ToShortDateString(), Shown(config, "txt_InstallationDate"));
+            Assert.Equal(DateTime.Today.AddDays(10).ToShortDateString(), Shown(config, "txt_ExpiryDate"));
+            Assert.Equal("10", Shown(config, "txt_DaysToActivation"));
+            Assert.Equal("No Limit", Shown(config, "txt_NoOfUsers"));
+        }
+
+        [Fact]
+        public void Activation_refuses_an_empty_key_a_short_key_and_a_key_without_the_mark()
+        {
+            Configuration config = setup.Open();
+            string[] keys = { " - ", "TST1-0050-0000", "TST10050000000000000000000000000" };
+            string[] refusals = { "Please enter Activation Key", "Invalid Licence. Please re-enter", "This Licence does not correspond to ElleDex. Please re-enter the correct Licence for this application" };
+            for (int i = 0; i < keys.Length; i++)
+            {
+                Forms.Text(config, "txt_ActivationKey", keys[i]);
+                Assert.Equal(new List<string> { refusals[i] }, Forms.ClickAnswering(config, "btn_Activate_Click"));
+            }
+            Assert.Equal("PPPP", setup.Sql.Scalar("ElleDex_Trial", "SELECT SCSKey FROM Licence WHERE Field9 = '" + BusinessLayer.Encrypt("C", true) + "'"));
         }
     }
 }
