@@ -481,8 +481,7 @@ namespace ElleDex
                 //check if users not exceed
                 str_Sql = "SELECT COUNT(*) FROM " + str_DB + ".dbo.User_Privileges";
                 i_Count = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, str_Sql)) + 1;
-                // A non-numeric licence field makes Convert.ToInt32 throw here.
-                if (i_Count > Convert.ToInt32(txt_NoOfUsers.Text))
+                if (txt_NoOfUsers.Text != "No Limit" && i_Count > Convert.ToInt32(txt_NoOfUsers.Text))
                 {
                     MessageBox.Show("The installation cannot proceed. The number of users will exceed the Licences you hold. Please delete a user or obtain additional Licences.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;

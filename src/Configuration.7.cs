@@ -238,9 +238,12 @@ namespace ElleDex
                     return;
                 }
                 string str_Query = "";
-                // This counts every administrator, including ones among the selected rows, so the
-                // check happens before anything is deleted.
+                // The administrators among the selected rows are not counted, as they would be
+                // deleted; the check happens before anything is deleted.
                 int int_CountAdmin = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT COUNT(*) FROM " + BusinessLayer.str_Database + ".dbo.User_Privileges WHERE (IsAdmin = 1)"));
+                for (int int_Count = 0; int_Count < dgv_Users.RowCount; int_Count++)
+                    if (dgv_Users[0, int_Count].Selected && true.Equals(dgv_Users[2, int_Count].Value))
+                        int_CountAdmin--;
                 if (int_CountAdmin == 0)
                 {
                     btn_Next_User.Enabled = false;
@@ -270,6 +273,7 @@ namespace ElleDex
                         }
                     }
                 }
+                Display_UserDetails();
             }
         }
 

@@ -160,5 +160,87 @@ namespace ElleDex.Tests
             }
             Assert.Equal("PPPP", setup.Sql.Scalar("ElleDex_Trial", "SELECT SCSKey FROM Licence WHERE Field9 = '" + BusinessLayer.Encrypt("C", true) + "'"));
         }
+    
+        // Runs an action the way Forms.ClickAnswering runs a handler, for handlers that take other event arguments.
+        private sealed class Call
+        {
+            private readonly Action action;
+            public Call(Action action) { this.action = action; }
+            public void Run(object sender, EventArgs e) { action(); }
+        }
+
+        private static List<string> DeleteKey(Configuration config, string user)
+        {
+            DataGridView grid = Forms.Get<DataGridView>(config, "dgv_Users");
+            grid.ClearSelection();
+            foreach (DataGridViewRow row in grid.Rows)
+                row.Cells[0].Selected = user.Equals(row.Cells[0].Value);
+            return Forms.ClickAnswering(new Call(() => typeof(Configuration).GetMethod("dgv_Users_KeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(config, new object[] { grid, new KeyEventArgs(Keys.Delete) })), "Run");
+        }
+
+        private static List<string> GridUsers(Configuration config)
+        {
+            List<string> users = new List<string>();
+            foreach (DataRow row in ((DataTable)Forms.Get<DataGridView>(config, "dgv_Users").DataSource).Rows)
+                users.Add(row[0] + (true.Equals(row[2]) ? " admin" : ""));
+            return users;
+        }
+
+        // Picks the user in the combo and returns its admin box, which the pick fills.
+        private static CheckBox PickUser(Configuration config, string user)
+        {
+            Forms.Get<ComboBox>(config, "cmb_Users").SelectedItem = user;
+            return Forms.Get<CheckBox>(config, "chk_IsAdmin");
+        }
+
+        private object TrialUsers(string user)
+        {
+            return setup.Sql.Scalar("ElleDex_Trial", "SELECT COUNT(*) FROM User_Privileges WHERE UserName = '" + user + "'");
+        }
+
+        [Fact]
+        public void Users_are_added_updated_picked_and_deleted_and_mirrored_into_the_trial_database()
+        {
+            Configuration config = setup.Open();
+            string other = "daemon";
+            PickUser(config, other).Checked = false;
+            Assert.Empty(Forms.ClickAnswering(config, "btn_UserSave_Click"));
+            Assert.Contains(other, GridUsers(config));
+            Assert.Equal(1, setup.Sql.Scalar(FirstStart.Database, "SELECT COUNT(*) FROM User_Privileges WHERE UserName = '" + other + "'"));
+            Assert.Equal(1, TrialUsers(other));
+
+            PickUser(config, other).Checked = true;
+            Assert.Equal(new List<string> { "User already exist with this name. Do you want to update?" }, Forms.ClickAnswering(config, "btn_UserSave_Click"));
+            Assert.Contains(other + " admin", GridUsers(config));
+
+            PickUser(config, "bin").Checked = false;
+            Assert.True(PickUser(config, other).Checked);
+
+            Assert.Equal(new List<string> { "Do you want to delete selected records?" }, DeleteKey(config, other));
+            Assert.DoesNotContain(other + " admin", GridUsers(config));
+            Assert.Equal(0, TrialUsers(other));
+        }
+    
+        [Fact]
+        public void A_user_beyond_the_licensed_number_is_refused()
+        {
+            List<string> dialogs;
+            Configuration config = setup.Open(out dialogs, Convert.ToString(setup.Sql.Scalar(FirstStart.Database, "SELECT COUNT(*) FROM User_Privileges")));
+            PickUser(config, "daemon");
+            Assert.Equal(new List<string> { "The installation cannot proceed. The number of users will exceed the Licences you hold. Please delete a user or obtain additional Licences." },
+                Forms.ClickAnswering(config, "btn_UserSave_Click"));
+            Assert.Equal(0, TrialUsers("daemon"));
+        }
+
+        [Fact]
+        public void The_last_administrator_cannot_be_deleted()
+        {
+            Configuration config = setup.Open();
+            Assert.Equal(new List<string> { "Do you want to delete selected records?", "You need to have at least one Administrator. If you wish to delete this record, first create or assign and 'Administrator' and try again" },
+                DeleteKey(config, ConfiguredSetup.User));
+            Assert.Contains(ConfiguredSetup.User + " admin", GridUsers(config));
+            Assert.NotEqual(0, TrialUsers(ConfiguredSetup.User));
+        }
     }
 }
