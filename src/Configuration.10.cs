@@ -21,7 +21,8 @@ namespace ElleDex
         private void ConfigurationCancelButton()
         {
             // When F_Read is set, the form closes without checking anything. Otherwise the
-            // configuration database is queried first, and the user may be kept on the form.
+            // configuration database is queried first: a complete configuration closes the form,
+            // an incomplete one asks first and the user may be kept on the form.
             if (!BusinessLayer.F_Read)
             {
                 int iLicence = 0;
@@ -83,11 +84,8 @@ namespace ElleDex
 
 
             }
-            else
-            {
-                b_Exit = true;
-                Close();
-            }
+            b_Exit = true;
+            Close();
         }
 
         private static string QuoteDbName(string name)

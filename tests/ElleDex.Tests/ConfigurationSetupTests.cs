@@ -242,5 +242,36 @@ namespace ElleDex.Tests
             Assert.Contains(ConfiguredSetup.User + " admin", GridUsers(config));
             Assert.NotEqual(0, TrialUsers(ConfiguredSetup.User));
         }
+    
+        [Fact]
+        public void Quit_closes_a_complete_configuration_and_asks_first_on_an_incomplete_one()
+        {
+            Configuration config = setup.Open();
+            setup.Sql.Scalar("ElleDex_Trial", "DELETE FROM Licence");
+            Assert.Equal(new List<string> { "If you exit now ElleDex will not be fully configured and you will need to complete the configuration next time you open ElleDex. Are you sure you wish to exit?" },
+                Forms.ClickAnswering(config, "btn_Quit_Config_Click"));
+            Assert.False(config.IsDisposed);
+
+            config = setup.Open();
+            Assert.Empty(Forms.ClickAnswering(config, "btn_Quit_Config_Click"));
+            Assert.True(config.IsDisposed);
+        }
+
+        [Fact]
+        public void Finish_asks_for_the_privileges_of_the_current_user()
+        {
+            Configuration config = setup.Open();
+            setup.Sql.Scalar("ElleDex_Trial", "UPDATE User_Privileges SET UserName = 'away' WHERE UserName = '" + ConfiguredSetup.User + "'");
+            try
+            {
+                Assert.Equal(new List<string> { "Please configure Users & Privileges for '" + ConfiguredSetup.User + "' to run Elledex application" }, Forms.ClickAnswering(config, "btn_Finish_Click"));
+                Assert.Equal("tab_UserPrivileges", Forms.Get<TabControl>(config, "tabControl1").SelectedTab.Name);
+                Assert.False(config.IsDisposed);
+            }
+            finally
+            {
+                setup.Sql.Scalar("ElleDex_Trial", "UPDATE User_Privileges SET UserName = '" + ConfiguredSetup.User + "' WHERE UserName = 'away'");
+            }
+        }
     }
 }
