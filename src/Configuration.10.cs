@@ -88,6 +88,11 @@ namespace ElleDex
             Close();
         }
 
+        private bool DatabaseAttached(string str_DbName)
+        {
+            return Convert.ToBoolean(SqlHelper.ExecuteScalar(con, CommandType.Text, "DECLARE @b bit IF db_id(@DbName) IS NOT NULL SET @b = 1 ELSE SET @b = 0 SELECT @b", new SqlParameter("@DbName", str_DbName)));
+        }
+
         private static string QuoteDbName(string name)
         {
             // Wraps a database name in square brackets and doubles any closing bracket, so a name
@@ -187,10 +192,10 @@ namespace ElleDex
                     // shorter than four characters throws here.
                     dbname = fi.Name.Substring(0, fi.Name.Length - 4);
 
-                    // Only the trial database file gets the offer to replace or reuse it. Any
+                    // The two sample database files get the offer to replace or reuse them. Any
                     // other file already present in the data folder stops the application further
                     // down.
-                    if (File.Exists(strdb) && dbname == "ElleDex_Trial")
+                    if (File.Exists(strdb) && (dbname == "ElleDex_Trial" || dbname == "ElleDex_SampleData"))
                     {
                         if (MessageBox.Show(fi.Name + " already exists. Would you like to replace with original?", "Message", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.No)
                         {
@@ -333,21 +338,30 @@ namespace ElleDex
 
                 // FOR ATTACH with only the primary file lets SQL Server locate the log file named
                 // inside the mdf. The files must already be copied into this folder by CopyFile.
-                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "CREATE DATABASE Elledex_SampleData ON PRIMARY (FILENAME = '" + str.Replace("'", "''") + "\\ElleDex_SampleData.mdf') FOR ATTACH");
-                // Each attached database is given the server's collation, so comparisons between
-                // it and the configuration database do not hit collation conflicts.
-                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "ALTER DATABASE ElleDex_SampleData COLLATE " + datacollate);
+                // A database that CopyFile kept attached is not attached again.
+                if (!DatabaseAttached("ElleDex_SampleData"))
+                {
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "CREATE DATABASE Elledex_SampleData ON PRIMARY (FILENAME = '" + str.Replace("'", "''") + "\\ElleDex_SampleData.mdf') FOR ATTACH");
+                    // Each attached database is given the server's collation, so comparisons
+                    // between it and the configuration database do not hit collation conflicts.
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "ALTER DATABASE ElleDex_SampleData COLLATE " + datacollate);
+                }
 
-                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "CREATE DATABASE Elledex_Trial ON PRIMARY (FILENAME = '" + str.Replace("'", "''") + "\\ElleDex_Trial.mdf') FOR ATTACH");
-                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "ALTER DATABASE ElleDex_Trial COLLATE " + datacollate);
+                if (!DatabaseAttached("ElleDex_Trial"))
+                {
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "CREATE DATABASE Elledex_Trial ON PRIMARY (FILENAME = '" + str.Replace("'", "''") + "\\ElleDex_Trial.mdf') FOR ATTACH");
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "ALTER DATABASE ElleDex_Trial COLLATE " + datacollate);
 
-                string sDb = QuoteDbName(BusinessLayer.str_Database);
-                // These copy the licence, access rights and users from the configured database
-                // into the trial copy. INSERT ... SELECT * only works when both tables have the
-                // same column layout and order.
-                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.Licence SELECT * FROM " + sDb + ".dbo.Licence");
-                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.AccessRights SELECT * FROM " + sDb + ".dbo.AccessRights");
-                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.User_Privileges SELECT * FROM " + sDb + ".dbo.User_Privileges");
+                    // The main ElleDex database (str_DB, the licence's database), which is not
+                    // str_Database when the installation is linked to the trial database.
+                    string sDb = QuoteDbName(str_DB);
+                    // These copy the licence, access rights and users from the configured
+                    // database into the trial copy. INSERT ... SELECT * only works when both
+                    // tables have the same column layout and order.
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.Licence SELECT * FROM " + sDb + ".dbo.Licence");
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.AccessRights SELECT * FROM " + sDb + ".dbo.AccessRights");
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.User_Privileges SELECT * FROM " + sDb + ".dbo.User_Privileges");
+                }
 
                 // ExecuteScalar returns only the first row, so when there are several users every
                 // row below is renamed to this one name. If the table is empty, Convert turns null
@@ -569,10 +583,10 @@ namespace ElleDex
 
         private void btn_Sample_Finished_Click(object sender, EventArgs e)
         {
-            VerifyInstallation();
-            // The sample data is set up again after verification, so files and databases already
-            // attached here go through the existing-file prompts in CopyFile.
+            // The sample data is set up first, so that the installation verified is the one
+            // linked to it.
             btn_SampleData_SetUp_Click(sender, e);
+            VerifyInstallation();
             b_Exit = true;
             Close();
         }

@@ -273,5 +273,21 @@ namespace ElleDex.Tests
                 setup.Sql.Scalar("ElleDex_Trial", "UPDATE User_Privileges SET UserName = '" + ConfiguredSetup.User + "' WHERE UserName = 'away'");
             }
         }
+    
+        [Fact]
+        public void Sample_data_again_replaces_both_databases_and_Finish_verifies_after_it()
+        {
+            Configuration config = setup.Open();
+            Forms.Get<RadioButton>(config, "rad_SampleData_Yes").Checked = true;
+            Forms.Get<RadioButton>(config, "rad_Link_Yes").Checked = true;
+            List<string> dialogs = Forms.ClickAnswering(config, "btn_Sample_Finished_Click");
+            Assert.Equal(2, dialogs.Count);
+            Assert.EndsWith(".mdf already exists. Would you like to replace with original?", dialogs[0]);
+            Assert.Equal("Sample data loaded", dialogs[1]);
+            Assert.True(config.IsDisposed);
+            Assert.Equal("ElleDex_Trial", IniDatabase());
+            Assert.Equal(setup.Sql.Scalar(FirstStart.Database, "SELECT COUNT(*) FROM Licence"), setup.Sql.Scalar("ElleDex_Trial", "SELECT COUNT(*) FROM Licence"));
+            Assert.Equal(1, setup.Sql.Scalar("master", "SELECT COUNT(*) FROM sysdatabases WHERE name = 'ElleDex_SampleData'"));
+        }
     }
 }
