@@ -289,5 +289,19 @@ namespace ElleDex.Tests
             Assert.Equal(setup.Sql.Scalar(FirstStart.Database, "SELECT COUNT(*) FROM Licence"), setup.Sql.Scalar("ElleDex_Trial", "SELECT COUNT(*) FROM Licence"));
             Assert.Equal(1, setup.Sql.Scalar("master", "SELECT COUNT(*) FROM sysdatabases WHERE name = 'ElleDex_SampleData'"));
         }
+    
+        [Fact]
+        public void A_licence_change_request_is_refused_with_an_empty_field_and_otherwise_shown_for_mailing_by_hand()
+        {
+            Configuration config = setup.Open();
+            Forms.Text(config, "txt_RequiredLicences", "5");
+            Assert.Equal(new List<string> { "Please complete all fields" }, Forms.ClickAnswering(config, "btn_ChangeLicence_Click"));
+            Forms.Text(config, "txt_RequiredPeriod", "12");
+            Assert.Equal(new List<string> { "ElleDex was unable to send details of your installation" }, Forms.ClickAnswering(config, "btn_ChangeLicence_Click"));
+            string request = Shown(config, "txt_ReturnKey");
+            Assert.EndsWith("Organisation: Test Org eMail: admin@test.example Required Licences: 5 Required Period: 12", BusinessLayer.Decrypt(request, true));
+            Forms.Click(config, "btn_CopyToClipboard_Click");
+            Assert.Equal(request, Clipboard.GetText());
+        }
     }
 }
