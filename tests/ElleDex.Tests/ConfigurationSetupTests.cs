@@ -303,5 +303,18 @@ namespace ElleDex.Tests
             Forms.Click(config, "btn_CopyToClipboard_Click");
             Assert.Equal(request, Clipboard.GetText());
         }
+    
+        [Fact]
+        public void Selecting_the_guides_tab_asks_for_the_guides_page_and_the_browser_stays_blank()
+        {
+            Configuration config = setup.Open();
+            TabControl tabs = Forms.Get<TabControl>(config, "tabControl1");
+            // With its handle made, as on the screen, the tab control raises SelectedIndexChanged.
+            Assert.NotEqual(IntPtr.Zero, tabs.Handle);
+            tabs.SelectedTab = Forms.Get<TabPage>(config, "tab_Licence");
+            tabs.SelectedTab = Forms.Get<TabPage>(config, "tab_Guides");
+            Assert.Equal("tab_Guides", tabs.SelectedTab.Name);
+            Assert.Null(Forms.Get<WebBrowser>(config, "wb_Configuration").Url);
+        }
     }
 }
