@@ -12,4 +12,6 @@ server=$!
 trap 'kill $server 2>/dev/null' EXIT
 until grep -q listening stand-in.log; do kill -0 $server; sleep 0.2; done
 cd src/bin/Debug/net48
-FONTCONFIG_FILE="$OLDPWD/fonts.conf" MONO_IOMAP=all mono ElleDex.exe "$@"
+# The program's restart (Application.Restart) starts it again and ends this process; the new one
+# keeps the pipe to cat open, so the stand-in is stopped only when it ends too.
+FONTCONFIG_FILE="$OLDPWD/fonts.conf" MONO_IOMAP=all mono ElleDex.exe "$@" | cat
