@@ -276,7 +276,7 @@ namespace ElleDex
                 }
                 // Finds the end date of tasks already tied to this activity title. The end date
                 // cannot move earlier than the first returned row's date.
-                DataSet Tasks = SqlHelper.ExecuteDataset(DatabaseLayer.con, CommandType.Text, "select DS.enddate from " + BusinessLayer.str_Database + ".dbo.SavedExtractions DS inner join " + BusinessLayer.str_Database + ".dbo.tbl_Task TT on DS.TRID = TT.TRID where LTRIM(RTRIM(Title)) =@Title", new SqlParameter("@Title", txtActName.Text.Trim()));
+                DataSet Tasks = SqlHelper.ExecuteDataset(DatabaseLayer.con, CommandType.Text, "select DS.enddate from " + BusinessLayer.str_Database + ".dbo.SavedExtractions DS inner join " + BusinessLayer.str_Database + ".dbo.tbl_Task TT on DS.TRID = TT.TRID where LTRIM(RTRIM(Title)) =@Title", new SqlParameter("@Title", "zAD_Public_" + txtActName.Text.Trim()));
                 if (Tasks.Tables.Count > 0 && Tasks.Tables[0].Rows.Count > 0)
                 {
                     if (dtp_ActEndDate.Value < Convert.ToDateTime(Tasks.Tables[0].Rows[0]["EndDate"]))
@@ -291,8 +291,8 @@ namespace ElleDex
                 // column.
                 if (ActivityMode == "ADD")
                 {
-                    str = "insert into " + BusinessLayer.str_Database + ".dbo.SavedExtractions (TITLE, DATE_TIME, CurrentUser, [Status]) VALUES (@Title,GetDate(),@CurrentUser, 'Public')";
-                    SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, str, new SqlParameter("@Title", "zAD_Public_" + txtActName.Text.Trim()), new SqlParameter("@CurrentUser", BusinessLayer.str_CurrentUser));
+                    str = "insert into " + BusinessLayer.str_Database + ".dbo.SavedExtractions (TITLE, DATE_TIME, CurrentUser, [Status], StartDate, EndDate) VALUES (@Title,GetDate(),@CurrentUser, 'Public', @StartDate, @EndDate)";
+                    SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, str, new SqlParameter("@Title", "zAD_Public_" + txtActName.Text.Trim()), new SqlParameter("@CurrentUser", BusinessLayer.str_CurrentUser), new SqlParameter("@StartDate", dtp_ActStartDate.Value.ToString("dd/MM/yyyy")), new SqlParameter("@EndDate", dtp_ActEndDate.Value.ToString("dd/MM/yyyy")));
                     // The title is user text, so it goes through QuoteName to form the table name.
                     str = "Create Table " + BusinessLayer.str_Database + ".dbo." + QuoteName("zAD_Public_" + txtActName.Text.Trim()) + "  ([URN] [int] NULL) ON [PRIMARY]";
                     SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, str);
@@ -311,8 +311,9 @@ namespace ElleDex
                 Fill_Activity();
                 clearAll();
             }
-            catch (Exception)
+            catch (Exception err)
             {
+                MessageBox.Show(err.Message, "Error");
             }
         }
 
@@ -433,7 +434,7 @@ namespace ElleDex
                 DatabaseLayer db = new DatabaseLayer();
                 DataSet objDataSet = new DataSet();
                 chkActivity.Items.Clear();
-                objDataSet.Tables.Add(db.Fill_DataTable("Select TRID,  Replace(TITLE,'zAD_Public_','') as 'Activity/Campaign Name' from " + BusinessLayer.str_Database + ".dbo.SavedExtractions", DatabaseLayer.con, BusinessLayer.str_Database + ".dbo.SavedExtractions"));
+                objDataSet.Tables.Add(db.Fill_DataTable("Select TRID,  Replace(TITLE,'zAD_Public_','') as 'Activity/Campaign Name' from " + BusinessLayer.str_Database + ".dbo.SavedExtractions where Status = 'Public'", DatabaseLayer.con, BusinessLayer.str_Database + ".dbo.SavedExtractions"));
                 for (int int_ctr = 0; int_ctr < objDataSet.Tables[BusinessLayer.str_Database + ".dbo.SavedExtractions"].Rows.Count; int_ctr++)
                 {
                     chkActivity.Items.Add(objDataSet.Tables[BusinessLayer.str_Database + ".dbo.SavedExtractions"].Rows[int_ctr]["Activity/Campaign Name"].ToString());
@@ -499,8 +500,7 @@ namespace ElleDex
             {
                 str_Qry = "SELECT DISTINCT COUNT(*) from " + BusinessLayer.str_Database + ".dbo.Tbl_LscActivity where LSCode = @LSCode and Activity=@Activity";
                 int int_RecCount = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, str_Qry, new SqlParameter("@LSCode", cmbLSC.Text), new SqlParameter("@Activity", "zAD_Public_" + chkActivity.CheckedItems[int_ctr].ToString())).ToString());
-                // Only a count of exactly 1 counts as an existing link.
-                if (int_RecCount == 1)
+                if (int_RecCount > 0)
                 {
                     MessageBox.Show("Relationship between Activity/Campaign '" + chkActivity.CheckedItems[int_ctr].ToString().Trim() + "' and Life Stage Code '" + cmbLSC.Text.Trim() + "' already exist", "Message");
                     return;
@@ -549,11 +549,12 @@ namespace ElleDex
                         if (objDs.Tables.Count > 0 && objDs.Tables[0].Rows.Count > 0)
                         {
                             // Any layout other than the two columns is handled by creating the
-                            // two-column table under the default schema and then filling it.
+                            // two-column table afresh and then filling it.
                             if (objDs.Tables[0].Rows.Count != 2)
                             {
                                 string str = "zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString().Trim();
-                                SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Create Table " + QuoteName(str) + " (URN int, Code varchar(30))");
+                                SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Drop Table " + BusinessLayer.str_Database + ".dbo." + QuoteName(str));
+                                SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Create Table " + BusinessLayer.str_Database + ".dbo." + QuoteName(str) + " (URN int, Code varchar(30))");
                                 SQLQry = "Insert into " + BusinessLayer.str_Database + ".dbo." + QuoteName("zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString().Trim()) + "(URN, Code) select AR_URN, Code from " + BusinessLayer.str_Database + ".dbo.mr_segmentation where Code = @Code";
                                 SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, SQLQry, new SqlParameter("@Code", cmbLSC.Text));
                             }
@@ -571,16 +572,17 @@ namespace ElleDex
                                 else
                                 {
                                     str = "zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString().Trim();
-                                    SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Create Table " + QuoteName(str) + " (URN int, Code varchar(30))");
+                                    SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Drop Table " + BusinessLayer.str_Database + ".dbo." + QuoteName(str));
+                                    SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Create Table " + BusinessLayer.str_Database + ".dbo." + QuoteName(str) + " (URN int, Code varchar(30))");
                                     SQLQry = "Insert into " + BusinessLayer.str_Database + ".dbo." + QuoteName("zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString().Trim()) + "(URN, Code) select AR_URN, Code from " + BusinessLayer.str_Database + ".dbo.mr_segmentation where Code =@Code";
                                     SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, SQLQry, new SqlParameter("@Code", cmbLSC.Text));
                                 }
-                                // The link row and metadata update run for both two-column cases.
-                                SQLQry = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_LscActivity(LSCode, Activity) Values (@LSCode,@Activity  )";
-                                SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, SQLQry, new SqlParameter("@LSCode", cmbLSC.Text), new SqlParameter("@Activity", "zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString()));
-                                SQLQry = "update " + BusinessLayer.str_Database + ".dbo.SavedExtractions SET INCL = isnull(RTRIM(INCL),'')  + @Incl, LST_COLS =@LstCols where LTRIM(RTRIM(TITLE)) = @Title";
-                                SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, SQLQry, new SqlParameter("@Incl", QryInc), new SqlParameter("@LstCols", strLstCols), new SqlParameter("@Title", "zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString().Trim())); 
                             }
+                            // The link row and metadata update run for every layout.
+                            SQLQry = "Insert into " + BusinessLayer.str_Database + ".dbo.Tbl_LscActivity(LSCode, Activity) Values (@LSCode,@Activity  )";
+                            SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, SQLQry, new SqlParameter("@LSCode", cmbLSC.Text), new SqlParameter("@Activity", "zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString()));
+                            SQLQry = "update " + BusinessLayer.str_Database + ".dbo.SavedExtractions SET INCL = isnull(RTRIM(INCL),'')  + @Incl, LST_COLS =@LstCols where LTRIM(RTRIM(TITLE)) = @Title";
+                            SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, SQLQry, new SqlParameter("@Incl", QryInc), new SqlParameter("@LstCols", strLstCols), new SqlParameter("@Title", "zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString().Trim())); 
                         }
                     }
                 }
