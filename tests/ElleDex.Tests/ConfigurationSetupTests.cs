@@ -13,6 +13,7 @@ namespace ElleDex.Tests
     {
         public readonly Installed Installation = new Installed();
         public readonly string Ini;
+        public List<string> LoadDialogs;
         public static readonly string User = Environment.UserName.Replace(".", "_");
         public const string Key = "TST1005000000000000000000000000X";
 
@@ -34,20 +35,14 @@ namespace ElleDex.Tests
                 + fields + BusinessLayer.Encrypt("L", true) + "'); INSERT INTO Licence (SCSKey, Field1, Field2, Field3, Field4, Field5, Field6, Field7, Field8, Field9) VALUES ('PPPP" + fields + BusinessLayer.Encrypt("C", true) + "')");
         }
 
-        // Configuration as ll_Configuration_LinkClicked creates it, its Load run; returns the Load's dialogs.
-        public Configuration Open(out List<string> dialogs, string users = "No Limit")
+        // Configuration as ll_Configuration_LinkClicked creates it, its Load run (its dialogs in LoadDialogs).
+        public Configuration Open(string users = "No Limit")
         {
             File.WriteAllText(IniPath, Ini);
             Licence(users);
             Configuration config = new Configuration();
-            dialogs = Forms.ClickAnswering(config, "Configuration_Load");
+            LoadDialogs = Forms.ClickAnswering(config, "Configuration_Load");
             return config;
-        }
-
-        public Configuration Open()
-        {
-            List<string> dialogs;
-            return Open(out dialogs);
         }
 
         public void Dispose()
@@ -83,9 +78,8 @@ namespace ElleDex.Tests
         [Fact]
         public void The_connected_database_shows_server_ini_and_the_lists_fill()
         {
-            List<string> dialogs;
-            Configuration config = setup.Open(out dialogs);
-            Assert.Empty(dialogs);
+            Configuration config = setup.Open();
+            Assert.Empty(setup.LoadDialogs);
             Assert.Equal(setup.Sql.Server, Shown(config, "txt_Server_CDB"));
             Assert.Equal("ElleDex_Trial", Shown(config, "txt_Database_CDB"));
             Assert.Equal(StandIn.User, Shown(config, "txt_AdminUser_CDB"));
@@ -94,7 +88,7 @@ namespace ElleDex.Tests
             Forms.Click(config, "cmb_CCD_CDB_Enter");
             Assert.Contains("Elledex", (string[])Forms.Get<ComboBox>(config, "cmb_CCD_CDB").DataSource);
         }
-    
+
         private static string IniDatabase()
         {
             Assert.False(new BusinessLayer().Read_ini());
@@ -133,7 +127,7 @@ namespace ElleDex.Tests
             Assert.Equal(new List<string> { "Please enter the administrator login" }, Forms.ClickAnswering(config, "btn_SaveDB_ChangedDetails_Click"));
             Assert.Equal("ElleDex_Trial", IniDatabase());
         }
-    
+
         [Fact]
         public void The_licence_tab_shows_the_current_licence()
         {
@@ -160,14 +154,6 @@ namespace ElleDex.Tests
             }
             Assert.Equal("PPPP", setup.Sql.Scalar("ElleDex_Trial", "SELECT SCSKey FROM Licence WHERE Field9 = '" + BusinessLayer.Encrypt("C", true) + "'"));
         }
-    
-        // Runs an action the way Forms.ClickAnswering runs a handler, for handlers that take other event arguments.
-        private sealed class Call
-        {
-            private readonly Action action;
-            public Call(Action action) { this.action = action; }
-            public void Run(object sender, EventArgs e) { action(); }
-        }
 
         private static List<string> DeleteKey(Configuration config, string user)
         {
@@ -175,8 +161,7 @@ namespace ElleDex.Tests
             grid.ClearSelection();
             foreach (DataGridViewRow row in grid.Rows)
                 row.Cells[0].Selected = user.Equals(row.Cells[0].Value);
-            return Forms.ClickAnswering(new Call(() => typeof(Configuration).GetMethod("dgv_Users_KeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(config, new object[] { grid, new KeyEventArgs(Keys.Delete) })), "Run");
+            return Forms.ClickAnswering(config, "dgv_Users_KeyDown", new KeyEventArgs(Keys.Delete), DialogResult.Yes);
         }
 
         private static List<string> GridUsers(Configuration config)
@@ -211,22 +196,21 @@ namespace ElleDex.Tests
             Assert.Equal(1, TrialUsers(other));
 
             PickUser(config, other).Checked = true;
-            Assert.Equal(new List<string> { "User already exist with this name. Do you want to update?" }, Forms.ClickAnswering(config, "btn_UserSave_Click"));
+            Assert.Equal(new List<string> { "User already exist with this name. Do you want to update?" }, Forms.ClickAnswering(config, "btn_UserSave_Click", null, DialogResult.Yes));
             Assert.Contains(other + " admin", GridUsers(config));
 
             PickUser(config, "bin").Checked = false;
             Assert.True(PickUser(config, other).Checked);
 
             Assert.Equal(new List<string> { "Do you want to delete selected records?" }, DeleteKey(config, other));
-            Assert.DoesNotContain(other + " admin", GridUsers(config));
+            Assert.DoesNotContain(GridUsers(config), user => user.StartsWith(other));
             Assert.Equal(0, TrialUsers(other));
         }
-    
+
         [Fact]
         public void A_user_beyond_the_licensed_number_is_refused()
         {
-            List<string> dialogs;
-            Configuration config = setup.Open(out dialogs, Convert.ToString(setup.Sql.Scalar(FirstStart.Database, "SELECT COUNT(*) FROM User_Privileges")));
+            Configuration config = setup.Open(Convert.ToString(setup.Sql.Scalar(FirstStart.Database, "SELECT COUNT(*) FROM User_Privileges")));
             PickUser(config, "daemon");
             Assert.Equal(new List<string> { "The installation cannot proceed. The number of users will exceed the Licences you hold. Please delete a user or obtain additional Licences." },
                 Forms.ClickAnswering(config, "btn_UserSave_Click"));
@@ -242,14 +226,14 @@ namespace ElleDex.Tests
             Assert.Contains(ConfiguredSetup.User + " admin", GridUsers(config));
             Assert.NotEqual(0, TrialUsers(ConfiguredSetup.User));
         }
-    
+
         [Fact]
         public void Quit_closes_a_complete_configuration_and_asks_first_on_an_incomplete_one()
         {
             Configuration config = setup.Open();
             setup.Sql.Scalar("ElleDex_Trial", "DELETE FROM Licence");
             Assert.Equal(new List<string> { "If you exit now ElleDex will not be fully configured and you will need to complete the configuration next time you open ElleDex. Are you sure you wish to exit?" },
-                Forms.ClickAnswering(config, "btn_Quit_Config_Click"));
+                Forms.ClickAnswering(config, "btn_Quit_Config_Click", null, DialogResult.No));
             Assert.False(config.IsDisposed);
 
             config = setup.Open();
@@ -273,23 +257,38 @@ namespace ElleDex.Tests
                 setup.Sql.Scalar("ElleDex_Trial", "UPDATE User_Privileges SET UserName = '" + ConfiguredSetup.User + "' WHERE UserName = 'away'");
             }
         }
-    
-        [Fact]
-        public void Sample_data_again_replaces_both_databases_and_Finish_verifies_after_it()
+
+        // The offer to replace the first sample database file found, then the end of the set-up.
+        private static void OfferedAndLoaded(List<string> dialogs)
+        {
+            Assert.Equal(2, dialogs.Count);
+            Assert.EndsWith(".mdf already exists. Would you like to replace with original?", dialogs[0]);
+            Assert.Equal("Sample data loaded", dialogs[1]);
+        }
+
+        private Configuration SampleDataTab()
         {
             Configuration config = setup.Open();
             Forms.Get<RadioButton>(config, "rad_SampleData_Yes").Checked = true;
             Forms.Get<RadioButton>(config, "rad_Link_Yes").Checked = true;
-            List<string> dialogs = Forms.ClickAnswering(config, "btn_Sample_Finished_Click");
-            Assert.Equal(2, dialogs.Count);
-            Assert.EndsWith(".mdf already exists. Would you like to replace with original?", dialogs[0]);
-            Assert.Equal("Sample data loaded", dialogs[1]);
+            return config;
+        }
+
+        [Fact]
+        public void Sample_data_again_keeps_or_replaces_both_databases_and_Finish_verifies_after_it()
+        {
+            object licences = setup.Sql.Scalar("ElleDex_Trial", "SELECT COUNT(*) FROM Licence");
+            OfferedAndLoaded(Forms.ClickAnswering(SampleDataTab(), "btn_SampleData_SetUp_Click", null, DialogResult.No));
+            Assert.Equal(licences, setup.Sql.Scalar("ElleDex_Trial", "SELECT COUNT(*) FROM Licence"));
+
+            Configuration config = SampleDataTab();
+            OfferedAndLoaded(Forms.ClickAnswering(config, "btn_Sample_Finished_Click"));
             Assert.True(config.IsDisposed);
             Assert.Equal("ElleDex_Trial", IniDatabase());
             Assert.Equal(setup.Sql.Scalar(FirstStart.Database, "SELECT COUNT(*) FROM Licence"), setup.Sql.Scalar("ElleDex_Trial", "SELECT COUNT(*) FROM Licence"));
             Assert.Equal(1, setup.Sql.Scalar("master", "SELECT COUNT(*) FROM sysdatabases WHERE name = 'ElleDex_SampleData'"));
         }
-    
+
         [Fact]
         public void A_licence_change_request_is_refused_with_an_empty_field_and_otherwise_shown_for_mailing_by_hand()
         {
@@ -303,7 +302,7 @@ namespace ElleDex.Tests
             Forms.Click(config, "btn_CopyToClipboard_Click");
             Assert.Equal(request, Clipboard.GetText());
         }
-    
+
         [Fact]
         public void Selecting_the_guides_tab_asks_for_the_guides_page_and_the_browser_stays_blank()
         {
