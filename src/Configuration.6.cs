@@ -173,8 +173,8 @@ namespace ElleDex
             int i_FlatColumns, i_DBColumns;
             bool b_LookforChanges = false;
 
-            // Local servers are stored under the bare database name, and remote servers under
-            // server.database.dbo. This filter must match how FlatTable_Database was written.
+            // Tables are stored under the bare database name; a remote table is also matched by
+            // its server.
             if (str_UISvr.ToUpper().StartsWith("(LOCAL)") || str_UISvr.ToUpper() == str_LocalServer)
 
             {
@@ -182,7 +182,7 @@ namespace ElleDex
             }
             else
             {
-                str_Sql = " FlatTable_Database ='" + Sql_Quote(str_UISvr) + "." + Sql_Quote(str_UIDB) + ".dbo'";
+                str_Sql = " FlatTable_Database ='" + Sql_Quote(str_UIDB) + "' and Servers ='" + Sql_Quote(str_UISvr) + "'";
             }
             str_Sql = str_Sql + " and FlatTable_Name ='" + Sql_Quote(str_UITbl) + "'";
 
@@ -282,7 +282,7 @@ namespace ElleDex
                     }
                     else
                     {
-                        str_Sql = " FlatTable_Database ='" + Sql_Quote(str_UISvr) + "." + Sql_Quote(str_UIDB) + ".dbo'";
+                        str_Sql = " FlatTable_Database ='" + Sql_Quote(str_UIDB) + "' and Servers ='" + Sql_Quote(str_UISvr) + "'";
                     }
                     str_Sql = str_Sql + " and FlatTable_Name ='" + Sql_Quote(str_UITbl) + "'";
 
@@ -481,8 +481,7 @@ namespace ElleDex
                 //check if users not exceed
                 str_Sql = "SELECT COUNT(*) FROM " + str_DB + ".dbo.User_Privileges";
                 i_Count = Convert.ToInt32(SqlHelper.ExecuteScalar(con, CommandType.Text, str_Sql)) + 1;
-                // A non-numeric licence field makes Convert.ToInt32 throw here.
-                if (i_Count > Convert.ToInt32(txt_NoOfUsers.Text))
+                if (txt_NoOfUsers.Text != "No Limit" && i_Count > Convert.ToInt32(txt_NoOfUsers.Text))
                 {
                     MessageBox.Show("The installation cannot proceed. The number of users will exceed the Licences you hold. Please delete a user or obtain additional Licences.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     return;
