@@ -18,8 +18,6 @@ namespace ElleDex.Tests
         public ConfigurationDataTests(Installed installed)
         {
             this.installed = installed;
-            // A licence row as the Licence tab writes it names its database (Field4).
-            Scalar("UPDATE Licence SET Field4 = '" + BusinessLayer.Encrypt("ElleDex_Trial", true) + "' WHERE Field4 IS NULL");
             installed.Sql.Scalar(Source, "IF OBJECT_ID('dbo.Prospects') IS NULL CREATE TABLE Prospects (ProspectNo int NOT NULL, FullName varchar(60) NULL, Town varchar(50) NULL)");
         }
 

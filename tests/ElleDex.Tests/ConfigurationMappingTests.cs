@@ -17,9 +17,6 @@ namespace ElleDex.Tests
         public ConfigurationMappingTests(Installed installed)
         {
             this.installed = installed;
-            // The licence row a licence key writes names its database (Field4), which the
-            // Configuration reads on opening; the fixture's row lacks it.
-            Scalar("UPDATE Licence SET Field4 = '" + BusinessLayer.Encrypt(FirstStart.Database, true) + "' WHERE Field4 IS NULL");
         }
 
         private Configuration Open()

@@ -69,7 +69,7 @@ namespace ElleDex.Tests
         public Installed()
         {
             Start.SampleData();
-            Start.Sql.Scalar("ElleDex_Trial", "DELETE FROM Licence; INSERT INTO Licence (SCSKey, Field6, Field8, Field9) VALUES ('KEY', '" + BusinessLayer.Encrypt(DateTime.Today.AddYears(1).ToString(), true) + "', '"
+            Start.Sql.Scalar("ElleDex_Trial", "DELETE FROM Licence; INSERT INTO Licence (SCSKey, Field4, Field6, Field8, Field9) VALUES ('KEY', '" + BusinessLayer.Encrypt(FirstStart.Database, true) + "', '" + BusinessLayer.Encrypt(DateTime.Today.AddYears(1).ToString(), true) + "', '"
                 + BusinessLayer.Encrypt("No Limit", true) + "', '" + BusinessLayer.Encrypt("C", true) + "')");
             Forms.ClickAnswering(Nav, "frm_Navigation_Load");
         }

@@ -304,7 +304,6 @@ namespace ElleDex.Tests
         [Fact]
         public void A_segment_is_saved_after_the_configuration_maps_the_segmentation_data_again()
         {
-            flow.Scalar("UPDATE Licence SET Field4 = '" + BusinessLayer.Encrypt(BusinessLayer.str_Database, true) + "' WHERE Field4 IS NULL");
             using (Configuration config = new Configuration())
             {
                 Forms.ClickAnswering(config, "Configuration_Load");
