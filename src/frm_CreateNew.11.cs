@@ -16,8 +16,8 @@ namespace ElleDex
 			dg_Exclude.Rows.Clear();
 			dg_Include.Rows.Clear();
 			Dt_ADetails.Clear();
-			dgv_ShowDetails.DataSource="";
-			dgv_SummaryInfo.DataSource="";
+			dgv_ShowDetails.DataSource=Type.GetType("Mono.Runtime") != null ? null : "";
+			dgv_SummaryInfo.DataSource=Type.GetType("Mono.Runtime") != null ? null : "";
 
 			grp_SgmtCategory.Visible=true;
 			grp_SgmtGroup.Visible=false;

@@ -21,8 +21,15 @@ namespace ElleDex.Tests
         {
             frm_CreateNew form = new frm_CreateNew();
             form.tabControl1.SelectedTab = form.tabPage1;
-            Assert.Empty(Forms.ClickAnswering(form, "frm_CreateNew_Load"));
+            form.Show();
             return form;
+        }
+
+        // Picks a source on the left (a radio button), which shows its panel.
+        private static void Choose(frm_CreateNew form, string radio)
+        {
+            Forms.Get<RadioButton>(form, radio).Checked = true;
+            Forms.Click(form, radio + "_Click");
         }
 
         private static TreeNode Node(frm_CreateNew form, string tree, string text)
@@ -38,6 +45,18 @@ namespace ElleDex.Tests
             form.GetType().GetMethod(grid + "_DragEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, new DragEventArgs(new DataObject(node.ToString()), 0, 0, 0, DragDropEffects.All, DragDropEffects.None) });
         }
 
+        // Ticks a value code and gives its first operator and value, as a user does on the Value panel.
+        private static void Tick(frm_CreateNew form, string code, string opr, string value)
+        {
+            Choose(form, "rad_SegmentationByValue");
+            TreeNode node = Node(form, "tvw_SgmtValue", code);
+            node.Checked = true;
+            form.GetType().GetMethod("tvw_SgmtValue_NodeMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+            Forms.Get<CheckBox>(form, "chk_SgValFrom").Checked = true;
+            Forms.Text(form, "cmb_SgvalOpr1", opr);
+            Forms.Text(form, "txt_SgmtValFrom", value);
+        }
+
         private static List<string> Rows(DataGridView grid, params int[] columns)
         {
             return grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => string.Join("|", columns.Select(c => Convert.ToString(r.Cells[c].Value)))).ToList();
@@ -51,6 +70,30 @@ namespace ElleDex.Tests
             Drag(form, "tvw_SgmtCategory", "BOOK", "dg_Exclude");
             Assert.Equal(new List<string> { "1|REGION|MID|Midlands|10", "2|REGION|NTH|North|9", "3|REGION|STH|South|11" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 2, 3, 4, 5));
             Assert.Equal(new List<string> { "INTERESTS|BOOK|Reads books|6" }, Rows(Forms.Get<DataGridView>(form, "dg_Exclude"), 0, 1, 2, 3));
+        }
+    
+        [Fact]
+        public void A_value_code_is_counted_and_included()
+        {
+            frm_CreateNew form = Open();
+            Tick(form, "PUR", ">", "5");
+            Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValCount_Click"));
+            Assert.Equal("15", Forms.Get<TextBox>(form, "txt_SgvalCount").Text);
+            Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValInclude_Click"));
+            Assert.Equal(new List<string> { "1|SegmentByValue|PUR_01_I|Number of purchases ( >5)|15" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 2, 3, 4, 5));
+        }
+    
+        [Fact]
+        public void Home_clears_the_selection_and_its_temp_tables_and_closes()
+        {
+            frm_CreateNew form = Open();
+            Tick(form, "PUR", ">", "5");
+            Forms.ClickAnswering(form, "btn_SgmtValCount_Click");
+            Forms.ClickAnswering(form, "btn_SgmtValInclude_Click");
+            Assert.Equal(new List<string> { "This will clear any unsaved selections. Are you sure you want to proceed?" }, Forms.ClickAnswering(form, "btn_Nav_Click"));
+            Assert.True(form.IsDisposed);
+            Assert.Equal(0, Convert.ToInt32(Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT COUNT(*) FROM #UnsavedQueries")));
+            Assert.Equal(DBNull.Value, Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT OBJECT_ID(N'tempdb.dbo.#SBV', N'U')"));
         }
     }
 }
