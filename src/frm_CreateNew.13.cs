@@ -46,13 +46,6 @@ namespace ElleDex
             // below, so it must name a column of Import_Allrecords.
             IMPVariablecol = Convert.ToString(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT ImpCol FROM " + StrDatabase + ".dbo.Import_Config"));
 
-            // Selected is written as 1 for every row when the first output column is checked, and
-            // 0 otherwise.
-            if (OutputcheckedColumn[0] == false)
-            {
-                i = 0;
-            }
-
             // Earlier INC and EXC log lines are removed first, so a rerun does not log the same
             // rows twice. SEL entries are kept because the batch lookups below read them.
             ClearTempTables();
@@ -74,6 +67,8 @@ namespace ElleDex
             // line numbers stay aligned.
             for (r = 0; r < dg_Include.Rows.Count - 1; r++)
             {
+                // Selected is each row's own output column: 1 when checked, 0 otherwise.
+                i = OutputcheckedColumn[r] ? 1 : 0;
                 CSC = "";
                 // An empty CSC cell is stored as an empty string rather than NULL.
                 if (dg_Include.Rows[r].Cells[15].Value == null)
@@ -174,8 +169,8 @@ namespace ElleDex
                                     + dg_Include.Rows[r].Cells[0].Value + ", " + Linenumber + ", 0, " + i + ",'" + SqlLiteral(dg_Include.Rows[r].Cells[3].Value.ToString().Trim()) + "', '" + SqlLiteral(CSC) + "', 'Other' FROM  ";
                                 _sql = _sql + BusinessLayer.str_Database + ".dbo.MR_Segmentation WHERE (Code = '" + SqlLiteral(dg_Include.Rows[r].Cells[3].Value.ToString().Trim()) + "')";
                                 SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, _sql);
-                                BusinessLayer.b = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT COALESCE(Max(Batch),1) FROM [#UnsavedQueries] WHERE ((SECTION = 'INC') AND (Series = 'SBC'))"));
-                                SRNSelect = "SELECT COALESCE(MAX(LineNumber)+1, 1) as SS_I FROM [#UnsavedQueries] WHERE ((SERIES = 'IMP') AND (Batch = " + BusinessLayer.b + "))";
+                                BusinessLayer.b = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT COALESCE(Max(Batch),1) FROM [#UnsavedQueries] WHERE ((SECTION = 'SEL') AND (Series = 'SBC'))"));
+                                SRNSelect = "SELECT COALESCE(MAX(LineNumber)+1, 1) as SS_I FROM [#UnsavedQueries] WHERE ((SECTION = 'SEL') AND (SERIES = 'SBC') AND (Batch = " + BusinessLayer.b + "))";
                                 BusinessLayer.ss_I = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, SRNSelect));
                                 ss = BusinessLayer.ss_I;
                             }
@@ -272,8 +267,8 @@ namespace ElleDex
                             strSeries = "SBC";
                             _sql = "UPDATE #TempURN SET Exclude=1 WHERE URN in (SELECT AR_URN As URN FROM  " + BusinessLayer.str_Database + ".dbo.MR_Segmentation WHERE code = '" + SqlLiteral(dg_Exclude.Rows[r].Cells[1].Value.ToString().Trim()) + "')";
                             SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, _sql);
-                            BusinessLayer.b = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT COALESCE(Max(Batch),1) FROM [#UnsavedQueries] WHERE ((SECTION = 'INC') AND (Series = 'SBC'))"));
-                            SRNSelect = "SELECT COALESCE(MAX(LineNumber)+1, 1) as SS_I FROM [#UnsavedQueries] WHERE ((SERIES = 'IMP') AND (Batch = " + BusinessLayer.b + "))";
+                            BusinessLayer.b = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT COALESCE(Max(Batch),1) FROM [#UnsavedQueries] WHERE ((SECTION = 'SEL') AND (Series = 'SBC'))"));
+                            SRNSelect = "SELECT COALESCE(MAX(LineNumber)+1, 1) as SS_I FROM [#UnsavedQueries] WHERE ((SECTION = 'SEL') AND (SERIES = 'SBC') AND (Batch = " + BusinessLayer.b + "))";
                             BusinessLayer.ss_I = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, SRNSelect));
                             ss = BusinessLayer.ss_I;
                         }
@@ -288,7 +283,7 @@ namespace ElleDex
 
             _sql = "SELECT URN, MIN(Linenumber) as LN into #GrpURN from #tempURN WHERE Exclude=0 GROUP BY URN ORDER BY Min(Linenumber)";
             SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, _sql);
-            _sql = "SELECT #GrpURN.URN, #GrpURN.LN As Linenumber, #tempURN.Selected, #tempURN.Code, #tempURN.CSC, #tempURN.UnionSource INTO #GrossOutput_URN ";
+            _sql = "SELECT DISTINCT #GrpURN.URN, #GrpURN.LN As Linenumber, #tempURN.Selected, #tempURN.Code, #tempURN.CSC, #tempURN.UnionSource INTO #GrossOutput_URN ";
             // Joining on both URN and the minimum line brings back Code, CSC, Selected and
             // UnionSource from that winning line, not from a later one.
             _sql = _sql + "FROM #GrpURN Inner Join #tempURN on #tempURN.URN = #GrpURN.URN AND #tempURN.Linenumber = #GrpURN.LN";

@@ -132,6 +132,7 @@ INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (1001, 'LPD', '2023-01-
 INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (1001, 'PUR', '4')
 INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (1001, 'SPD', '57.50')
 INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (1001, 'PREF', 'Post')
+INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (1001, 'PREF', 'Phone')
 INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (1002, 'MID', NULL)
 INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (1002, 'BOOK', NULL)
 INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (1002, 'AGE', '33')

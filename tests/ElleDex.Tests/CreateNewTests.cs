@@ -57,6 +57,13 @@ namespace ElleDex.Tests
             Forms.Text(form, "txt_SgmtValFrom", value);
         }
 
+        // The rows of a query on the program's own connection, as "a:b" pairs.
+        private static string Scalar(string sql)
+        {
+            DataTable table = Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteDataset(DatabaseLayer.con, CommandType.Text, sql).Tables[0];
+            return string.Join(",", table.Rows.Cast<DataRow>().Select(r => string.Join(":", r.ItemArray)));
+        }
+
         private static List<string> Rows(DataGridView grid, params int[] columns)
         {
             return grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => string.Join("|", columns.Select(c => Convert.ToString(r.Cells[c].Value)))).ToList();
@@ -94,6 +101,28 @@ namespace ElleDex.Tests
             Assert.True(form.IsDisposed);
             Assert.Equal(0, Convert.ToInt32(Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT COUNT(*) FROM #UnsavedQueries")));
             Assert.Equal(DBNull.Value, Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT OBJECT_ID(N'tempdb.dbo.#SBV', N'U')"));
+        }
+    
+        [Fact]
+        public void Get_Counts_gives_net_and_running_counts_after_the_excludes()
+        {
+            frm_CreateNew form = Open();
+            Drag(form, "tvw_SgmtCategory", "MID", "dg_Include");
+            Drag(form, "tvw_SgmtCategory", "NTH", "dg_Include");
+            Tick(form, "PREF", ">", "Email");
+            Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValCount_Click"));
+            Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValInclude_Click"));
+            Choose(form, "rad_SegmentationbyCategory");
+            Forms.Get<DataGridView>(form, "dg_Include")[1, 1].Value = 0;
+            Drag(form, "tvw_SgmtCategory", "BOOK", "dg_Exclude");
+            Assert.Empty(Forms.ClickAnswering(form, "btn_CumCount_Click"));
+            // Record 1001 has two preferred contact methods, so two rows for one code.
+            Assert.Equal(new List<string> { "MID|10|8|8|8", "NTH|9|7|15|15", "PREF_01_I|21|6|21|21" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 3, 5, 6, 7, 9));
+            Assert.Equal("21", Forms.Get<TextBox>(form, "txt_URNCount").Text);
+            // Each line is flagged Selected from its own output column: the second is unticked.
+            Assert.Equal("1:8,2:0,3:6", Scalar("SELECT LineNumber, SUM(Selected) FROM #URN GROUP BY LineNumber ORDER BY LineNumber"));
+            Assert.True(Forms.Get<Button>(form, "btn_Print").Enabled);
+            Assert.True(Forms.Get<Button>(form, "btn_Next").Enabled);
         }
     }
 }
