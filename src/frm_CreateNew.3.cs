@@ -515,15 +515,15 @@ namespace ElleDex
 			// If not repeated doesn't matter the growth (above 99), length becomes 2,3,4 etc
 			sCS="";
 			QueryStr="IF OBJECT_ID (N'tempdb.dbo.[#SBV]',N'U') IS NOT NULL BEGIN ";
-			QueryStr=QueryStr+"SELECT DISTINCT COUNT(Code) FROM [#SBV] WHERE ((Code = '"+s_FromTreeNode+"') AND (IorE = '"+str_GridType+"')) END ";
-			ResultInt=System.Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con,CommandType.Text,QueryStr));
+			QueryStr=QueryStr+"SELECT COALESCE(MAX(CONVERT(int, SUBSTRING(CS, LEN(Code) + 2, LEN(CS) - LEN(Code) - 3))), 0) FROM [#SBV] WHERE ((Code = @Code) AND (IorE = @IorE)) END ";
+			ResultInt=System.Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con,CommandType.Text,QueryStr,new SqlParameter("@Code",s_FromTreeNode ?? ""),new SqlParameter("@IorE",str_GridType ?? "")));
 			ResultInt++;
 			sCS=ResultInt.ToString();
 			if (sCS.Length<2)
 			{
 				sCS="0"+ResultInt.ToString();
-				sCS="_"+ sCS + "_" + str_GridType.Substring(0,1);
 			}
+			sCS="_"+ sCS + "_" + str_GridType.Substring(0,1);
 			sNewCS=s_FromTreeNode+sCS;
 			// TABLE CREATION *** ADD PRIMARY KEY CONSTRAINT STARTING TEMPORARY TABLE
 			QueryStr="IF OBJECT_ID (N'tempdb.dbo.[#SBV]',N'U') IS NULL BEGIN ";

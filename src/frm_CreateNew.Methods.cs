@@ -110,7 +110,7 @@ namespace ElleDex
 
                     if (_type == "IMPORT")
                     {
-                        sql = "DELETE FROM " + BusinessLayer.str_Database + ".dbo.Import_AllRecords WHERE ((ImportID = @ImportID) AND (INCEXC = 'INC'))";
+                        sql = "DELETE FROM " + BusinessLayer.str_Database + ".dbo.Import_AllRecords WHERE ((Import_Id = @ImportID) AND (INCEXC = 'INC'))";
                         SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, sql, new SqlParameter("@ImportID", _code));
 
                         // Import codes end in a two-character side suffix, and this strips it:
@@ -176,7 +176,7 @@ namespace ElleDex
 
                     if (_type == "SEGMENTBYVALUE")
                     {
-                        sql = "IF OBJECT_ID (N'tempdb.dbo.#SBV',N'U') IS NOT NULL DELETE FROM #SBV WHERE (Code = @Code)";
+                        sql = "IF OBJECT_ID (N'tempdb.dbo.#SBV',N'U') IS NOT NULL DELETE FROM #SBV WHERE (CS = @Code)";
                         SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, sql, new SqlParameter("@Code", _code));
                     }
                     else if (_type == "DRILLDOWN" || _type == "VCC")
@@ -189,7 +189,7 @@ namespace ElleDex
 
                     if (_type == "IMPORT")
                     {
-                        sql = "DELETE FROM " + BusinessLayer.str_Database + ".dbo.Import_AllRecords WHERE ((ImportID = @ImportID) AND (INCEXC = 'EXC'))";
+                        sql = "DELETE FROM " + BusinessLayer.str_Database + ".dbo.Import_AllRecords WHERE ((Import_Id = @ImportID) AND (INCEXC = 'EXC'))";
                         SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, sql, new SqlParameter("@ImportID", _code));
 
                         int strlen = _code.Length - 2;

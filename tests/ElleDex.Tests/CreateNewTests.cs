@@ -57,6 +57,22 @@ namespace ElleDex.Tests
             Forms.Text(form, "txt_SgmtValFrom", value);
         }
 
+        // Selects a grid row and presses Delete on it: the program's KeyDown, then the grid's own removal.
+        private static void Delete(frm_CreateNew form, string grid, int row)
+        {
+            DataGridView view = Forms.Get<DataGridView>(form, grid);
+            view.CurrentCell = view[3, row];
+            view.Rows[row].Selected = true;
+            typeof(DataGridView).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] { new KeyEventArgs(Keys.Delete) });
+        }
+
+        private static void AddValue(frm_CreateNew form, string code, string opr, string value, string side)
+        {
+            Tick(form, code, opr, value);
+            Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValCount_Click"));
+            Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtVal" + side + "_Click"));
+        }
+
         // The rows of a query on the program's own connection, as "a:b" pairs.
         private static string Scalar(string sql)
         {
@@ -123,6 +139,24 @@ namespace ElleDex.Tests
             Assert.Equal("1:8,2:0,3:6", Scalar("SELECT LineNumber, SUM(Selected) FROM #URN GROUP BY LineNumber ORDER BY LineNumber"));
             Assert.True(Forms.Get<Button>(form, "btn_Print").Enabled);
             Assert.True(Forms.Get<Button>(form, "btn_Next").Enabled);
+        }
+    
+        [Fact]
+        public void Delete_removes_a_row_with_its_SBV_row_and_a_new_row_gets_a_new_suffix()
+        {
+            frm_CreateNew form = Open();
+            for (int n = 1; n <= 10; n++)
+                AddValue(form, "PUR", ">", n.ToString(), "Include");
+            AddValue(form, "PUR", ">", "5", "Exclude");
+            Delete(form, "dg_Include", 0);
+            Delete(form, "dg_Exclude", 0);
+            AddValue(form, "PUR", "<", "3", "Include");
+            List<string> include = Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 3);
+            Assert.Equal(10, include.Count);
+            Assert.Equal(new[] { "1|PUR_02_I", "9|PUR_10_I", "10|PUR_11_I" }, new[] { include[0], include[8], include[9] });
+            Assert.Empty(Rows(Forms.Get<DataGridView>(form, "dg_Exclude"), 1));
+            Assert.Equal("PUR_02_I,PUR_03_I,PUR_04_I,PUR_05_I,PUR_06_I,PUR_07_I,PUR_08_I,PUR_09_I,PUR_10_I,PUR_11_I", Scalar("SELECT CS FROM #SBV ORDER BY CS"));
+            Assert.Equal("0", Scalar("SELECT COUNT(*) FROM #UnsavedQueries WHERE Code IN ('PUR_01_I', 'PUR_01_E')"));
         }
     }
 }
