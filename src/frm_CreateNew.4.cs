@@ -159,7 +159,7 @@ namespace ElleDex
                         {
                             cmb.Items.AddRange(new object[] { "", "LIKE", "=", "<>" });
                         }
-                        else if (DT == "MONEY" || DT == "DATETIME")
+                        else if (DT == "MONEY" || DT == "DATETIME" || DT == "SMALLDATETIME")
                         {
                             cmb.Items.AddRange(new object[] { "", ">", "<", "=", ">=", "<=", "<>" });
                         }
@@ -190,6 +190,8 @@ namespace ElleDex
                             else {ct = DB + "." + ct;}
                             cmb = BsLayer.bl_FillCombo(ct, dg_DrillDown[hitTestGrid.Row, 9].ToString().Trim());
                             datagridtextBox1.TextBox.Controls.Add(cmb);
+                            // Mono lists a bound combo's items only when its binding context changes.
+                            if (Type.GetType("Mono.Runtime") != null) cmb.BindingContext = new BindingContext();
                             cmb.BringToFront();
                             cmb.Size = new Size(70, 10);
                             cmb.Click += new System.EventHandler(this.cmb_Click);
@@ -200,7 +202,7 @@ namespace ElleDex
                         {
                             // Calender
                             TB = dg_DrillDown[hitTestGrid.Row, 7].ToString().Trim().ToUpper();
-                            if (TB == "DATETIME")
+                            if (TB == "DATETIME" || TB == "SMALLDATETIME")
                             {
                                 this.dtp_ctrl = new DateTimePicker();
                                 this.dtp_ctrl.Format = DateTimePickerFormat.Custom;

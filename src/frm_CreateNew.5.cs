@@ -132,11 +132,11 @@ namespace ElleDex
                             else
                                 condition2 = field_name + " " + field_criteria2 + " " + NumberOrText(field_value2);
 
-                            sqlwhere = sqlwhere + " (" + condition1 + ") and (" + condition2 + ")) and ";
+                            sqlwhere = sqlwhere + " (" + condition1 + ") and " + condition2 + ")) and ";
                         }
                         else
                         {
-                            sqlwhere = sqlwhere + " (" + field_name + " " + field_criteria1 + " " + NumberOrText(field_value1) + ") and (" + field_name + " " + field_criteria2 + " " + NumberOrText(field_value2) + ")) and ";
+                            sqlwhere = sqlwhere + " (" + field_name + " " + field_criteria1 + " " + NumberOrText(field_value1) + ") and " + field_name + " " + field_criteria2 + " " + NumberOrText(field_value2) + ")) and ";
                         }
                     }
                     else if (isText)
@@ -158,11 +158,11 @@ namespace ElleDex
                             else if (field_criteria2 == "<>")
                                 condition2 = field_name + " IS NOT " + field_value2;
 
-                            sqlwhere = sqlwhere + " " + condition1 + " and " + condition2 + " and ";
+                            sqlwhere = sqlwhere + " " + condition1 + ") and " + condition2 + ") and ";
                         }
                         else
                         {
-                            sqlwhere = sqlwhere + " " + field_name + " " + field_criteria1 + " '" + QuoteText(field_value1) + "' and " + field_name + " " + field_criteria2 + " '" + QuoteText(field_value2) + "' and ";
+                            sqlwhere = sqlwhere + " " + field_name + " " + field_criteria1 + " '" + QuoteText(field_value1) + "') and " + field_name + " " + field_criteria2 + " '" + QuoteText(field_value2) + "') and ";
                         }
                     }
                     else if (isDate)
@@ -187,7 +187,7 @@ namespace ElleDex
                             else if (field_criteria2 == "<>")
                                 condition2 = field_name + " IS NOT " + field_value2;
 
-                            sqlwhere = sqlwhere + " (" + condition1 + ") and (" + condition2 + ") and ";
+                            sqlwhere = sqlwhere + " (" + condition1 + ") and " + condition2 + ")) and ";
                         }
                         else
                         {
@@ -210,7 +210,7 @@ namespace ElleDex
                         else if (bit_value2.ToUpper() == "FALSE")
                             bit_value2 = "0";
 
-                        sqlwhere = sqlwhere + " " + field_name + " " + field_criteria1 + " " + NumberOrText(bit_value1) + " and " + field_name + " " + field_criteria2 + " " + NumberOrText(bit_value2) + " and ";
+                        sqlwhere = sqlwhere + " " + field_name + " " + field_criteria1 + " " + NumberOrText(bit_value1) + ") and " + field_name + " " + field_criteria2 + " " + NumberOrText(bit_value2) + ") and ";
                     }
                 }
                 else if (field_criteria1 != "" && field_value1 != "" && field_criteria2 == "" && field_value2 == "")

@@ -73,6 +73,15 @@ namespace ElleDex.Tests
             Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtVal" + side + "_Click"));
         }
 
+        // Clicks a cell of a criteria grid (dg_DrillDown, dg_VCC) and picks an item in the editor it puts there.
+        private static void Pick(frm_CreateNew form, string grid, int row, int column, string item)
+        {
+            System.Drawing.Rectangle cell = Forms.Get<DataGrid>(form, grid).GetCellBounds(row, column);
+            typeof(DataGrid).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Forms.Get<DataGrid>(form, grid), new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0) });
+            ComboBox editor = Forms.Get<ComboBox>(form, "cmb");
+            editor.SelectedIndex = Enumerable.Range(0, editor.Items.Count).First(i => editor.GetItemText(editor.Items[i]) == item);
+        }
+
         // The rows of a query on the program's own connection, as "a:b" pairs.
         private static string Scalar(string sql)
         {
@@ -157,6 +166,51 @@ namespace ElleDex.Tests
             Assert.Empty(Rows(Forms.Get<DataGridView>(form, "dg_Exclude"), 1));
             Assert.Equal("PUR_02_I,PUR_03_I,PUR_04_I,PUR_05_I,PUR_06_I,PUR_07_I,PUR_08_I,PUR_09_I,PUR_10_I,PUR_11_I", Scalar("SELECT CS FROM #SBV ORDER BY CS"));
             Assert.Equal("0", Scalar("SELECT COUNT(*) FROM #UnsavedQueries WHERE Code IN ('PUR_01_I', 'PUR_01_E')"));
+        }
+    
+        [Fact]
+        public void A_drilldown_filter_is_counted_and_included()
+        {
+            frm_CreateNew form = Open();
+            Choose(form, "rad_Drilldown");
+            Drag(form, "tvw_Drilldown", "LoyaltyTier", "dg_DrillDown");
+            Pick(form, "dg_DrillDown", 0, 1, "=");
+            Pick(form, "dg_DrillDown", 0, 2, "Gold");
+            Assert.Equal(new[] { "Bronze", "Gold", "Silver" }, Forms.Get<ComboBox>(form, "cmb").Items.Cast<object>().Select(i => Forms.Get<ComboBox>(form, "cmb").GetItemText(i)));
+            Assert.Empty(Forms.ClickAnswering(form, "btn_DDCount_Click"));
+            Assert.Equal("10", Forms.Get<TextBox>(form, "txt_DDCount").Text);
+            Forms.Text(form, "txt_DDCode", "GOLD");
+            Forms.Text(form, "txt_DDDescription", "Gold tier");
+            Assert.Empty(Forms.ClickAnswering(form, "btn_DDInclude_Click"));
+            Assert.Equal(new List<string> { "1|DrillDown|GOLD|Gold tier|10" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 2, 3, 4, 5));
+            Assert.Equal("10", Scalar("SELECT COUNT(*) FROM [#GOLD]"));
+        }
+    
+        // Two conditions on one drilldown column, as typed into its cells, counted.
+        private static string CountBoth(frm_CreateNew form, string column, string opr1, string value1, string opr2, string value2)
+        {
+            Forms.Click(form, "btn_DDClear_Click");
+            Drag(form, "tvw_Drilldown", column, "dg_DrillDown");
+            DataGrid grid = Forms.Get<DataGrid>(form, "dg_DrillDown");
+            grid[0, 1] = opr1;
+            grid[0, 2] = value1;
+            grid[0, 3] = opr2;
+            grid[0, 4] = value2;
+            Assert.Empty(Forms.ClickAnswering(form, "btn_DDCount_Click"));
+            return Forms.Get<TextBox>(form, "txt_DDCount").Text;
+        }
+
+        [Fact]
+        public void Drilldown_rows_with_two_conditions_count_for_every_data_type()
+        {
+            frm_CreateNew form = Open();
+            Choose(form, "rad_Drilldown");
+            Assert.Equal("16", CountBoth(form, "TotalOrders", ">", "3", "<", "10"));
+            Assert.Equal("24", CountBoth(form, "TotalSpend", ">", "100", "<>", "NULL"));
+            Assert.Equal("10", CountBoth(form, "LoyaltyTier", "<>", "Gold", "<>", "Silver"));
+            Assert.Equal("10", CountBoth(form, "LoyaltyTier", "=", "Gold", "<>", "NULL"));
+            Assert.Equal("23", CountBoth(form, "OptInEmail", "=", "1", "<>", "0"));
+            Assert.Equal("26", CountBoth(form, "MemberSince", ">", "2016-01-01", "<>", "NULL"));
         }
     }
 }
