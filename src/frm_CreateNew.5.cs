@@ -37,7 +37,9 @@ namespace ElleDex
 
             // To create a temporary table as selected fields
             strQuery = "SELECT DISTINCT " + MRTableName + ".AR_URN AS URN INTO #vccCount FROM " + Get_vccWhere();
-            SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, strQuery);
+            // A combination that gives no valid condition leaves no #vccCount, and is told below.
+            try { SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, strQuery); }
+            catch (SqlException) { }
 
             sqlQuery = strQuery.Replace("'", "CHAR(39)");
             sqlQuery = "INSERT INTO [#UnsavedQueries] VALUES (" + BusinessLayer.b + ", 'SEL', 'VCC', 2, '', '" + sqlQuery + "')";

@@ -116,6 +116,11 @@ namespace ElleDex
 					str_vcFromAlias = str_vcFromAlias + " INNER JOIN " + BusinessLayer.str_Database + ".dbo.MR_SEGMENTATION AS MR_Segmentation_" + str_Index + " ON " + BusinessLayer.str_Database + ".dbo.MR_SEGMENTATION.AR_URN = MR_SEGMENTATION_" + str_Index + ".AR_URN";
 				}
 
+                // Each row builds its own fragments; a NULL value with an operator other than =
+                // or <> leaves them empty.
+                str_vcFrom1 = "";
+                str_vcFrom2 = "";
+
                 // The code is taken from the grid text up to the first space and upper-cased.
                 string strval = dg_VCC[intCur, 0].ToString().Trim().ToUpper();
                 int intPosition = strval.IndexOf(" ", 0);

@@ -212,5 +212,26 @@ namespace ElleDex.Tests
             Assert.Equal("23", CountBoth(form, "OptInEmail", "=", "1", "<>", "0"));
             Assert.Equal("26", CountBoth(form, "MemberSince", ">", "2016-01-01", "<>", "NULL"));
         }
+    
+        [Fact]
+        public void A_value_code_combination_is_counted_and_included_and_an_empty_one_is_told()
+        {
+            frm_CreateNew form = Open();
+            Choose(form, "rad_VCC");
+            Drag(form, "tvw_VCC", "AGE", "dg_VCC");
+            Assert.Equal(new List<string> { "Please check your selection criteria as they cannot be evaluated.", "Your selection returned no records" }, Forms.ClickAnswering(form, "btn_vccCount_Click"));
+            Drag(form, "tvw_VCC", "PREF", "dg_VCC");
+            Pick(form, "dg_VCC", 0, 1, ">");
+            Forms.Get<DataGrid>(form, "dg_VCC")[0, 2] = "40";
+            Pick(form, "dg_VCC", 1, 1, "=");
+            Forms.Get<DataGrid>(form, "dg_VCC")[1, 2] = "Email";
+            Assert.Empty(Forms.ClickAnswering(form, "btn_vccCount_Click"));
+            Assert.Equal("6", Forms.Get<TextBox>(form, "txt_vccCount").Text);
+            Forms.Text(form, "txt_vccCode", "OLDMAIL");
+            Forms.Text(form, "txt_vccDescription", "Over 40 by email");
+            Assert.Empty(Forms.ClickAnswering(form, "btn_vccInclude_Click"));
+            Assert.Equal(new List<string> { "1|VCC|OLDMAIL|Over 40 by email|6" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 2, 3, 4, 5));
+            Assert.Equal("6", Scalar("SELECT COUNT(*) FROM [#OLDMAIL]"));
+        }
     }
 }
