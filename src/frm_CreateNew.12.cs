@@ -786,19 +786,19 @@ namespace ElleDex
 				dRow["Count"] = dg_Include[5, i].Value;
 				dRow["NetCount"] = dg_Include[6, i].Value;
 				dRow["Cum Total"] = dg_Include[7, i].Value;
-				dRow["Selected"] = dg_Include[8, i].Value;
-				if (dg_Include[14, i].Value != null)
-					dRow["CSC"] = dg_Include[14, i].Value.ToString();
+				dRow["Selected"] = dg_Include[9, i].Value;
+				if (dg_Include[15, i].Value != null)
+					dRow["CSC"] = dg_Include[15, i].Value.ToString();
 
 				myData.Rows.Add(dRow);
 
 				sum1 = sum1 + Convert.ToInt64(dg_Include[5, i].Value.ToString().Replace(",", ""));
 				sum2 = sum2 + Convert.ToInt64(dg_Include[6, i].Value.ToString().Replace(",", ""));
 				// Cum Total and Selected are cumulative, so the total row takes the last row's
-				// value instead of a sum. Every real row must have numeric values in columns 5 to
-				// 8 or the parse throws.
+				// value instead of a sum. Every real row must have numeric values in columns 5, 6,
+				// 7 and 9 or the parse throws.
 				sum3 = Convert.ToInt64(dg_Include[7, i].Value.ToString().Replace(",", ""));
-				sum4 = Convert.ToInt64(dg_Include[8, i].Value.ToString().Replace(",", ""));
+				sum4 = Convert.ToInt64(dg_Include[9, i].Value.ToString().Replace(",", ""));
 			}
 			//totalrow
 			dRow = myData.NewRow();

@@ -233,5 +233,30 @@ namespace ElleDex.Tests
             Assert.Equal(new List<string> { "1|VCC|OLDMAIL|Over 40 by email|6" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 2, 3, 4, 5));
             Assert.Equal("6", Scalar("SELECT COUNT(*) FROM [#OLDMAIL]"));
         }
+    
+        [Fact]
+        public void Print_leaves_the_Include_and_Exclude_sheets_as_CSV_files()
+        {
+            frm_CreateNew form = Open();
+            Drag(form, "tvw_SgmtCategory", "MID", "dg_Include");
+            Drag(form, "tvw_SgmtCategory", "BOOK", "dg_Exclude");
+            Forms.Get<DataGridView>(form, "dg_Include")[15, 0].Value = "C1";
+            Forms.ClickAnswering(form, "btn_CumCount_Click");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Forms.Click(form, "btn_Print_Click");
+            Button print = Forms.Get<Button>(form, "btn_Print");
+            for (int wait = 0; wait < 200 && !print.Enabled; wait++)
+            {
+                System.Threading.Thread.Sleep(50);
+                Application.DoEvents();
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    dialog.Invoke(new Action(dialog.Close));
+            }
+            Assert.True(print.Enabled);
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ElleDex-Excel");
+            string book = System.IO.Directory.GetFiles(folder, "* - Include.csv").Where(f => System.IO.File.GetLastWriteTime(f) >= start).OrderBy(f => System.IO.File.GetLastWriteTime(f)).Last();
+            Assert.Equal(new[] { "S.No.,Grid,Code,Description,Count,NetCount,Cum Total,Selected,CSC", "1,Include,MID,Midlands,10,8,8,8,C1", ",Include,,TOTAL -->,10,8,8,8,", ",,,,,,,," }, System.IO.File.ReadAllLines(book));
+            Assert.Equal(new[] { "S.No.,Grid,Code,Description,Count", "1,Exclude,BOOK,Reads books,6", ",Exclude,,TOTAL -->,6", ",,,," }, System.IO.File.ReadAllLines(book.Replace(" - Include.csv", " - Exclude.csv")));
+        }
     }
 }
