@@ -585,6 +585,7 @@ namespace ElleDex
 			{
 				str_curRow_DataType = dg_Include[14, intRowIndex-1].Value.ToString().Trim();
 			}
+			object obj_curRow_Pc = dg_Include[8, intRowIndex-1].Value, obj_curRow_SgvalCode = dg_Include[13, intRowIndex-1].Value, obj_curRow_CSC = dg_Include[15, intRowIndex-1].Value;
 			dg_Include[1, intRowIndex-1].Value = dg_Include[1, intRowIndex].Value;
 			dg_Include[2, intRowIndex-1].Value = dg_Include[2, intRowIndex].Value;
 			dg_Include[3, intRowIndex-1].Value = dg_Include[3, intRowIndex].Value;
@@ -595,6 +596,9 @@ namespace ElleDex
 			dg_Include[11, intRowIndex-1].Value = dg_Include[11, intRowIndex].Value;
 			dg_Include[12, intRowIndex-1].Value = dg_Include[12, intRowIndex].Value;
 			dg_Include[14, intRowIndex-1].Value = dg_Include[14, intRowIndex].Value;	
+			dg_Include[8, intRowIndex-1].Value = dg_Include[8, intRowIndex].Value;
+			dg_Include[13, intRowIndex-1].Value = dg_Include[13, intRowIndex].Value;
+			dg_Include[15, intRowIndex-1].Value = dg_Include[15, intRowIndex].Value;
 			dg_Include[1, intRowIndex].Value= curRow_Cnt;
 			dg_Include[2, intRowIndex].Value= str_curRow_Category;
 			dg_Include[3, intRowIndex].Value= str_curRow_Code;
@@ -605,15 +609,18 @@ namespace ElleDex
 			dg_Include[11, intRowIndex].Value= str_curRow_Ocode;
 			dg_Include[12, intRowIndex].Value= str_curRow_Opr1;
 			dg_Include[14, intRowIndex].Value= str_curRow_DataType;
+			dg_Include[8, intRowIndex].Value= obj_curRow_Pc;
+			dg_Include[13, intRowIndex].Value= obj_curRow_SgvalCode;
+			dg_Include[15, intRowIndex].Value= obj_curRow_CSC;
 			for (int i = 0; i < dg_Include.RowCount-1; i++)
 			{
 				if (i == 0)
 				{
-					dg_Include[13, i].Value = dg_Include[5, i].Value;
+					dg_Include[14, i].Value = dg_Include[5, i].Value;
 				}
 				else
 				{
-					dg_Include[13, i].Value = Convert.ToInt32(dg_Include[13, i - 1].Value.ToString().Replace(",", "")) + Convert.ToInt32(dg_Include[5, i].Value.ToString().Replace(",", ""));
+					dg_Include[14, i].Value = Convert.ToInt32(dg_Include[14, i - 1].Value.ToString().Replace(",", "")) + Convert.ToInt32(dg_Include[5, i].Value.ToString().Replace(",", ""));
 				}
 			}			
 			dg_Include[intColIndex, intRowIndex].Selected = false;

@@ -60,6 +60,7 @@ namespace ElleDex
 			string up_altun = "";
 			if (dg_Include[14, row_Id + 1].Value != null)
                 up_altun = dg_Include[14, row_Id + 1].Value.ToString().Trim();
+			object up_pc = dg_Include[8, row_Id + 1].Value, up_sgval = dg_Include[13, row_Id + 1].Value, up_csc = dg_Include[15, row_Id + 1].Value;
 			#endregion
 
 			//copy the top values to bottom and put the stored values in the top row
@@ -67,8 +68,8 @@ namespace ElleDex
 			#region assign up vals
 
 			dg_Include[1, row_Id + 1].Value = dg_Include[1, row_Id].Value;
-			// Only columns 1 to 5, 9 to 12 and 14 swap. Column 0 is renumbered later, column 13 is
-			// recomputed below, and columns 6 to 8 stay with their position.
+			// Columns 1 to 5 and 8 to 15 swap. Column 0 is renumbered later, column 14 is
+			// recomputed below, and the counts in columns 6 and 7 stay with their position.
 			dg_Include[2, row_Id + 1].Value = dg_Include[2, row_Id].Value;
 			dg_Include[3, row_Id + 1].Value = dg_Include[3, row_Id].Value;
 			dg_Include[4, row_Id + 1].Value = dg_Include[4, row_Id].Value;
@@ -78,6 +79,9 @@ namespace ElleDex
 			dg_Include[11, row_Id + 1].Value = dg_Include[11, row_Id].Value;
 			dg_Include[12, row_Id + 1].Value = dg_Include[12, row_Id].Value;
 			dg_Include[14, row_Id + 1].Value = dg_Include[14, row_Id].Value;
+			dg_Include[8, row_Id + 1].Value = dg_Include[8, row_Id].Value;
+			dg_Include[13, row_Id + 1].Value = dg_Include[13, row_Id].Value;
+			dg_Include[15, row_Id + 1].Value = dg_Include[15, row_Id].Value;
 			#endregion
 			
             #region assign up vals
@@ -92,18 +96,21 @@ namespace ElleDex
             dg_Include[11, row_Id].Value = up_curcnt;
             dg_Include[12, row_Id].Value = up_seq;
             dg_Include[14, row_Id].Value = up_altun;
+            dg_Include[8, row_Id].Value = up_pc;
+            dg_Include[13, row_Id].Value = up_sgval;
+            dg_Include[15, row_Id].Value = up_csc;
 			#endregion
 			
 
-			// Column 13 is rebuilt as a running total of the column 5 counts in the new order. For
+			// Column 14 is rebuilt as a running total of the column 5 counts in the new order. For
 			// example, counts 1,000, 250 and 40 give 1,000, 1,250 and 1,290. The counts are stored
 			// with thousands separators, so the commas are stripped before parsing.
 			for (int i = 0; i < dg_Include.RowCount - 1; i++)
 			{
 				if (i == 0)
-					dg_Include[13, i].Value =BusinessLayer.ConvertToComma((Convert.ToInt64(dg_Include[5, i].Value.ToString().Replace(",", ""))));
+					dg_Include[14, i].Value =BusinessLayer.ConvertToComma((Convert.ToInt64(dg_Include[5, i].Value.ToString().Replace(",", ""))));
 				else
-					dg_Include[13, i].Value =BusinessLayer.ConvertToComma( (Convert.ToInt64(dg_Include[13, i - 1].Value.ToString().Replace(",", "")) + Convert.ToInt32(dg_Include[5, i].Value.ToString().Replace(",", "")))) ;
+					dg_Include[14, i].Value =BusinessLayer.ConvertToComma( (Convert.ToInt64(dg_Include[14, i - 1].Value.ToString().Replace(",", "")) + Convert.ToInt32(dg_Include[5, i].Value.ToString().Replace(",", "")))) ;
 			}
 
 			// Selection and the current cell follow the moved row, so pressing Down again keeps

@@ -258,5 +258,21 @@ namespace ElleDex.Tests
             Assert.Equal(new[] { "S.No.,Grid,Code,Description,Count,NetCount,Cum Total,Selected,CSC", "1,Include,MID,Midlands,10,8,8,8,C1", ",Include,,TOTAL -->,10,8,8,8,", ",,,,,,,," }, System.IO.File.ReadAllLines(book));
             Assert.Equal(new[] { "S.No.,Grid,Code,Description,Count", "1,Exclude,BOOK,Reads books,6", ",Exclude,,TOTAL -->,6", ",,,," }, System.IO.File.ReadAllLines(book.Replace(" - Include.csv", " - Exclude.csv")));
         }
+    
+        [Fact]
+        public void Up_and_Down_move_a_row_with_all_its_hidden_columns()
+        {
+            frm_CreateNew form = Open();
+            Drag(form, "tvw_SgmtCategory", "MID", "dg_Include");
+            AddValue(form, "PUR", ">", "5", "Include");
+            DataGridView include = Forms.Get<DataGridView>(form, "dg_Include");
+            include[8, 0].Value = "50";
+            include[15, 0].Value = "C1";
+            include.CurrentCell = include[3, 1];
+            Forms.Click(form, "btn_Up_Click");
+            Assert.Equal(new List<string> { "1|PUR_01_I|100|PUR|15|", "2|MID|50|SEGMENTBYCATEGORY|25|C1" }, Rows(include, 0, 3, 8, 13, 14, 15));
+            Forms.Click(form, "btn_Down_Click");
+            Assert.Equal(new List<string> { "1|MID|50|SEGMENTBYCATEGORY|10|C1", "2|PUR_01_I|100|PUR|25|" }, Rows(include, 0, 3, 8, 13, 14, 15));
+        }
     }
 }
