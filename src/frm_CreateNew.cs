@@ -1987,7 +1987,6 @@ namespace ElleDex
             this.tabPage4.TabIndex = 3;
             this.tabPage4.Text = "Select Existing List";
             this.tabPage4.UseVisualStyleBackColor = true;
-            this.tabPage4.Click += new System.EventHandler(this.btn_Quit_NewTab1_Click);
             // 
             // groupBox8
             // 

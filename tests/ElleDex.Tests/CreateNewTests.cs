@@ -82,6 +82,13 @@ namespace ElleDex.Tests
             editor.SelectedIndex = Enumerable.Range(0, editor.Items.Count).First(i => editor.GetItemText(editor.Items[i]) == item);
         }
 
+        private TabPage page;
+
+        private void ClickPage(object sender, EventArgs e)
+        {
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(page, new object[] { EventArgs.Empty });
+        }
+
         // The rows of a query on the program's own connection, as "a:b" pairs.
         private static string Scalar(string sql)
         {
@@ -116,12 +123,16 @@ namespace ElleDex.Tests
         }
     
         [Fact]
-        public void Home_clears_the_selection_and_its_temp_tables_and_closes()
+        public void Home_clears_the_selection_and_its_temp_tables_and_closes_and_a_page_click_does_not_quit()
         {
             frm_CreateNew form = Open();
             Tick(form, "PUR", ">", "5");
             Forms.ClickAnswering(form, "btn_SgmtValCount_Click");
             Forms.ClickAnswering(form, "btn_SgmtValInclude_Click");
+            // A click in the margin of the last page does not quit.
+            page = form.tabPage4;
+            Forms.ClickAnswering(this, "ClickPage");
+            Assert.False(Forms.Get<bool>(form, "b_Exit"));
             Assert.Equal(new List<string> { "This will clear any unsaved selections. Are you sure you want to proceed?" }, Forms.ClickAnswering(form, "btn_Nav_Click"));
             Assert.True(form.IsDisposed);
             Assert.Equal(0, Convert.ToInt32(Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT COUNT(*) FROM #UnsavedQueries")));
