@@ -112,10 +112,12 @@ namespace ElleDex.Tests
         }
     
         [Fact]
-        public void A_value_code_is_counted_and_included()
+        public void A_value_code_is_counted_and_included_and_an_empty_value_is_told()
         {
             frm_CreateNew form = Open();
-            Tick(form, "PUR", ">", "5");
+            Tick(form, "PUR", ">", "");
+            Assert.Equal(new List<string> { "Value/Value To criteria must be entered and tick box must be acivated" }, Forms.ClickAnswering(form, "btn_SgmtValCount_Click"));
+            Forms.Text(form, "txt_SgmtValFrom", "5");
             Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValCount_Click"));
             Assert.Equal("15", Forms.Get<TextBox>(form, "txt_SgvalCount").Text);
             Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValInclude_Click"));
@@ -148,15 +150,20 @@ namespace ElleDex.Tests
             Tick(form, "PREF", ">", "Email");
             Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValCount_Click"));
             Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValInclude_Click"));
+            Choose(form, "rad_Drilldown");
+            Assert.Equal("10", CountDrilldown(form, "LoyaltyTier", "=", "Bronze", "", ""));
+            Forms.Text(form, "txt_DDCode", "BRONZE");
+            Forms.Text(form, "txt_DDDescription", "Bronze tier");
+            Assert.Empty(Forms.ClickAnswering(form, "btn_DDInclude_Click"));
             Choose(form, "rad_SegmentationbyCategory");
             Forms.Get<DataGridView>(form, "dg_Include")[1, 1].Value = 0;
             Drag(form, "tvw_SgmtCategory", "BOOK", "dg_Exclude");
             Assert.Empty(Forms.ClickAnswering(form, "btn_CumCount_Click"));
             // Record 1001 has two preferred contact methods, so two rows for one code.
-            Assert.Equal(new List<string> { "MID|10|8|8|8", "NTH|9|7|15|15", "PREF_01_I|21|6|21|21" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 3, 5, 6, 7, 9));
-            Assert.Equal("21", Forms.Get<TextBox>(form, "txt_URNCount").Text);
+            Assert.Equal(new List<string> { "MID|10|8|8|8", "NTH|9|7|15|15", "PREF_01_I|21|6|21|21", "BRONZE|10|3|24|24" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 3, 5, 6, 7, 9));
+            Assert.Equal("24", Forms.Get<TextBox>(form, "txt_URNCount").Text);
             // Each line is flagged Selected from its own output column: the second is unticked.
-            Assert.Equal("1:8,2:0,3:6", Scalar("SELECT LineNumber, SUM(Selected) FROM #URN GROUP BY LineNumber ORDER BY LineNumber"));
+            Assert.Equal("1:8,2:0,3:6,4:3", Scalar("SELECT LineNumber, SUM(Selected) FROM #URN GROUP BY LineNumber ORDER BY LineNumber"));
             Assert.True(Forms.Get<Button>(form, "btn_Print").Enabled);
             Assert.True(Forms.Get<Button>(form, "btn_Next").Enabled);
         }
@@ -197,8 +204,8 @@ namespace ElleDex.Tests
             Assert.Equal("10", Scalar("SELECT COUNT(*) FROM [#GOLD]"));
         }
     
-        // Two conditions on one drilldown column, as typed into its cells, counted.
-        private static string CountBoth(frm_CreateNew form, string column, string opr1, string value1, string opr2, string value2)
+        // Conditions on one drilldown column, as typed into its cells, counted.
+        private static string CountDrilldown(frm_CreateNew form, string column, string opr1, string value1, string opr2, string value2)
         {
             Forms.Click(form, "btn_DDClear_Click");
             Drag(form, "tvw_Drilldown", column, "dg_DrillDown");
@@ -216,12 +223,12 @@ namespace ElleDex.Tests
         {
             frm_CreateNew form = Open();
             Choose(form, "rad_Drilldown");
-            Assert.Equal("16", CountBoth(form, "TotalOrders", ">", "3", "<", "10"));
-            Assert.Equal("24", CountBoth(form, "TotalSpend", ">", "100", "<>", "NULL"));
-            Assert.Equal("10", CountBoth(form, "LoyaltyTier", "<>", "Gold", "<>", "Silver"));
-            Assert.Equal("10", CountBoth(form, "LoyaltyTier", "=", "Gold", "<>", "NULL"));
-            Assert.Equal("23", CountBoth(form, "OptInEmail", "=", "1", "<>", "0"));
-            Assert.Equal("26", CountBoth(form, "MemberSince", ">", "2016-01-01", "<>", "NULL"));
+            Assert.Equal("16", CountDrilldown(form, "TotalOrders", ">", "3", "<", "10"));
+            Assert.Equal("24", CountDrilldown(form, "TotalSpend", ">", "100", "<>", "NULL"));
+            Assert.Equal("10", CountDrilldown(form, "LoyaltyTier", "<>", "Gold", "<>", "Silver"));
+            Assert.Equal("10", CountDrilldown(form, "LoyaltyTier", "=", "Gold", "<>", "NULL"));
+            Assert.Equal("23", CountDrilldown(form, "OptInEmail", "=", "1", "<>", "0"));
+            Assert.Equal("26", CountDrilldown(form, "MemberSince", ">", "2016-01-01", "<>", "NULL"));
         }
     
         [Fact]
