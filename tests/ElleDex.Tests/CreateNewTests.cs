@@ -7,6 +7,8 @@ using Xunit;
 
 namespace ElleDex.Tests
 {
+    // Create New's first page on the sample data: criteria chosen and counted, Get Counts, Print,
+    // reordering and removing rows, Home.
     public class CreateNewTests : IClassFixture<Installed>
     {
         private readonly Installed installed;
@@ -82,6 +84,14 @@ namespace ElleDex.Tests
             editor.SelectedIndex = Enumerable.Range(0, editor.Items.Count).First(i => editor.GetItemText(editor.Items[i]) == item);
         }
 
+        // Names the counted drilldown ("DD") or combination ("vcc") and includes it.
+        private static void Include(frm_CreateNew form, string panel, string code, string description)
+        {
+            Forms.Text(form, "txt_" + panel + "Code", code);
+            Forms.Text(form, "txt_" + panel + "Description", description);
+            Assert.Empty(Forms.ClickAnswering(form, "btn_" + panel + "Include_Click"));
+        }
+
         private TabPage page;
 
         private void ClickPage(object sender, EventArgs e)
@@ -110,7 +120,7 @@ namespace ElleDex.Tests
             Assert.Equal(new List<string> { "1|REGION|MID|Midlands|10", "2|REGION|NTH|North|9", "3|REGION|STH|South|11" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 2, 3, 4, 5));
             Assert.Equal(new List<string> { "INTERESTS|BOOK|Reads books|6" }, Rows(Forms.Get<DataGridView>(form, "dg_Exclude"), 0, 1, 2, 3));
         }
-    
+
         [Fact]
         public void A_value_code_is_counted_and_included_and_an_empty_value_is_told()
         {
@@ -123,7 +133,7 @@ namespace ElleDex.Tests
             Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValInclude_Click"));
             Assert.Equal(new List<string> { "1|SegmentByValue|PUR_01_I|Number of purchases ( >5)|15" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 2, 3, 4, 5));
         }
-    
+
         [Fact]
         public void Home_clears_the_selection_and_its_temp_tables_and_closes_and_a_page_click_does_not_quit()
         {
@@ -140,7 +150,7 @@ namespace ElleDex.Tests
             Assert.Equal(0, Convert.ToInt32(Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT COUNT(*) FROM #UnsavedQueries")));
             Assert.Equal(DBNull.Value, Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT OBJECT_ID(N'tempdb.dbo.#SBV', N'U')"));
         }
-    
+
         [Fact]
         public void Get_Counts_gives_net_and_running_counts_after_the_excludes()
         {
@@ -152,9 +162,7 @@ namespace ElleDex.Tests
             Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValInclude_Click"));
             Choose(form, "rad_Drilldown");
             Assert.Equal("10", CountDrilldown(form, "LoyaltyTier", "=", "Bronze", "", ""));
-            Forms.Text(form, "txt_DDCode", "BRONZE");
-            Forms.Text(form, "txt_DDDescription", "Bronze tier");
-            Assert.Empty(Forms.ClickAnswering(form, "btn_DDInclude_Click"));
+            Include(form, "DD", "BRONZE", "Bronze tier");
             Choose(form, "rad_SegmentationbyCategory");
             Forms.Get<DataGridView>(form, "dg_Include")[1, 1].Value = 0;
             Drag(form, "tvw_SgmtCategory", "BOOK", "dg_Exclude");
@@ -167,7 +175,7 @@ namespace ElleDex.Tests
             Assert.True(Forms.Get<Button>(form, "btn_Print").Enabled);
             Assert.True(Forms.Get<Button>(form, "btn_Next").Enabled);
         }
-    
+
         [Fact]
         public void Delete_removes_a_row_with_its_SBV_row_and_a_new_row_gets_a_new_suffix()
         {
@@ -185,7 +193,7 @@ namespace ElleDex.Tests
             Assert.Equal("PUR_02_I,PUR_03_I,PUR_04_I,PUR_05_I,PUR_06_I,PUR_07_I,PUR_08_I,PUR_09_I,PUR_10_I,PUR_11_I", Scalar("SELECT CS FROM #SBV ORDER BY CS"));
             Assert.Equal("0", Scalar("SELECT COUNT(*) FROM #UnsavedQueries WHERE Code IN ('PUR_01_I', 'PUR_01_E')"));
         }
-    
+
         [Fact]
         public void A_drilldown_filter_is_counted_and_included()
         {
@@ -197,13 +205,11 @@ namespace ElleDex.Tests
             Assert.Equal(new[] { "Bronze", "Gold", "Silver" }, Forms.Get<ComboBox>(form, "cmb").Items.Cast<object>().Select(i => Forms.Get<ComboBox>(form, "cmb").GetItemText(i)));
             Assert.Empty(Forms.ClickAnswering(form, "btn_DDCount_Click"));
             Assert.Equal("10", Forms.Get<TextBox>(form, "txt_DDCount").Text);
-            Forms.Text(form, "txt_DDCode", "GOLD");
-            Forms.Text(form, "txt_DDDescription", "Gold tier");
-            Assert.Empty(Forms.ClickAnswering(form, "btn_DDInclude_Click"));
+            Include(form, "DD", "GOLD", "Gold tier");
             Assert.Equal(new List<string> { "1|DrillDown|GOLD|Gold tier|10" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 2, 3, 4, 5));
             Assert.Equal("10", Scalar("SELECT COUNT(*) FROM [#GOLD]"));
         }
-    
+
         // Conditions on one drilldown column, as typed into its cells, counted.
         private static string CountDrilldown(frm_CreateNew form, string column, string opr1, string value1, string opr2, string value2)
         {
@@ -230,7 +236,7 @@ namespace ElleDex.Tests
             Assert.Equal("23", CountDrilldown(form, "OptInEmail", "=", "1", "<>", "0"));
             Assert.Equal("26", CountDrilldown(form, "MemberSince", ">", "2016-01-01", "<>", "NULL"));
         }
-    
+
         [Fact]
         public void A_value_code_combination_is_counted_and_included_and_an_empty_one_is_told()
         {
@@ -245,13 +251,11 @@ namespace ElleDex.Tests
             Forms.Get<DataGrid>(form, "dg_VCC")[1, 2] = "Email";
             Assert.Empty(Forms.ClickAnswering(form, "btn_vccCount_Click"));
             Assert.Equal("6", Forms.Get<TextBox>(form, "txt_vccCount").Text);
-            Forms.Text(form, "txt_vccCode", "OLDMAIL");
-            Forms.Text(form, "txt_vccDescription", "Over 40 by email");
-            Assert.Empty(Forms.ClickAnswering(form, "btn_vccInclude_Click"));
+            Include(form, "vcc", "OLDMAIL", "Over 40 by email");
             Assert.Equal(new List<string> { "1|VCC|OLDMAIL|Over 40 by email|6" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 2, 3, 4, 5));
             Assert.Equal("6", Scalar("SELECT COUNT(*) FROM [#OLDMAIL]"));
         }
-    
+
         [Fact]
         public void Print_leaves_the_Include_and_Exclude_sheets_as_CSV_files()
         {
@@ -276,7 +280,7 @@ namespace ElleDex.Tests
             Assert.Equal(new[] { "S.No.,Grid,Code,Description,Count,NetCount,Cum Total,Selected,CSC", "1,Include,MID,Midlands,10,8,8,8,C1", ",Include,,TOTAL -->,10,8,8,8,", ",,,,,,,," }, System.IO.File.ReadAllLines(book));
             Assert.Equal(new[] { "S.No.,Grid,Code,Description,Count", "1,Exclude,BOOK,Reads books,6", ",Exclude,,TOTAL -->,6", ",,,," }, System.IO.File.ReadAllLines(book.Replace(" - Include.csv", " - Exclude.csv")));
         }
-    
+
         [Fact]
         public void Up_and_Down_move_a_row_with_all_its_hidden_columns()
         {
