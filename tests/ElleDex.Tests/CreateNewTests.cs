@@ -131,7 +131,17 @@ namespace ElleDex.Tests
             Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValCount_Click"));
             Assert.Equal("15", Forms.Get<TextBox>(form, "txt_SgvalCount").Text);
             Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValInclude_Click"));
-            Assert.Equal(new List<string> { "1|SegmentByValue|PUR_01_I|Number of purchases ( >5)|15" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 2, 3, 4, 5));
+            Tick(form, "LPD", "", "");
+            Forms.Get<CheckBox>(form, "chk_SgmtValDtFrom").Checked = true;
+            Forms.Text(form, "cmb_SgvalDateFrom", ">=");
+            Forms.Get<DateTimePicker>(form, "dtp_SgvalDateFrom").Value = new DateTime(2023, 2, 1);
+            Forms.Get<CheckBox>(form, "chk_SgValDtTo").Checked = true;
+            Forms.Text(form, "cmb_SgvalDateTo", "<");
+            Forms.Get<DateTimePicker>(form, "dtp_SgvalDateTo").Value = new DateTime(2023, 4, 1);
+            Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValCount_Click"));
+            Assert.Equal("6", Forms.Get<TextBox>(form, "txt_SgvalCount").Text);
+            Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValInclude_Click"));
+            Assert.Equal(new List<string> { "1|SegmentByValue|PUR_01_I|Number of purchases ( >5)|15", "2|SegmentByValue|LPD_01_I|Last purchase date ( >='2023-02-01' and <'2023-04-01')|6" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 2, 3, 4, 5));
         }
 
         [Fact]
