@@ -218,6 +218,18 @@ namespace ElleDex.Tests
             Include(form, "DD", "GOLD", "Gold tier");
             Assert.Equal(new List<string> { "1|DrillDown|GOLD|Gold tier|10" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 2, 3, 4, 5));
             Assert.Equal("10", Scalar("SELECT COUNT(*) FROM [#GOLD]"));
+            // A code already used in this session, or a segmentation code, is refused.
+            foreach (string[] refused in new[] { new[] { "GOLD", "You have already used 'GOLD' as a code in this session. Please enter another code" }, new[] { "MID", "There is already a 'MID' code in your ElleDex_Trial.dbo.Segmentation table. Please enter another code" } })
+            {
+                CountDrilldown(form, "LoyaltyTier", "=", "Silver", "", "");
+                Forms.Text(form, "txt_DDCode", refused[0]);
+                Forms.Text(form, "txt_DDDescription", "Silver tier");
+                Assert.Equal(new List<string> { refused[1] }, Forms.ClickAnswering(form, "btn_DDInclude_Click"));
+            }
+            Assert.Equal(1, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 3).Count);
+            Delete(form, "dg_Include", 0);
+            Assert.Empty(Rows(Forms.Get<DataGridView>(form, "dg_Include"), 3));
+            Assert.Equal("", Scalar("SELECT OBJECT_ID(N'tempdb.dbo.[#GOLD]', N'U')"));
         }
 
         // Conditions on one drilldown column, as typed into its cells, counted.
