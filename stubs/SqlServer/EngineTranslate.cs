@@ -525,6 +525,12 @@ namespace SqlServerStandIn
             return Lit(System.Convert.ToString(v, CultureInfo.InvariantCulture));
         }
 
+        // A subquery compared with =, <>, <, >, <= or >= that returns more than one row is error 512.
+        static string OneRow(ScalarExpression e, string sql)
+        {
+            return e is ScalarSubquery ? "(CASE WHEN (SELECT COUNT(*) FROM (SELECT 1 FROM " + sql + " LIMIT 2)) > 1 THEN tsql_subquery_rows() ELSE " + sql + " END)" : sql;
+        }
+
         QOut SubQuery(QueryExpression q)
         {
             Push();
@@ -736,7 +742,7 @@ namespace SqlServerStandIn
                 case BooleanComparisonExpression bc:
                     {
                         TT ta, tb;
-                        string a = Expr(bc.FirstExpression, out ta), c = Expr(bc.SecondExpression, out tb);
+                        string a = OneRow(bc.FirstExpression, Expr(bc.FirstExpression, out ta)), c = OneRow(bc.SecondExpression, Expr(bc.SecondExpression, out tb));
                         Coerce(ref a, ta, ref c, tb);
                         string op;
                         switch (bc.ComparisonType)
