@@ -44,7 +44,7 @@ namespace ElleDex.Tests
         {
             TreeNode node = Node(form, tree, text);
             node.TreeView.SelectedNode = node;
-            form.GetType().GetMethod(grid + "_DragEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, new DragEventArgs(new DataObject(node.ToString()), 0, 0, 0, DragDropEffects.All, DragDropEffects.None) });
+            Forms.Click(form, grid + "_DragEnter", new DragEventArgs(new DataObject(node.ToString()), 0, 0, 0, DragDropEffects.All, DragDropEffects.None));
         }
 
         // Ticks a value code and gives its first operator and value, as a user does on the Value panel.
@@ -53,7 +53,7 @@ namespace ElleDex.Tests
             Choose(form, "rad_SegmentationByValue");
             TreeNode node = Node(form, "tvw_SgmtValue", code);
             node.Checked = true;
-            form.GetType().GetMethod("tvw_SgmtValue_NodeMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+            Forms.Click(form, "tvw_SgmtValue_NodeMouseClick", new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
             Forms.Get<CheckBox>(form, "chk_SgValFrom").Checked = true;
             Forms.Text(form, "cmb_SgvalOpr1", opr);
             Forms.Text(form, "txt_SgmtValFrom", value);
