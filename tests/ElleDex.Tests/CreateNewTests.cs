@@ -117,6 +117,9 @@ namespace ElleDex.Tests
             frm_CreateNew form = Open();
             Drag(form, "tvw_SgmtCategory", "REGION", "dg_Include");
             Drag(form, "tvw_SgmtCategory", "BOOK", "dg_Exclude");
+            // A code already in either grid is not added again.
+            Drag(form, "tvw_SgmtCategory", "REGION", "dg_Include");
+            Drag(form, "tvw_SgmtCategory", "MID", "dg_Exclude");
             Assert.Equal(new List<string> { "1|REGION|MID|Midlands|10", "2|REGION|NTH|North|9", "3|REGION|STH|South|11" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 2, 3, 4, 5));
             Assert.Equal(new List<string> { "INTERESTS|BOOK|Reads books|6" }, Rows(Forms.Get<DataGridView>(form, "dg_Exclude"), 0, 1, 2, 3));
         }
