@@ -151,9 +151,7 @@ namespace ElleDex.Tests
         public void Home_clears_the_selection_and_its_temp_tables_and_closes_and_a_page_click_does_not_quit()
         {
             frm_CreateNew form = Open();
-            Tick(form, "PUR", ">", "5");
-            Forms.ClickAnswering(form, "btn_SgmtValCount_Click");
-            Forms.ClickAnswering(form, "btn_SgmtValInclude_Click");
+            AddValue(form, "PUR", ">", "5", "Include");
             // A click in the margin of the last page does not quit.
             page = form.tabPage4;
             Forms.ClickAnswering(this, "ClickPage");
@@ -170,9 +168,7 @@ namespace ElleDex.Tests
             frm_CreateNew form = Open();
             Drag(form, "tvw_SgmtCategory", "MID", "dg_Include");
             Drag(form, "tvw_SgmtCategory", "NTH", "dg_Include");
-            Tick(form, "PREF", ">", "Email");
-            Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValCount_Click"));
-            Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValInclude_Click"));
+            AddValue(form, "PREF", ">", "Email", "Include");
             Choose(form, "rad_Drilldown");
             Assert.Equal("10", CountDrilldown(form, "LoyaltyTier", "=", "Bronze", "", ""));
             Include(form, "DD", "BRONZE", "Bronze tier");
