@@ -14,7 +14,6 @@ namespace ElleDex
 		
 		Microsoft.Office.Interop.Access.ApplicationClass oAccess = new Microsoft.Office.Interop.Access.ApplicationClass();
 		frm_RecordComms frc;
-		frm_CreateNew frmNew; 
 		
 		public LinkAccess()
 		{
@@ -43,7 +42,6 @@ namespace ElleDex
 			try
 			{
 				oAccess.Visible = true;
-				frmNew.Cursor = Cursors.Default;
 				oAccess.OpenCurrentDatabase(Application.StartupPath.ToString() +"\\AccessDatabase\\ReportData.mdb",false,"");
 				oAccess.RunCommand(AcCommand.acCmdAppMaximize);
 			}

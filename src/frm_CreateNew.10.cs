@@ -535,6 +535,12 @@ namespace ElleDex
                     str_Dt = "DELETE from " + BusinessLayer.str_Database + ".dbo.SavedExtractions WHERE TRID = " + nTRID.ToString();
                     SqlHelper.ExecuteNonQuery(conn2, CommandType.Text, str_Dt);                   
                 }
+                else
+                {
+                    conn2.Rollback();
+                    txt_Save.Focus();
+                    return;
+                }
             }
 
             if (rad_Public.Checked == true && BusinessLayer.Str_UserType == "ADMIN")
@@ -639,7 +645,8 @@ namespace ElleDex
             {
                 MessageBox.Show(ex.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 this.Cursor = Cursors.Arrow;
-                conn2.Rollback();
+                if (conn2.Connection != null)
+                    conn2.Rollback();
             }
         }
         #endregion
@@ -655,7 +662,7 @@ namespace ElleDex
                 strCols = "";
                 for (int j = 0; j < dgv_Ctrl.ColumnCount; j++)
                 {
-                    if (dgv_Ctrl[j, i].Value.ToString().Trim() != null)
+                    if (dgv_Ctrl[j, i].Value != null)
                         strCols = strCols + dgv_Ctrl[j, i].Value.ToString().Trim().Replace(",", "") + '@';
                 }
                 if (strCols.Trim() != "")

@@ -163,7 +163,7 @@ namespace ElleDex
 
             // The filter is matched against the cached Tbl_AttachConfig rows. If nothing matches,
             // the row keeps an empty database and the name ".".
-            DvAD.RowFilter = " DbTbl_Alias='" + DraggedNode.Parent.Text.Trim() + "' and Col_Alias='" + DraggedNode.Text.Trim() + "'";
+            DvAD.RowFilter = " DbTbl_Alias='" + DraggedNode.Parent.Text.Trim() + "' and Col_Name='" + DraggedNode.Text.Trim() + "'";
             if (DvAD.Count > 0)
             {
                 Destination = DvAD[0]["Databases"].ToString().Trim();
@@ -183,9 +183,9 @@ namespace ElleDex
             Drow[9] = Table + "." + Columns;
             // The data type is read from the database rather than the cached view. It drives which
             // aggregations, operators and date pickers are offered for the row.
-            Drow[10] = SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT Data_Type FROM " + BusinessLayer.str_Database + ".dbo.Attach_Config WHERE ((DbTbl_Alias = @DbTbl_Alias) AND (Col_Alias = @Col_Alias))",
+            Drow[10] = SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT Data_Type FROM " + BusinessLayer.str_Database + ".dbo.Attach_Config WHERE ((DbTbl_Alias = @DbTbl_Alias) AND (Col_Name = @Col_Name))",
                 new SqlParameter("@DbTbl_Alias", DraggedNode.Parent.Text.Trim()),
-                new SqlParameter("@Col_Alias", DraggedNode.Text.Trim()));
+                new SqlParameter("@Col_Name", DraggedNode.Text.Trim()));
             Dt_ADetails.Rows.Add(Drow);
             dg_ADetails.DataSource = Dt_ADetails;
             this.btn_ShowDetails.Enabled = true;
@@ -236,6 +236,8 @@ namespace ElleDex
                 return;
             }
             datagridtextBox1 = (DataGridTextBoxColumn)dg_ADetails.TableStyles[0].GridColumnStyles[hitTestGrid.Column];
+            datagridtextBox1.TextBox.KeyPress -= new KeyPressEventHandler(TextBox_KeyPress);
+            datagridtextBox1.TextBox.KeyDown -= new KeyEventHandler(TextBox_KeyDown);
             datagridtextBox1.TextBox.KeyPress += new KeyPressEventHandler(TextBox_KeyPress);
             datagridtextBox1.TextBox.KeyDown += new KeyEventHandler(TextBox_KeyDown);
             str_GridSelect= "ATTACH DETAILS";
@@ -634,7 +636,8 @@ namespace ElleDex
                     }
                 }
             }//for
-
+            if (isError)
+                return isError;
 
 //**************************************column name check *************************************
             j = System.Convert.ToInt16 (SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT COUNT(*) AS ColCount FROM (SELECT ColName FROM dbo.#uColNames GROUP BY ColName) AS derivedtbl_1"));

@@ -228,7 +228,7 @@ namespace ElleDex
 					
 					if (str_Operator != "")
 					{
-						if (str_Datatype.ToUpper() == "VARCHAR")
+						if (Array.IndexOf(new string[] { "VARCHAR", "NVARCHAR", "CHAR", "NCHAR", "TEXT", "NTEXT" }, str_Datatype.ToUpper()) >= 0)
 						{
 							str_FilterVal = "'" + str_FilterVal.Trim().Replace("\"","").Replace("'","") + "'";
 						}
@@ -249,7 +249,7 @@ namespace ElleDex
 						}
 						else
 						{
-							Query_Temp_Where = Query_Temp_Where + str_WhereAndOr + "(" + str_Letter + "." + str_Column + " " + str_Operator + " " + str_FilterVal + ")";
+							Query_Temp_Where = Query_Temp_Where + str_WhereAndOr + "(" + str_Letter + "." + str_Column + " " + str_Operator + " " + (str_ToDate != "" ? str_ToDate : str_FilterVal) + ")";
 						}
 					}
 				}
@@ -348,13 +348,13 @@ namespace ElleDex
 					catch(Exception Ex1)
 					{}
 				}
-
-				SetUpADetails_BottomFrames();
-
-				this.btn_Save.Enabled = true;
-				this.grp_AdminSaveOption.Enabled = true;
-				this.txt_Save.Enabled = true;
 			}
+
+			SetUpADetails_BottomFrames();
+
+			this.btn_Save.Enabled = true;
+			this.grp_AdminSaveOption.Enabled = true;
+			this.txt_Save.Enabled = true;
 		}
 		#endregion
 
@@ -435,7 +435,6 @@ namespace ElleDex
 			
 			dr.Close();
 			Query_Temp = Query_Temp + " FROM (SELECT URN FROM #Det_URN GROUP BY URN) AS B INNER JOIN #Det_URN A ON B.URN = A.URN";
-			SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, MakeDataType);
 			SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, Query_Temp);
 
 			//---------------------------------------
@@ -443,7 +442,12 @@ namespace ElleDex
 			DatabaseLayer DL2 = new DatabaseLayer();
 			DT2 = DL2.Fill_DataTable(Query_Temp, DatabaseLayer.con, "");
 
+			// Mono's grid sizes each column by its cells while it binds, before the rows have them: it sizes after binding there.
+			DataGridViewAutoSizeColumnsMode sizeMode = this.dgv_SummaryInfo.AutoSizeColumnsMode;
+			if (Type.GetType("Mono.Runtime") != null)
+				this.dgv_SummaryInfo.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
 			this.dgv_SummaryInfo.DataSource = DT2;
+			this.dgv_SummaryInfo.AutoSizeColumnsMode = sizeMode;
 
 			//--------------------------------------------------------------------
 			//KEEPS THE DataGrid AS TEXT FOR THEM THAT ARE DESIGNATED DateTime

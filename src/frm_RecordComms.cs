@@ -312,13 +312,13 @@ namespace ElleDex
             // as the table the insert reads from.
             iTRID = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, sSQL, new SqlParameter("@Title", "zAD_" + BusinessLayer.str_Tab_Name)));
 //==============================================================================================
-            if (txt_TemplateLocation.Text != null && txt_TemplateRef == null)
+            if (txt_TemplateLocation.Text != "" && txt_TemplateRef.Text == "")
             {
                 System.Windows.Forms.MessageBox.Show("Please use the file explorer button to select a template", "Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                 return;
             }
 
-            if (txt_TemplateLocation.Text == null && txt_TemplateRef != null)
+            if (txt_TemplateLocation.Text == "" && txt_TemplateRef.Text != "")
             {
                 System.Windows.Forms.MessageBox.Show("Please use the file explorer button to select a template", "Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                 return;

@@ -18,6 +18,7 @@ namespace Microsoft.Office.Interop.Access
         public void OpenCurrentDatabase(string filepath, bool Exclusive, string bstrPassword)
         {
             database = filepath;
+            ADOX.Catalog.MakeFolder(filepath);
             File.AppendAllText(filepath + ".txt", DateTime.Now.ToString("s") + " opened " + filepath + Environment.NewLine);
         }
 
@@ -45,7 +46,15 @@ namespace ADOX
             foreach (string part in pconn.ToString().Split(';'))
                 if (part.Trim().StartsWith("Data Source=", StringComparison.OrdinalIgnoreCase))
                     DataSource = part.Trim().Substring("Data Source=".Length);
+            MakeFolder(DataSource);
             Tables.Load();
+        }
+
+        // No .mdb is shipped, only the text kept beside it: its folder is made when it is missing.
+        internal static void MakeFolder(string mdb)
+        {
+            string path = mdb.Replace('\\', '/');
+            Directory.CreateDirectory(path.Substring(0, path.LastIndexOf('/') + 1));
         }
     }
 

@@ -185,6 +185,8 @@ namespace SqlServerStandIn
         List<Result> results;
         internal DateTime Started = DateTime.Now;
         internal DateTime LastBatch = DateTime.Now;
+        // The name the client reached the server by (its login's server name): the stand-in is known by it, as a server by the name it was installed under.
+        internal string ServerName;
 
         public Session(Engine e, int spid, string login, string database)
         {
@@ -626,7 +628,7 @@ namespace SqlServerStandIn
                 case "@@TRANCOUNT": return (long)tranCount;
                 case "@@SPID": t = TT.Of(ColType.SmallInt); return (long)Spid;
                 case "@@IDENTITY": t = TT.Of(ColType.Decimal, 0, 38, 0); return RawScalar("SELECT last_insert_rowid()");
-                case "@@SERVERNAME": t = TT.Of(ColType.NVarChar, 128); return Environment.MachineName.ToUpperInvariant();
+                case "@@SERVERNAME": t = TT.Of(ColType.NVarChar, 128); return ServerName ?? Environment.MachineName.ToUpperInvariant();
                 case "@@VERSION": t = TT.Of(ColType.NVarChar, 300); return "Stand-in for Microsoft SQL Server (not SQL Server), on SQLite";
                 case "@@LANGID": return 0L;
                 case "@@LANGUAGE": t = TT.Of(ColType.NVarChar, 128); return "us_english";

@@ -220,6 +220,7 @@ namespace SqlServerStandIn
                 closing = true;
                 return;
             }
+            if (session is Session named && Str(52) != "") named.ServerName = Str(52);
             if (size >= 512 && size <= 32767) packetSize = size;
             w.EnvChange(1, session.Database, "master");
             w.EnvChange(7, TdsWriter.Collation, new byte[0]);
