@@ -339,10 +339,10 @@ namespace ElleDex
 
                 for (GetRowID = 0; GetRowID < Dt_ADetails.Rows.Count; GetRowID++)
                 {
-                    if (dg_ADetails[GetRowID, 7].ToString().ToUpper().Trim() == str_cols)
+                    if (dg_ADetails[GetRowID, 8].ToString().ToUpper().Trim() == str_cols)
                     {
-                        str_RePath = (dg_ADetails[GetRowID, 6].ToString().ToUpper().Trim()) + "." + (dg_ADetails[GetRowID, 8].ToString().ToUpper().Trim());
-                        str_DataType = dg_ADetails[GetRowID, 9].ToString().Trim().ToUpper();
+                        str_RePath = (dg_ADetails[GetRowID, 7].ToString().ToUpper().Trim()) + "." + (dg_ADetails[GetRowID, 9].ToString().ToUpper().Trim());
+                        str_DataType = dg_ADetails[GetRowID, 10].ToString().Trim().ToUpper();
 
                         str_ReIssue_Cols = SummaryInfo_CollectCols(GetRowID, str_cols, str_DataType, str_RePath, str_ReIssue_Cols);
                         break;
@@ -369,16 +369,16 @@ namespace ElleDex
                         {
                             if (GetRowID == Convert.ToInt32(str_Last_Char))
                             {
-                                str_RePath = (dg_ADetails[GetRowID, 6].ToString().ToUpper().Trim()) + "." + (dg_ADetails[GetRowID, 8].ToString().ToUpper().Trim());
-                                str_DataType = dg_ADetails[GetRowID, 9].ToString().Trim().ToUpper();
+                                str_RePath = (dg_ADetails[GetRowID, 7].ToString().ToUpper().Trim()) + "." + (dg_ADetails[GetRowID, 9].ToString().ToUpper().Trim());
+                                str_DataType = dg_ADetails[GetRowID, 10].ToString().Trim().ToUpper();
                                 str_ReIssue_Cols = SummaryInfo_CollectCols(GetRowID, str_cols, str_DataType, str_RePath, str_ReIssue_Cols);
                                 break;
                             }
                         }
-                        else if (str_ColName == str_cols && dg_ADetails[GetRowID, 7].ToString().ToUpper().Trim() == "") //str_ColAs_Name
+                        else if (str_ColName == str_cols && dg_ADetails[GetRowID, 8].ToString().ToUpper().Trim() == "") //str_ColAs_Name
                         {
-                            str_RePath = (dg_ADetails[GetRowID, 6].ToString().ToUpper().Trim()) + "." + (dg_ADetails[GetRowID, 8].ToString().ToUpper().Trim());
-                            str_DataType = dg_ADetails[GetRowID, 9].ToString().Trim().ToUpper();
+                            str_RePath = (dg_ADetails[GetRowID, 7].ToString().ToUpper().Trim()) + "." + (dg_ADetails[GetRowID, 9].ToString().ToUpper().Trim());
+                            str_DataType = dg_ADetails[GetRowID, 10].ToString().Trim().ToUpper();
                             str_ReIssue_Cols = SummaryInfo_CollectCols(GetRowID, str_cols, str_DataType, str_RePath, str_ReIssue_Cols);
                             break;
                         }
