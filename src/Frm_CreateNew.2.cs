@@ -138,7 +138,7 @@ namespace ElleDex
                 SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, str_Query);
                 str_Query = "SELECT * INTO #Attach_Config FROM " + BusinessLayer.str_Database + ".dbo.Attach_Config";
                 SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, str_Query);
-                str_Query = "SELECT * INTO #Det_URN FROM " + BusinessLayer.str_Database + ".dbo.zAD_" + BusinessLayer.str_CmbTableName;
+                str_Query = "SELECT * INTO #Det_URN FROM " + BusinessLayer.str_Database + ".dbo." + QuoteTableName("zAD_" + BusinessLayer.str_CmbTableName);
                 SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, str_Query);
                 SetUpADetails_BottomFrames();
             }
@@ -153,9 +153,9 @@ namespace ElleDex
                 rad_Private.Checked = true;
                 str_RadioSave = BusinessLayer.str_CmbTableName;
                 str_RadioSave = str_RadioSave.Replace(BusinessLayer.str_CurrentUser + "_", "");
-                txt_Save.Text = str_RadioSave;
-                str_SavedTableName = txt_Save.Text;
             }
+            txt_Save.Text = str_RadioSave;
+            str_SavedTableName = txt_Save.Text;
             btn_Next1.Enabled = true;
             btn_Print.Enabled = true;
             btn_ShowDetails.Enabled = false;

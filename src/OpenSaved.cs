@@ -307,6 +307,7 @@ namespace ElleDex
             this.dd_SavedResults.Size = new System.Drawing.Size(248, 21);
             this.dd_SavedResults.TabIndex = 1;
             this.dd_SavedResults.SelectedIndexChanged += new System.EventHandler(this.dd_SavedResults_SelectedIndexChanged);
+            this.dd_SavedResults.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dd_SavedResults_MouseClick);
             // 
             // dgv_OpenExist
             // 
@@ -706,7 +707,7 @@ namespace ElleDex
 
 
             strSqlExpr = "Select SourceServer, SourceDatabaseName, SourceTableName, SourceColumnName FROM ";
-            strSqlExpr = strSqlExpr + BusinessLayer.str_Database + ".dbo.Tbl_Mapping WHERE ((TargetTableName = 'Comms') AND (TargetColumnName = 'URN'))";
+            strSqlExpr = strSqlExpr + BusinessLayer.str_Database + ".dbo.Tbl_Mapping WHERE ((TargetTableName = 'Comms') AND (TargetColumnName = 'SourceID'))";
 
             drd = Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteReader(DatabaseLayer.con, System.Data.CommandType.Text, strSqlExpr);
 
@@ -725,13 +726,14 @@ namespace ElleDex
             {
                 
                 strSqlExpr = "SELECT TRID FROM " + BusinessLayer.str_Database + ".dbo.SavedExtractions where title=@Title";
-                strMtchCode = Convert.ToInt16(Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, System.Data.CommandType.Text, strSqlExpr, new SqlParameter("@Title", "zAD_" + dd_SavedResults.Text.Replace('/', '@').Trim())));
+                strMtchCode = Convert.ToInt32(Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, System.Data.CommandType.Text, strSqlExpr, new SqlParameter("@Title", "zAD_" + dd_SavedResults.Text.Replace('/', '@').Trim())));
                 SqlTransaction sta = DatabaseLayer.con.BeginTransaction();
                 try
                 {
                     Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(sta, System.Data.CommandType.Text, "delete from " + BusinessLayer.str_Database + ".dbo.SavedExtractions where title=@Title", new SqlParameter("@Title", "zAD_" + dd_SavedResults.Text.Replace('/', '@').Trim()));
                     Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(sta, System.Data.CommandType.Text, "Drop table " + BusinessLayer.str_Database + ".dbo." + QuoteTableName("zAD_" + dd_SavedResults.Text.Replace('/', '@').Trim()));
                     Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(sta, System.Data.CommandType.Text, "delete from " + BusinessLayer.str_Database + ".dbo.Import_AllRecords where SavedAsRef =" + strMtchCode + "");
+                    Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(sta, System.Data.CommandType.Text, "delete from " + BusinessLayer.str_Database + ".dbo.SavedExtraction_Queries where TRID =" + strMtchCode + "");
                     strSqlExpr = "delete from " + strDatabase + "." + strMarketNames + " where (" + strColumn + " = " + strMtchCode + ")";
                     Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(sta, System.Data.CommandType.Text, strSqlExpr);
                     sta.Commit();
@@ -748,8 +750,6 @@ namespace ElleDex
                     txt_NoOfRecords.Visible = false;
                     lbl_NoOfRecords.Visible = false;
 
-                    dd_SavedResults.Items.Remove("zAD_" + dd_SavedResults.Text.Replace('/', '@'));
-                    dd_SavedResults.Refresh();
                     System.Data.DataSet dsa = Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteDataset(DatabaseLayer.con, System.Data.CommandType.Text, "select '--Select Saved Results--' as Title union SELECT replace (SUBSTRING( TITLE,5,LEN(TITLE)),'@','/') as Title  FROM " + BusinessLayer.str_Database + ".dbo.SavedExtractions ORDER BY TITLE");
 
                     dd_SavedResults.DataSource = dsa.Tables[0];
@@ -760,7 +760,8 @@ namespace ElleDex
 
                 catch (Exception ex)
                 {
-                    sta.Rollback();
+                    if (sta.Connection != null)
+                        sta.Rollback();
                 }
             }
         }
@@ -874,7 +875,7 @@ namespace ElleDex
 
 
             strSqlExpr = "INSERT INTO " + BusinessLayer.str_Database + ".dbo.SavedExtraction_Queries ";
-            strSqlExpr = strSqlExpr + "SELECT " + intNextMtchCode + " As TRID, A.SECTION, A.LineNumber, A.SQL_Script ";
+            strSqlExpr = strSqlExpr + "SELECT " + intNextMtchCode + " As TRID, A.Batch, A.SECTION, A.Series, A.LineNumber, A.Code, A.SQL_Script ";
             strSqlExpr = strSqlExpr + "FROM " + BusinessLayer.str_Database + ".dbo.SavedExtraction_Queries A WHERE (TRID = " + intMtchCode + ")";
 
 
@@ -886,7 +887,6 @@ namespace ElleDex
             dd_SavedResults.DisplayMember = "Title";
             dd_SavedResults.Refresh();
             dd_SavedResults.Text = strResultsSaveAs;
-            dd_SavedResults.DisplayMember = strResultsSaveAs;
 
 
             ClearTempTables_FE();
@@ -947,7 +947,7 @@ namespace ElleDex
             int v = strNotExist.IndexOf("_");
             v++;
 
-            if (BusinessLayer.Str_UserType.Trim().ToUpper() != "ADMIN" && dd_SavedResults.Text.Substring(3, v) != BusinessLayer.str_CurrentUser.Replace(" ", ""))
+            if (BusinessLayer.Str_UserType.Trim().ToUpper() != "ADMIN" && dd_SavedResults.Text.Substring(0, v - 1) != BusinessLayer.str_CurrentUser.Replace(" ", ""))
             {
                 MessageBox.Show("You have no authority to rename or overwrite this Campaign List. Please contact your system Administrator", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -1000,6 +1000,10 @@ namespace ElleDex
 
                 txt_Save.Text = "";
                 txt_Save.Visible = false;
+                strStatus = strNotExist.ToUpper().StartsWith("PUBLIC_") ? "Public" : "Private";
+
+                strSqlExpr = "SELECT TRID FROM " + BusinessLayer.str_Database + ".dbo.SavedExtractions WHERE TITLE = @Title";
+                intMtchCode = Convert.ToInt32(Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, System.Data.CommandType.Text, strSqlExpr, new SqlParameter("@Title", "zAD_" + BusinessLayer.str_Tab_Name)));
 
                 Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(DatabaseLayer.con, System.Data.CommandType.Text, "Drop Table " + BusinessLayer.str_Database + ".dbo." + QuoteTableName("zAD_" + strNotExist));
 
@@ -1011,9 +1015,6 @@ namespace ElleDex
 
                 strSqlExpr = "SELECT Count(*) from " + QuoteTableName("zAD_" + strNotExist);
                 SelectedURNs = Convert.ToInt64(Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, System.Data.CommandType.Text, strSqlExpr));
-
-                strSqlExpr = "SELECT TRID FROM " + BusinessLayer.str_Database + ".dbo.SavedExtractions WHERE TITLE = @Title";
-                intMtchCode = Convert.ToInt32(Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, System.Data.CommandType.Text, strSqlExpr, new SqlParameter("@Title", "zAD_" + BusinessLayer.str_Tab_Name)));
 
                 strIncl = frmNew.List_Cols(frmNew.dg_Include);
                 strIncl = strIncl.Replace("'", "CHAR(39)");

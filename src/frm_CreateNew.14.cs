@@ -171,7 +171,6 @@ namespace ElleDex
             // The combo shows the name without "zAD_", matching how the other handlers rebuild
             // table names from dd_SavedResults.Text.
             dd_SavedResults.Text = new_Tab_name;
-            dd_SavedResults.DisplayMember = new_Tab_name;
 
             ClearTempTables_FE();
             MessageBox.Show("A new Campaign List has been saved as " + new_Tab_name + " using the same data and selection criteria as " + str_Tab_Name + ". " +
@@ -244,7 +243,7 @@ namespace ElleDex
                 // padded "#UnsavedQueries____..." yields "#UnsavedQueries" and is kept.
                 if (Str_Temp_Tabl.Length > 15)
                 {
-                    Str_Table_Prefix = Str_Temp_Tabl.Substring(0, Str_Temp_Tabl.IndexOf("_"));
+                    Str_Table_Prefix = Str_Temp_Tabl.Split('_')[0];
                 }
                 else
                 {
@@ -258,6 +257,11 @@ namespace ElleDex
                     delete = false;
                 }
                 if (Str_Table_Prefix == "#UnsavedQueries")
+                {
+                    delete = false;
+                }
+                // System objects such as table variables ("#1A2B3C4D") are left alone.
+                if (char.IsDigit(B_Str_User_Id))
                 {
                     delete = false;
                 }
@@ -409,8 +413,8 @@ namespace ElleDex
             string str_Status = "";
             bl_Fill = false;
 
-            BusinessLayer.str_Tab_Name = dd_SavedResults.Text.Trim();
-            str_Tab_Name = dd_SavedResults.Text.Trim();
+            BusinessLayer.str_Tab_Name = dd_SavedResults.Text.Replace('/', '@').Trim();
+            str_Tab_Name = BusinessLayer.str_Tab_Name;
 
             int Index = str_Tab_Name.IndexOf("_");
             Index++;
@@ -419,7 +423,7 @@ namespace ElleDex
             // removed), as built by the save paths.
             if (BusinessLayer.Str_UserType.Trim().ToUpper() != "ADMIN")
 
-                if (dd_SavedResults.Text.Substring(3, Index) != BusinessLayer.str_CurrentUser.Replace(" ", ""))
+                if (dd_SavedResults.Text.Substring(0, Index - 1) != BusinessLayer.str_CurrentUser.Replace(" ", ""))
                 {
                     MessageBox.Show("You have no authority to rename or overwrite this Campaign List. Please contact your system Administrator", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
@@ -471,7 +475,7 @@ namespace ElleDex
                 SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, str_Sql,
                     new SqlParameter("@NewTitle", "zAD_" + new_name),
                     new SqlParameter("@CurrentUser", BusinessLayer.str_CurrentUser.Replace(" ", "")),
-                    new SqlParameter("@OldTitle", "zAD_" + dd_SavedResults.Text.Trim()));
+                    new SqlParameter("@OldTitle", "zAD_" + str_Tab_Name));
 
                 ds = SqlHelper.ExecuteDataset(DatabaseLayer.con, CommandType.Text, "select ' ===SELECT SAVED CAMPAIGN LIST=== ' as Title union SELECT replace (SUBSTRING( TITLE,5,LEN(TITLE)),'@','/') as Title  FROM " + BusinessLayer.str_Database + ".dbo.SavedExtractions ORDER BY TITLE");
                 dd_SavedResults.DataSource = ds.Tables[0];
@@ -491,10 +495,11 @@ namespace ElleDex
             {
                 txt_Save_Exist.Text = "";
                 txt_Save_Exist.Visible = false;
+                str_Status = rad_Public.Checked ? "Public" : "Private";
                 SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Drop Table " + BusinessLayer.str_Database + ".dbo." + QuoteTableName("zAD_" + str_Tab_Name));
-                SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Select * into " + QuoteTableName("zAD_" + str_Tab_Name) + " FROM #Det_URN");
+                SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Select * into " + BusinessLayer.str_Database + ".dbo." + QuoteTableName("zAD_" + str_Tab_Name) + " FROM #Det_URN");
 
-                str_Sql = "SELECT DISTINCT COUNT(*) from " + QuoteTableName("zAD_" + str_Tab_Name);
+                str_Sql = "SELECT DISTINCT COUNT(*) from " + BusinessLayer.str_Database + ".dbo." + QuoteTableName("zAD_" + str_Tab_Name);
                 // SELECTED_URNS records the new row count.
                 lng_SELECTED_URNS = Convert.ToInt64(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, str_Sql));
 
@@ -592,8 +597,8 @@ namespace ElleDex
 
 
         /// <summary>
-        /// Deletes the catalog row and drops the table in one transaction, so either both go or, on
-        /// any error, both remain.
+        /// Deletes the catalog row, its query rows and claimed imports, and drops the table in one
+        /// transaction, so either all go or, on any error, all remain.
         /// </summary>
         private void Delete_ValidateTable()
         {
@@ -601,6 +606,8 @@ namespace ElleDex
             try
             {
 
+                SqlHelper.ExecuteNonQuery(sqlTrans, CommandType.Text, "delete from " + BusinessLayer.str_Database + ".dbo.SavedExtraction_Queries where TRID IN (SELECT TRID FROM " + BusinessLayer.str_Database + ".dbo.SavedExtractions where title=@Title) "
+                    + "delete from " + BusinessLayer.str_Database + ".dbo.Import_AllRecords where SavedAsRef IN (SELECT TRID FROM " + BusinessLayer.str_Database + ".dbo.SavedExtractions where title=@Title)", new SqlParameter("@Title", "zAD_" + this.dd_SavedResults.Text.Replace('/', '@').Trim()));
                 SqlHelper.ExecuteNonQuery(sqlTrans, CommandType.Text, "delete from " + BusinessLayer.str_Database + ".dbo.SavedExtractions where title=@Title", new SqlParameter("@Title", "zAD_" + this.dd_SavedResults.Text.Replace('/', '@').Trim()));
 
                 SqlHelper.ExecuteNonQuery(sqlTrans, CommandType.Text, "Drop table " + BusinessLayer.str_Database + ".dbo." + QuoteTableName("zAD_" + this.dd_SavedResults.Text.Replace('/', '@').Trim()));
@@ -620,8 +627,6 @@ namespace ElleDex
                 lbl_NoOfRecords.Visible = false;
                 // The combo is rebuilt from SavedExtractions just below, so the list shown always
                 // comes from the database.
-                dd_SavedResults.Items.Remove("zAD_" + dd_SavedResults.Text.Replace('/', '@'));
-                dd_SavedResults.Refresh();
                 DataSet ds = SqlHelper.ExecuteDataset(DatabaseLayer.con, CommandType.Text, "select ' ===SELECT SAVED CAMPAIGN LIST=== ' as Title union SELECT replace (SUBSTRING( TITLE,5,LEN(TITLE)),'@','/') as Title  FROM " + BusinessLayer.str_Database + ".dbo.SavedExtractions ORDER BY TITLE");
                 dd_SavedResults.DataSource = ds.Tables[0];
                 dd_SavedResults.DisplayMember = "Title";
@@ -630,7 +635,8 @@ namespace ElleDex
             }
             catch (Exception e)
             {
-                sqlTrans.Rollback();
+                if (sqlTrans.Connection != null)
+                    sqlTrans.Rollback();
             }
         }
 

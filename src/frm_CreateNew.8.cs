@@ -442,9 +442,10 @@ namespace ElleDex
 			DatabaseLayer DL2 = new DatabaseLayer();
 			DT2 = DL2.Fill_DataTable(Query_Temp, DatabaseLayer.con, "");
 
-			// Mono's grid sizes each column by its cells while it binds, before the rows have them: it sizes after binding there.
+			// Mono's grid sizes each column by its cells while it binds, before the rows have them: it sizes after binding there
+			// (binding again when its window is made, so the window is made first).
 			DataGridViewAutoSizeColumnsMode sizeMode = this.dgv_SummaryInfo.AutoSizeColumnsMode;
-			if (Type.GetType("Mono.Runtime") != null)
+			if (Type.GetType("Mono.Runtime") != null && this.dgv_SummaryInfo.Handle != IntPtr.Zero)
 				this.dgv_SummaryInfo.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
 			this.dgv_SummaryInfo.DataSource = DT2;
 			this.dgv_SummaryInfo.AutoSizeColumnsMode = sizeMode;

@@ -74,7 +74,7 @@ namespace ElleDex
                 for (_I1 = 0; _I1 < dv.Count; _I1++)
                 {
                     intBatch = Convert.ToInt32(dv[_I1]["Batch"].ToString());
-                    strSQL = "SELECT SQL_Script, LineNumber FROM "+BusinessLayer.str_Database+".dbo.SavedExtraction_Queries WHERE ((TRID = " + _TRID + ") AND (Batch = " + intBatch + ") AND (Series = 'IMP')) ORDER BY LineNumber";
+                    strSQL = "SELECT SQL_Script, LineNumber FROM "+BusinessLayer.str_Database+".dbo.SavedExtraction_Queries WHERE ((TRID = " + _TRID + ") AND (Batch = " + intBatch + ") AND (Series = 'IMP') AND (NOT(SECTION = 'EXC'))) ORDER BY LineNumber";
                     DR = SqlHelper.ExecuteReader(DatabaseLayer.con, CommandType.Text, strSQL);
 
                     if (DR.HasRows)
@@ -90,7 +90,7 @@ namespace ElleDex
 
                                 strSQL = "SELECT SQL_Script FROM "+BusinessLayer.str_Database+".dbo.SavedExtraction_Queries WHERE ((TRID = " + _TRID + ") AND (SECTION = 'IMP') AND (Batch = " + intBatch + ") AND (LineNumber = 0))";
 
-                                strOldLinkNumber = Convert.ToString(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strSQL));
+                                strOldLinkNumber = Convert.ToString(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strSQL)).Replace("CHAR(39)", "'");
 
                                 for (int p = 0; p < strOldLinkNumber.Split('\\').Length - 1; p++)
                                 {
@@ -304,7 +304,7 @@ namespace ElleDex
             p1.Value = 70;
             p2.Value = 70;
             //Recreate all Exclusions
-            strSQL = "SELECT SQL_Script FROM "+BusinessLayer.str_Database+".dbo.SavedExtraction_Queries WHERE ((TRID = " + _TRID + ") AND (SECTION = 'EXC') AND (NOT(SERIES = 'IMP'))) ORDER BY LineNumber";
+            strSQL = "SELECT SQL_Script FROM "+BusinessLayer.str_Database+".dbo.SavedExtraction_Queries WHERE ((TRID = " + _TRID + ") AND (SECTION = 'EXC')) ORDER BY LineNumber";
             DR = SqlHelper.ExecuteReader(DatabaseLayer.con, CommandType.Text, strSQL);
 
             if (DR.HasRows)

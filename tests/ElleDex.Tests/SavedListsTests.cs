@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ElleDex.Tests
+{
+    // Saved lists on the sample data: Create New's last page (Retrieve Saved Campaign Lists) and
+    // OpenSaved (the command line's "open#elledex#x"). Each list is saved through Create New first:
+    // the category code GARD (10 records) included, counted, Town attached, shown and saved.
+    public class SavedListsTests : IClassFixture<Installed>
+    {
+        private readonly Installed installed;
+
+        public SavedListsTests(Installed installed)
+        {
+            this.installed = installed;
+            BusinessLayer.Str_UserType = "ADMIN";
+        }
+
+        private object Scalar(string sql)
+        {
+            return installed.Sql.Scalar("ElleDex_Trial", sql);
+        }
+
+        private int Count(string sql)
+        {
+            return Convert.ToInt32(Scalar(sql));
+        }
+
+        private static frm_CreateNew Open(bool saved)
+        {
+            frm_CreateNew form = new frm_CreateNew();
+            form.tabControl1.SelectedTab = saved ? form.tabPage4 : form.tabPage1;
+            form.Show();
+            return form;
+        }
+
+        private static void Close(frm_CreateNew form)
+        {
+            form.GetType().GetField("b_Exit", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
+            form.Close();
+        }
+
+        // Saves the GARD selection with Town as Public_<name>, or as <user>_<name> when not public.
+        private static void Save(string name, bool pub = true)
+        {
+            frm_CreateNew form = Open(false);
+            try
+            {
+                TreeView tree = Forms.Get<TreeView>(form, "tvw_SgmtCategory");
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "INTERESTS").Nodes.Cast<TreeNode>().First(n => (string)n.Tag == "GARD");
+                Forms.Click(form, "dg_Include_DragEnter", new DragEventArgs(null, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+                Assert.Empty(Forms.ClickAnswering(form, "btn_CumCount_Click"));
+                Forms.Click(form, "btn_Next_Click");
+                tree = Forms.Get<TreeView>(form, "tvw_ADetails");
+                tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "Customers").Nodes.Cast<TreeNode>().First(n => n.Text == "Town");
+                Forms.Click(form, "dg_ADetails_DragEnter", new DragEventArgs(null, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+                Assert.Empty(Forms.ClickAnswering(form, "btn_ShowDetails_Click"));
+                Forms.Text(form, "txt_Save", name);
+                Forms.Get<RadioButton>(form, pub ? "rad_Public" : "rad_Private").Checked = true;
+                Assert.Equal(new List<string> { "Campaign List saved successfully" }, Forms.ClickAnswering(form, "btn_Save_Click"));
+            }
+            finally { Close(form); }
+        }
+
+        // Chooses a list in the form's combo with the mouse, as a user does.
+        private static void Pick(Form form, string name)
+        {
+            ComboBox lists = Forms.Get<ComboBox>(form, "dd_SavedResults");
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lists, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+            lists.SelectedIndex = lists.FindStringExact(name);
+            Assert.Equal(name, lists.Text);
+        }
+
+        private static List<string> Lists(Form form)
+        {
+            ComboBox lists = Forms.Get<ComboBox>(form, "dd_SavedResults");
+            return lists.Items.Cast<object>().Select(i => lists.GetItemText(i)).ToList();
+        }
+
+        private static int Rows(Form form, string grid)
+        {
+            return ((DataTable)Forms.Get<DataGridView>(form, grid).DataSource).Rows.Count;
+        }
+
+        private int Queries(string title)
+        {
+            return Count("SELECT COUNT(*) FROM SavedExtraction_Queries Q INNER JOIN SavedExtractions S ON S.TRID = Q.TRID WHERE S.TITLE = '" + title + "'");
+        }
+
+        private void Saved(string title, int records)
+        {
+            Assert.Equal(records, Count("SELECT COUNT(*) FROM [" + title + "]"));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM SavedExtractions WHERE TITLE = '" + title + "'"));
+            Assert.True(Queries(title) > 0);
+        }
+
+        private void Gone(string title)
+        {
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM sys.tables WHERE name = '" + title + "'"));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM SavedExtractions WHERE TITLE = '" + title + "'"));
+        }
+
+        [Fact]
+        public void Create_new_lists_the_saved_lists_and_shows_the_chosen_ones_records_and_count()
+        {
+            Save("Pick");
+            frm_CreateNew form = Open(true);
+            try
+            {
+                Assert.Contains("Public_Pick", Lists(form));
+                Assert.Equal(new List<string> { "Please select saved records" }, Forms.ClickAnswering(form, "btn_SaveAs_Click"));
+                Pick(form, "Public_Pick");
+                Assert.Equal(10, Rows(form, "dgv_OpenExist"));
+                Assert.Equal("10", Forms.Get<TextBox>(form, "txt_NoOfRecords").Text);
+                Assert.True(Forms.Get<Button>(form, "btn_Back_OpenExist").Enabled);
+            }
+            finally { Close(form); }
+        }
+
+        [Fact]
+        public void Create_new_edit_brings_back_the_grids_the_details_and_the_name_of_a_public_list()
+        {
+            Save("Edit");
+            frm_CreateNew form = Open(true);
+            try
+            {
+                Pick(form, "Public_Edit");
+                Assert.Empty(Forms.ClickAnswering(form, "btn_Back_OpenExist_Click"));
+                Assert.Equal("tabPage2", form.tabControl1.SelectedTab.Name);
+                Assert.Equal("GARD", Forms.Get<DataGridView>(form, "dg_Include")[3, 0].Value);
+                Assert.Equal("dbo.Customers.Town", Forms.Get<DataTable>(form, "Dt_ADetails").Rows[0][0]);
+                Assert.Equal(10, Rows(form, "dgv_ShowDetails"));
+                Assert.Equal(10, Convert.ToInt32(((DataTable)Forms.Get<DataGridView>(form, "dgv_SummaryInfo").DataSource).Rows[0][0]));
+                Assert.Equal("Edit", Forms.Get<TextBox>(form, "txt_Save").Text);
+                Assert.True(Forms.Get<RadioButton>(form, "rad_Public").Checked);
+            }
+            finally { Close(form); }
+        }
+
+        [Fact]
+        public void Create_new_save_as_copies_the_list_and_rename_renames_it()
+        {
+            Save("Original");
+            frm_CreateNew form = Open(true);
+            try
+            {
+                Pick(form, "Public_Original");
+                Forms.Text(form, "txt_Save_Exist", "Copy");
+                Assert.Equal(new List<string> { "A new Campaign List has been saved as Public_Copy using the same data and selection criteria as Public_Original. The original Campaign List has been left intact." },
+                    Forms.ClickAnswering(form, "btn_SaveAs_Click"));
+                Assert.Equal("Public_Copy", Forms.Get<ComboBox>(form, "dd_SavedResults").Text);
+                Saved("zAD_Public_Copy", 10);
+                Saved("zAD_Public_Original", 10);
+                Assert.Equal(Queries("zAD_Public_Original"), Queries("zAD_Public_Copy"));
+
+                Pick(form, "Public_Copy");
+                Forms.Text(form, "txt_Save_Exist", "Renamed");
+                Assert.Equal(new List<string> { "Saved Campaign List has been renamed" }, Forms.ClickAnswering(form, "btn_Overwrite_Click"));
+                Gone("zAD_Public_Copy");
+                Saved("zAD_Public_Renamed", 10);
+                Assert.Contains("Public_Renamed", Lists(form));
+            }
+            finally { Close(form); }
+        }
+
+        [Fact]
+        public void Create_new_refresh_replays_the_selection_on_todays_data_and_overwrite_keeps_it()
+        {
+            Save("Refreshed");
+            int urn = Convert.ToInt32(installed.Sql.Scalar("ElleDex_SampleData", "SELECT MIN(URN) FROM Customers WHERE URN NOT IN (SELECT AR_URN FROM CustomerSegments WHERE Code = 'GARD')"));
+            installed.Sql.Scalar("ElleDex_SampleData", "INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (" + urn + ", 'GARD', NULL)");
+            frm_CreateNew form = Open(true);
+            try
+            {
+                Pick(form, "Public_Refreshed");
+                Assert.Empty(Forms.ClickAnswering(form, "btn_RefreshData_Click"));
+                Assert.Equal(11, Rows(form, "dgv_OpenExist"));
+                Assert.Equal("11", Forms.Get<TextBox>(form, "txt_NoOfRecords").Text);
+                Assert.Equal("Overwrite", Forms.Get<Button>(form, "btn_Overwrite").Text);
+                Assert.Equal(new List<string> { "Old data overwritten successfully with refreshed data" }, Forms.ClickAnswering(form, "btn_Overwrite_Click"));
+                Assert.Equal(11, Count("SELECT COUNT(*) FROM zAD_Public_Refreshed"));
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM zAD_Public_Refreshed WHERE URN = " + urn + " AND Town IS NOT NULL"));
+                Assert.Equal("11", Scalar("SELECT SELECTED_URNS FROM SavedExtractions WHERE TITLE = 'zAD_Public_Refreshed'"));
+                Assert.Equal("Public", Scalar("SELECT Status FROM SavedExtractions WHERE TITLE = 'zAD_Public_Refreshed'"));
+            }
+            finally
+            {
+                Close(form);
+                installed.Sql.Scalar("ElleDex_SampleData", "DELETE FROM CustomerSegments WHERE Code = 'GARD' AND AR_URN = " + urn);
+            }
+        }
+
+        [Fact]
+        public void Create_new_delete_removes_the_list_its_table_and_queries_and_new_goes_to_the_first_page()
+        {
+            Save("Doomed");
+            frm_CreateNew form = Open(true);
+            try
+            {
+                Pick(form, "Public_Doomed");
+                Assert.Equal(new List<string> { "Saved Campaign List deleted successfully" }, Forms.ClickAnswering(form, "btn_Delete_Click"));
+                Gone("zAD_Public_Doomed");
+                Assert.Equal(0, Count("SELECT COUNT(*) FROM SavedExtraction_Queries WHERE TRID NOT IN (SELECT TRID FROM SavedExtractions)"));
+                Assert.DoesNotContain("Public_Doomed", Lists(form));
+
+                Forms.Click(form, "btn_New_Click");
+                Assert.Same(form.tabPage1, form.tabControl1.SelectedTab);
+            }
+            finally { Close(form); }
+        }
+    }
+}
