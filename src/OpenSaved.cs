@@ -1124,6 +1124,8 @@ namespace ElleDex
 
         private void btn_Nav_Click(object sender, EventArgs e)
         {
+            // The start screen hid itself when it opened this form; it is shown again.
+            Application.OpenForms.OfType<frm_Navigation>().ToList().ForEach(f => f.Show());
             Close();
         }
 

@@ -213,5 +213,82 @@ namespace ElleDex.Tests
             }
             finally { Close(form); }
         }
+
+        // OpenSaved as the start screen opens it for "open#elledex#x".
+        private static OpenSaved OpenSaved()
+        {
+            frm_Navigation nav = new frm_Navigation { CmdBtnValue = "open", RdbtnValue = "elledex", RecType = "x" };
+            Forms.ClickAnswering(nav, "frm_Navigation_Load");
+            return Application.OpenForms.OfType<OpenSaved>().Last();
+        }
+
+        [Fact]
+        public void Open_saved_shows_the_chosen_lists_records_and_count_and_offers_next_and_back()
+        {
+            Save("Viewed");
+            OpenSaved form = OpenSaved();
+            try
+            {
+                Assert.Contains("Public_Viewed", Lists(form));
+                Assert.Equal(new List<string> { "Please select saved records" }, Forms.ClickAnswering(form, "btn_Next_Click"));
+                Pick(form, "Public_Viewed");
+                Assert.Equal(10, Rows(form, "dgv_OpenExist"));
+                Assert.Equal("10", Forms.Get<TextBox>(form, "txt_NoOfRecords").Text);
+                Assert.True(Forms.Get<Button>(form, "btn_Next").Enabled);
+                Assert.True(Forms.Get<Button>(form, "btn_Back").Enabled);
+
+                string report = System.IO.Path.Combine(Application.StartupPath, "AccessDatabase", "ReportData.mdb.txt");
+                System.IO.File.Delete(report);
+                Assert.Equal(new List<string> { "Would you like to record this in the Communications History Table?" }, Forms.ClickAnswering(form, "btn_Next_Click", null, DialogResult.No));
+                Assert.Contains(System.IO.File.ReadAllLines(report), l => l.Contains("ExtractedRecords zAD_Public_Viewed "));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void Open_saved_save_as_copies_the_list_with_its_queries_and_rename_renames_it()
+        {
+            Save("OsOriginal");
+            OpenSaved form = OpenSaved();
+            try
+            {
+                Pick(form, "Public_OsOriginal");
+                Forms.Text(form, "txt_Save", "OsCopy");
+                Assert.Equal(new List<string> { "A new Campaign List has been saved as Public_OsCopy using the same data and selection critera as Public_OsOriginal. The original Campaign List has been left intact." },
+                    Forms.ClickAnswering(form, "btn_SaveAs_Click"));
+                Saved("zAD_Public_OsCopy", 10);
+                Assert.Equal(Count("SELECT COUNT(*) FROM SavedExtraction_Queries Q INNER JOIN SavedExtractions S ON S.TRID = Q.TRID WHERE S.TITLE = 'zAD_Public_OsOriginal' AND Q.Series = 'SBC'"),
+                    Count("SELECT COUNT(*) FROM SavedExtraction_Queries Q INNER JOIN SavedExtractions S ON S.TRID = Q.TRID WHERE S.TITLE = 'zAD_Public_OsCopy' AND Q.Series = 'SBC'"));
+                Assert.Equal(Queries("zAD_Public_OsOriginal"), Queries("zAD_Public_OsCopy"));
+
+                Pick(form, "Public_OsCopy");
+                Forms.Text(form, "txt_Save", "OsRenamed");
+                Assert.Equal(new List<string> { "Saved Campaign List has been renamed" }, Forms.ClickAnswering(form, "btn_Overwrite_Click"));
+                Gone("zAD_Public_OsCopy");
+                Saved("zAD_Public_OsRenamed", 10);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void Open_saved_delete_removes_the_list_and_the_mailings_recorded_for_it()
+        {
+            Save("OsDoomed");
+            int trid = Count("SELECT TRID FROM SavedExtractions WHERE TITLE = 'zAD_Public_OsDoomed'");
+            installed.Sql.Scalar("ElleDex_SampleData", "INSERT INTO Comms (URN, CommDate, CommType, Code, CSC, SourceID, CampaignID) SELECT URN, '2024-01-01', 1, Code, CSC, " + trid + ", 1 FROM ElleDex_Trial.dbo.zAD_Public_OsDoomed");
+            OpenSaved form = OpenSaved();
+            try
+            {
+                Pick(form, "Public_OsDoomed");
+                Assert.Equal(new List<string> { "The Campaign List, together with selection criteria, details, imported records and communications registered will be permanently deleted. Are you sure?", "Saved Campaign List deleted successfully" },
+                    Forms.ClickAnswering(form, "btn_Delete_Click", null, DialogResult.Yes));
+                Gone("zAD_Public_OsDoomed");
+                Assert.Equal(0, Count("SELECT COUNT(*) FROM SavedExtraction_Queries WHERE TRID = " + trid));
+                Assert.Equal(0, installed.Sql.Scalar("ElleDex_SampleData", "SELECT COUNT(*) FROM Comms WHERE SourceID = " + trid));
+                Assert.Equal(6, installed.Sql.Scalar("ElleDex_SampleData", "SELECT COUNT(*) FROM Comms WHERE SourceID = 0"));
+                Assert.DoesNotContain("Public_OsDoomed", Lists(form));
+            }
+            finally { form.Close(); }
+        }
     }
 }
