@@ -529,6 +529,8 @@ namespace ElleDex
 
             frmNew = new frm_CreateNew();
             frmNew.Text = "Attach Details";
+            // Once loaded, the form opens the list on its Attach Details page, as its own Edit does.
+            frmNew.Shown += delegate { BusinessLayer.bool_Refreshed = false; frmNew.OpenExisting(); frmNew.tabControl1.SelectedIndex = 1; };
             frmNew.ShowDialog();
 
             this.Cursor = Cursors.Arrow;
@@ -575,7 +577,12 @@ namespace ElleDex
             BusinessLayer.Bool_UpdateOpenExist = true;
             BusinessLayer.bool_OE_Refresh = true;
 
+            // The list is refreshed by a hidden Create New form, loaded with the list as its own Refresh does.
             frmNew = new frm_CreateNew();
+            frmNew.Shown += new EventHandler(frmNew_Shown);
+            frmNew.Show();
+            BusinessLayer.bool_Refreshed = false;
+            frmNew.OpenExisting();
             frmNew.RefreshData();
             System.Data.DataSet dsd = Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteDataset(DatabaseLayer.con, System.Data.CommandType.Text, "SELECT * from #Det_URN");
             dgv_OpenExist.DataSource = dsd.Tables[0];

@@ -27,8 +27,9 @@ namespace ElleDex
         private void frm_CreateNew_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             // b_Exit has to be set before the form's own buttons close it; any other close, such
-            // as the title-bar X or Alt+F4, is cancelled here.
-            if (!b_Exit)
+            // as the title-bar X or Alt+F4, is cancelled here. A hidden form (OpenSaved's Refresh
+            // uses one) has no buttons to use and closes with the program.
+            if (!b_Exit && Visible)
             {
                 MessageBox.Show("Please use the 'Quit' or the 'Home' button at the bottom of the form if you wish to exit", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 e.Cancel = true;

@@ -290,5 +290,122 @@ namespace ElleDex.Tests
             }
             finally { form.Close(); }
         }
+
+        [Fact]
+        public void Open_saved_refresh_replays_the_selection_on_todays_data_and_overwrite_keeps_it()
+        {
+            Save("OsRefreshed");
+            int urn = Convert.ToInt32(installed.Sql.Scalar("ElleDex_SampleData", "SELECT MIN(URN) FROM Customers WHERE URN NOT IN (SELECT AR_URN FROM CustomerSegments WHERE Code = 'GARD')"));
+            installed.Sql.Scalar("ElleDex_SampleData", "INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (" + urn + ", 'GARD', NULL)");
+            object incl = Scalar("SELECT INCL FROM SavedExtractions WHERE TITLE = 'zAD_Public_OsRefreshed'");
+            OpenSaved form = OpenSaved();
+            try
+            {
+                Pick(form, "Public_OsRefreshed");
+                Assert.Empty(Forms.ClickAnswering(form, "btn_RefreshData_Click"));
+                Assert.Equal(11, Rows(form, "dgv_OpenExist"));
+                Assert.Equal("11", Forms.Get<TextBox>(form, "txt_NoOfRecords").Text);
+                Assert.Equal(new List<string> { "Old data overwritten successfully with refreshed data" }, Forms.ClickAnswering(form, "btn_Overwrite_Click"));
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM zAD_Public_OsRefreshed WHERE URN = " + urn + " AND Town IS NOT NULL"));
+                Assert.Equal(11, Count("SELECT COUNT(*) FROM zAD_Public_OsRefreshed"));
+                Assert.Equal("11", Scalar("SELECT SELECTED_URNS FROM SavedExtractions WHERE TITLE = 'zAD_Public_OsRefreshed'"));
+                Assert.Equal("Public", Scalar("SELECT Status FROM SavedExtractions WHERE TITLE = 'zAD_Public_OsRefreshed'"));
+                Assert.Equal(incl.ToString().Replace("@10@10@10@100@10@", "@11@11@11@100@11@"), Scalar("SELECT INCL FROM SavedExtractions WHERE TITLE = 'zAD_Public_OsRefreshed'"));
+            }
+            finally
+            {
+                form.Close();
+                installed.Sql.Scalar("ElleDex_SampleData", "DELETE FROM CustomerSegments WHERE Code = 'GARD' AND AR_URN = " + urn);
+            }
+        }
+
+        // Runs an OpenSaved handler that shows Create New modally; steps get that form, which is then closed.
+        private static void InCreateNew(OpenSaved form, string handler, Action<frm_CreateNew> steps)
+        {
+            Exception failure = null;
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                frm_CreateNew shown = Application.OpenForms.OfType<frm_CreateNew>().FirstOrDefault(f => f.Modal);
+                if (shown == null)
+                    return;
+                timer.Stop();
+                try { steps(shown); }
+                catch (Exception e) { failure = e; }
+                Close(shown);
+            };
+            timer.Start();
+            try { Forms.Click(form, handler); }
+            finally { timer.Dispose(); }
+            if (failure != null)
+                throw failure;
+        }
+
+        [Fact]
+        public void Open_saved_back_opens_the_list_on_attach_details_and_new_opens_an_empty_create_new()
+        {
+            Save("OsBack");
+            OpenSaved form = OpenSaved();
+            Pick(form, "Public_OsBack");
+            InCreateNew(form, "btn_Back_Click", back =>
+            {
+                Assert.Equal("Attach Details", back.Text);
+                Assert.Equal("tabPage2", back.tabControl1.SelectedTab.Name);
+                Assert.Equal("GARD", Forms.Get<DataGridView>(back, "dg_Include")[3, 0].Value);
+                Assert.Equal(10, Rows(back, "dgv_ShowDetails"));
+            });
+            Assert.False(form.Visible);
+
+            form = OpenSaved();
+            Pick(form, "Public_OsBack");
+            InCreateNew(form, "btn_New_Click", created =>
+            {
+                Assert.Same(created.tabPage1, created.tabControl1.SelectedTab);
+                Assert.Equal(0, Convert.ToInt32(Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT COUNT(*) FROM #UnsavedQueries")));
+            });
+            Assert.False(form.Visible);
+        }
+
+        [Fact]
+        public void A_user_who_is_not_an_admin_may_rename_only_his_own_lists()
+        {
+            string user = BusinessLayer.str_CurrentUser.Replace(" ", "");
+            Save("Mine", false);
+            Save("Theirs");
+            frm_CreateNew created = Open(true);
+            BusinessLayer.Str_UserType = "USER";
+            try
+            {
+                Pick(created, user + "_Mine");
+                Forms.Get<RadioButton>(created, "rad_Private").Checked = true;
+                Forms.Text(created, "txt_Save_Exist", "Mine2");
+                Assert.Equal(new List<string> { "Saved Campaign List has been renamed" }, Forms.ClickAnswering(created, "btn_Overwrite_Click"));
+                Saved("zAD_" + user + "_Mine2", 10);
+                Pick(created, "Public_Theirs");
+                Forms.Text(created, "txt_Save_Exist", "Stolen");
+                Assert.Equal(new List<string> { "You have no authority to rename or overwrite this Campaign List. Please contact your system Administrator" }, Forms.ClickAnswering(created, "btn_Overwrite_Click"));
+            }
+            finally { Close(created); }
+
+            OpenSaved form = OpenSaved();
+            BusinessLayer.Str_UserType = "USER";
+            try
+            {
+                Pick(form, user + "_Mine2");
+                Forms.Get<RadioButton>(form, "rad_Private").Checked = true;
+                Forms.Text(form, "txt_Save", "Mine3");
+                Assert.Equal(new List<string> { "Saved Campaign List has been renamed" }, Forms.ClickAnswering(form, "btn_Overwrite_Click"));
+                Saved("zAD_" + user + "_Mine3", 10);
+                Pick(form, "Public_Theirs");
+                Forms.Text(form, "txt_Save", "Stolen");
+                Assert.Equal(new List<string> { "You have no authority to rename or overwrite this Campaign List. Please contact your system Administrator" }, Forms.ClickAnswering(form, "btn_Overwrite_Click"));
+                Saved("zAD_Public_Theirs", 10);
+            }
+            finally
+            {
+                form.Close();
+                BusinessLayer.Str_UserType = "ADMIN";
+            }
+        }
     }
 }
