@@ -308,8 +308,9 @@ namespace ElleDex
             dg_Exclude.Rows.Clear();
             dg_Include.Rows.Clear();
             dg_ADetails.DataSource = null;
-            dgv_ShowDetails.DataSource = "";
-            dgv_SummaryInfo.DataSource = "";
+            // Mono's DataGridView binds no string: there the grids are cleared with null.
+            dgv_ShowDetails.DataSource = Type.GetType("Mono.Runtime") != null ? null : "";
+            dgv_SummaryInfo.DataSource = Type.GetType("Mono.Runtime") != null ? null : "";
 
             // Imported record sets that no saved list has claimed are discarded. Overwrite claims
             // them by setting SavedAsRef to the list's TRID.

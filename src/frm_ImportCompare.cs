@@ -5,6 +5,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.IO;
+using Microsoft.VisualBasic.FileIO;
 using Microsoft.ApplicationBlocks.Data;
 using ADODB;
 using System.Resources;
@@ -64,7 +65,7 @@ namespace ElleDex
             if (txt_FilePath.Text.Trim() != "")
             {
                 int len = this.txt_FilePath.Text.Length;
-                int pos = this.txt_FilePath.Text.LastIndexOf(@"\") + 1;
+                int pos = this.txt_FilePath.Text.LastIndexOf(Path.DirectorySeparatorChar) + 1;
                 if (pos != -1)
                 {
                     this.txt_FileName.Text = this.txt_FilePath.Text.Substring(pos, len - pos);
@@ -590,17 +591,18 @@ namespace ElleDex
             string strSQL = "";
             string strSourcePath = "";
             SqlHelper.ExecuteNonQuery(DatabaseLayer.con, System.Data.CommandType.Text, "IF OBJECT_ID (N'tempdb.dbo.#ExternalRecords',N'U') IS NOT NULL drop table #ExternalRecords");
-            for (int str_Cnt = 0; str_Cnt < this.txt_FilePath.Text.Split('\\').Length - 1; str_Cnt++)
+            for (int str_Cnt = 0; str_Cnt < this.txt_FilePath.Text.Split(Path.DirectorySeparatorChar).Length - 1; str_Cnt++)
             {
-                strSourcePath = strSourcePath + this.txt_FilePath.Text.Split('\\').GetValue(str_Cnt) + "\\";
+                strSourcePath = strSourcePath + this.txt_FilePath.Text.Split(Path.DirectorySeparatorChar).GetValue(str_Cnt) + Path.DirectorySeparatorChar;
             }
             string strExcelQuery = "";
             strExcelQuery = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strSourcePath + ";Extended Properties='text;HDR=Yes;FMT=Delimited'";
             OleDbConnection MyExcelConn = null;
+            bool blnMono = Type.GetType("Mono.Runtime") != null;
 
             try
             {
-                MyExcelConn = new OleDbConnection(strExcelQuery);
+                if (!blnMono) MyExcelConn = new OleDbConnection(strExcelQuery);
             }
             catch (Exception ex)
             {
@@ -611,12 +613,25 @@ namespace ElleDex
             try
             {
                 FileInfo f = new FileInfo(txt_FileName.Text);
+                DataTable dtExcel = new DataTable("ImpTable");
+                if (blnMono)
+                {
+                    // Mono has no Jet text driver: the file is read with TextFieldParser
+                    using (TextFieldParser csv = new TextFieldParser(strSourcePath + f.Name))
+                    {
+                        csv.SetDelimiters(",");
+                        foreach (string h in csv.ReadFields()) dtExcel.Columns.Add(h);
+                        while (!csv.EndOfData) dtExcel.Rows.Add(csv.ReadFields());
+                    }
+                }
+                else
+                {
                 OleDbCommand MyCommand = new OleDbCommand(string.Format("SELECT * FROM [{0}]", f.Name), MyExcelConn);
                 MyExcelConn.Open();
                 OleDbDataAdapter MyDataAdapter = new OleDbDataAdapter(MyCommand);
-                DataTable dtExcel = new DataTable("ImpTable");
                 MyDataAdapter.Fill(dtExcel);
                 MyExcelConn.Close();
+                }
                 string strTableQuery = "dbo.Import_AllRecords";
                 strSQL = "";
                 strSQL = "CREATE Table #ExternalRecords (";

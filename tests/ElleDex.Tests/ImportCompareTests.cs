@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ElleDex.Tests
+{
+    // Import & Compare on the sample data: frm_ImportCompare as frm_CreateNew opens it, with a small CSV.
+    public class ImportCompareTests : IClassFixture<Installed>
+    {
+        private const string Header = "URN,Title,FirstName,LastName,Address1,Town,Postcode,Email";
+        private readonly Installed installed;
+
+        public ImportCompareTests(Installed installed)
+        {
+            this.installed = installed;
+        }
+
+        private static string Csv(params string[] lines)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "elledex-import-" + Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllLines(path, lines);
+            return path;
+        }
+
+        // Four sample customers and two URNs the base table does not hold.
+        private static string SampleCsv()
+        {
+            return Csv(Header, "1001,Mr,James,Davies,14 Church Road,Exeter,EX1 2AB,james.davies@example.com", "1002,Ms,Mary,Roberts,27 Station Road,Nottingham,NG1 3AB,mary.roberts@example.com",
+                "1003,Mr,John,Khan,40 Park Avenue,Brighton,BN1 4AB,john.khan@example.com", "1004,Mrs,Patricia,Davis,53 Mill Lane,Leicester,LE1 5AB,\"patricia.davis@example.com\"",
+                "9001,Mr,Unknown,One,1 Nowhere,Nowhere,NO1 1NO,one@example.com", "9002,Ms,Unknown,Two,2 Nowhere,Nowhere,NO2 2NO,two@example.com");
+        }
+
+        private static frm_CreateNew CreateNew()
+        {
+            frm_CreateNew fcn = new frm_CreateNew();
+            Assert.Empty(Forms.ClickAnswering(fcn, "frm_CreateNew_Load"));
+            return fcn;
+        }
+
+        // Clicks Import & Compare on frm_CreateNew and, once the wizard is shown, runs the steps on it;
+        // the dialogs other than the wizard are answered, and their texts returned.
+        private static List<string> Wizard(frm_CreateNew fcn, Action<frm_ImportCompare> steps)
+        {
+            List<string> texts = new List<string>();
+            Timer answer = new Timer { Interval = 50 }, drive = new Timer { Interval = 50 };
+            answer.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is frm_ImportCompare)).ToList())
+                {
+                    FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    texts.Add(text != null ? (string)text.GetValue(dialog) : dialog.Text);
+                    dialog.Close();
+                }
+            };
+            drive.Tick += delegate
+            {
+                frm_ImportCompare wizard = Application.OpenForms.OfType<frm_ImportCompare>().FirstOrDefault(f => f.Visible);
+                if (wizard == null)
+                    return;
+                drive.Stop();
+                try { steps(wizard); }
+                finally { if (wizard.Visible) wizard.Close(); }
+            };
+            answer.Start();
+            drive.Start();
+            try { Forms.Click(fcn, "rad_ImportCompare_Click"); }
+            finally { answer.Dispose(); drive.Dispose(); }
+            return texts;
+        }
+
+        // The first page: the file, as the open-file dialog leaves it, then Next.
+        private static void ReadFile(frm_ImportCompare wizard, string path)
+        {
+            Forms.Text(wizard, "txt_FilePath", path);
+            Forms.Text(wizard, "txt_FileName", Path.GetFileName(path));
+            Forms.Click(wizard, "btn_Next1_Click");
+        }
+
+        private static string Tab(frm_ImportCompare wizard)
+        {
+            return Forms.Get<TabControl>(wizard, "tabControl1").SelectedTab.Name;
+        }
+
+        private static object Scalar(string sql)
+        {
+            return Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, sql);
+        }
+
+        [Fact]
+        public void Next_reads_the_csv_and_a_csv_without_the_key_column_gets_the_message()
+        {
+            frm_CreateNew fcn = CreateNew();
+            string tab = "";
+            Wizard(fcn, wizard => { ReadFile(wizard, SampleCsv()); tab = Tab(wizard); });
+            Assert.Equal("tabPage2", tab);
+            Assert.Equal(6, Scalar("SELECT COUNT(*) FROM #ExternalRecords"));
+            Assert.Equal("patricia.davis@example.com", Scalar("SELECT Email FROM #ExternalRecords WHERE URN = 1004"));
+
+            List<string> texts = Wizard(fcn, wizard => { ReadFile(wizard, Csv("Id,Title", "1001,Mr")); tab = Tab(wizard); });
+            Assert.Contains("Foreign Key does not match. Please ensure that the format of the csv file you are trying to import complies with the import mappings your administrator has provided in the ElleDex Configuration module", texts);
+            Assert.Equal("tabPage1", tab);
+        }
+    }
+}
