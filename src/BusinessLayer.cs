@@ -407,7 +407,7 @@ namespace ElleDex
             Str_Values = bl_Get_Tables(str_ServerName, str_Database);
             DTableArray = new string[Str_Values.Length];
             DTableArray = Str_Values.Split(',');
-            if (Array.IndexOf(DTableArray, str_Table) >= 0)
+            if (Array.IndexOf(DTableArray, str_Table.ToUpper()) >= 0 || Array.IndexOf(DTableArray, "DBO." + str_Table.ToUpper()) >= 0)
             {
                 return true;
             }

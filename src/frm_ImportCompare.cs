@@ -554,7 +554,7 @@ namespace ElleDex
                 if (str_SearchCriteria != "")
                 {
                     strFKMatch = strFKMatch + " WHERE (INCEXC = '" + str_SearchCriteria + "')";
-                    strFKMatchRec = strFKMatchRec + " AND (INCEXC = '" + str_SearchCriteria + "')";
+                    strFKMatchRec = strFKMatchRec.Replace(" WHERE ", " AND (INCEXC = '" + str_SearchCriteria + "') WHERE ");
                 }
             }
             else if (this.rad_Base.Checked)
@@ -681,6 +681,8 @@ namespace ElleDex
                         str_ImpValue = "";
                         
                     }
+                    cmb_ImpCol.Items.Clear();
+                    foreach (DataColumn c in dtExcel.Columns) cmb_ImpCol.Items.Add(c.ColumnName);
                 }
                 else
                 {

@@ -105,5 +105,45 @@ namespace ElleDex.Tests
             Assert.Contains("Foreign Key does not match. Please ensure that the format of the csv file you are trying to import complies with the import mappings your administrator has provided in the ElleDex Configuration module", texts);
             Assert.Equal("tabPage1", tab);
         }
+
+        // Reads the file, compares it on the key column with the table chosen on the second page (and
+        // the Included/Excluded filter), and returns the wizard's matched and unmatched labels.
+        private static string[] KeyMatch(frm_CreateNew fcn, string path, string table, string filter = null, bool finish = true)
+        {
+            string[] labels = null;
+            Wizard(fcn, wizard =>
+            {
+                ReadFile(wizard, path);
+                Forms.Get<RadioButton>(wizard, table).Checked = true;
+                Forms.Click(wizard, table + "_Click");
+                if (filter != null)
+                    Forms.Get<CheckBox>(wizard, filter).Checked = true;
+                Forms.Click(wizard, "btn_Next2_Click");
+                Forms.Get<CheckBox>(wizard, "chk_Compare").Checked = true;
+                Forms.Text(wizard, "cmb_ImpCol", "URN");
+                Forms.Click(wizard, "btn_Next3_Click");
+                labels = new[] { Forms.Get<Label>(wizard, "lbl_Match").Text, Forms.Get<Label>(wizard, "lbl_NonMatch").Text };
+                if (finish)
+                    Forms.Click(wizard, "btn_Finish_Click");
+            });
+            return labels;
+        }
+
+        [Fact]
+        public void Imported_records_with_EXC_give_the_matched_and_the_unmatched_records()
+        {
+            frm_CreateNew fcn = CreateNew();
+            installed.Sql.Scalar("ElleDex_Trial", "INSERT INTO Import_AllRecords (URN, Import_Id, INCEXC) VALUES (1001, 'Imp90_E', 'EXC'); INSERT INTO Import_AllRecords (URN, Import_Id, INCEXC) VALUES (1002, 'Imp90_E', 'EXC'); "
+                + "INSERT INTO Import_AllRecords (URN, Import_Id, INCEXC) VALUES (1003, 'Imp91_I', 'INC')");
+            try
+            {
+                string[] labels = KeyMatch(fcn, SampleCsv(), "rad_Import", "chk_Excluded", false);
+                Assert.Equal(new[] { "Matched Records from Import Table: 2 Rows", "Unmatched Records from Import Table: 4 Rows" }, labels);
+            }
+            finally
+            {
+                installed.Sql.Scalar("ElleDex_Trial", "DELETE FROM Import_AllRecords WHERE Import_Id IN ('Imp90_E', 'Imp91_I')");
+            }
+        }
     }
 }
