@@ -18,6 +18,8 @@ namespace ElleDex.Tests
         public ImportCompareTests(Installed installed)
         {
             this.installed = installed;
+            // The sample base table's server is "(local)", the default port; here it is the stand-in.
+            BusinessLayer.str_AllRecords_Srvr = installed.Sql.Server;
         }
 
         private static string Csv(params string[] lines)
@@ -144,6 +146,19 @@ namespace ElleDex.Tests
             {
                 installed.Sql.Scalar("ElleDex_Trial", "DELETE FROM Import_AllRecords WHERE Import_Id IN ('Imp90_E', 'Imp91_I')");
             }
+        }
+
+        [Fact]
+        public void The_key_match_on_the_base_table_gives_the_matched_and_unmatched_records()
+        {
+            frm_CreateNew fcn = CreateNew();
+            string[] columns = null;
+            Wizard(fcn, wizard => { ReadFile(wizard, SampleCsv()); columns = Forms.Get<ComboBox>(wizard, "cmb_ImpCol").Items.Cast<string>().ToArray(); });
+            Assert.Equal(Header.Split(','), columns);
+
+            string[] labels = KeyMatch(fcn, SampleCsv(), "rad_Base", null, false);
+            Assert.Equal(new[] { "Matched Records from Import Table: 4 Rows", "Unmatched Records from Import Table: 2 Rows" }, labels);
+            Assert.Equal(9001, Scalar("SELECT MIN(URN) FROM #Unmatched_Records"));
         }
     }
 }
