@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
@@ -184,7 +185,7 @@ namespace ElleDex
                     finalRes[5] = "";
                     finalRes[6] = "";
                     finalRes[7] = "";
-                    this.dgv_Selections.Rows.Add(finalRes);
+                    this.dgv_Selections.Rows.Add(Type.GetType("Mono.Runtime") != null ? finalRes.Take(this.dgv_Selections.ColumnCount).ToArray() : finalRes);
                     this.dgv_Selections[2, v].Value = 0;
                 }
                 for (int u = 0; u < (this.dgv_Selections.Rows.Count - 1); u++)
@@ -383,12 +384,12 @@ namespace ElleDex
                     {
                         str_MatchString = " = ";
                     }
-                    str_BaseMatchString = str_BaseMatchString + " " + dgv_Selections[3, v].Value.ToString() + " (REPLACE(REPLACE(REPLACE(REPLACE(FR." + dgv_Selections[1, v].Value.ToString() + ", ' ', ''), ',', ''), '.', ''),'-', ''), " + dgv_Selections[4, v].Value.ToString();
-                    str_MatchString = str_MatchString + " " + dgv_Selections[3, v].Value.ToString() + " (REPLACE(REPLACE(REPLACE(REPLACE(AR." + dgv_Selections[0, v].Value.ToString() + ", ' ', ''), ',', ''), '.', ''),'-', ''), " + dgv_Selections[4, v].Value.ToString();
+                    str_BaseMatchString = str_BaseMatchString + " " + dgv_Selections[3, v].Value.ToString().Replace("Mid", "SUBSTRING") + " (REPLACE(REPLACE(REPLACE(REPLACE(FR." + dgv_Selections[1, v].Value.ToString() + ", ' ', ''), ',', ''), '.', ''),'-', ''), " + dgv_Selections[4, v].Value.ToString();
+                    str_MatchString = str_MatchString + " " + dgv_Selections[3, v].Value.ToString().Replace("Mid", "SUBSTRING") + " (REPLACE(REPLACE(REPLACE(REPLACE(AR." + dgv_Selections[0, v].Value.ToString() + ", ' ', ''), ',', ''), '.', ''),'-', ''), " + dgv_Selections[4, v].Value.ToString();
                     if (dgv_Selections[5, v].Value.ToString() != "")
                     {
-                        str_BaseMatchString = str_BaseMatchString + " " + dgv_Selections[5, v].Value.ToString();
-                        str_MatchString = str_MatchString + " " + dgv_Selections[5, v].Value.ToString();
+                        str_BaseMatchString = str_BaseMatchString + ", " + dgv_Selections[5, v].Value.ToString();
+                        str_MatchString = str_MatchString + ", " + dgv_Selections[5, v].Value.ToString();
                     }
                     str_BaseMatchString = str_BaseMatchString + ")";
                     str_MatchString = str_MatchString + ")";

@@ -49,6 +49,7 @@ namespace ElleDex.Tests
         private static List<string> Wizard(frm_CreateNew fcn, Action<frm_ImportCompare> steps)
         {
             List<string> texts = new List<string>();
+            Exception failed = null;
             Timer answer = new Timer { Interval = 50 }, drive = new Timer { Interval = 50 };
             answer.Tick += delegate
             {
@@ -66,12 +67,16 @@ namespace ElleDex.Tests
                     return;
                 drive.Stop();
                 try { steps(wizard); }
-                finally { if (wizard.Visible) wizard.Close(); }
+                catch (Exception e) { failed = e; }
+                if (wizard.Visible)
+                    wizard.Close();
             };
             answer.Start();
             drive.Start();
             try { Forms.Click(fcn, "rad_ImportCompare_Click"); }
             finally { answer.Dispose(); drive.Dispose(); }
+            if (failed != null)
+                throw failed;
             return texts;
         }
 
@@ -159,6 +164,38 @@ namespace ElleDex.Tests
             string[] labels = KeyMatch(fcn, SampleCsv(), "rad_Base", null, false);
             Assert.Equal(new[] { "Matched Records from Import Table: 4 Rows", "Unmatched Records from Import Table: 2 Rows" }, labels);
             Assert.Equal(9001, Scalar("SELECT MIN(URN) FROM #Unmatched_Records"));
+        }
+
+        [Fact]
+        public void A_mapping_by_whole_value_Mid_and_a_user_query_gives_the_matched_and_unmatched_records()
+        {
+            frm_CreateNew fcn = CreateNew();
+            string path = SampleCsv();
+            File.WriteAllText(path, File.ReadAllText(path).Replace("BN1 4AB", "BN1 9ZZ").Replace("LE1 5AB", "XX1 5AB"));
+            string[] labels = null;
+            Wizard(fcn, wizard =>
+            {
+                ReadFile(wizard, path);
+                Forms.Get<RadioButton>(wizard, "rad_Base").Checked = true;
+                Forms.Click(wizard, "rad_Base_Click");
+                Forms.Click(wizard, "btn_Next2_Click");
+                Forms.Click(wizard, "btn_Next3_Click");
+                DataGridView grid = Forms.Get<DataGridView>(wizard, "dgv_Selections");
+                foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>().Where(r => "Email Postcode".Contains((r.Cells[0].Value ?? "-").ToString())))
+                {
+                    ((DataGridViewComboBoxCell)row.Cells[1]).DataSource = frm_ImportCompare.str_Cols_I;
+                    row.Cells[1].Value = row.Cells[0].Value;
+                }
+                DataGridViewRow postcode = grid.Rows.Cast<DataGridViewRow>().First(r => "Postcode".Equals(r.Cells[0].Value));
+                postcode.Cells[2].Value = "1";
+                postcode.Cells[3].Value = "Mid";
+                postcode.Cells[4].Value = "1";
+                postcode.Cells[5].Value = "3";
+                postcode.Cells[6].Value = "FR.Town <> 'Exeter'";
+                Forms.Click(wizard, "btn_Next4_Click");
+                labels = new[] { Tab(wizard), Forms.Get<Label>(wizard, "lbl_Match").Text, Forms.Get<Label>(wizard, "lbl_NonMatch").Text };
+            });
+            Assert.Equal(new[] { "tabPage5", "Matched Records from Import Table: 2 Rows", "Unmatched Records from Import Table: 4 Rows" }, labels);
         }
     }
 }

@@ -82,7 +82,7 @@ namespace ElleDex.Tests
             }
             catch (TargetInvocationException e)
             {
-                throw e.InnerException;
+                Console.WriteLine(e.InnerException); throw e.InnerException;
             }
         }
 
