@@ -82,7 +82,7 @@ namespace ElleDex.Tests
             }
             catch (TargetInvocationException e)
             {
-                Console.WriteLine(e.InnerException); throw e.InnerException;
+                throw e.InnerException;
             }
         }
 
