@@ -308,7 +308,7 @@ namespace ElleDex
 			#region inserting all unmatched records into originalrecords
 			// #Unmatched_Records is a session temp table. This insert works only on the same
 			// DatabaseLayer.con session that created it.
-			str_SQL = "Insert into " + str_Database + ".dbo.Import_Allrecords " + "SELECT M.*, @Code, 'INC', '' " + "FROM #Unmatched_Records M";
+			str_SQL = "Insert into " + str_Database + ".dbo.Import_Allrecords " + "SELECT M.*, @Code, 'INC', NULL " + "FROM #Unmatched_Records M";
 			SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, str_SQL, new SqlParameter("@Code", str_Code));
 			#endregion
 			
@@ -355,7 +355,7 @@ namespace ElleDex
 
 			#region inserting all matched records into originalrecords
 
-			str_tmp = "Insert into " + BusinessLayer.str_Database + ".dbo.Import_Allrecords " + "SELECT M.*, @Code, 'EXC', '' " + "FROM #Matched_Records M";
+			str_tmp = "Insert into " + BusinessLayer.str_Database + ".dbo.Import_Allrecords " + "SELECT M.*, @Code, 'EXC', NULL " + "FROM #Matched_Records M";
 			SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, str_tmp, new SqlParameter("@Code", str_Code));
 			#endregion
 

@@ -202,7 +202,7 @@ namespace ElleDex
                             }
                         }
                         DR.Close();
-                        strSQL = "SELECT COALESCE(MAX(SUBSTRING(Import_Id, 4,((LEN(Import_Id)) -2)-3))+1, 1) as impID from "+BusinessLayer.str_Database+".dbo.Import_Allrecords";
+                        strSQL = "SELECT COALESCE(MAX(CONVERT(int, SUBSTRING(Import_Id, 4,((LEN(Import_Id)) -2)-3)))+1, 1) as impID from "+BusinessLayer.str_Database+".dbo.Import_Allrecords";
                         intTotalCount = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strSQL));
                         strImportName = "Imp" + intTotalCount;
 
@@ -222,7 +222,7 @@ namespace ElleDex
                         DR1 = SqlHelper.ExecuteReader(DatabaseLayer.con, CommandType.Text, strSQL);
                         if (DR1.HasRows)
                         {
-                            strSQL = "Insert into " + BusinessLayer.str_Database + ".dbo.Import_Allrecords SELECT M.*, '" + strImportName + "_I', 'INC', '' FROM #Unmatched_Records M";
+                            strSQL = "Insert into " + BusinessLayer.str_Database + ".dbo.Import_Allrecords SELECT M.*, '" + strImportName + "_I', 'INC', NULL FROM #Unmatched_Records M";
                             SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, strSQL);
                             _I1 = 0;
                             for (_I1 = 0; _I1 < dg_Include.RowCount - 1; _I1++)
@@ -244,7 +244,7 @@ namespace ElleDex
                         DR1 = SqlHelper.ExecuteReader(DatabaseLayer.con, CommandType.Text, strSQL);
                         if (DR1.HasRows)
                         {
-                            strSQL = "Insert into " + BusinessLayer.str_Database + ".dbo.Import_Allrecords SELECT M.*, '" + strImportName + "_E', 'EXC', '' FROM #Matched_Records M";
+                            strSQL = "Insert into " + BusinessLayer.str_Database + ".dbo.Import_Allrecords SELECT M.*, '" + strImportName + "_E', 'EXC', NULL FROM #Matched_Records M";
                             SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, strSQL);
                             _I1 = 0;
                             _I1 = 0;

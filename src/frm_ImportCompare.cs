@@ -331,7 +331,6 @@ namespace ElleDex
             strSQLQ = strSQLQ.Replace("'", "CHAR(39)");
             strSQLQ = "INSERT INTO [#UnsavedQueries] VALUES (" + BusinessLayer.b + ", 'IMP', 'IMP', " + ss + ", '', '" + strSQLQ + "')";
             SqlHelper.ExecuteNonQuery(DatabaseLayer.con, System.Data.CommandType.Text, strSQLQ);
-            ss = BusinessLayer.ss_I;
             ss += 1;
             strSQLQ = "IF OBJECT_ID (N'tempdb.dbo.#Matched_Records',N'U') IS NOT NULL drop table #Matched_Records";
             strSQLQ = strSQLQ.Replace("'", "CHAR(39)");
@@ -863,7 +862,7 @@ namespace ElleDex
             bl_Completed = true;
             string strCode = "";
             int impInt;
-            strCode = "SELECT COALESCE(MAX(SUBSTRING(Import_Id, 4,((LEN(Import_Id)) -2)-3))+1, 1) as impID from " + BusinessLayer.str_Database + ".dbo.Import_Allrecords ";
+            strCode = "SELECT COALESCE(MAX(CONVERT(int, SUBSTRING(Import_Id, 4,((LEN(Import_Id)) -2)-3)))+1, 1) as impID from " + BusinessLayer.str_Database + ".dbo.Import_Allrecords ";
             impInt = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strCode));
             BusinessLayer.str_Code = "Imp" + impInt;
 

@@ -196,6 +196,53 @@ namespace ElleDex.Tests
                 labels = new[] { Tab(wizard), Forms.Get<Label>(wizard, "lbl_Match").Text, Forms.Get<Label>(wizard, "lbl_NonMatch").Text };
             });
             Assert.Equal(new[] { "tabPage5", "Matched Records from Import Table: 2 Rows", "Unmatched Records from Import Table: 4 Rows" }, labels);
+            Assert.Equal(0, Scalar("SELECT COUNT(*) - COUNT(DISTINCT Linenumber) FROM #UnsavedQueries WHERE Section = 'IMP' AND Batch = " + BusinessLayer.b));
+        }
+
+        private static object[] Row(DataGridView grid, int row)
+        {
+            return grid.Rows[row].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray();
+        }
+
+        [Fact]
+        public void Finish_and_the_Add_buttons_put_the_imports_in_the_selection_and_Get_Counts()
+        {
+            frm_CreateNew fcn = CreateNew();
+            KeyMatch(fcn, SampleCsv(), "rad_Base");
+            Assert.Equal("Imp1", BusinessLayer.str_Code);
+            Assert.Equal("Matched Records from Import Table: 4 Rows", Forms.Get<Label>(fcn, "lbl_Match").Text);
+            Forms.Text(fcn, "txt_ImportInclDescrtiption", "Not yet customers");
+            Assert.Empty(Forms.ClickAnswering(fcn, "btn_ImportInclude_Click"));
+            Forms.Text(fcn, "txt_ImportExclDescription", "Customers");
+            Assert.Empty(Forms.ClickAnswering(fcn, "btn_ImportExcl_Click"));
+
+            KeyMatch(fcn, Csv(Header, "9001,Mr,Unknown,One,1 Nowhere,Nowhere,NO1 1NO,one@example.com", "1005,Mr,Robert,Wilson,66 Victoria Road,Newcastle,NE1 6AB,robert.wilson@example.com"), "rad_Import", "chk_Included");
+            Assert.Equal("Imp2", BusinessLayer.str_Code);
+            Forms.Text(fcn, "txt_ImportExclDescription", "Known already");
+            Assert.Empty(Forms.ClickAnswering(fcn, "btn_ImportExcl_Click"));
+
+            DataGridView include = Forms.Get<DataGridView>(fcn, "dg_Include"), exclude = Forms.Get<DataGridView>(fcn, "dg_Exclude");
+            Assert.Equal(new object[] { "IMPORT", "Imp1_I", "Not yet customers", "2" }, Row(include, 0).Skip(2).Take(4));
+            Assert.Equal(new object[] { "IMPORT", "Imp1_E", "Customers", "4", "IMPORT", "Imp2_E", "Known already", "1" }, Row(exclude, 0).Take(4).Concat(Row(exclude, 1).Take(4)));
+            Assert.Equal(7, installed.Sql.Scalar("ElleDex_Trial", "SELECT COUNT(*) FROM Import_AllRecords WHERE SavedAsRef IS NULL"));
+
+            Assert.Empty(Forms.ClickAnswering(fcn, "btn_CumCount_Click"));
+            Assert.Equal(new object[] { "1", "1" }, Row(include, 0).Skip(6).Take(2).Select(Convert.ToString));
+            CreateNew();
+            Assert.Equal(0, installed.Sql.Scalar("ElleDex_Trial", "SELECT COUNT(*) FROM Import_AllRecords"));
+        }
+
+        [Fact]
+        public void The_code_after_Imp9_is_Imp10_and_after_Imp10_Imp11()
+        {
+            frm_CreateNew fcn = CreateNew();
+            installed.Sql.Scalar("ElleDex_Trial", "INSERT INTO Import_AllRecords (URN, Import_Id, INCEXC) VALUES (1001, 'Imp9_E', 'EXC')");
+            KeyMatch(fcn, SampleCsv(), "rad_Base");
+            Assert.Equal("Imp10", BusinessLayer.str_Code);
+            Forms.Text(fcn, "txt_ImportExclDescription", "Customers");
+            Forms.ClickAnswering(fcn, "btn_ImportExcl_Click");
+            KeyMatch(fcn, SampleCsv(), "rad_Base");
+            Assert.Equal("Imp11", BusinessLayer.str_Code);
         }
     }
 }
