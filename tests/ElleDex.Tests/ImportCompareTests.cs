@@ -113,23 +113,35 @@ namespace ElleDex.Tests
             Assert.Equal("tabPage1", tab);
         }
 
-        // Reads the file, compares it on the key column with the table chosen on the second page (and
-        // the Included/Excluded filter), and returns the wizard's matched and unmatched labels.
+        // Reads the file and chooses the table to compare with on the second page (and the
+        // Included/Excluded filter), then Next.
+        private static void Choose(frm_ImportCompare wizard, string path, string table, string filter = null)
+        {
+            ReadFile(wizard, path);
+            Forms.Get<RadioButton>(wizard, table).Checked = true;
+            Forms.Click(wizard, table + "_Click");
+            if (filter != null)
+                Forms.Get<CheckBox>(wizard, filter).Checked = true;
+            Forms.Click(wizard, "btn_Next2_Click");
+        }
+
+        // The last page's matched and unmatched labels.
+        private static string[] Counts(frm_ImportCompare wizard)
+        {
+            return new[] { Forms.Get<Label>(wizard, "lbl_Match").Text, Forms.Get<Label>(wizard, "lbl_NonMatch").Text };
+        }
+
+        // Compares the file on the key column with the chosen table, and returns the last page's labels.
         private static string[] KeyMatch(frm_CreateNew fcn, string path, string table, string filter = null, bool finish = true)
         {
             string[] labels = null;
             Wizard(fcn, wizard =>
             {
-                ReadFile(wizard, path);
-                Forms.Get<RadioButton>(wizard, table).Checked = true;
-                Forms.Click(wizard, table + "_Click");
-                if (filter != null)
-                    Forms.Get<CheckBox>(wizard, filter).Checked = true;
-                Forms.Click(wizard, "btn_Next2_Click");
+                Choose(wizard, path, table, filter);
                 Forms.Get<CheckBox>(wizard, "chk_Compare").Checked = true;
                 Forms.Text(wizard, "cmb_ImpCol", "URN");
                 Forms.Click(wizard, "btn_Next3_Click");
-                labels = new[] { Forms.Get<Label>(wizard, "lbl_Match").Text, Forms.Get<Label>(wizard, "lbl_NonMatch").Text };
+                labels = Counts(wizard);
                 if (finish)
                     Forms.Click(wizard, "btn_Finish_Click");
             });
@@ -142,15 +154,8 @@ namespace ElleDex.Tests
             frm_CreateNew fcn = CreateNew();
             installed.Sql.Scalar("ElleDex_Trial", "INSERT INTO Import_AllRecords (URN, Import_Id, INCEXC) VALUES (1001, 'Imp90_E', 'EXC'); INSERT INTO Import_AllRecords (URN, Import_Id, INCEXC) VALUES (1002, 'Imp90_E', 'EXC'); "
                 + "INSERT INTO Import_AllRecords (URN, Import_Id, INCEXC) VALUES (1003, 'Imp91_I', 'INC')");
-            try
-            {
-                string[] labels = KeyMatch(fcn, SampleCsv(), "rad_Import", "chk_Excluded", false);
-                Assert.Equal(new[] { "Matched Records from Import Table: 2 Rows", "Unmatched Records from Import Table: 4 Rows" }, labels);
-            }
-            finally
-            {
-                installed.Sql.Scalar("ElleDex_Trial", "DELETE FROM Import_AllRecords WHERE Import_Id IN ('Imp90_E', 'Imp91_I')");
-            }
+            string[] labels = KeyMatch(fcn, SampleCsv(), "rad_Import", "chk_Excluded", false);
+            Assert.Equal(new[] { "Matched Records from Import Table: 2 Rows", "Unmatched Records from Import Table: 4 Rows" }, labels);
         }
 
         [Fact]
@@ -175,10 +180,7 @@ namespace ElleDex.Tests
             string[] labels = null;
             Wizard(fcn, wizard =>
             {
-                ReadFile(wizard, path);
-                Forms.Get<RadioButton>(wizard, "rad_Base").Checked = true;
-                Forms.Click(wizard, "rad_Base_Click");
-                Forms.Click(wizard, "btn_Next2_Click");
+                Choose(wizard, path, "rad_Base");
                 Forms.Click(wizard, "btn_Next3_Click");
                 DataGridView grid = Forms.Get<DataGridView>(wizard, "dgv_Selections");
                 foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>().Where(r => "Email Postcode".Contains((r.Cells[0].Value ?? "-").ToString())))
@@ -193,7 +195,7 @@ namespace ElleDex.Tests
                 postcode.Cells[5].Value = "3";
                 postcode.Cells[6].Value = "FR.Town <> 'Exeter'";
                 Forms.Click(wizard, "btn_Next4_Click");
-                labels = new[] { Tab(wizard), Forms.Get<Label>(wizard, "lbl_Match").Text, Forms.Get<Label>(wizard, "lbl_NonMatch").Text };
+                labels = new[] { Tab(wizard) }.Concat(Counts(wizard)).ToArray();
             });
             Assert.Equal(new[] { "tabPage5", "Matched Records from Import Table: 2 Rows", "Unmatched Records from Import Table: 4 Rows" }, labels);
             Assert.Equal(0, Scalar("SELECT COUNT(*) - COUNT(DISTINCT Linenumber) FROM #UnsavedQueries WHERE Section = 'IMP' AND Batch = " + BusinessLayer.b));
