@@ -138,6 +138,7 @@ namespace ElleDex.Tests
             Wizard(fcn, wizard =>
             {
                 Choose(wizard, path, table, filter);
+                Assert.Equal("tabPage3", Tab(wizard));
                 Forms.Get<CheckBox>(wizard, "chk_Compare").Checked = true;
                 Forms.Text(wizard, "cmb_ImpCol", "URN");
                 Forms.Click(wizard, "btn_Next3_Click");
