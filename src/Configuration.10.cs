@@ -21,7 +21,8 @@ namespace ElleDex
         private void ConfigurationCancelButton()
         {
             // When F_Read is set, the form closes without checking anything. Otherwise the
-            // configuration database is queried first, and the user may be kept on the form.
+            // configuration database is queried first: a complete configuration closes the form,
+            // an incomplete one asks first and the user may be kept on the form.
             if (!BusinessLayer.F_Read)
             {
                 int iLicence = 0;
@@ -83,11 +84,13 @@ namespace ElleDex
 
 
             }
-            else
-            {
-                b_Exit = true;
-                Close();
-            }
+            b_Exit = true;
+            Close();
+        }
+
+        private bool DatabaseAttached(string str_DbName)
+        {
+            return Convert.ToBoolean(SqlHelper.ExecuteScalar(con, CommandType.Text, "DECLARE @b bit IF db_id(@DbName) IS NOT NULL SET @b = 1 ELSE SET @b = 0 SELECT @b", new SqlParameter("@DbName", str_DbName)));
         }
 
         private static string QuoteDbName(string name)
@@ -189,10 +192,10 @@ namespace ElleDex
                     // shorter than four characters throws here.
                     dbname = fi.Name.Substring(0, fi.Name.Length - 4);
 
-                    // Only the trial database file gets the offer to replace or reuse it. Any
+                    // The two sample database files get the offer to replace or reuse them. Any
                     // other file already present in the data folder stops the application further
                     // down.
-                    if (File.Exists(strdb) && dbname == "ElleDex_Trial")
+                    if (File.Exists(strdb) && (dbname == "ElleDex_Trial" || dbname == "ElleDex_SampleData"))
                     {
                         if (MessageBox.Show(fi.Name + " already exists. Would you like to replace with original?", "Message", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.No)
                         {
@@ -335,21 +338,30 @@ namespace ElleDex
 
                 // FOR ATTACH with only the primary file lets SQL Server locate the log file named
                 // inside the mdf. The files must already be copied into this folder by CopyFile.
-                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "CREATE DATABASE Elledex_SampleData ON PRIMARY (FILENAME = '" + str.Replace("'", "''") + "\\ElleDex_SampleData.mdf') FOR ATTACH");
-                // Each attached database is given the server's collation, so comparisons between
-                // it and the configuration database do not hit collation conflicts.
-                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "ALTER DATABASE ElleDex_SampleData COLLATE " + datacollate);
+                // A database that CopyFile kept attached is not attached again.
+                if (!DatabaseAttached("ElleDex_SampleData"))
+                {
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "CREATE DATABASE Elledex_SampleData ON PRIMARY (FILENAME = '" + str.Replace("'", "''") + "\\ElleDex_SampleData.mdf') FOR ATTACH");
+                    // Each attached database is given the server's collation, so comparisons
+                    // between it and the configuration database do not hit collation conflicts.
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "ALTER DATABASE ElleDex_SampleData COLLATE " + datacollate);
+                }
 
-                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "CREATE DATABASE Elledex_Trial ON PRIMARY (FILENAME = '" + str.Replace("'", "''") + "\\ElleDex_Trial.mdf') FOR ATTACH");
-                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "ALTER DATABASE ElleDex_Trial COLLATE " + datacollate);
+                if (!DatabaseAttached("ElleDex_Trial"))
+                {
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "CREATE DATABASE Elledex_Trial ON PRIMARY (FILENAME = '" + str.Replace("'", "''") + "\\ElleDex_Trial.mdf') FOR ATTACH");
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "ALTER DATABASE ElleDex_Trial COLLATE " + datacollate);
 
-                string sDb = QuoteDbName(BusinessLayer.str_Database);
-                // These copy the licence, access rights and users from the configured database
-                // into the trial copy. INSERT ... SELECT * only works when both tables have the
-                // same column layout and order.
-                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.Licence SELECT * FROM " + sDb + ".dbo.Licence");
-                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.AccessRights SELECT * FROM " + sDb + ".dbo.AccessRights");
-                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.User_Privileges SELECT * FROM " + sDb + ".dbo.User_Privileges");
+                    // The main ElleDex database (str_DB, the licence's database), which is not
+                    // str_Database when the installation is linked to the trial database.
+                    string sDb = QuoteDbName(str_DB);
+                    // These copy the licence, access rights and users from the configured
+                    // database into the trial copy. INSERT ... SELECT * only works when both
+                    // tables have the same column layout and order.
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.Licence SELECT * FROM " + sDb + ".dbo.Licence");
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.AccessRights SELECT * FROM " + sDb + ".dbo.AccessRights");
+                    SqlHelper.ExecuteNonQuery(con, CommandType.Text, "INSERT INTO ElleDex_Trial.dbo.User_Privileges SELECT * FROM " + sDb + ".dbo.User_Privileges");
+                }
 
                 // ExecuteScalar returns only the first row, so when there are several users every
                 // row below is renamed to this one name. If the table is empty, Convert turns null
@@ -462,27 +474,26 @@ namespace ElleDex
                 return;
             }
 
-            // A database that does not exist is flagged through EXISTINGDB and leaves the saved
-            // settings unchanged. A database that exists must also pass VerifyDatabase before the
-            // new details replace the current ones.
-            if (!dbExistence(strConnection, cmb_CCD_CDB.Text.Trim()))
+            // A database that exists must pass VerifyDatabase before the new details replace the
+            // current ones. A database that does not exist is flagged through EXISTINGDB and, as
+            // on the first start, the Licence tab's Next creates it.
+            bool bl_Exists = dbExistence(strConnection, cmb_CCD_CDB.Text.Trim());
+            if (bl_Exists && !VerifyDatabase(strConnection, cmb_CCD_CDB.Text.Trim()))
+            {
+                return;
+            }
+            BusinessLayer.str_Database = cmb_CCD_CDB.Text.Trim();
+            BusinessLayer.str_Server = cmb_CCD_Server.Text.Trim();
+            BusinessLayer.str_UserID = txt_CCD_AdminLogIn.Text.Trim();
+            BusinessLayer.str_Password = txt_CCD_Password.Text.Trim();
+            if (!bl_Exists)
             {
                 EXISTINGDB = "FALSE";
-            }
-            else
-            {
-                if (VerifyDatabase(strConnection, cmb_CCD_CDB.Text.Trim()))
-                {
-                    BusinessLayer.str_Database = cmb_CCD_CDB.Text.Trim();
-                    BusinessLayer.str_Server = cmb_CCD_Server.Text.Trim();
-                    BusinessLayer.str_UserID = txt_CCD_AdminLogIn.Text.Trim();
-                    BusinessLayer.str_Password = txt_CCD_Password.Text.Trim();
-
-                }
-                else
-                {
-                    return;
-                }
+                ConnString = strConnection;
+                btn_Next_Licence.Visible = true;
+                btn_Next_Licence.Enabled = true;
+                tabControl1.SelectedTab = tab_Licence;
+                return;
             }
 
             // The shared connection is reopened with the current BusinessLayer values.
@@ -572,10 +583,10 @@ namespace ElleDex
 
         private void btn_Sample_Finished_Click(object sender, EventArgs e)
         {
-            VerifyInstallation();
-            // The sample data is set up again after verification, so files and databases already
-            // attached here go through the existing-file prompts in CopyFile.
+            // The sample data is set up first, so that the installation verified is the one
+            // linked to it.
             btn_SampleData_SetUp_Click(sender, e);
+            VerifyInstallation();
             b_Exit = true;
             Close();
         }
@@ -711,7 +722,7 @@ namespace ElleDex
 
             // A local server is matched by the machine name, by a (local) prefix, or by the stored
             // local server name. Local tables are keyed by database alone, and remote ones by
-            // server.database.dbo, which matches how they are saved.
+            // database and server, which matches how they are saved.
             if (str_CompName.Trim().ToUpper() == cmb_DDServer.Text.Trim().ToUpper() || cmb_DDServer.Text.Trim().ToUpper().StartsWith("(LOCAL)", StringComparison.Ordinal) || cmb_DDServer.Text.Trim().ToUpper() == str_LocalServer)
             {
                 Wst = " FlatTable_Database ='" + cmb_DDDatabase.Text.Trim().Replace("'", "''") + "' and ";
@@ -719,7 +730,7 @@ namespace ElleDex
             }
             else
             {
-                Wst = " FlatTable_Database ='" + cmb_DDServer.Text.Trim().Replace("'", "''") + "." + cmb_DDDatabase.Text.Trim().Replace("'", "''") + ".dbo' and ";
+                Wst = " FlatTable_Database ='" + cmb_DDDatabase.Text.Trim().Replace("'", "''") + "' and Servers ='" + cmb_DDServer.Text.Trim().Replace("'", "''") + "' and ";
                 Wst = Wst + " FlatTable_Name='" + cmb_DDTable.Text.Trim().Replace("'", "''") + "' and ";
             }
 
@@ -747,7 +758,7 @@ namespace ElleDex
             }
             exist.Close();
 
-            if (!cmb_DDServer.Text.Trim().ToUpper().StartsWith("(LOCAL)", StringComparison.Ordinal) && cmb_DDServer.Text.Trim().ToUpper() != str_LocalServer)
+            if (str_CompName.Trim().ToUpper() != cmb_DDServer.Text.Trim().ToUpper() && !cmb_DDServer.Text.Trim().ToUpper().StartsWith("(LOCAL)", StringComparison.Ordinal) && cmb_DDServer.Text.Trim().ToUpper() != str_LocalServer)
             {
                 // Remote servers need a linked server before their tables can be queried through
                 // this connection.

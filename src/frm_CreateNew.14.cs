@@ -308,7 +308,6 @@ namespace ElleDex
             dg_Exclude.Rows.Clear();
             dg_Include.Rows.Clear();
             dg_ADetails.DataSource = null;
-            // Mono's DataGridView binds no string: there the grids are cleared with null.
             dgv_ShowDetails.DataSource = Type.GetType("Mono.Runtime") != null ? null : "";
             dgv_SummaryInfo.DataSource = Type.GetType("Mono.Runtime") != null ? null : "";
 
