@@ -348,6 +348,7 @@ namespace ElleDex
             string str_Where = "";
             string str_QueryWhere = "";
             string str_MatchWhere = "";
+            str_BaseMatchString = "";
             for (int v = 0; v < dgv_Selections.RowCount - 1; v++)
             {
                 if (dgv_Selections[2, v].Value.ToString() == "1" && dgv_Selections[6, v].Value.ToString() != "")

@@ -173,7 +173,7 @@ namespace ElleDex.Tests
         }
 
         [Fact]
-        public void A_mapping_by_whole_value_Mid_and_a_user_query_gives_the_matched_and_unmatched_records()
+        public void A_mapping_by_whole_value_Mid_and_a_user_query_gives_the_matched_and_unmatched_records_again_after_Back()
         {
             frm_CreateNew fcn = CreateNew();
             string path = SampleCsv();
@@ -195,6 +195,8 @@ namespace ElleDex.Tests
                 postcode.Cells[4].Value = "1";
                 postcode.Cells[5].Value = "3";
                 postcode.Cells[6].Value = "FR.Town <> 'Exeter'";
+                Forms.Click(wizard, "btn_Next4_Click");
+                Forms.Click(wizard, "btn_Prv5_Click");
                 Forms.Click(wizard, "btn_Next4_Click");
                 labels = new[] { Tab(wizard) }.Concat(Counts(wizard)).ToArray();
             });
