@@ -225,6 +225,9 @@ namespace ElleDex
             bool blnMid = false;
             bool blnLen = false;
             bool blnQuery = false;
+            // Mono's check cells take true when ticked, not the column's TrueValue "1".
+            if (Type.GetType("Mono.Runtime") != null)
+                foreach (DataGridViewRow r in dgv_Selections.Rows) if (Equals(r.Cells[2].Value, true)) r.Cells[2].Value = "1";
             for (int v = 0; v < dgv_Selections.RowCount - 1; v++)
             {
                 if (dgv_Selections[1, v].Value.ToString().Trim() != "")

@@ -190,7 +190,7 @@ namespace ElleDex.Tests
                     row.Cells[1].Value = row.Cells[0].Value;
                 }
                 DataGridViewRow postcode = grid.Rows.Cast<DataGridViewRow>().First(r => "Postcode".Equals(r.Cells[0].Value));
-                postcode.Cells[2].Value = "1";
+                postcode.Cells[2].Value = true;
                 postcode.Cells[3].Value = "Mid";
                 postcode.Cells[4].Value = "1";
                 postcode.Cells[5].Value = "3";
