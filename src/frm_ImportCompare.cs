@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.IO;
+using Microsoft.VisualBasic.FileIO;
 using Microsoft.ApplicationBlocks.Data;
 using ADODB;
 using System.Resources;
@@ -64,7 +66,7 @@ namespace ElleDex
             if (txt_FilePath.Text.Trim() != "")
             {
                 int len = this.txt_FilePath.Text.Length;
-                int pos = this.txt_FilePath.Text.LastIndexOf(@"\") + 1;
+                int pos = this.txt_FilePath.Text.LastIndexOf(Path.DirectorySeparatorChar) + 1;
                 if (pos != -1)
                 {
                     this.txt_FileName.Text = this.txt_FilePath.Text.Substring(pos, len - pos);
@@ -183,7 +185,7 @@ namespace ElleDex
                     finalRes[5] = "";
                     finalRes[6] = "";
                     finalRes[7] = "";
-                    this.dgv_Selections.Rows.Add(finalRes);
+                    this.dgv_Selections.Rows.Add(Type.GetType("Mono.Runtime") != null ? finalRes.Take(this.dgv_Selections.ColumnCount).ToArray() : finalRes);
                     this.dgv_Selections[2, v].Value = 0;
                 }
                 for (int u = 0; u < (this.dgv_Selections.Rows.Count - 1); u++)
@@ -223,6 +225,9 @@ namespace ElleDex
             bool blnMid = false;
             bool blnLen = false;
             bool blnQuery = false;
+            // Mono's check cells take true when ticked, not the column's TrueValue "1".
+            if (Type.GetType("Mono.Runtime") != null)
+                foreach (DataGridViewRow r in dgv_Selections.Rows) if (Equals(r.Cells[2].Value, true)) r.Cells[2].Value = "1";
             for (int v = 0; v < dgv_Selections.RowCount - 1; v++)
             {
                 if (dgv_Selections[1, v].Value.ToString().Trim() != "")
@@ -329,7 +334,6 @@ namespace ElleDex
             strSQLQ = strSQLQ.Replace("'", "CHAR(39)");
             strSQLQ = "INSERT INTO [#UnsavedQueries] VALUES (" + BusinessLayer.b + ", 'IMP', 'IMP', " + ss + ", '', '" + strSQLQ + "')";
             SqlHelper.ExecuteNonQuery(DatabaseLayer.con, System.Data.CommandType.Text, strSQLQ);
-            ss = BusinessLayer.ss_I;
             ss += 1;
             strSQLQ = "IF OBJECT_ID (N'tempdb.dbo.#Matched_Records',N'U') IS NOT NULL drop table #Matched_Records";
             strSQLQ = strSQLQ.Replace("'", "CHAR(39)");
@@ -347,6 +351,7 @@ namespace ElleDex
             string str_Where = "";
             string str_QueryWhere = "";
             string str_MatchWhere = "";
+            str_BaseMatchString = "";
             for (int v = 0; v < dgv_Selections.RowCount - 1; v++)
             {
                 if (dgv_Selections[2, v].Value.ToString() == "1" && dgv_Selections[6, v].Value.ToString() != "")
@@ -382,12 +387,12 @@ namespace ElleDex
                     {
                         str_MatchString = " = ";
                     }
-                    str_BaseMatchString = str_BaseMatchString + " " + dgv_Selections[3, v].Value.ToString() + " (REPLACE(REPLACE(REPLACE(REPLACE(FR." + dgv_Selections[1, v].Value.ToString() + ", ' ', ''), ',', ''), '.', ''),'-', ''), " + dgv_Selections[4, v].Value.ToString();
-                    str_MatchString = str_MatchString + " " + dgv_Selections[3, v].Value.ToString() + " (REPLACE(REPLACE(REPLACE(REPLACE(AR." + dgv_Selections[0, v].Value.ToString() + ", ' ', ''), ',', ''), '.', ''),'-', ''), " + dgv_Selections[4, v].Value.ToString();
+                    str_BaseMatchString = str_BaseMatchString + " " + dgv_Selections[3, v].Value.ToString().Replace("Mid", "SUBSTRING") + " (REPLACE(REPLACE(REPLACE(REPLACE(FR." + dgv_Selections[1, v].Value.ToString() + ", ' ', ''), ',', ''), '.', ''),'-', ''), " + dgv_Selections[4, v].Value.ToString();
+                    str_MatchString = str_MatchString + " " + dgv_Selections[3, v].Value.ToString().Replace("Mid", "SUBSTRING") + " (REPLACE(REPLACE(REPLACE(REPLACE(AR." + dgv_Selections[0, v].Value.ToString() + ", ' ', ''), ',', ''), '.', ''),'-', ''), " + dgv_Selections[4, v].Value.ToString();
                     if (dgv_Selections[5, v].Value.ToString() != "")
                     {
-                        str_BaseMatchString = str_BaseMatchString + " " + dgv_Selections[5, v].Value.ToString();
-                        str_MatchString = str_MatchString + " " + dgv_Selections[5, v].Value.ToString();
+                        str_BaseMatchString = str_BaseMatchString + ", " + dgv_Selections[5, v].Value.ToString();
+                        str_MatchString = str_MatchString + ", " + dgv_Selections[5, v].Value.ToString();
                     }
                     str_BaseMatchString = str_BaseMatchString + ")";
                     str_MatchString = str_MatchString + ")";
@@ -553,7 +558,7 @@ namespace ElleDex
                 if (str_SearchCriteria != "")
                 {
                     strFKMatch = strFKMatch + " WHERE (INCEXC = '" + str_SearchCriteria + "')";
-                    strFKMatchRec = strFKMatchRec + " AND (INCEXC = '" + str_SearchCriteria + "')";
+                    strFKMatchRec = strFKMatchRec.Replace(" WHERE ", " AND (INCEXC = '" + str_SearchCriteria + "') WHERE ");
                 }
             }
             else if (this.rad_Base.Checked)
@@ -590,17 +595,18 @@ namespace ElleDex
             string strSQL = "";
             string strSourcePath = "";
             SqlHelper.ExecuteNonQuery(DatabaseLayer.con, System.Data.CommandType.Text, "IF OBJECT_ID (N'tempdb.dbo.#ExternalRecords',N'U') IS NOT NULL drop table #ExternalRecords");
-            for (int str_Cnt = 0; str_Cnt < this.txt_FilePath.Text.Split('\\').Length - 1; str_Cnt++)
+            for (int str_Cnt = 0; str_Cnt < this.txt_FilePath.Text.Split(Path.DirectorySeparatorChar).Length - 1; str_Cnt++)
             {
-                strSourcePath = strSourcePath + this.txt_FilePath.Text.Split('\\').GetValue(str_Cnt) + "\\";
+                strSourcePath = strSourcePath + this.txt_FilePath.Text.Split(Path.DirectorySeparatorChar).GetValue(str_Cnt) + Path.DirectorySeparatorChar;
             }
             string strExcelQuery = "";
             strExcelQuery = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strSourcePath + ";Extended Properties='text;HDR=Yes;FMT=Delimited'";
             OleDbConnection MyExcelConn = null;
+            bool blnMono = Type.GetType("Mono.Runtime") != null;
 
             try
             {
-                MyExcelConn = new OleDbConnection(strExcelQuery);
+                if (!blnMono) MyExcelConn = new OleDbConnection(strExcelQuery);
             }
             catch (Exception ex)
             {
@@ -611,12 +617,25 @@ namespace ElleDex
             try
             {
                 FileInfo f = new FileInfo(txt_FileName.Text);
+                DataTable dtExcel = new DataTable("ImpTable");
+                if (blnMono)
+                {
+                    // Mono has no Jet text driver: the file is read with TextFieldParser
+                    using (TextFieldParser csv = new TextFieldParser(strSourcePath + f.Name))
+                    {
+                        csv.SetDelimiters(",");
+                        foreach (string h in csv.ReadFields()) dtExcel.Columns.Add(h);
+                        while (!csv.EndOfData) dtExcel.Rows.Add(csv.ReadFields());
+                    }
+                }
+                else
+                {
                 OleDbCommand MyCommand = new OleDbCommand(string.Format("SELECT * FROM [{0}]", f.Name), MyExcelConn);
                 MyExcelConn.Open();
                 OleDbDataAdapter MyDataAdapter = new OleDbDataAdapter(MyCommand);
-                DataTable dtExcel = new DataTable("ImpTable");
                 MyDataAdapter.Fill(dtExcel);
                 MyExcelConn.Close();
+                }
                 string strTableQuery = "dbo.Import_AllRecords";
                 strSQL = "";
                 strSQL = "CREATE Table #ExternalRecords (";
@@ -666,6 +685,8 @@ namespace ElleDex
                         str_ImpValue = "";
                         
                     }
+                    cmb_ImpCol.Items.Clear();
+                    foreach (DataColumn c in dtExcel.Columns) cmb_ImpCol.Items.Add(c.ColumnName);
                 }
                 else
                 {
@@ -845,7 +866,7 @@ namespace ElleDex
             bl_Completed = true;
             string strCode = "";
             int impInt;
-            strCode = "SELECT COALESCE(MAX(SUBSTRING(Import_Id, 4,((LEN(Import_Id)) -2)-3))+1, 1) as impID from " + BusinessLayer.str_Database + ".dbo.Import_Allrecords ";
+            strCode = "SELECT COALESCE(MAX(CONVERT(int, SUBSTRING(Import_Id, 4,((LEN(Import_Id)) -2)-3)))+1, 1) as impID from " + BusinessLayer.str_Database + ".dbo.Import_Allrecords ";
             impInt = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strCode));
             BusinessLayer.str_Code = "Imp" + impInt;
 
