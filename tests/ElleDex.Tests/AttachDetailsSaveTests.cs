@@ -34,10 +34,11 @@ namespace ElleDex.Tests
             Forms.Get<RadioButton>(installed.Nav, "rad_Elledex").Checked = true;
             Exception failure = null;
             List<string> shown = new List<string>();
+            frm_CreateNew form = null;
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
-                frm_CreateNew form = Application.OpenForms.OfType<frm_CreateNew>().FirstOrDefault(f => f.Visible);
+                form = Application.OpenForms.OfType<frm_CreateNew>().FirstOrDefault(f => f.Modal && f.Visible);
                 if (form == null)
                 {
                     shown.AddRange(Answer(null, null));
@@ -50,8 +51,9 @@ namespace ElleDex.Tests
                 form.Close();
             };
             timer.Start();
+            // Disposed here, while the form that owns it is still alive: Mono's finalizer would reach the owner.
             try { Click(installed.Nav, "btn_Next_Nav_Click"); }
-            finally { timer.Dispose(); }
+            finally { timer.Dispose(); if (form != null) form.Dispose(); }
             if (failure != null)
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
             Assert.Empty(shown);
@@ -68,7 +70,7 @@ namespace ElleDex.Tests
                 {
                     if (comms != null)
                         try { comms((frm_RecordComms)dialog); }
-                        finally { dialog.Close(); }
+                        finally { dialog.Close(); dialog.Dispose(); }
                     continue;
                 }
                 FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
