@@ -28,9 +28,11 @@ namespace ElleDex.Tests
             return installed.Sql.Scalar("ElleDex_Trial", sql);
         }
 
-        // Runs steps on the frm_CreateNew that the start screen's Next shows, then closes it.
+        // Runs steps on the frm_CreateNew that the start screen's Next shows, then closes it. A saved
+        // list leaves g_Surf set for the rest of the program's run: it is put back for other tests.
         private void InCreateNew(Action<frm_CreateNew> steps)
         {
+            bool surf = BusinessLayer.g_Surf;
             Forms.Get<RadioButton>(installed.Nav, "rad_Elledex").Checked = true;
             Exception failure = null;
             List<string> shown = new List<string>();
@@ -53,7 +55,7 @@ namespace ElleDex.Tests
             timer.Start();
             // Disposed here, while the form that owns it is still alive: Mono's finalizer would reach the owner.
             try { Click(installed.Nav, "btn_Next_Nav_Click"); }
-            finally { timer.Dispose(); if (form != null) form.Dispose(); }
+            finally { timer.Dispose(); if (form != null) form.Dispose(); BusinessLayer.g_Surf = surf; }
             if (failure != null)
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
             Assert.Empty(shown);
@@ -129,14 +131,18 @@ namespace ElleDex.Tests
             Click(form, "btn_Next_Click");
         }
 
-        // Drags a column of the Attach Details tree into the grid; returns its row.
-        private static DataRow Attach(frm_CreateNew form, string table, string column)
+        // Drags a column of the Attach Details tree into the grid and gives its cells (index, value
+        // pairs) as the cell editors do; returns its row.
+        private static DataRow Attach(frm_CreateNew form, string table, string column, params object[] cells)
         {
             TreeView tree = Forms.Get<TreeView>(form, "tvw_ADetails");
             tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == table).Nodes.Cast<TreeNode>().First(n => n.Text == column);
             Click(form, "dg_ADetails_DragEnter");
             DataTable details = Forms.Get<DataTable>(form, "Dt_ADetails");
-            return details.Rows[details.Rows.Count - 1];
+            DataRow row = details.Rows[details.Rows.Count - 1];
+            for (int i = 0; i < cells.Length; i += 2)
+                row[(int)cells[i]] = cells[i + 1];
+            return row;
         }
 
         private static DataTable Grid(frm_CreateNew form, string name)
@@ -149,7 +155,7 @@ namespace ElleDex.Tests
         {
             Counted(form);
             Attach(form, "Customers", "Town");
-            Attach(form, "CustomerProfile", "TotalSpend")[1] = "Sum";
+            Attach(form, "CustomerProfile", "TotalSpend", 1, "Sum");
             Assert.Empty(Answering(form, "btn_ShowDetails_Click"));
         }
 
@@ -216,15 +222,9 @@ namespace ElleDex.Tests
             InCreateNew(form =>
             {
                 Counted(form);
-                DataRow spend = Attach(form, "CustomerProfile", "TotalSpend");
-                spend[1] = "Sum";
-                DataRow gender = Attach(form, "CustomerProfile", "Gender");
-                gender[4] = "=";
-                gender[6] = "F";
-                DataRow since = Attach(form, "CustomerProfile", "MemberSince");
-                since[2] = "AND";
-                since[4] = ">";
-                since[5] = "01/01/2020";
+                Attach(form, "CustomerProfile", "TotalSpend", 1, "Sum");
+                Attach(form, "CustomerProfile", "Gender", 4, "=", 6, "F");
+                Attach(form, "CustomerProfile", "MemberSince", 2, "AND", 4, ">", 5, "01/01/2020");
                 Assert.Empty(Answering(form, "btn_ShowDetails_Click"));
                 Assert.Equal(Convert.ToDecimal(Scalar("SELECT SUM(TotalSpend) FROM ElleDex_SampleData.dbo.CustomerProfile WHERE Gender = 'F' AND MemberSince > '2020-01-01' AND URN IN (" + Gardeners + ")")),
                     Convert.ToDecimal(Grid(form, "dgv_SummaryInfo").Rows[0]["SumTotalSpend"]));
@@ -237,8 +237,7 @@ namespace ElleDex.Tests
             InCreateNew(form =>
             {
                 Counted(form);
-                DataRow since = Attach(form, "CustomerProfile", "MemberSince");
-                since[4] = ">";
+                Attach(form, "CustomerProfile", "MemberSince", 4, ">");
                 Attach(form, "CustomerProfile", "MemberSince");
                 Assert.Equal(new List<string> { "Please enter To Date column of dbo.CustomerProfile.MemberSince" }, Answering(form, "btn_ShowDetails_Click"));
             });
