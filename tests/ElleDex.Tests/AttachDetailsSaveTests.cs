@@ -159,12 +159,12 @@ namespace ElleDex.Tests
             Assert.Empty(Answering(form, "btn_ShowDetails_Click"));
         }
 
-        // Shows the details and saves them as a public list under the name.
-        private static List<string> Saved(frm_CreateNew form, string name, string answer = null)
+        // Shows the details and saves them under the name, as a public list or (rad_Private) the user's own.
+        private static List<string> Saved(frm_CreateNew form, string name, string answer = null, string radio = "rad_Public")
         {
             Shown(form);
             Forms.Text(form, "txt_Save", name);
-            Forms.Get<RadioButton>(form, "rad_Public").Checked = true;
+            Forms.Get<RadioButton>(form, radio).Checked = true;
             return Answering(form, "btn_Save_Click", answer);
         }
 
@@ -261,20 +261,21 @@ namespace ElleDex.Tests
         }
 
         [Fact]
-        public void Saving_under_a_saved_name_keeps_the_list_when_the_overwrite_is_refused_and_replaces_it_when_accepted()
+        public void Saving_a_private_list_under_a_saved_name_keeps_it_when_the_overwrite_is_refused_and_replaces_it_when_accepted()
         {
             const string asked = "A previous Campaign List has already been saved with this name. Do you want to overwrite it?";
-            InCreateNew(form => Saved(form, "Twice"));
-            object trid = Scalar("SELECT TRID FROM SavedExtractions WHERE TITLE = 'zAD_Public_Twice'");
+            string title = "zAD_" + BusinessLayer.str_CurrentUser + "_Twice";
+            InCreateNew(form => Saved(form, "Twice", null, "rad_Private"));
+            object trid = Scalar("SELECT TRID FROM SavedExtractions WHERE TITLE = '" + title + "' AND Status = 'Private'");
 
-            InCreateNew(form => Assert.Equal(new List<string> { asked }, Saved(form, "Twice", "No")));
-            Assert.Equal(trid, Scalar("SELECT TRID FROM SavedExtractions WHERE TITLE = 'zAD_Public_Twice'"));
-            Assert.Equal(10, Scalar("SELECT COUNT(*) FROM zAD_Public_Twice"));
+            InCreateNew(form => Assert.Equal(new List<string> { asked }, Saved(form, "Twice", "No", "rad_Private")));
+            Assert.Equal(trid, Scalar("SELECT TRID FROM SavedExtractions WHERE TITLE = '" + title + "'"));
+            Assert.Equal(10, Scalar("SELECT COUNT(*) FROM " + title));
 
-            InCreateNew(form => Assert.Equal(new List<string> { asked, "Campaign List saved successfully" }, Saved(form, "Twice", "Yes")));
-            Assert.Equal(1, Scalar("SELECT COUNT(*) FROM SavedExtractions WHERE TITLE = 'zAD_Public_Twice'"));
-            Assert.NotEqual(trid, Scalar("SELECT TRID FROM SavedExtractions WHERE TITLE = 'zAD_Public_Twice'"));
-            Assert.Equal(10, Scalar("SELECT COUNT(*) FROM zAD_Public_Twice"));
+            InCreateNew(form => Assert.Equal(new List<string> { asked, "Campaign List saved successfully" }, Saved(form, "Twice", "Yes", "rad_Private")));
+            Assert.Equal(1, Scalar("SELECT COUNT(*) FROM SavedExtractions WHERE TITLE = '" + title + "'"));
+            Assert.NotEqual(trid, Scalar("SELECT TRID FROM SavedExtractions WHERE TITLE = '" + title + "'"));
+            Assert.Equal(10, Scalar("SELECT COUNT(*) FROM " + title));
         }
 
         [Fact]
