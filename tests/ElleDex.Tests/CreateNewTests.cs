@@ -7,6 +7,8 @@ using Xunit;
 
 namespace ElleDex.Tests
 {
+    // Create New's first page on the sample data: criteria chosen and counted, Get Counts, Print,
+    // reordering and removing rows, Home.
     public class CreateNewTests : IClassFixture<Installed>
     {
         private readonly Installed installed;
@@ -42,7 +44,7 @@ namespace ElleDex.Tests
         {
             TreeNode node = Node(form, tree, text);
             node.TreeView.SelectedNode = node;
-            form.GetType().GetMethod(grid + "_DragEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, new DragEventArgs(new DataObject(node.ToString()), 0, 0, 0, DragDropEffects.All, DragDropEffects.None) });
+            Forms.Click(form, grid + "_DragEnter", new DragEventArgs(new DataObject(node.ToString()), 0, 0, 0, DragDropEffects.All, DragDropEffects.None));
         }
 
         // Ticks a value code and gives its first operator and value, as a user does on the Value panel.
@@ -51,7 +53,7 @@ namespace ElleDex.Tests
             Choose(form, "rad_SegmentationByValue");
             TreeNode node = Node(form, "tvw_SgmtValue", code);
             node.Checked = true;
-            form.GetType().GetMethod("tvw_SgmtValue_NodeMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+            Forms.Click(form, "tvw_SgmtValue_NodeMouseClick", new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
             Forms.Get<CheckBox>(form, "chk_SgValFrom").Checked = true;
             Forms.Text(form, "cmb_SgvalOpr1", opr);
             Forms.Text(form, "txt_SgmtValFrom", value);
@@ -82,6 +84,14 @@ namespace ElleDex.Tests
             editor.SelectedIndex = Enumerable.Range(0, editor.Items.Count).First(i => editor.GetItemText(editor.Items[i]) == item);
         }
 
+        // Names the counted drilldown ("DD") or combination ("vcc") and includes it.
+        private static void Include(frm_CreateNew form, string panel, string code, string description)
+        {
+            Forms.Text(form, "txt_" + panel + "Code", code);
+            Forms.Text(form, "txt_" + panel + "Description", description);
+            Assert.Empty(Forms.ClickAnswering(form, "btn_" + panel + "Include_Click"));
+        }
+
         private TabPage page;
 
         private void ClickPage(object sender, EventArgs e)
@@ -107,28 +117,41 @@ namespace ElleDex.Tests
             frm_CreateNew form = Open();
             Drag(form, "tvw_SgmtCategory", "REGION", "dg_Include");
             Drag(form, "tvw_SgmtCategory", "BOOK", "dg_Exclude");
+            // A code already in either grid is not added again.
+            Drag(form, "tvw_SgmtCategory", "REGION", "dg_Include");
+            Drag(form, "tvw_SgmtCategory", "MID", "dg_Exclude");
             Assert.Equal(new List<string> { "1|REGION|MID|Midlands|10", "2|REGION|NTH|North|9", "3|REGION|STH|South|11" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 2, 3, 4, 5));
             Assert.Equal(new List<string> { "INTERESTS|BOOK|Reads books|6" }, Rows(Forms.Get<DataGridView>(form, "dg_Exclude"), 0, 1, 2, 3));
         }
-    
+
         [Fact]
-        public void A_value_code_is_counted_and_included()
+        public void A_value_code_is_counted_and_included_and_an_empty_value_is_told()
         {
             frm_CreateNew form = Open();
-            Tick(form, "PUR", ">", "5");
+            Tick(form, "PUR", ">", "");
+            Assert.Equal(new List<string> { "Value/Value To criteria must be entered and tick box must be acivated" }, Forms.ClickAnswering(form, "btn_SgmtValCount_Click"));
+            Forms.Text(form, "txt_SgmtValFrom", "5");
             Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValCount_Click"));
             Assert.Equal("15", Forms.Get<TextBox>(form, "txt_SgvalCount").Text);
             Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValInclude_Click"));
-            Assert.Equal(new List<string> { "1|SegmentByValue|PUR_01_I|Number of purchases ( >5)|15" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 2, 3, 4, 5));
+            Tick(form, "LPD", "", "");
+            Forms.Get<CheckBox>(form, "chk_SgmtValDtFrom").Checked = true;
+            Forms.Text(form, "cmb_SgvalDateFrom", ">=");
+            Forms.Get<DateTimePicker>(form, "dtp_SgvalDateFrom").Value = new DateTime(2023, 2, 1);
+            Forms.Get<CheckBox>(form, "chk_SgValDtTo").Checked = true;
+            Forms.Text(form, "cmb_SgvalDateTo", "<");
+            Forms.Get<DateTimePicker>(form, "dtp_SgvalDateTo").Value = new DateTime(2023, 4, 1);
+            Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValCount_Click"));
+            Assert.Equal("6", Forms.Get<TextBox>(form, "txt_SgvalCount").Text);
+            Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValInclude_Click"));
+            Assert.Equal(new List<string> { "1|SegmentByValue|PUR_01_I|Number of purchases ( >5)|15", "2|SegmentByValue|LPD_01_I|Last purchase date ( >='2023-02-01' and <'2023-04-01')|6" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 2, 3, 4, 5));
         }
-    
+
         [Fact]
         public void Home_clears_the_selection_and_its_temp_tables_and_closes_and_a_page_click_does_not_quit()
         {
             frm_CreateNew form = Open();
-            Tick(form, "PUR", ">", "5");
-            Forms.ClickAnswering(form, "btn_SgmtValCount_Click");
-            Forms.ClickAnswering(form, "btn_SgmtValInclude_Click");
+            AddValue(form, "PUR", ">", "5", "Include");
             // A click in the margin of the last page does not quit.
             page = form.tabPage4;
             Forms.ClickAnswering(this, "ClickPage");
@@ -138,29 +161,30 @@ namespace ElleDex.Tests
             Assert.Equal(0, Convert.ToInt32(Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT COUNT(*) FROM #UnsavedQueries")));
             Assert.Equal(DBNull.Value, Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT OBJECT_ID(N'tempdb.dbo.#SBV', N'U')"));
         }
-    
+
         [Fact]
         public void Get_Counts_gives_net_and_running_counts_after_the_excludes()
         {
             frm_CreateNew form = Open();
             Drag(form, "tvw_SgmtCategory", "MID", "dg_Include");
             Drag(form, "tvw_SgmtCategory", "NTH", "dg_Include");
-            Tick(form, "PREF", ">", "Email");
-            Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValCount_Click"));
-            Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValInclude_Click"));
+            AddValue(form, "PREF", ">", "Email", "Include");
+            Choose(form, "rad_Drilldown");
+            Assert.Equal("10", CountDrilldown(form, "LoyaltyTier", "=", "Bronze", "", ""));
+            Include(form, "DD", "BRONZE", "Bronze tier");
             Choose(form, "rad_SegmentationbyCategory");
             Forms.Get<DataGridView>(form, "dg_Include")[1, 1].Value = 0;
             Drag(form, "tvw_SgmtCategory", "BOOK", "dg_Exclude");
             Assert.Empty(Forms.ClickAnswering(form, "btn_CumCount_Click"));
             // Record 1001 has two preferred contact methods, so two rows for one code.
-            Assert.Equal(new List<string> { "MID|10|8|8|8", "NTH|9|7|15|15", "PREF_01_I|21|6|21|21" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 3, 5, 6, 7, 9));
-            Assert.Equal("21", Forms.Get<TextBox>(form, "txt_URNCount").Text);
+            Assert.Equal(new List<string> { "MID|10|8|8|8", "NTH|9|7|15|15", "PREF_01_I|21|6|21|21", "BRONZE|10|3|24|24" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 3, 5, 6, 7, 9));
+            Assert.Equal("24", Forms.Get<TextBox>(form, "txt_URNCount").Text);
             // Each line is flagged Selected from its own output column: the second is unticked.
-            Assert.Equal("1:8,2:0,3:6", Scalar("SELECT LineNumber, SUM(Selected) FROM #URN GROUP BY LineNumber ORDER BY LineNumber"));
+            Assert.Equal("1:8,2:0,3:6,4:3", Scalar("SELECT LineNumber, SUM(Selected) FROM #URN GROUP BY LineNumber ORDER BY LineNumber"));
             Assert.True(Forms.Get<Button>(form, "btn_Print").Enabled);
             Assert.True(Forms.Get<Button>(form, "btn_Next").Enabled);
         }
-    
+
         [Fact]
         public void Delete_removes_a_row_with_its_SBV_row_and_a_new_row_gets_a_new_suffix()
         {
@@ -178,7 +202,7 @@ namespace ElleDex.Tests
             Assert.Equal("PUR_02_I,PUR_03_I,PUR_04_I,PUR_05_I,PUR_06_I,PUR_07_I,PUR_08_I,PUR_09_I,PUR_10_I,PUR_11_I", Scalar("SELECT CS FROM #SBV ORDER BY CS"));
             Assert.Equal("0", Scalar("SELECT COUNT(*) FROM #UnsavedQueries WHERE Code IN ('PUR_01_I', 'PUR_01_E')"));
         }
-    
+
         [Fact]
         public void A_drilldown_filter_is_counted_and_included()
         {
@@ -190,15 +214,25 @@ namespace ElleDex.Tests
             Assert.Equal(new[] { "Bronze", "Gold", "Silver" }, Forms.Get<ComboBox>(form, "cmb").Items.Cast<object>().Select(i => Forms.Get<ComboBox>(form, "cmb").GetItemText(i)));
             Assert.Empty(Forms.ClickAnswering(form, "btn_DDCount_Click"));
             Assert.Equal("10", Forms.Get<TextBox>(form, "txt_DDCount").Text);
-            Forms.Text(form, "txt_DDCode", "GOLD");
-            Forms.Text(form, "txt_DDDescription", "Gold tier");
-            Assert.Empty(Forms.ClickAnswering(form, "btn_DDInclude_Click"));
+            Include(form, "DD", "GOLD", "Gold tier");
             Assert.Equal(new List<string> { "1|DrillDown|GOLD|Gold tier|10" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 2, 3, 4, 5));
             Assert.Equal("10", Scalar("SELECT COUNT(*) FROM [#GOLD]"));
+            // A code already used in this session, or a segmentation code, is refused.
+            foreach (string[] refused in new[] { new[] { "GOLD", "You have already used 'GOLD' as a code in this session. Please enter another code" }, new[] { "MID", "There is already a 'MID' code in your ElleDex_Trial.dbo.Segmentation table. Please enter another code" } })
+            {
+                CountDrilldown(form, "LoyaltyTier", "=", "Silver", "", "");
+                Forms.Text(form, "txt_DDCode", refused[0]);
+                Forms.Text(form, "txt_DDDescription", "Silver tier");
+                Assert.Equal(new List<string> { refused[1] }, Forms.ClickAnswering(form, "btn_DDInclude_Click"));
+            }
+            Assert.Equal(1, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 3).Count);
+            Delete(form, "dg_Include", 0);
+            Assert.Empty(Rows(Forms.Get<DataGridView>(form, "dg_Include"), 3));
+            Assert.Equal("", Scalar("SELECT OBJECT_ID(N'tempdb.dbo.[#GOLD]', N'U')"));
         }
-    
-        // Two conditions on one drilldown column, as typed into its cells, counted.
-        private static string CountBoth(frm_CreateNew form, string column, string opr1, string value1, string opr2, string value2)
+
+        // Conditions on one drilldown column, as typed into its cells, counted.
+        private static string CountDrilldown(frm_CreateNew form, string column, string opr1, string value1, string opr2, string value2)
         {
             Forms.Click(form, "btn_DDClear_Click");
             Drag(form, "tvw_Drilldown", column, "dg_DrillDown");
@@ -216,14 +250,14 @@ namespace ElleDex.Tests
         {
             frm_CreateNew form = Open();
             Choose(form, "rad_Drilldown");
-            Assert.Equal("16", CountBoth(form, "TotalOrders", ">", "3", "<", "10"));
-            Assert.Equal("24", CountBoth(form, "TotalSpend", ">", "100", "<>", "NULL"));
-            Assert.Equal("10", CountBoth(form, "LoyaltyTier", "<>", "Gold", "<>", "Silver"));
-            Assert.Equal("10", CountBoth(form, "LoyaltyTier", "=", "Gold", "<>", "NULL"));
-            Assert.Equal("23", CountBoth(form, "OptInEmail", "=", "1", "<>", "0"));
-            Assert.Equal("26", CountBoth(form, "MemberSince", ">", "2016-01-01", "<>", "NULL"));
+            Assert.Equal("16", CountDrilldown(form, "TotalOrders", ">", "3", "<", "10"));
+            Assert.Equal("24", CountDrilldown(form, "TotalSpend", ">", "100", "<>", "NULL"));
+            Assert.Equal("10", CountDrilldown(form, "LoyaltyTier", "<>", "Gold", "<>", "Silver"));
+            Assert.Equal("10", CountDrilldown(form, "LoyaltyTier", "=", "Gold", "<>", "NULL"));
+            Assert.Equal("23", CountDrilldown(form, "OptInEmail", "=", "1", "<>", "0"));
+            Assert.Equal("26", CountDrilldown(form, "MemberSince", ">", "2016-01-01", "<>", "NULL"));
         }
-    
+
         [Fact]
         public void A_value_code_combination_is_counted_and_included_and_an_empty_one_is_told()
         {
@@ -238,13 +272,11 @@ namespace ElleDex.Tests
             Forms.Get<DataGrid>(form, "dg_VCC")[1, 2] = "Email";
             Assert.Empty(Forms.ClickAnswering(form, "btn_vccCount_Click"));
             Assert.Equal("6", Forms.Get<TextBox>(form, "txt_vccCount").Text);
-            Forms.Text(form, "txt_vccCode", "OLDMAIL");
-            Forms.Text(form, "txt_vccDescription", "Over 40 by email");
-            Assert.Empty(Forms.ClickAnswering(form, "btn_vccInclude_Click"));
+            Include(form, "vcc", "OLDMAIL", "Over 40 by email");
             Assert.Equal(new List<string> { "1|VCC|OLDMAIL|Over 40 by email|6" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 2, 3, 4, 5));
             Assert.Equal("6", Scalar("SELECT COUNT(*) FROM [#OLDMAIL]"));
         }
-    
+
         [Fact]
         public void Print_leaves_the_Include_and_Exclude_sheets_as_CSV_files()
         {
@@ -269,7 +301,7 @@ namespace ElleDex.Tests
             Assert.Equal(new[] { "S.No.,Grid,Code,Description,Count,NetCount,Cum Total,Selected,CSC", "1,Include,MID,Midlands,10,8,8,8,C1", ",Include,,TOTAL -->,10,8,8,8,", ",,,,,,,," }, System.IO.File.ReadAllLines(book));
             Assert.Equal(new[] { "S.No.,Grid,Code,Description,Count", "1,Exclude,BOOK,Reads books,6", ",Exclude,,TOTAL -->,6", ",,,," }, System.IO.File.ReadAllLines(book.Replace(" - Include.csv", " - Exclude.csv")));
         }
-    
+
         [Fact]
         public void Up_and_Down_move_a_row_with_all_its_hidden_columns()
         {
