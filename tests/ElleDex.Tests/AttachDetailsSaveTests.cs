@@ -17,6 +17,7 @@ namespace ElleDex.Tests
     {
         private const string Gardeners = "SELECT AR_URN FROM ElleDex_Trial.dbo.MR_Segmentation WHERE Code = 'GARD'";
         private readonly Installed installed;
+        private static readonly DragEventArgs Dragged = new DragEventArgs(new DataObject(""), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
 
         public AttachDetailsSaveTests(Installed installed)
         {
@@ -43,7 +44,7 @@ namespace ElleDex.Tests
                 form = Application.OpenForms.OfType<frm_CreateNew>().FirstOrDefault(f => f.Modal && f.Visible);
                 if (form == null)
                 {
-                    shown.AddRange(Answer(null, null));
+                    shown.AddRange(Answer(DialogResult.None, null));
                     return;
                 }
                 timer.Stop();
@@ -54,16 +55,16 @@ namespace ElleDex.Tests
             };
             timer.Start();
             // Disposed here, while the form that owns it is still alive: Mono's finalizer would reach the owner.
-            try { Click(installed.Nav, "btn_Next_Nav_Click"); }
+            try { Forms.Click(installed.Nav, "btn_Next_Nav_Click"); }
             finally { timer.Dispose(); if (form != null) form.Dispose(); BusinessLayer.g_Surf = surf; }
             if (failure != null)
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
             Assert.Empty(shown);
         }
 
-        // Closes the message boxes open now, pressing the named button where there is one, and
-        // returns their texts; an open frm_RecordComms is handed to comms, if given, then closed.
-        private static List<string> Answer(string button, Action<frm_RecordComms> comms)
+        // Closes the message boxes open now, with the answer if one is given, and returns their
+        // texts; an open frm_RecordComms is handed to comms, if given, then closed.
+        private static List<string> Answer(DialogResult answer, Action<frm_RecordComms> comms)
         {
             List<string> texts = new List<string>();
             foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is frm_CreateNew)).ToList())
@@ -77,9 +78,8 @@ namespace ElleDex.Tests
                 }
                 FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 texts.Add(text != null ? (string)text.GetValue(dialog) : dialog.Text);
-                Button press = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button);
-                if (press != null)
-                    press.PerformClick();
+                if (answer != DialogResult.None)
+                    dialog.DialogResult = answer;
                 else
                     dialog.Close();
             }
@@ -87,7 +87,7 @@ namespace ElleDex.Tests
         }
 
         // Runs a handler while its message boxes are answered, and returns their texts.
-        private static List<string> Answering(object form, string handler, string button = null, Action<frm_RecordComms> comms = null)
+        private static List<string> Answering(object form, string handler, DialogResult answer = DialogResult.None, Action<frm_RecordComms> comms = null)
         {
             List<string> texts = new List<string>();
             Exception failure = null;
@@ -98,26 +98,16 @@ namespace ElleDex.Tests
                 if (busy)
                     return;
                 busy = true;
-                try { texts.AddRange(Answer(button, comms)); }
+                try { texts.AddRange(Answer(answer, comms)); }
                 catch (Exception e) { failure = e; }
                 finally { busy = false; }
             };
             timer.Start();
-            try { Click(form, handler); }
+            try { Forms.Click(form, handler); }
             finally { timer.Dispose(); }
             if (failure != null)
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
             return texts;
-        }
-
-        // Forms.Click for any handler (drag handlers get no event data), keeping the stack of what it threw.
-        private static void Click(object form, string handler, EventArgs args = null)
-        {
-            MethodInfo method = form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-            if (args == null && method.GetParameters()[1].ParameterType == typeof(EventArgs))
-                args = EventArgs.Empty;
-            try { method.Invoke(form, new object[] { null, args }); }
-            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
         }
 
         // The category code GARD included and counted, then Next to the Attach Details page.
@@ -125,10 +115,10 @@ namespace ElleDex.Tests
         {
             TreeView tree = Forms.Get<TreeView>(form, "tvw_SgmtCategory");
             tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "INTERESTS").Nodes.Cast<TreeNode>().First(n => (string)n.Tag == "GARD");
-            Click(form, "dg_Include_DragEnter");
+            Forms.Click(form, "dg_Include_DragEnter", Dragged);
             Assert.Empty(Answering(form, "btn_CumCount_Click"));
             Assert.Equal("10", Forms.Get<TextBox>(form, "txt_URNCount").Text);
-            Click(form, "btn_Next_Click");
+            Forms.Click(form, "btn_Next_Click");
         }
 
         // Drags a column of the Attach Details tree into the grid and gives its cells (index, value
@@ -137,7 +127,7 @@ namespace ElleDex.Tests
         {
             TreeView tree = Forms.Get<TreeView>(form, "tvw_ADetails");
             tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == table).Nodes.Cast<TreeNode>().First(n => n.Text == column);
-            Click(form, "dg_ADetails_DragEnter");
+            Forms.Click(form, "dg_ADetails_DragEnter", Dragged);
             DataTable details = Forms.Get<DataTable>(form, "Dt_ADetails");
             DataRow row = details.Rows[details.Rows.Count - 1];
             for (int i = 0; i < cells.Length; i += 2)
@@ -160,7 +150,7 @@ namespace ElleDex.Tests
         }
 
         // Shows the details and saves them under the name, as a public list or (rad_Private) the user's own.
-        private static List<string> Saved(frm_CreateNew form, string name, string answer = null, string radio = "rad_Public")
+        private static List<string> Saved(frm_CreateNew form, string name, DialogResult answer = DialogResult.None, string radio = "rad_Public")
         {
             Shown(form);
             Forms.Text(form, "txt_Save", name);
@@ -183,7 +173,7 @@ namespace ElleDex.Tests
 
                     DataGrid grid = Forms.Get<DataGrid>(form, "dg_ADetails");
                     System.Drawing.Rectangle cell = grid.GetCellBounds(0, 1);
-                    Click(form, "dg_ADetails_MouseDown", new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0));
+                    Forms.Click(form, "dg_ADetails_MouseDown", new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0));
                     ComboBox aggregation = Forms.Get<ComboBox>(form, "cmb");
                     Assert.Equal(new[] { "Avg", "Count", "Max", "Min", "Sum" }, aggregation.Items.Cast<string>());
                     aggregation.SelectedItem = "Sum";
@@ -265,14 +255,14 @@ namespace ElleDex.Tests
         {
             const string asked = "A previous Campaign List has already been saved with this name. Do you want to overwrite it?";
             string title = "zAD_" + BusinessLayer.str_CurrentUser + "_Twice";
-            InCreateNew(form => Saved(form, "Twice", null, "rad_Private"));
+            InCreateNew(form => Saved(form, "Twice", DialogResult.None, "rad_Private"));
             object trid = Scalar("SELECT TRID FROM SavedExtractions WHERE TITLE = '" + title + "' AND Status = 'Private'");
 
-            InCreateNew(form => Assert.Equal(new List<string> { asked }, Saved(form, "Twice", "No", "rad_Private")));
+            InCreateNew(form => Assert.Equal(new List<string> { asked }, Saved(form, "Twice", DialogResult.No, "rad_Private")));
             Assert.Equal(trid, Scalar("SELECT TRID FROM SavedExtractions WHERE TITLE = '" + title + "'"));
             Assert.Equal(10, Scalar("SELECT COUNT(*) FROM " + title));
 
-            InCreateNew(form => Assert.Equal(new List<string> { asked, "Campaign List saved successfully" }, Saved(form, "Twice", "Yes", "rad_Private")));
+            InCreateNew(form => Assert.Equal(new List<string> { asked, "Campaign List saved successfully" }, Saved(form, "Twice", DialogResult.Yes, "rad_Private")));
             Assert.Equal(1, Scalar("SELECT COUNT(*) FROM SavedExtractions WHERE TITLE = '" + title + "'"));
             Assert.NotEqual(trid, Scalar("SELECT TRID FROM SavedExtractions WHERE TITLE = '" + title + "'"));
             Assert.Equal(10, Scalar("SELECT COUNT(*) FROM " + title));
@@ -286,7 +276,7 @@ namespace ElleDex.Tests
             {
                 Saved(form, "Report");
                 File.Delete(report);
-                Assert.Equal(new List<string> { "Would you like to record this in the Communications History Table?" }, Answering(form, "btn_Next1_Click", "No"));
+                Assert.Equal(new List<string> { "Would you like to record this in the Communications History Table?" }, Answering(form, "btn_Next1_Click", DialogResult.No));
             });
             string[] lines = File.ReadAllLines(report);
             Assert.Contains(lines, l => l.Contains("linked tables: ExtractedRecords zAD_Public_Report ODBC;Driver={SQL Server};Server={" + installed.Sql.Server + "};Database=ElleDex_Trial"));
@@ -300,7 +290,7 @@ namespace ElleDex.Tests
             InCreateNew(form =>
             {
                 Saved(form, "Mailing");
-                Answering(form, "btn_Next1_Click", "Yes", record =>
+                Answering(form, "btn_Next1_Click", DialogResult.Yes, record =>
                 {
                     Assert.Equal(4, Forms.Get<ComboBox>(record, "cbo_CommType").Items.Count);
                     Assert.Equal(3, Forms.Get<ComboBox>(record, "cbo_Campaign").Items.Count);
