@@ -147,7 +147,7 @@ namespace ElleDex
         /// <summary>
         /// A new criteria row is added on every drag enter over the grid, using the node selected
         /// in the tree. The node's parent text is the table alias and the node text is the column
-        /// alias.
+        /// name.
         /// </summary>
         private void dg_ADetails_DragEnter(object sender, DragEventArgs e)
         {
