@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -76,8 +77,11 @@ namespace ElleDex.Tests
 
         public StandIn Sql { get { return Start.Sql; } }
 
+        // The forms a test class left open are disposed here, so that Mono's finalizers don't reach them at exit.
         public void Dispose()
         {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                form.Dispose();
             Start.Dispose();
         }
     }
