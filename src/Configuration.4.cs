@@ -295,6 +295,19 @@ namespace ElleDex
         public Configuration()
         {
             InitializeComponent();           
+            // Mono's ComboBox raises Click, not MouseClick, when its text or arrow is clicked.
+            if (Type.GetType("Mono.Runtime") != null) RaiseMouseClickOnClick(Controls);
+        }
+
+        private static void RaiseMouseClickOnClick(Control.ControlCollection controls)
+        {
+            foreach (Control c in controls)
+            {
+                if (c is ComboBox && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList)
+                    c.Click += (s, e) => typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(s, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                RaiseMouseClickOnClick(c.Controls);
+            }
         }
 
         private void Configuration_Load(System.Object sender, System.EventArgs e)

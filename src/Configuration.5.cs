@@ -339,6 +339,8 @@ namespace ElleDex
                 str_ImpColArray = str_ImpColumns.Split(new char[] { ',' });
                 // Clone binds the list to its own copy of the array.
                 OldImportTable.DataSource = str_ImpColArray.Clone();
+                // Mono hands a combo column's DataSource only to the cells added after it is set.
+                if (Type.GetType("Mono.Runtime") != null) foreach (DataGridViewRow row in dg_ImpTbl_RevisedMapping.Rows) ((DataGridViewComboBoxCell)row.Cells[OldImportTable.Index]).DataSource = OldImportTable.DataSource;
             }
         }
 
