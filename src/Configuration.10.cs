@@ -777,8 +777,7 @@ namespace ElleDex
                     {
                         if (dgv_DDAll[2, j].Value.ToString() == cmb_DDTable.Text.Trim())
                         {
-                            // CurrentRow is null when the grid has no current row, so this line
-                            // would throw in that case.
+                            dgv_DDAll.CurrentCell = dgv_DDAll[0, j];
                             dgv_DDAll.CurrentRow.Selected = false;
                             dgv_DDAll.Rows[j].Selected = true;
                             break;

@@ -200,6 +200,7 @@ namespace ElleDex
                 // is selected.
                 if (dgv_ADAll[4, x].Value.ToString() == strTblAlias)
                 {
+                    dgv_ADAll.CurrentCell = dgv_ADAll[0, x];
                     dgv_ADAll.CurrentRow.Selected = false;
                     dgv_ADAll.Rows[x].Selected = true;
                     break;

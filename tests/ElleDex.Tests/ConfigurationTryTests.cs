@@ -1,0 +1,109 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ElleDex.Tests
+{
+    // What a user met trying the Configuration's data tabs in the window: a click on a combo, the
+    // re-mapping grid's lists, an edit right after a table is added. dbo.Members is a second table
+    // the tests add to ElleDex_SampleData.
+    public class ConfigurationTryTests : IClassFixture<Installed>
+    {
+        private const string Source = "ElleDex_SampleData";
+        private readonly Installed installed;
+
+        public ConfigurationTryTests(Installed installed)
+        {
+            this.installed = installed;
+            installed.Sql.Scalar(Source, "IF OBJECT_ID('dbo.Members') IS NULL CREATE TABLE Members (MemberNo int NOT NULL, Name varchar(60) NULL)");
+        }
+
+        private object Scalar(string sql)
+        {
+            return installed.Sql.Scalar("ElleDex_Trial", sql);
+        }
+
+        private Configuration Open()
+        {
+            Configuration config = new Configuration();
+            config.Show();
+            Configuration.str_LocalServer = installed.Sql.Server.ToUpper();
+            return config;
+        }
+
+        private void Import(Configuration config, string table, string column)
+        {
+            Forms.Text(config, "cmb_ImpServer", installed.Sql.Server);
+            Forms.Text(config, "cmb_ImpDatabase", Source);
+            Forms.Text(config, "cmb_ImpTable", table);
+            Forms.Text(config, "cmb_ImpCol", column);
+            Forms.ClickAnswering(config, "btn_ImpSave_Click", null, DialogResult.Yes);
+        }
+
+        [Fact]
+        public void A_click_on_the_import_database_combo_enables_save_and_lets_the_table_combo_list_its_tables()
+        {
+            using (Configuration config = Open())
+            {
+                Import(config, "dbo.Customers", "URN");
+                Assert.False(Forms.Get<Button>(config, "btn_ImpSave").Enabled);
+                Forms.Text(config, "cmb_ImpServer", installed.Sql.Server);
+                Forms.Text(config, "cmb_ImpDatabase", Source);
+                // What the window's ComboBox raises when the user clicks it.
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Forms.Get<ComboBox>(config, "cmb_ImpDatabase"), new object[] { EventArgs.Empty });
+                Assert.True(Forms.Get<Button>(config, "btn_ImpSave").Enabled);
+                Forms.Click(config, "cmb_ImpTable_Enter");
+                Assert.Contains("DBO.MEMBERS", (string[])Forms.Get<ComboBox>(config, "cmb_ImpTable").DataSource);
+            }
+        }
+
+        [Fact]
+        public void Each_row_of_the_import_re_mapping_grid_lists_the_old_columns()
+        {
+            using (Configuration config = Open())
+            {
+                Import(config, "dbo.Customers", "URN");
+                Scalar("INSERT INTO Import_AllRecords (URN, LastName, Import_Id, INCEXC) VALUES (7, 'Lee', 'IMP1', 'INC')");
+                Import(config, "dbo.Members", "MemberNo");
+                DataGridView grid = Forms.Get<DataGridView>(config, "dg_ImpTbl_RevisedMapping");
+                Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.Contains("LastName", (string[])((DataGridViewComboBoxCell)r.Cells[1]).DataSource));
+            }
+        }
+
+        [Fact]
+        public void An_edit_right_after_a_table_is_added_changes_that_table()
+        {
+            using (Configuration config = Open())
+            {
+                Forms.Text(config, "cmb_ADServer", installed.Sql.Server);
+                Forms.Text(config, "cmb_ADDbase", Source);
+                Forms.Text(config, "cmb_ADTable", "dbo.Members");
+                Forms.Text(config, "cmb_ADCols", "MemberNo");
+                Forms.Text(config, "txt_ADTblAlias", "Members");
+                Forms.ClickAnswering(config, "btn_AD_AddNew_Click", null, DialogResult.Yes);
+                Edit(config, "dgv_ADetails", 1, "Full name", "dgv_ADetails_CellEndEdit");
+                Assert.Equal("Full name", Scalar("SELECT Col_Alias FROM Attach_Config WHERE DbTbl_Alias = 'Members' AND Col_Name = 'Name'"));
+
+                Forms.Text(config, "cmb_DDServer", installed.Sql.Server);
+                Forms.Text(config, "cmb_DDDatabase", Source);
+                Forms.Text(config, "cmb_DDTable", "dbo.Members");
+                Forms.Text(config, "cmb_DDColumn", "MemberNo");
+                Forms.ClickAnswering(config, "btn_DD_AddNew_Click", null, DialogResult.Yes);
+                Edit(config, "dgv_DrillDown", 2, "Member", "dgv_DrillDown_CellEndEdit");
+                Assert.Equal("Member", Scalar("SELECT Control_Label FROM DrillDown_Config WHERE FlatTable_Name = 'dbo.Members' AND FlatTable_Column = 'Name'"));
+            }
+        }
+
+        // Types a value into the Name row's cell of a details grid, ending the edit.
+        private static void Edit(Configuration config, string grid, int column, string value, string handler)
+        {
+            DataGridView details = Forms.Get<DataGridView>(config, grid);
+            int row = details.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[0].Value) == "Name").Index;
+            details.CurrentCell = details[column, row];
+            details[column, row].Value = value;
+            Forms.ClickAnswering(config, handler, new DataGridViewCellEventArgs(column, row));
+        }
+    }
+}
