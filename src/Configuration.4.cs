@@ -295,18 +295,22 @@ namespace ElleDex
         public Configuration()
         {
             InitializeComponent();           
-            // Mono's ComboBox raises Click, not MouseClick, when its text or arrow is clicked.
-            if (Type.GetType("Mono.Runtime") != null) RaiseMouseClickOnClick(Controls);
+            // Mono's ComboBox raises Click, not MouseClick, when its text or arrow is clicked, and its
+            // DataGridView deletes the selected rows on Delete even when a KeyDown handler suppressed it.
+            if (Type.GetType("Mono.Runtime") != null) MatchMonoEvents(Controls);
         }
 
-        private static void RaiseMouseClickOnClick(Control.ControlCollection controls)
+        private static void MatchMonoEvents(Control.ControlCollection controls)
         {
             foreach (Control c in controls)
             {
                 if (c is ComboBox && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList)
                     c.Click += (s, e) => typeof(Control).GetMethod("OnMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                         .Invoke(s, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
-                RaiseMouseClickOnClick(c.Controls);
+                // Runs after the form's own KeyDown handler; with no row selected Mono deletes none.
+                if (c is DataGridView)
+                    c.KeyDown += (s, e) => { if (e.SuppressKeyPress) ((DataGridView)s).ClearSelection(); };
+                MatchMonoEvents(c.Controls);
             }
         }
 

@@ -96,6 +96,37 @@ namespace ElleDex.Tests
             }
         }
 
+        [Fact]
+        public void A_delete_answered_no_keeps_the_table_in_the_grid()
+        {
+            using (Configuration config = Open())
+            {
+                DataGridView grid = Forms.Get<DataGridView>(config, "dgv_ADAll");
+                int rows = grid.RowCount;
+                grid.ClearSelection();
+                grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells[4].Value) == "Customers").Selected = true;
+                Assert.Equal(new[] { "Do you want to delete selected records?" }, Forms.ClickAnswering(new Key(grid), "Press", new KeyEventArgs(Keys.Delete), DialogResult.No));
+                Assert.Equal(rows, grid.RowCount);
+            }
+        }
+
+        // A key pressed on a grid as the window hands it over: the grid's KeyDown handlers, then
+        // the grid's own handling of the key.
+        private sealed class Key
+        {
+            private readonly DataGridView grid;
+
+            public Key(DataGridView grid)
+            {
+                this.grid = grid;
+            }
+
+            private void Press(object sender, EventArgs e)
+            {
+                typeof(DataGridView).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { e });
+            }
+        }
+
         // Types a value into the Name row's cell of a details grid, ending the edit.
         private static void Edit(Configuration config, string grid, int column, string value, string handler)
         {
