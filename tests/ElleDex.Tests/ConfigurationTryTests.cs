@@ -11,22 +11,22 @@ namespace ElleDex.Tests
     // the tests add to ElleDex_SampleData.
     public class ConfigurationTryTests : IClassFixture<Installed>
     {
-        private const string Source = "ElleDex_SampleData";
         private readonly Installed installed;
-
-        public ConfigurationTryTests(Installed installed)
-        {
-            this.installed = installed;
-            installed.Sql.Scalar(Source, "IF OBJECT_ID('dbo.Members') IS NULL CREATE TABLE Members (MemberNo int NOT NULL, Name varchar(60) NULL)");
-        }
+        private const string Source = "ElleDex_SampleData";
 
         private object Scalar(string sql)
         {
             return installed.Sql.Scalar("ElleDex_Trial", sql);
         }
 
+        public ConfigurationTryTests(Installed installed)
+        {
+            this.installed = installed;
+        }
+
         private Configuration Open()
         {
+            installed.Sql.Scalar(Source, "IF OBJECT_ID('dbo.Members') IS NULL CREATE TABLE Members (MemberNo int NOT NULL, Name varchar(60) NULL)");
             Configuration config = new Configuration();
             config.Show();
             Configuration.str_LocalServer = installed.Sql.Server.ToUpper();
