@@ -76,6 +76,39 @@ namespace ElleDex.Tests
             Assert.Equal(name, lists.Text);
         }
 
+        // Opens the saved list Public_<name> on Create New's last page, runs the steps, and closes the form.
+        private static void InCreateNew(string name, Action<frm_CreateNew> steps)
+        {
+            frm_CreateNew form = Open(true);
+            try
+            {
+                Pick(form, "Public_" + name);
+                steps(form);
+            }
+            finally { Close(form); }
+        }
+
+        // Opens the saved list Public_<name> in OpenSaved, runs the steps, and closes the form.
+        private static void InOpenSaved(string name, Action<OpenSaved> steps)
+        {
+            OpenSaved form = OpenSaved();
+            try
+            {
+                Pick(form, "Public_" + name);
+                steps(form);
+            }
+            finally { form.Close(); }
+        }
+
+        // Runs the steps while one more customer (whose URN they get) has the code GARD.
+        private void WithNewGardener(Action<int> steps)
+        {
+            int urn = Convert.ToInt32(installed.Sql.Scalar("ElleDex_SampleData", "SELECT MIN(URN) FROM Customers WHERE URN NOT IN (SELECT AR_URN FROM CustomerSegments WHERE Code = 'GARD')"));
+            installed.Sql.Scalar("ElleDex_SampleData", "INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (" + urn + ", 'GARD', NULL)");
+            try { steps(urn); }
+            finally { installed.Sql.Scalar("ElleDex_SampleData", "DELETE FROM CustomerSegments WHERE Code = 'GARD' AND AR_URN = " + urn); }
+        }
+
         private static List<string> Lists(Form form)
         {
             ComboBox lists = Forms.Get<ComboBox>(form, "dd_SavedResults");
@@ -126,10 +159,8 @@ namespace ElleDex.Tests
         public void Create_new_edit_brings_back_the_grids_the_details_and_the_name_of_a_public_list()
         {
             Save("Edit");
-            frm_CreateNew form = Open(true);
-            try
+            InCreateNew("Edit", form =>
             {
-                Pick(form, "Public_Edit");
                 Assert.Empty(Forms.ClickAnswering(form, "btn_Back_OpenExist_Click"));
                 Assert.Equal("tabPage2", form.tabControl1.SelectedTab.Name);
                 Assert.Equal("GARD", Forms.Get<DataGridView>(form, "dg_Include")[3, 0].Value);
@@ -138,18 +169,15 @@ namespace ElleDex.Tests
                 Assert.Equal(10, Convert.ToInt32(((DataTable)Forms.Get<DataGridView>(form, "dgv_SummaryInfo").DataSource).Rows[0][0]));
                 Assert.Equal("Edit", Forms.Get<TextBox>(form, "txt_Save").Text);
                 Assert.True(Forms.Get<RadioButton>(form, "rad_Public").Checked);
-            }
-            finally { Close(form); }
+            });
         }
 
         [Fact]
         public void Create_new_save_as_copies_the_list_and_rename_renames_it()
         {
             Save("Original");
-            frm_CreateNew form = Open(true);
-            try
+            InCreateNew("Original", form =>
             {
-                Pick(form, "Public_Original");
                 Forms.Text(form, "txt_Save_Exist", "Copy");
                 Assert.Equal(new List<string> { "A new Campaign List has been saved as Public_Copy using the same data and selection criteria as Public_Original. The original Campaign List has been left intact." },
                     Forms.ClickAnswering(form, "btn_SaveAs_Click"));
@@ -164,20 +192,15 @@ namespace ElleDex.Tests
                 Gone("zAD_Public_Copy");
                 Saved("zAD_Public_Renamed", 10);
                 Assert.Contains("Public_Renamed", Lists(form));
-            }
-            finally { Close(form); }
+            });
         }
 
         [Fact]
         public void Create_new_refresh_replays_the_selection_on_todays_data_and_overwrite_keeps_it()
         {
             Save("Refreshed");
-            int urn = Convert.ToInt32(installed.Sql.Scalar("ElleDex_SampleData", "SELECT MIN(URN) FROM Customers WHERE URN NOT IN (SELECT AR_URN FROM CustomerSegments WHERE Code = 'GARD')"));
-            installed.Sql.Scalar("ElleDex_SampleData", "INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (" + urn + ", 'GARD', NULL)");
-            frm_CreateNew form = Open(true);
-            try
+            WithNewGardener(urn => InCreateNew("Refreshed", form =>
             {
-                Pick(form, "Public_Refreshed");
                 Assert.Empty(Forms.ClickAnswering(form, "btn_RefreshData_Click"));
                 Assert.Equal(11, Rows(form, "dgv_OpenExist"));
                 Assert.Equal("11", Forms.Get<TextBox>(form, "txt_NoOfRecords").Text);
@@ -187,22 +210,15 @@ namespace ElleDex.Tests
                 Assert.Equal(1, Count("SELECT COUNT(*) FROM zAD_Public_Refreshed WHERE URN = " + urn + " AND Town IS NOT NULL"));
                 Assert.Equal("11", Scalar("SELECT SELECTED_URNS FROM SavedExtractions WHERE TITLE = 'zAD_Public_Refreshed'"));
                 Assert.Equal("Public", Scalar("SELECT Status FROM SavedExtractions WHERE TITLE = 'zAD_Public_Refreshed'"));
-            }
-            finally
-            {
-                Close(form);
-                installed.Sql.Scalar("ElleDex_SampleData", "DELETE FROM CustomerSegments WHERE Code = 'GARD' AND AR_URN = " + urn);
-            }
+            }));
         }
 
         [Fact]
         public void Create_new_delete_removes_the_list_its_table_and_queries_and_new_goes_to_the_first_page()
         {
             Save("Doomed");
-            frm_CreateNew form = Open(true);
-            try
+            InCreateNew("Doomed", form =>
             {
-                Pick(form, "Public_Doomed");
                 Assert.Equal(new List<string> { "Saved Campaign List deleted successfully" }, Forms.ClickAnswering(form, "btn_Delete_Click"));
                 Gone("zAD_Public_Doomed");
                 Assert.Equal(0, Count("SELECT COUNT(*) FROM SavedExtraction_Queries WHERE TRID NOT IN (SELECT TRID FROM SavedExtractions)"));
@@ -210,8 +226,7 @@ namespace ElleDex.Tests
 
                 Forms.Click(form, "btn_New_Click");
                 Assert.Same(form.tabPage1, form.tabControl1.SelectedTab);
-            }
-            finally { Close(form); }
+            });
         }
 
         // OpenSaved as the start screen opens it for "open#elledex#x".
@@ -249,10 +264,8 @@ namespace ElleDex.Tests
         public void Open_saved_save_as_copies_the_list_with_its_queries_and_rename_renames_it()
         {
             Save("OsOriginal");
-            OpenSaved form = OpenSaved();
-            try
+            InOpenSaved("OsOriginal", form =>
             {
-                Pick(form, "Public_OsOriginal");
                 Forms.Text(form, "txt_Save", "OsCopy");
                 Assert.Equal(new List<string> { "A new Campaign List has been saved as Public_OsCopy using the same data and selection critera as Public_OsOriginal. The original Campaign List has been left intact." },
                     Forms.ClickAnswering(form, "btn_SaveAs_Click"));
@@ -266,8 +279,7 @@ namespace ElleDex.Tests
                 Assert.Equal(new List<string> { "Saved Campaign List has been renamed" }, Forms.ClickAnswering(form, "btn_Overwrite_Click"));
                 Gone("zAD_Public_OsCopy");
                 Saved("zAD_Public_OsRenamed", 10);
-            }
-            finally { form.Close(); }
+            });
         }
 
         [Fact]
@@ -276,10 +288,8 @@ namespace ElleDex.Tests
             Save("OsDoomed");
             int trid = Count("SELECT TRID FROM SavedExtractions WHERE TITLE = 'zAD_Public_OsDoomed'");
             installed.Sql.Scalar("ElleDex_SampleData", "INSERT INTO Comms (URN, CommDate, CommType, Code, CSC, SourceID, CampaignID) SELECT URN, '2024-01-01', 1, Code, CSC, " + trid + ", 1 FROM ElleDex_Trial.dbo.zAD_Public_OsDoomed");
-            OpenSaved form = OpenSaved();
-            try
+            InOpenSaved("OsDoomed", form =>
             {
-                Pick(form, "Public_OsDoomed");
                 Assert.Equal(new List<string> { "The Campaign List, together with selection criteria, details, imported records and communications registered will be permanently deleted. Are you sure?", "Saved Campaign List deleted successfully" },
                     Forms.ClickAnswering(form, "btn_Delete_Click", null, DialogResult.Yes));
                 Gone("zAD_Public_OsDoomed");
@@ -287,21 +297,16 @@ namespace ElleDex.Tests
                 Assert.Equal(0, installed.Sql.Scalar("ElleDex_SampleData", "SELECT COUNT(*) FROM Comms WHERE SourceID = " + trid));
                 Assert.Equal(6, installed.Sql.Scalar("ElleDex_SampleData", "SELECT COUNT(*) FROM Comms WHERE SourceID = 0"));
                 Assert.DoesNotContain("Public_OsDoomed", Lists(form));
-            }
-            finally { form.Close(); }
+            });
         }
 
         [Fact]
         public void Open_saved_refresh_replays_the_selection_on_todays_data_and_overwrite_keeps_it()
         {
             Save("OsRefreshed");
-            int urn = Convert.ToInt32(installed.Sql.Scalar("ElleDex_SampleData", "SELECT MIN(URN) FROM Customers WHERE URN NOT IN (SELECT AR_URN FROM CustomerSegments WHERE Code = 'GARD')"));
-            installed.Sql.Scalar("ElleDex_SampleData", "INSERT INTO CustomerSegments (AR_URN, Code, Data) VALUES (" + urn + ", 'GARD', NULL)");
             object incl = Scalar("SELECT INCL FROM SavedExtractions WHERE TITLE = 'zAD_Public_OsRefreshed'");
-            OpenSaved form = OpenSaved();
-            try
+            WithNewGardener(urn => InOpenSaved("OsRefreshed", form =>
             {
-                Pick(form, "Public_OsRefreshed");
                 Assert.Empty(Forms.ClickAnswering(form, "btn_RefreshData_Click"));
                 Assert.Equal(11, Rows(form, "dgv_OpenExist"));
                 Assert.Equal("11", Forms.Get<TextBox>(form, "txt_NoOfRecords").Text);
@@ -311,16 +316,11 @@ namespace ElleDex.Tests
                 Assert.Equal("11", Scalar("SELECT SELECTED_URNS FROM SavedExtractions WHERE TITLE = 'zAD_Public_OsRefreshed'"));
                 Assert.Equal("Public", Scalar("SELECT Status FROM SavedExtractions WHERE TITLE = 'zAD_Public_OsRefreshed'"));
                 Assert.Equal(incl.ToString().Replace("@10@10@10@100@10@", "@11@11@11@100@11@"), Scalar("SELECT INCL FROM SavedExtractions WHERE TITLE = 'zAD_Public_OsRefreshed'"));
-            }
-            finally
-            {
-                form.Close();
-                installed.Sql.Scalar("ElleDex_SampleData", "DELETE FROM CustomerSegments WHERE Code = 'GARD' AND AR_URN = " + urn);
-            }
+            }));
         }
 
         // Runs an OpenSaved handler that shows Create New modally; steps get that form, which is then closed.
-        private static void InCreateNew(OpenSaved form, string handler, Action<frm_CreateNew> steps)
+        private static void InModalCreateNew(OpenSaved form, string handler, Action<frm_CreateNew> steps)
         {
             Exception failure = null;
             Timer timer = new Timer { Interval = 50 };
@@ -347,7 +347,7 @@ namespace ElleDex.Tests
             Save("OsBack");
             OpenSaved form = OpenSaved();
             Pick(form, "Public_OsBack");
-            InCreateNew(form, "btn_Back_Click", back =>
+            InModalCreateNew(form, "btn_Back_Click", back =>
             {
                 Assert.Equal("Attach Details", back.Text);
                 Assert.Equal("tabPage2", back.tabControl1.SelectedTab.Name);
@@ -358,7 +358,7 @@ namespace ElleDex.Tests
 
             form = OpenSaved();
             Pick(form, "Public_OsBack");
-            InCreateNew(form, "btn_New_Click", created =>
+            InModalCreateNew(form, "btn_New_Click", created =>
             {
                 Assert.Same(created.tabPage1, created.tabControl1.SelectedTab);
                 Assert.Equal(0, Convert.ToInt32(Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, "SELECT COUNT(*) FROM #UnsavedQueries")));
@@ -366,46 +366,46 @@ namespace ElleDex.Tests
             Assert.False(form.Visible);
         }
 
+        // As a user who is not an admin, renames the list as a private one in the form's box; returns the messages.
+        private static List<string> RenamedByUser(Form form, string box, string list, string name)
+        {
+            BusinessLayer.Str_UserType = "USER";
+            try
+            {
+                Pick(form, list);
+                Forms.Get<RadioButton>(form, "rad_Private").Checked = true;
+                Forms.Text(form, box, name);
+                return Forms.ClickAnswering(form, "btn_Overwrite_Click");
+            }
+            finally { BusinessLayer.Str_UserType = "ADMIN"; }
+        }
+
         [Fact]
         public void A_user_who_is_not_an_admin_may_rename_only_his_own_lists()
         {
+            List<string> renamed = new List<string> { "Saved Campaign List has been renamed" };
+            List<string> refused = new List<string> { "You have no authority to rename or overwrite this Campaign List. Please contact your system Administrator" };
             string user = BusinessLayer.str_CurrentUser.Replace(" ", "");
             Save("Mine", false);
             Save("Theirs");
             frm_CreateNew created = Open(true);
-            BusinessLayer.Str_UserType = "USER";
             try
             {
-                Pick(created, user + "_Mine");
-                Forms.Get<RadioButton>(created, "rad_Private").Checked = true;
-                Forms.Text(created, "txt_Save_Exist", "Mine2");
-                Assert.Equal(new List<string> { "Saved Campaign List has been renamed" }, Forms.ClickAnswering(created, "btn_Overwrite_Click"));
-                Saved("zAD_" + user + "_Mine2", 10);
-                Pick(created, "Public_Theirs");
-                Forms.Text(created, "txt_Save_Exist", "Stolen");
-                Assert.Equal(new List<string> { "You have no authority to rename or overwrite this Campaign List. Please contact your system Administrator" }, Forms.ClickAnswering(created, "btn_Overwrite_Click"));
+                Assert.Equal(renamed, RenamedByUser(created, "txt_Save_Exist", user + "_Mine", "Mine2"));
+                Assert.Equal(refused, RenamedByUser(created, "txt_Save_Exist", "Public_Theirs", "Stolen"));
             }
             finally { Close(created); }
+            Saved("zAD_" + user + "_Mine2", 10);
 
             OpenSaved form = OpenSaved();
-            BusinessLayer.Str_UserType = "USER";
             try
             {
-                Pick(form, user + "_Mine2");
-                Forms.Get<RadioButton>(form, "rad_Private").Checked = true;
-                Forms.Text(form, "txt_Save", "Mine3");
-                Assert.Equal(new List<string> { "Saved Campaign List has been renamed" }, Forms.ClickAnswering(form, "btn_Overwrite_Click"));
-                Saved("zAD_" + user + "_Mine3", 10);
-                Pick(form, "Public_Theirs");
-                Forms.Text(form, "txt_Save", "Stolen");
-                Assert.Equal(new List<string> { "You have no authority to rename or overwrite this Campaign List. Please contact your system Administrator" }, Forms.ClickAnswering(form, "btn_Overwrite_Click"));
-                Saved("zAD_Public_Theirs", 10);
+                Assert.Equal(renamed, RenamedByUser(form, "txt_Save", user + "_Mine2", "Mine3"));
+                Assert.Equal(refused, RenamedByUser(form, "txt_Save", "Public_Theirs", "Stolen"));
             }
-            finally
-            {
-                form.Close();
-                BusinessLayer.Str_UserType = "ADMIN";
-            }
+            finally { form.Close(); }
+            Saved("zAD_" + user + "_Mine3", 10);
+            Saved("zAD_Public_Theirs", 10);
         }
     }
 }
