@@ -2209,6 +2209,8 @@ namespace ElleDex
             this.dd_SavedResults.Size = new System.Drawing.Size(368, 21);
             this.dd_SavedResults.TabIndex = 1;
             this.dd_SavedResults.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dd_SavedResults_MouseClick);
+            // Mono's drop-down list raises Click but not MouseClick when it is clicked.
+            if (System.Type.GetType("Mono.Runtime") != null) this.dd_SavedResults.Click += (s, e) => this.dd_SavedResults_MouseClick(s, null);
             this.dd_SavedResults.SelectedIndexChanged += new System.EventHandler(this.dd_SavedResults_SelectedIndexChanged);
             // 
             // dgv_OpenExist
