@@ -285,7 +285,8 @@ namespace ElleDex
 					}
 				}
 				this.Fill_EditDetails();
-				this.tvw_SgmtCategory.SelectedNode=null;
+				if (Type.GetType("Mono.Runtime") == null)
+					this.tvw_SgmtCategory.SelectedNode=null;
 			}
 			catch(System.Exception)
 			{				
@@ -305,7 +306,8 @@ namespace ElleDex
 					}
 				}
 				this.Fill_EditDetails();
-				this.tvw_SgmtCategory.SelectedNode=null;
+				if (Type.GetType("Mono.Runtime") == null)
+					this.tvw_SgmtCategory.SelectedNode=null;
 			}
 			catch(System.Exception)
 			{				
