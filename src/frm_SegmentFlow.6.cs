@@ -20,7 +20,7 @@ namespace ElleDex
             // second code Count is 3, int_Count is 2, and row 1 gets the tick.
             dgv_Delete.Rows.Add(new object[] { null, str_Code.Trim(), str_Description.Trim(), str_Criteria.Trim() });
             int int_Count = dgv_Delete.Rows.Count - 1;
-            dgv_Delete.Rows[int_Count - 1].Cells[0].Value = 1;
+            dgv_Delete.Rows[int_Count - 1].Cells[0].Value = Type.GetType("Mono.Runtime") != null ? (object)true : 1;
         }
         /// <summary>
         /// Case-insensitive lookup of a code already in the delete grid. Cell values are trimmed
@@ -70,7 +70,7 @@ namespace ElleDex
             for (int int_Row = 0; int_Row < dgv_Delete.RowCount; int_Row++)
             {
                 if (dgv_Delete[1, int_Row].Value != null)
-                    if (dgv_Delete[0, int_Row].Value.ToString().Trim() == "1" && dgv_Delete[1, int_Row].Value.ToString().Trim() != "")
+                    if ((dgv_Delete[0, int_Row].Value.ToString().Trim() == "1" || true.Equals(dgv_Delete[0, int_Row].Value)) && dgv_Delete[1, int_Row].Value.ToString().Trim() != "")
                     {
                         // Each delete runs as its own statement, in this order. If one throws, the
                         // earlier deletes for that code stay applied and the grid row is kept.
