@@ -298,12 +298,14 @@ namespace ElleDex
                 {
                     frm_CreateNew elledex_CreateNew = new frm_CreateNew();
 
+                    elledex_CreateNew.FormClosed += new FormClosedEventHandler(child_FormClosed);
                     elledex_CreateNew.Show();
                     hideThisForm = true;
                 }
                 else if (rbtnvalue == "em")
                 {
                     frm_SegmentFlow em = new frm_SegmentFlow();
+                    em.FormClosed += new FormClosedEventHandler(child_FormClosed);
                     em.Show();
                     hideThisForm = true;
                 }
@@ -392,6 +394,14 @@ namespace ElleDex
         private void fcn_FormClosed(object sender, FormClosedEventArgs e)
         {
             fcn = null;
+        }
+
+        // A form opened from the command line hands back to this start screen when it closes,
+        // unless the program is ending.
+        private void child_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+                Show();
         }
 
         private void btn_OpenExist_Click(object sender, EventArgs e)

@@ -35,5 +35,20 @@ namespace ElleDex.Tests
             Assert.Equal(new[] { "Do you want to delete selected codes", "Selected Records deleted successfully" }, Forms.ClickAnswering(form, "btn_Delete_Click"));
             Assert.Equal(0, flow.Scalar("SELECT COUNT(*) FROM SegmentationMaster WHERE SegmentCode = 'TICKME'"));
         }
+
+        [Fact]
+        public void Navigation_on_a_segment_flow_opened_from_the_command_line_returns_to_the_start_screen()
+        {
+            using (frm_Navigation nav = new frm_Navigation())
+            {
+                nav.CmdBtnValue = "new";
+                nav.RdbtnValue = "em";
+                nav.Show();
+                Application.DoEvents();
+                Assert.False(nav.Visible);
+                Forms.Click(Application.OpenForms.OfType<frm_SegmentFlow>().Last(), "btn_Main_Previous_Click");
+                Assert.True(nav.Visible);
+            }
+        }
     }
 }
