@@ -395,6 +395,8 @@ namespace ElleDex
                 str = "UPDATE ElleDex_Trial.dbo.tbl_Mapping SET SourceServer = '" + sServerSql + "', TargetServer = '" + sServerSql + "'  WHERE ((SourceDatabasename = 'ElleDex_Trial') OR (SourceDatabasename = 'ElleDex_SampleData')) ";
                 SqlHelper.ExecuteNonQuery(con, CommandType.Text, str);
 
+                SqlHelper.ExecuteNonQuery(con, CommandType.Text, "UPDATE ElleDex_Trial.dbo.Import_Config SET ImpServer = @Server WHERE ImpDbase = 'ElleDex_SampleData'", new SqlParameter("@Server", BusinessLayer.str_Server ?? ""));
+
                 // The saved SQL password is stored encrypted for both source and target on the
                 // sample mappings.
                 str = "UPDATE ElleDex_Trial.dbo.tbl_Mapping SET SourcePassword = '" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "', TargetPassword = '" + BusinessLayer.Encrypt(BusinessLayer.str_Password, true) + "'  WHERE ((SourceDatabasename = 'ElleDex_Trial') OR (SourceDatabasename = 'ElleDex_SampleData')) ";

@@ -18,8 +18,6 @@ namespace ElleDex.Tests
         public ImportCompareTests(Installed installed)
         {
             this.installed = installed;
-            // The sample base table's server is "(local)", the default port; here it is the stand-in.
-            BusinessLayer.str_AllRecords_Srvr = installed.Sql.Server;
         }
 
         private static string Csv(params string[] lines)
