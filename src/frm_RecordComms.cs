@@ -375,10 +375,10 @@ namespace ElleDex
             if (txt_TemplateLocation.Text.Trim() != "")
             {
                 int len = txt_TemplateLocation.Text.Length;
-                // LastIndexOf returns -1 when there is no backslash, and the +1 turns that into 0,
+                // LastIndexOf returns -1 when there is no separator, and the +1 turns that into 0,
                 // so the whole text becomes the ref. For "dir\letter.doc" the index is 3, giving 4
                 // and "letter.doc".
-                int ilastBack = txt_TemplateLocation.Text.LastIndexOf("\\") + 1;
+                int ilastBack = txt_TemplateLocation.Text.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1;
 
                 if (ilastBack != -1)
                 {
