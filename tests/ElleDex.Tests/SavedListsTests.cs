@@ -233,12 +233,14 @@ namespace ElleDex.Tests
         private static OpenSaved OpenSaved()
         {
             frm_Navigation nav = new frm_Navigation { CmdBtnValue = "open", RdbtnValue = "elledex", RecType = "x" };
-            Forms.ClickAnswering(nav, "frm_Navigation_Load");
+            nav.Show();
+            Application.DoEvents();
+            Assert.False(nav.Visible);
             return Application.OpenForms.OfType<OpenSaved>().Last();
         }
 
         [Fact]
-        public void Open_saved_shows_the_chosen_lists_records_and_count_and_offers_next_and_back()
+        public void Open_saved_shows_the_chosen_lists_records_and_count_offers_next_and_back_and_nav_returns_to_the_start_screen()
         {
             Save("Viewed");
             OpenSaved form = OpenSaved();
@@ -256,6 +258,9 @@ namespace ElleDex.Tests
                 System.IO.File.Delete(report);
                 Assert.Equal(new List<string> { "Would you like to record this in the Communications History Table?" }, Forms.ClickAnswering(form, "btn_Next_Click", null, DialogResult.No));
                 Assert.Contains(System.IO.File.ReadAllLines(report), l => l.Contains("ExtractedRecords zAD_Public_Viewed "));
+
+                Forms.Click(form, "btn_Nav_Click");
+                Assert.True(Application.OpenForms.OfType<frm_Navigation>().Last().Visible);
             }
             finally { form.Close(); }
         }
