@@ -308,6 +308,7 @@ namespace ElleDex
             this.dd_SavedResults.TabIndex = 1;
             this.dd_SavedResults.SelectedIndexChanged += new System.EventHandler(this.dd_SavedResults_SelectedIndexChanged);
             this.dd_SavedResults.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dd_SavedResults_MouseClick);
+            if (Type.GetType("Mono.Runtime") != null) this.dd_SavedResults.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dd_SavedResults_MouseClick);
             // 
             // dgv_OpenExist
             // 

@@ -2209,6 +2209,7 @@ namespace ElleDex
             this.dd_SavedResults.Size = new System.Drawing.Size(368, 21);
             this.dd_SavedResults.TabIndex = 1;
             this.dd_SavedResults.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dd_SavedResults_MouseClick);
+            if (Type.GetType("Mono.Runtime") != null) this.dd_SavedResults.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dd_SavedResults_MouseClick);
             this.dd_SavedResults.SelectedIndexChanged += new System.EventHandler(this.dd_SavedResults_SelectedIndexChanged);
             // 
             // dgv_OpenExist
