@@ -105,7 +105,7 @@ namespace ElleDex
             str_Tab_Name = dd_SavedResults.Text.Trim();
             string new_Tab_name = txt_Save_Exist.Text.Trim();
 
-            if (rad_Public.Checked)
+            if (radioButton3.Checked)
             {
                 new_Tab_name = "Public_" + new_Tab_name;
                 str_Status = "Public";
@@ -448,7 +448,7 @@ namespace ElleDex
                 DataSet ds;
                 new_name = txt_Save_Exist.Text;
 
-                if (rad_Public.Checked)
+                if (radioButton3.Checked)
                 {
                     new_name = "Public_" + new_name;
                     str_Status = "Public";

@@ -327,6 +327,7 @@ namespace ElleDex
                 {
 
                     OpenSaved elledex_OpenSaved = new OpenSaved();
+                    elledex_OpenSaved.FormClosed += new FormClosedEventHandler(child_FormClosed);
                     elledex_OpenSaved.Show();
                     hideThisForm = true;
                 }

@@ -31,7 +31,7 @@ namespace ElleDex.Tests
             return Convert.ToInt32(Scalar(sql));
         }
 
-        private static frm_CreateNew Open(bool saved)
+        internal static frm_CreateNew Open(bool saved)
         {
             frm_CreateNew form = new frm_CreateNew();
             form.tabControl1.SelectedTab = saved ? form.tabPage4 : form.tabPage1;
@@ -39,14 +39,14 @@ namespace ElleDex.Tests
             return form;
         }
 
-        private static void Close(frm_CreateNew form)
+        internal static void Close(frm_CreateNew form)
         {
             form.GetType().GetField("b_Exit", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, true);
             form.Close();
         }
 
         // Saves the GARD selection with Town as Public_<name>, or as <user>_<name> when not public.
-        private static void Save(string name, bool pub = true)
+        internal static void Save(string name, bool pub = true)
         {
             frm_CreateNew form = Open(false);
             try
@@ -230,7 +230,7 @@ namespace ElleDex.Tests
         }
 
         // OpenSaved as the start screen opens it for "open#elledex#x".
-        private static OpenSaved OpenSaved()
+        internal static OpenSaved OpenSaved()
         {
             frm_Navigation nav = new frm_Navigation { CmdBtnValue = "open", RdbtnValue = "elledex", RecType = "x" };
             Forms.ClickAnswering(nav, "frm_Navigation_Load");
@@ -320,7 +320,7 @@ namespace ElleDex.Tests
         }
 
         // Runs an OpenSaved handler that shows Create New modally; steps get that form, which is then closed.
-        private static void InModalCreateNew(OpenSaved form, string handler, Action<frm_CreateNew> steps)
+        internal static void InModalCreateNew(OpenSaved form, string handler, Action<frm_CreateNew> steps)
         {
             Exception failure = null;
             Timer timer = new Timer { Interval = 50 };
@@ -373,7 +373,7 @@ namespace ElleDex.Tests
             try
             {
                 Pick(form, list);
-                Forms.Get<RadioButton>(form, "rad_Private").Checked = true;
+                Forms.Get<RadioButton>(form, form is OpenSaved ? "rad_Private" : "radioButton4").Checked = true;
                 Forms.Text(form, box, name);
                 return Forms.ClickAnswering(form, "btn_Overwrite_Click");
             }
