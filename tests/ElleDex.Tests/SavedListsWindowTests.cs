@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -14,11 +12,7 @@ namespace ElleDex.Tests
     {
         private readonly Installed installed;
 
-        public SavedListsWindowTests(Installed installed)
-        {
-            this.installed = installed;
-            BusinessLayer.Str_UserType = "ADMIN";
-        }
+        public SavedListsWindowTests(Installed installed) { this.installed = installed; }
 
         // Chooses a list as a real click does under Mono: the combo gets MouseDown, never MouseClick.
         private static void Click(Form form, string name)
