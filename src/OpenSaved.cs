@@ -308,8 +308,7 @@ namespace ElleDex
             this.dd_SavedResults.TabIndex = 1;
             this.dd_SavedResults.SelectedIndexChanged += new System.EventHandler(this.dd_SavedResults_SelectedIndexChanged);
             this.dd_SavedResults.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dd_SavedResults_MouseClick);
-            // Mono's drop-down list raises Click but not MouseClick when it is clicked.
-            if (System.Type.GetType("Mono.Runtime") != null) this.dd_SavedResults.Click += (s, e) => this.dd_SavedResults_MouseClick(s, null);
+            if (Type.GetType("Mono.Runtime") != null) this.dd_SavedResults.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dd_SavedResults_MouseClick);
             // 
             // dgv_OpenExist
             // 
