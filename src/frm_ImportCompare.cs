@@ -140,6 +140,7 @@ namespace ElleDex
 
         private void btn_Next3_Click(object sender, EventArgs e)
         {
+            BsLayer.Drop_TempTable("#Matched_Records_URN", BusinessLayer.str_TempTableID);
             BsLayer.Drop_TempTable("#Matched_Records", BusinessLayer.str_TempTableID);
             BsLayer.Drop_TempTable("#Unmatched_Records", BusinessLayer.str_TempTableID);
             ss = BusinessLayer.ss_I;
@@ -397,7 +398,7 @@ namespace ElleDex
                     str_BaseMatchString = str_BaseMatchString + ")";
                     str_MatchString = str_MatchString + ")";
                 }
-                if (dgv_Selections[1, v].Value.ToString() != "" && dgv_Selections[2, v].Value.ToString() == "0")
+                if (dgv_Selections[1, v].Value.ToString() != "" && dgv_Selections[2, v].Value.ToString() != "1")
                 {
                     strIDMatch = strIDMatch + " FR." + dgv_Selections[1, v].Value.ToString() + " = AR." + dgv_Selections[0, v].Value.ToString() + " AND ";
                 }

@@ -202,6 +202,41 @@ namespace ElleDex.Tests
             Assert.Equal(0, Scalar("SELECT COUNT(*) - COUNT(DISTINCT Linenumber) FROM #UnsavedQueries WHERE Section = 'IMP' AND Batch = " + BusinessLayer.b));
         }
 
+        // Maps the file's Email on the base table's Email by its whole value, after Clear Entries on
+        // that row if asked, and returns the last page's labels.
+        private static string[] MapEmail(frm_CreateNew fcn, bool cleared)
+        {
+            string[] labels = null;
+            Wizard(fcn, wizard =>
+            {
+                Choose(wizard, SampleCsv(), "rad_Base");
+                Forms.Click(wizard, "btn_Next3_Click");
+                DataGridView grid = Forms.Get<DataGridView>(wizard, "dgv_Selections");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().First(r => "Email".Equals(r.Cells[0].Value)).Cells[1];
+                ((DataGridViewComboBoxCell)grid.CurrentCell).DataSource = frm_ImportCompare.str_Cols_I;
+                if (cleared)
+                    Forms.Click(wizard, "btn_ClearFields_Click");
+                grid.CurrentCell.Value = "Email";
+                Forms.Click(wizard, "btn_Next4_Click");
+                labels = Counts(wizard);
+            });
+            return labels;
+        }
+
+        [Fact]
+        public void A_row_cleared_with_Clear_Entries_and_mapped_again_matches_on_its_whole_value()
+        {
+            Assert.Equal(new[] { "Matched Records from Import Table: 4 Rows", "Unmatched Records from Import Table: 2 Rows" }, MapEmail(CreateNew(), true));
+        }
+
+        [Fact]
+        public void A_key_match_right_after_a_mapping_gives_its_counts()
+        {
+            frm_CreateNew fcn = CreateNew();
+            MapEmail(fcn, false);
+            Assert.Equal(new[] { "Matched Records from Import Table: 4 Rows", "Unmatched Records from Import Table: 2 Rows" }, KeyMatch(fcn, SampleCsv(), "rad_Base", null, false));
+        }
+
         private static object[] Row(DataGridView grid, int row)
         {
             return grid.Rows[row].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray();
