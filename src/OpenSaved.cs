@@ -988,11 +988,11 @@ namespace ElleDex
                 }
 
                 strSqlExpr = "UPDATE " + BusinessLayer.str_Database + ".dbo.SavedExtractions SET TITLE = 'zAD_" + strNotExist.Replace("'", "''") + "', ";
-                strSqlExpr = strSqlExpr + "DATE_TIME = GetDate(), CurrentUser = '" + BusinessLayer.str_CurrentUser.Replace(" ", "").Replace("'", "''") + "' ";
+                strSqlExpr = strSqlExpr + "DATE_TIME = GetDate(), CurrentUser = '" + BusinessLayer.str_CurrentUser.Replace(" ", "").Replace("'", "''") + "', STATUS = @Status ";
                 strSqlExpr = strSqlExpr + "WHERE TITLE = 'zAD_" + dd_SavedResults.Text.Trim().Replace("'", "''") + "' ";
                 strSqlExpr = strSqlExpr + "USE [" + BusinessLayer.str_Database + "] EXEC sp_rename 'zAD_" + dd_SavedResults.Text.Trim().Replace("'", "''") + "', 'zAD_" + strNotExist.Replace("'", "''") + "'";
 
-                Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(DatabaseLayer.con, System.Data.CommandType.Text, strSqlExpr);
+                Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(DatabaseLayer.con, System.Data.CommandType.Text, strSqlExpr, new SqlParameter("@Status", strStatus));
 
                 System.Data.DataSet dsa = Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteDataset(DatabaseLayer.con, System.Data.CommandType.Text, "select '--Select Saved Results--' as Title union SELECT replace (SUBSTRING( TITLE,5,LEN(TITLE)),'@','/') as Title  FROM " + BusinessLayer.str_Database + ".dbo.SavedExtractions ORDER BY TITLE");
                 dd_SavedResults.DataSource = dsa.Tables[0];

@@ -463,7 +463,7 @@ namespace ElleDex
                 Index = old_Name.IndexOf("_");
                 str_Sql = "UPDATE " + BusinessLayer.str_Database + ".dbo.SavedExtractions SET TITLE = @NewTitle, ";
 
-                str_Sql = str_Sql + "DATE_TIME = GetDate(), CurrentUser = @CurrentUser ";
+                str_Sql = str_Sql + "DATE_TIME = GetDate(), CurrentUser = @CurrentUser, STATUS = @Status ";
                 str_Sql = str_Sql + "WHERE TITLE = @OldTitle ";
 
 
@@ -475,7 +475,7 @@ namespace ElleDex
                 SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, str_Sql,
                     new SqlParameter("@NewTitle", "zAD_" + new_name),
                     new SqlParameter("@CurrentUser", BusinessLayer.str_CurrentUser.Replace(" ", "")),
-                    new SqlParameter("@OldTitle", "zAD_" + str_Tab_Name));
+                    new SqlParameter("@OldTitle", "zAD_" + str_Tab_Name), new SqlParameter("@Status", str_Status));
 
                 ds = SqlHelper.ExecuteDataset(DatabaseLayer.con, CommandType.Text, "select ' ===SELECT SAVED CAMPAIGN LIST=== ' as Title union SELECT replace (SUBSTRING( TITLE,5,LEN(TITLE)),'@','/') as Title  FROM " + BusinessLayer.str_Database + ".dbo.SavedExtractions ORDER BY TITLE");
                 dd_SavedResults.DataSource = ds.Tables[0];

@@ -371,6 +371,30 @@ namespace ElleDex.Tests
             Assert.False(form.Visible);
         }
 
+        [Fact]
+        public void Rename_writes_the_status_it_works_out()
+        {
+            string user = BusinessLayer.str_CurrentUser.Replace(" ", "");
+            Save("Quiet", false);
+            frm_CreateNew created = Open(true);
+            try
+            {
+                Pick(created, user + "_Quiet");
+                Forms.Get<RadioButton>(created, "radioButton3").Checked = true;
+                Forms.Text(created, "txt_Save_Exist", "Loud");
+                Forms.ClickAnswering(created, "btn_Overwrite_Click");
+            }
+            finally { Close(created); }
+            Assert.Equal("Public", Scalar("SELECT Status FROM SavedExtractions WHERE TITLE = 'zAD_Public_Loud'"));
+            InOpenSaved("Loud", form =>
+            {
+                Forms.Get<RadioButton>(form, "rad_Private").Checked = true;
+                Forms.Text(form, "txt_Save", "Quiet2");
+                Forms.ClickAnswering(form, "btn_Overwrite_Click");
+            });
+            Assert.Equal("Private", Scalar("SELECT Status FROM SavedExtractions WHERE TITLE = 'zAD_" + user + "_Quiet2'"));
+        }
+
         // As a user who is not an admin, renames the list as a private one in the form's box; returns the messages.
         private static List<string> RenamedByUser(Form form, string box, string list, string name)
         {
