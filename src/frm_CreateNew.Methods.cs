@@ -82,7 +82,9 @@ namespace ElleDex
                     // Any failure here or below is swallowed by the empty catch. That includes a
                     // null CurrentCell, a null cell value or a SQL error. Statements already run
                     // stay applied.
-                    int rindex = dg_Include.CurrentCell.RowIndex;
+                    // Mono's row header click selects the row without making it current, and its
+                    // Delete removes the selected row, so on Mono that row is the one cleaned up.
+                    int rindex = Type.GetType("Mono.Runtime") != null && dg_Include.SelectedRows.Count > 0 ? dg_Include.SelectedRows[0].Index : dg_Include.CurrentCell.RowIndex;
                     _code = dg_Include[(int)DexGridViewColumns.dgVQDesign_Code, rindex].Value.ToString().Trim();
                     _type = dg_Include[(int)DexGridViewColumns.dgVQDesign_Type, rindex].Value.ToString().Trim().ToUpper();
 
@@ -168,7 +170,7 @@ namespace ElleDex
 
                 try
                 {
-                    int rindex = dg_Exclude.CurrentCell.RowIndex;
+                    int rindex = Type.GetType("Mono.Runtime") != null && dg_Exclude.SelectedRows.Count > 0 ? dg_Exclude.SelectedRows[0].Index : dg_Exclude.CurrentCell.RowIndex;
                     _code = dg_Exclude[(int)DexGridViewColumns.dgVEXQDesign_Code, rindex].Value.ToString().Trim();
                     _type = dg_Exclude[(int)DexGridViewColumns.dgVEXQDesign_Type, rindex].Value.ToString().Trim().ToUpper();
 

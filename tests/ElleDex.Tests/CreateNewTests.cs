@@ -59,12 +59,13 @@ namespace ElleDex.Tests
             Forms.Text(form, "txt_SgmtValFrom", value);
         }
 
-        // Selects a grid row and presses Delete on it: the program's KeyDown, then the grid's own removal.
+        // Clicks a grid row's header and presses Delete, as a user does: the program's KeyDown, then the grid's own removal.
         private static void Delete(frm_CreateNew form, string grid, int row)
         {
             DataGridView view = Forms.Get<DataGridView>(form, grid);
-            view.CurrentCell = view[3, row];
-            view.Rows[row].Selected = true;
+            System.Drawing.Rectangle header = view.GetCellDisplayRectangle(-1, row, false);
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(DataGridView).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, header.X + 2, header.Y + 2, 0) });
             typeof(DataGridView).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] { new KeyEventArgs(Keys.Delete) });
         }
 
@@ -192,15 +193,15 @@ namespace ElleDex.Tests
             for (int n = 1; n <= 10; n++)
                 AddValue(form, "PUR", ">", n.ToString(), "Include");
             AddValue(form, "PUR", ">", "5", "Exclude");
-            Delete(form, "dg_Include", 0);
+            Delete(form, "dg_Include", 1);
             Delete(form, "dg_Exclude", 0);
             AddValue(form, "PUR", "<", "3", "Include");
             List<string> include = Rows(Forms.Get<DataGridView>(form, "dg_Include"), 0, 3);
             Assert.Equal(10, include.Count);
-            Assert.Equal(new[] { "1|PUR_02_I", "9|PUR_10_I", "10|PUR_11_I" }, new[] { include[0], include[8], include[9] });
+            Assert.Equal(new[] { "1|PUR_01_I", "2|PUR_03_I", "10|PUR_11_I" }, new[] { include[0], include[1], include[9] });
             Assert.Empty(Rows(Forms.Get<DataGridView>(form, "dg_Exclude"), 1));
-            Assert.Equal("PUR_02_I,PUR_03_I,PUR_04_I,PUR_05_I,PUR_06_I,PUR_07_I,PUR_08_I,PUR_09_I,PUR_10_I,PUR_11_I", Scalar("SELECT CS FROM #SBV ORDER BY CS"));
-            Assert.Equal("0", Scalar("SELECT COUNT(*) FROM #UnsavedQueries WHERE Code IN ('PUR_01_I', 'PUR_01_E')"));
+            Assert.Equal("PUR_01_I,PUR_03_I,PUR_04_I,PUR_05_I,PUR_06_I,PUR_07_I,PUR_08_I,PUR_09_I,PUR_10_I,PUR_11_I", Scalar("SELECT CS FROM #SBV ORDER BY CS"));
+            Assert.Equal("0", Scalar("SELECT COUNT(*) FROM #UnsavedQueries WHERE Code IN ('PUR_02_I', 'PUR_01_E')"));
         }
 
         [Fact]
