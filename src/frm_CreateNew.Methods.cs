@@ -235,8 +235,10 @@ namespace ElleDex
             for (int i = 0; i < dg_Include.Rows.Count; i++)
             {
                 // EditedFormattedValue reads the checkbox as currently shown, including a tick
-                // that has not been committed yet.
-                bStringNot[i] = Convert.ToBoolean(((DataGridViewCheckBoxCell)dg_Include.Rows[i].Cells[(int)DexGridViewColumns.dgVQDesign_Not]).EditedFormattedValue);
+                // that has not been committed yet. Mono's hands back the value itself, which Up and
+                // Down leave as the string "1" or "0".
+                object tick = ((DataGridViewCheckBoxCell)dg_Include.Rows[i].Cells[(int)DexGridViewColumns.dgVQDesign_Not]).EditedFormattedValue;
+                bStringNot[i] = Convert.ToBoolean(Type.GetType("Mono.Runtime") != null ? Convert.ToInt32(tick) : tick);
             }
             LogicCount(bStringNot);
         }

@@ -318,5 +318,18 @@ namespace ElleDex.Tests
             Forms.Click(form, "btn_Down_Click");
             Assert.Equal(new List<string> { "1|MID|50|SEGMENTBYCATEGORY|10|C1", "2|PUR_01_I|100|PUR|25|" }, Rows(include, 0, 3, 8, 13, 14, 15));
         }
+
+        [Fact]
+        public void Get_Counts_after_Up_counts_the_rows_in_their_new_order()
+        {
+            frm_CreateNew form = Open();
+            Drag(form, "tvw_SgmtCategory", "MID", "dg_Include");
+            Drag(form, "tvw_SgmtCategory", "NTH", "dg_Include");
+            DataGridView include = Forms.Get<DataGridView>(form, "dg_Include");
+            include.CurrentCell = include[3, 1];
+            Forms.Click(form, "btn_Up_Click");
+            Assert.Empty(Forms.ClickAnswering(form, "btn_CumCount_Click"));
+            Assert.Equal(new List<string> { "NTH|9|9|9", "MID|10|10|19" }, Rows(include, 3, 5, 6, 7));
+        }
     }
 }
