@@ -51,6 +51,9 @@ namespace ElleDex
         {
             b_Exit = true;
             Application.Exit();
+            // Mono's Exit closes every form but ends only the innermost message loop, so a Create New
+            // shown as a dialog would leave the program running.
+            if (Type.GetType("Mono.Runtime") != null && Application.OpenForms.Count == 0) Environment.Exit(0);
         }
 
         private void btn_Refresh_NewTab1_Click(object sender, EventArgs e)
