@@ -743,10 +743,10 @@ namespace ElleDex
             if (fc == null)
             {
                 fc = new Configuration();
+                fc.FormClosed += new FormClosedEventHandler(fc_FormClosed);
                 fc.ShowDialog();
             }
             else { fc.ShowDialog(); }
-            fc.FormClosed += new FormClosedEventHandler(fc_FormClosed);
             this.Cursor = Cursors.Arrow;
         }
 

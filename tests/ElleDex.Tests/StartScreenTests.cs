@@ -37,5 +37,19 @@ namespace ElleDex.Tests
         {
             ClickLink("ll_eMail");
         }
+
+        [Fact]
+        public void Configuration_opened_and_quit_twice_leaves_the_start_screen_running()
+        {
+            Timer quit = new Timer { Interval = 50 };
+            quit.Tick += delegate
+            {
+                foreach (Configuration config in Application.OpenForms.OfType<Configuration>().Where(f => f.Modal).ToList())
+                    Forms.Click(config, "btn_Quit_Config_Click");
+            };
+            quit.Start();
+            try { ClickLink("ll_Configuration"); ClickLink("ll_Configuration"); }
+            finally { quit.Dispose(); }
+        }
     }
 }
