@@ -461,7 +461,7 @@ namespace ElleDex
                     }
                     
 
-                    str_Sql = "UPDATE " + BusinessLayer.str_Database + ".dbo.User_Privileges SET Field1 = '" + Sql_Quote(BusinessLayer.Encrypt(frmNav.GetProcessorID(),true)) + "', IsAdmin = " + isAdmin + ", ";
+                    str_Sql = "UPDATE " + str_DB + ".dbo.User_Privileges SET Field1 = '" + Sql_Quote(BusinessLayer.Encrypt(frmNav.GetProcessorID(),true)) + "', IsAdmin = " + isAdmin + ", ";
                     str_Sql = str_Sql + "Zero_Counts = " + int_ZeroCounts + ", Import = " + i_Import + ", UserType = '" + str_UserType + "' WHERE UserName='" + Sql_Quote(cmb_Users.Text.Trim()) + "'";
                     SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Sql);
 

@@ -198,6 +198,7 @@ namespace ElleDex.Tests
             PickUser(config, other).Checked = true;
             Assert.Equal(new List<string> { "User already exist with this name. Do you want to update?" }, Forms.ClickAnswering(config, "btn_UserSave_Click", null, DialogResult.Yes));
             Assert.Contains(other + " admin", GridUsers(config));
+            Assert.Equal(1, setup.Sql.Scalar(FirstStart.Database, "SELECT COUNT(*) FROM User_Privileges WHERE UserName = '" + other + "' AND IsAdmin = 1"));
 
             PickUser(config, "bin").Checked = false;
             Assert.True(PickUser(config, other).Checked);
