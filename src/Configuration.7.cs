@@ -92,10 +92,9 @@ namespace ElleDex
         //Function to double click the user
         private void dgv_Users_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            hitTestGridView = dgv_Users.HitTest(e.X, e.Y);
-            if (hitTestGridView.RowY < 0 || hitTestGridView.ColumnX < 0)
+            if (e.RowIndex < 0 || e.ColumnIndex < 0)
                 return;
-            if (((DataTable)dgv_Users.DataSource).Rows.Count <= hitTestGridView.RowY)
+            if (((DataTable)dgv_Users.DataSource).Rows.Count <= e.RowIndex)
                 return;
             // The user's flags are loaded first because the two display calls below look up rows
             // by the user name it puts in cmb_Users.

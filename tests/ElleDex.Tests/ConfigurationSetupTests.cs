@@ -209,6 +209,20 @@ namespace ElleDex.Tests
         }
 
         [Fact]
+        public void Double_clicking_a_user_in_the_grid_shows_its_flags()
+        {
+            Configuration config = setup.Open();
+            PickUser(config, "bin").Checked = false;
+            DataGridView grid = Forms.Get<DataGridView>(config, "dgv_Users");
+            foreach (DataGridViewRow row in grid.Rows)
+                if (ConfiguredSetup.User.Equals(row.Cells[0].Value))
+                    grid.CurrentCell = row.Cells[0];
+            Forms.Click(config, "dgv_Users_CellMouseDoubleClick", new DataGridViewCellMouseEventArgs(0, grid.CurrentCell.RowIndex, 20, 10, new MouseEventArgs(MouseButtons.Left, 2, 20, 10, 0)));
+            Assert.Equal(ConfiguredSetup.User, Forms.Get<ComboBox>(config, "cmb_Users").Text);
+            Assert.True(Forms.Get<CheckBox>(config, "chk_IsAdmin").Checked);
+        }
+
+        [Fact]
         public void A_user_beyond_the_licensed_number_is_refused()
         {
             Configuration config = setup.Open(Convert.ToString(setup.Sql.Scalar(FirstStart.Database, "SELECT COUNT(*) FROM User_Privileges")));
