@@ -665,9 +665,9 @@ namespace ElleDex
         public bool dl_AddLinkedServer(string str_ServerName)
         {
             bool bl_Fail = false;
-            bool bl_Found = false;
+            bool bl_Found = str_ServerName.ToUpper() == BusinessLayer.str_Server.ToUpper();
 
-            //Source
+            //Source: the connection's own server is not linked to itself
             if (!(bl_Found))
             {
                 try

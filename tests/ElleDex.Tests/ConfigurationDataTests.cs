@@ -34,7 +34,7 @@ namespace ElleDex.Tests
         }
 
         // Configuration as the start screen's Configuration link opens it. Its local server is the
-        // stand-in's address unless the stand-in is to be reached as a remote (linked) server.
+        // stand-in's address unless the stand-in is to be reached by its address alone.
         private Configuration Open(bool local = true)
         {
             Configuration config = new Configuration();
@@ -268,7 +268,7 @@ namespace ElleDex.Tests
         }
 
         // The stand-in reached by its address, not as the program's local server: the tables are
-        // read through a linked server of that name.
+        // filed under that server, and as it is the connection's own, no server is linked.
         [Fact]
         public void A_table_of_a_remote_server_is_stored_shown_found_again_and_deleted_like_a_local_one()
         {
@@ -278,7 +278,7 @@ namespace ElleDex.Tests
                 Assert.Equal(3, Count("SELECT COUNT(*) FROM Attach_Config WHERE DbTbl_Alias = 'Remote' AND Servers = '" + Server + "' AND Databases = 'ElleDex_SampleData'"));
                 List<string> again = AddAttach(config, Server, "Remote");
                 Assert.Contains("Attach Details already configured with this table. Do you want to update this table", again);
-                Assert.Contains(again, t => t.StartsWith("The server '" + Server + "' already exists."));
+                Assert.DoesNotContain(again, t => t.Contains("already exists"));
                 Assert.Equal(new List<string> { "FullName", "ProspectNo", "Town" }, Column(config, "dgv_ADetails", 0));
                 Delete(config, "dgv_ADAll", "dgv_ADAll_KeyDown", 4, "Remote");
                 Assert.Equal(0, Count("SELECT COUNT(*) FROM Attach_Config WHERE DbTbl_Alias = 'Remote'"));
