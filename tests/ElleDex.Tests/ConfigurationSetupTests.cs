@@ -198,6 +198,7 @@ namespace ElleDex.Tests
             PickUser(config, other).Checked = true;
             Assert.Equal(new List<string> { "User already exist with this name. Do you want to update?" }, Forms.ClickAnswering(config, "btn_UserSave_Click", null, DialogResult.Yes));
             Assert.Contains(other + " admin", GridUsers(config));
+            Assert.Equal(1, setup.Sql.Scalar(FirstStart.Database, "SELECT COUNT(*) FROM User_Privileges WHERE UserName = '" + other + "' AND IsAdmin = 1"));
 
             PickUser(config, "bin").Checked = false;
             Assert.True(PickUser(config, other).Checked);
@@ -205,6 +206,20 @@ namespace ElleDex.Tests
             Assert.Equal(new List<string> { "Do you want to delete selected records?" }, DeleteKey(config, other));
             Assert.DoesNotContain(GridUsers(config), user => user.StartsWith(other));
             Assert.Equal(0, TrialUsers(other));
+        }
+
+        [Fact]
+        public void Double_clicking_a_user_in_the_grid_shows_its_flags()
+        {
+            Configuration config = setup.Open();
+            PickUser(config, "bin").Checked = false;
+            DataGridView grid = Forms.Get<DataGridView>(config, "dgv_Users");
+            foreach (DataGridViewRow row in grid.Rows)
+                if (ConfiguredSetup.User.Equals(row.Cells[0].Value))
+                    grid.CurrentCell = row.Cells[0];
+            Forms.Click(config, "dgv_Users_CellMouseDoubleClick", new DataGridViewCellMouseEventArgs(0, grid.CurrentCell.RowIndex, 20, 10, new MouseEventArgs(MouseButtons.Left, 2, 20, 10, 0)));
+            Assert.Equal(ConfiguredSetup.User, Forms.Get<ComboBox>(config, "cmb_Users").Text);
+            Assert.True(Forms.Get<CheckBox>(config, "chk_IsAdmin").Checked);
         }
 
         [Fact]
