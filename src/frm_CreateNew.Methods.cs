@@ -71,8 +71,9 @@ namespace ElleDex
             string sql = "";
 
             // 46 is the Delete key. Cumulative counts are cleared before the removal, because they
-            // are no longer valid once a row goes.
-            if (e.KeyValue == 46)
+            // are no longer valid once a row goes. The grid removes the selected row, and none when
+            // only a cell is selected, so then nothing is cleaned up.
+            if (e.KeyValue == 46 && dg_Include.SelectedRows.Count > 0)
             {
                 // For clearing cumulative count after removing grid record
                 Clear_CumCount();
@@ -80,11 +81,10 @@ namespace ElleDex
                 try
                 {
                     // Any failure here or below is swallowed by the empty catch. That includes a
-                    // null CurrentCell, a null cell value or a SQL error. Statements already run
-                    // stay applied.
-                    // Mono's row header click selects the row without making it current, and its
-                    // Delete removes the selected row, so on Mono that row is the one cleaned up.
-                    int rindex = Type.GetType("Mono.Runtime") != null && dg_Include.SelectedRows.Count > 0 ? dg_Include.SelectedRows[0].Index : dg_Include.CurrentCell.RowIndex;
+                    // null cell value or a SQL error. Statements already run stay applied.
+                    // The selected row is the one cleaned up: Mono's row header click selects the
+                    // row without making it current.
+                    int rindex = dg_Include.SelectedRows[0].Index;
                     _code = dg_Include[(int)DexGridViewColumns.dgVQDesign_Code, rindex].Value.ToString().Trim();
                     _type = dg_Include[(int)DexGridViewColumns.dgVQDesign_Type, rindex].Value.ToString().Trim().ToUpper();
 
@@ -163,14 +163,14 @@ namespace ElleDex
             string _type = "";
             string sql = "";
 
-            if (e.KeyValue == 46)
+            if (e.KeyValue == 46 && dg_Exclude.SelectedRows.Count > 0)
             {
                 // For clearing cumulative count after removing grid record
                 Clear_CumCount();
 
                 try
                 {
-                    int rindex = Type.GetType("Mono.Runtime") != null && dg_Exclude.SelectedRows.Count > 0 ? dg_Exclude.SelectedRows[0].Index : dg_Exclude.CurrentCell.RowIndex;
+                    int rindex = dg_Exclude.SelectedRows[0].Index;
                     _code = dg_Exclude[(int)DexGridViewColumns.dgVEXQDesign_Code, rindex].Value.ToString().Trim();
                     _type = dg_Exclude[(int)DexGridViewColumns.dgVEXQDesign_Type, rindex].Value.ToString().Trim().ToUpper();
 

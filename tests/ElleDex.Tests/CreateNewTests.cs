@@ -59,11 +59,11 @@ namespace ElleDex.Tests
             Forms.Text(form, "txt_SgmtValFrom", value);
         }
 
-        // Clicks a grid row's header and presses Delete, as a user does: the program's KeyDown, then the grid's own removal.
-        private static void Delete(frm_CreateNew form, string grid, int row)
+        // Clicks a grid row's header (or a cell) and presses Delete, as a user does: the program's KeyDown, then the grid's own removal.
+        private static void Delete(frm_CreateNew form, string grid, int row, int column = -1)
         {
             DataGridView view = Forms.Get<DataGridView>(form, grid);
-            System.Drawing.Rectangle header = view.GetCellDisplayRectangle(-1, row, false);
+            System.Drawing.Rectangle header = view.GetCellDisplayRectangle(column, row, false);
             foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
                 typeof(DataGridView).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, header.X + 2, header.Y + 2, 0) });
             typeof(DataGridView).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] { new KeyEventArgs(Keys.Delete) });
@@ -202,6 +202,17 @@ namespace ElleDex.Tests
             Assert.Empty(Rows(Forms.Get<DataGridView>(form, "dg_Exclude"), 1));
             Assert.Equal("PUR_01_I,PUR_03_I,PUR_04_I,PUR_05_I,PUR_06_I,PUR_07_I,PUR_08_I,PUR_09_I,PUR_10_I,PUR_11_I", Scalar("SELECT CS FROM #SBV ORDER BY CS"));
             Assert.Equal("0", Scalar("SELECT COUNT(*) FROM #UnsavedQueries WHERE Code IN ('PUR_02_I', 'PUR_01_E')"));
+        }
+
+        // Delete with only a cell selected removes no row, so that row keeps its temp rows and its count.
+        [Fact]
+        public void Delete_on_a_cell_keeps_the_row_and_its_count()
+        {
+            frm_CreateNew form = Open();
+            AddValue(form, "PUR", ">", "5", "Include");
+            Delete(form, "dg_Include", 0, 3);
+            Assert.Empty(Forms.ClickAnswering(form, "btn_CumCount_Click"));
+            Assert.Equal("15", Forms.Get<TextBox>(form, "txt_URNCount").Text);
         }
 
         [Fact]
