@@ -211,7 +211,11 @@ namespace ElleDex
             ProcessInfo.UseShellExecute = false;
 
             Process process = Process.Start(ProcessInfo);
-            process.WaitForExit(Timeout);
+            if (!process.WaitForExit(Timeout))
+            {
+                process.Kill();
+                process.WaitForExit();
+            }
 
             ExitCode = process.ExitCode;
             process.Close();
@@ -481,6 +485,19 @@ namespace ElleDex
         public static string ConvertToComma(double value)
         {
             string txt = value.ToString();
+            string sign = "";
+            string tail = "";
+            int cut = txt.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+            if (cut >= 0)
+            {
+                tail = txt.Substring(cut);
+                txt = txt.Substring(0, cut);
+            }
+            if (txt.StartsWith(System.Globalization.NumberFormatInfo.CurrentInfo.NegativeSign))
+            {
+                sign = System.Globalization.NumberFormatInfo.CurrentInfo.NegativeSign;
+                txt = txt.Substring(sign.Length);
+            }
             char[] work = txt.ToCharArray();
             txt = "";
             int counter = 0;
@@ -498,7 +515,7 @@ namespace ElleDex
             {
                 txt = txt.Substring(1, txt.Length - 1);
             }
-            return txt;
+            return sign + txt + tail;
         }
         #endregion
 
