@@ -44,7 +44,7 @@ namespace ElleDex
             }
             catch
             {
-                if (con.State.ToString().Equals("Yes"))
+                if (con == null || con.State != ConnectionState.Open)
                 {
                     System.Environment.Exit(0);
                 }
@@ -85,10 +85,10 @@ namespace ElleDex
                     // match.
                     for (int i = 0; i < totalEntries; i++)
                     {
-                        // The offset is cast to int, so on a 64-bit process the address is
-                        // truncated; each entry is sizeofINFO bytes past the previous one, e.g.
+                        // The offset is computed as a 64-bit value, so the address is kept whole
+                        // on a 64-bit process; each entry is sizeofINFO bytes past the previous one, e.g.
                         // entry 3 starts at buffer + 3 * sizeofINFO.
-                        tmpBuffer = new System.IntPtr((int)buffer + (i * sizeofINFO));
+                        tmpBuffer = new System.IntPtr(buffer.ToInt64() + ((long)i * sizeofINFO));
                         svrInfo = (_SERVER_INFO_100)Marshal.PtrToStructure(tmpBuffer, typeof(_SERVER_INFO_100));
                         servers.Add(svrInfo.sv100_name);
                     }
@@ -130,11 +130,18 @@ namespace ElleDex
             Dropconnection();
             try
             {
-                // Opening fails if con is already open or has no connection string; in that case
-                // the rollback stops before anything is dropped.
-                con.Open();
+                // Opening is skipped if con is already open; it fails if con has no connection
+                // string, and in that case the rollback stops before anything is dropped.
+                if (con.State != ConnectionState.Open)
+                {
+                    con.Open();
+                }
             }
             catch (SqlException)
+            {
+                return;
+            }
+            catch (InvalidOperationException)
             {
                 return;
             }
@@ -780,9 +787,8 @@ namespace ElleDex
                 while (drImp.Read())
                 {
                     Col_name = drImp.GetString(0).Replace("'", "''");
-                    // A NULL type name from an unlisted xtype makes GetString throw, ending the
-                    // loop.
-                    Col_Alias = drImp.GetString(1);
+                    // A NULL type name from an unlisted xtype is stored as an empty type name.
+                    Col_Alias = drImp.IsDBNull(1) ? "" : drImp.GetString(1);
                     SqlInsert = "VALUES('dbo.BaseAndImportUnion', '" + Col_name;
                     SqlInsert += "', '" + Col_name;
                     SqlInsert += "', '" + Col_Alias;
