@@ -59,8 +59,8 @@ namespace ElleDex
             // rows.
             i_id = Convert.ToInt32(SqlHelper.ExecuteScalar(myConnection, CommandType.Text, "SELECT object_id FROM sys.objects where (USER_NAME(OBJECTPROPERTY(object_id, 'OwnerId')) + '.' + name = '" + Sql_Quote(str_UITbl) + "')"));
 
-            // This maps syscolumns.xtype codes to type names. Any code not listed yields NULL, and
-            // GetString on that value throws.
+            // This maps syscolumns.xtype codes to type names. Any code not listed yields NULL, which
+            // is read as an empty type name.
             str_Sql = "SELECT [name], DataType = CASE xtype WHEN 34 THEN 'image' WHEN 35 THEN 'text' WHEN 36 THEN 'uniqueidentifier' WHEN 48 THEN 'tinyint' ";
             str_Sql += " WHEN 52 THEN 'smallint' WHEN 56 THEN 'int' WHEN 58 THEN 'smalldatetime' WHEN 59 THEN 'real' WHEN 60 THEN 'money' WHEN 61 THEN 'datetime' ";
             str_Sql += " WHEN 62 THEN 'float' WHEN 98 THEN 'sql_variant' WHEN 99 THEN 'ntext' WHEN 104 THEN 'bit' WHEN 106 THEN 'decimal' WHEN 108 THEN 'numeric' ";
@@ -77,7 +77,7 @@ namespace ElleDex
             while (dr_Tester.Read())
             {
                 str_Col_Name = dr_Tester.GetString(0);
-                str_Col_Alias = dr_Tester.GetString(1);
+                str_Col_Alias = dr_Tester.IsDBNull(1) ? "" : dr_Tester.GetString(1);
                 // The column name fills both Col_Name and Col_Alias, and the type name read from
                 // the catalog goes into Data_Type; the database name likewise fills both Databases
                 // and Db_Alias.
@@ -231,7 +231,7 @@ namespace ElleDex
             while (dr_Tester.Read())
             {
                 str_Column = dr_Tester.GetString(0);
-                str_Col_DataType = dr_Tester.GetString(1);
+                str_Col_DataType = dr_Tester.IsDBNull(1) ? "" : dr_Tester.GetString(1);
                 // New drill-down rows default to a Textbox control labelled with the column name.
                 // Control_Width is left NULL.
                 str_Col_values = "VALUES('" + Sql_Quote(str_UITbl) + "', '" + Sql_Quote(str_Column) + "', 'Textbox', '" + Sql_Quote(str_Column) + "', '" + Sql_Quote(str_UICol) + "', '" + Sql_Quote(str_UIDB) + "', '" + Sql_Quote(str_UITbl) + "', '" + Sql_Quote(str_Col_DataType) + "', '" + Sql_Quote(str_UISvr) + "') ";
