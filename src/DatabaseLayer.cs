@@ -134,7 +134,7 @@ namespace ElleDex
             object LastValue = null;
             foreach (DataRow dr in SourceTable.Select("", FieldName))
             {
-                if (LastValue == null)
+                if (LastValue == null || !LastValue.Equals(dr[FieldName]))
                 {
                     LastValue = dr[FieldName];
                     dt.Rows.Add(new object[] { LastValue });
