@@ -28,6 +28,9 @@ namespace ElleDex
 		private Microsoft.Office.Interop.Excel.Worksheet worksheet; 
 		private String[,] myTemplateValues; 
 		private int position;
+		private int excelProcessId;
+		[System.Runtime.InteropServices.DllImport("user32.dll")]
+		private static extern int GetWindowThreadProcessId(IntPtr hWnd, out int lpdwProcessId);
 		// Call a method when doing an import
 
         public void ImportFromExcel(string path, string sheetName)
@@ -153,6 +156,7 @@ namespace ElleDex
 					this.myTemplateValues=myTemplateValues;
 
 					EXL = new Microsoft.Office.Interop.Excel.Application();
+					GetWindowThreadProcessId(new IntPtr(EXL.Hwnd), out excelProcessId);
 					workbook = EXL.Workbooks.Open(templatePath,0,false,5,"","",false,Microsoft.Office.Interop.Excel.XlPlatform.xlWindows,"",true,false,0,true,false,false);
 					sheets = workbook.Sheets;
 					
@@ -244,7 +248,7 @@ namespace ElleDex
 				fillExcelCell(worksheet,j,i++,dv.Table.Columns[k].ToString(),styleColumnHeadings.Name);
 			}
 			j=2;i=1;
-			for( int k=0;k<dv.Table.Rows.Count;k++)
+			for( int k=0;k<dv.Count;k++)
 			{
 				for(int c=0;c<dv.Table.Columns.Count;c++)
 				{
@@ -253,7 +257,7 @@ namespace ElleDex
 				}
 				i=1;
 				j++;
-				position=(100/dv.Table.Rows.Count*(j))+2;
+				position=(100/dv.Count*(j))+2;
 				ProgressEventArgs prgargs=new ProgressEventArgs((position));
 				OnProgressChange(prgargs);
 			}
@@ -358,7 +362,7 @@ namespace ElleDex
 				myProcesses = System.Diagnostics.Process.GetProcesses();
 				foreach(System.Diagnostics.Process myProcess in myProcesses)
 				{				
-					if(myProcess.ProcessName.ToLower().Equals("excel"))
+					if(myProcess.ProcessName.ToLower().Equals("excel") && myProcess.Id==excelProcessId)
 						myProcess.Kill();
 				}
 			}

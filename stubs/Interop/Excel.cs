@@ -20,6 +20,8 @@ namespace Microsoft.Office.Interop.Excel
         private static int books;
         public Workbooks Workbooks { get; private set; }
         public bool UserControl { get; set; }
+        // No window stands behind this Excel.
+        public int Hwnd { get { return 0; } }
         private bool visible;
 
         public Application() { Workbooks = new Workbooks(this); }
