@@ -237,6 +237,7 @@ namespace ElleDex
                 }
                 num++;
             }
+            text = "";
             num = 0;
             while (num < dataSet2.Tables["Tbl_SM"].Rows.Count)
             {
@@ -273,6 +274,7 @@ namespace ElleDex
                 }
                 num++;
             }
+            text = "";
             num = 0;
             while (num < dataSet2.Tables["Tbl_SM"].Rows.Count)
             {
