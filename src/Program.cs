@@ -20,11 +20,14 @@ namespace ElleDex
             BusinessLayer.str_Password = "";
             ///Serverfile
             rdbtnvalue = System.Windows.Forms.Application.StartupPath.ToString() + "\\server.ini";
-            // Only the first line of server.ini is read; a missing file throws here before any
-            // form opens.
-            StreamReader _SRIni = new StreamReader(rdbtnvalue);
-            strData = _SRIni.ReadLine();
-            _SRIni.Close();
+            // Only the first line of server.ini is read; a missing file leaves the server line
+            // empty.
+            if (File.Exists(rdbtnvalue))
+            {
+                StreamReader _SRIni = new StreamReader(rdbtnvalue);
+                strData = _SRIni.ReadLine();
+                _SRIni.Close();
+            }
 
             // An empty or missing server line means setup has not been done, so the configuration
             // form opens instead.
