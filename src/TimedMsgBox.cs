@@ -46,6 +46,12 @@ namespace ElleDex
             pic.Image = icon.ToBitmap();
             frm.Controls.Add(pic);
 
+            Label lbl = new Label();
+            lbl.Location = new System.Drawing.Point(pic.Right + 8, 16);
+            lbl.Size = new Size(frm.ClientSize.Width - pic.Right - 16, frm.ClientSize.Height - 32);
+            lbl.Text = text;
+            frm.Controls.Add(lbl);
+
             return frm.ShowDialog();
         }
 
