@@ -163,6 +163,7 @@ namespace ElleDex
 				dr_Extractions.Close();
 			} 
 						
+			dr_Extractions.Close();
 			if(str_Incl.Trim()!="")
 			{
 				Fill_RSInclGrid(str_Incl,dg_Include);
@@ -278,6 +279,8 @@ namespace ElleDex
 			string strTo="";
 			int intFromStrLen=0;
 			string strStr="";
+			string strFromOpr="";
+			string strToOpr="";
 
 			SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, @"IF OBJECT_ID (N'tempdb.dbo.#SVC',N'U') IS NOT NULL drop table #SVC");
 			strMRSQL ="SELECT * INTO #SVC FROM "+BusinessLayer.str_Database+".dbo.MR_Segmentation";
@@ -299,11 +302,11 @@ namespace ElleDex
 					match=regex.Match(str_FromVal);
 					if(match.Success)
 					{
-						intFromStrLen=strFrom.IndexOf(match.ToString())-1;
+						intFromStrLen=strFrom.Length-strFrom.TrimStart('<','>','=','!').Length;
 					}
 					strStr=strFrom.Substring(0,intFromStrLen);
 					strFrom =strFrom.Substring(intFromStrLen,strFrom.Length-intFromStrLen);
-					strFrom=strStr+" CONVERT(";
+					strFromOpr=strStr+" CONVERT(";
 				}
 				if(str_ToVal.Trim()!="")
 				{
@@ -311,11 +314,11 @@ namespace ElleDex
 					match=regex.Match(str_ToVal);
 					if(match.Success)
 					{
-						intFromStrLen=strTo.IndexOf(match.ToString())-1;
+						intFromStrLen=strTo.Length-strTo.TrimStart('<','>','=','!').Length;
 					}
 					strStr=strTo.Substring(0,intFromStrLen);
 					strTo =strTo.Substring(intFromStrLen,strTo.Length-intFromStrLen);
-					strTo = "and (Data "+ strStr +" CONVERT(";
+					strToOpr = (str_FromVal.Trim()!="" ? " and (Data " : "")+ strStr +" CONVERT(";
 				}
 			}
 			
@@ -323,30 +326,30 @@ namespace ElleDex
 			{
 				if(str_FromVal.Trim()!="")
 				{
-					strMRSQL += " "+ strFrom + "DATETIME, " + strFrom +", 102)";
+					strMRSQL += " "+ strFromOpr + "DATETIME, " + strFrom +", 102))";
 				}
 				if(str_ToVal.Trim()!="")
 				{
-					strMRSQL +=  strFrom +  strTo + "DATETIME, " + strTo + ", 102))";
+					strMRSQL +=  strToOpr + "DATETIME, " + strTo + ", 102))";
 				}
 			}
 			else if(str_CodeType.ToUpper().Trim()=="SMALLMONEY" || str_CodeType.ToUpper().Trim()=="MONEY")
 			{
 				if(str_FromVal.Trim()!="")
 				{
-					strMRSQL += " "+ strFrom + "MONEY, " + strFrom +")";
+					strMRSQL += " "+ strFromOpr + "MONEY, " + strFrom +"))";
 				}
 				if(str_ToVal.Trim()!="")
 				{
-					strMRSQL +=  strFrom +  strTo + "MONEY, " + strTo +"))";
+					strMRSQL +=  strToOpr + "MONEY, " + strTo +"))";
 				}
 			}
 			else 
 			{
-				strMRSQL +="(data ";
+				strMRSQL +=" ";
 				if (str_FromVal.Trim()!="" && str_ToVal.Trim()!="")
 				{
-					strMRSQL +=str_FromVal + ") and ("+str_CodeName +" " + str_ToVal+"))";
+					strMRSQL +=str_FromVal + ") and (Data " + str_ToVal+")";
 				}
 				else if(str_FromVal.Trim()!="")
 				{
@@ -430,6 +433,7 @@ namespace ElleDex
 				dr_Extractions.Close();
 			} 
 
+			dr_Extractions.Close();
 			//Delete that record from the table according to its title
 			SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Delete from "+BusinessLayer.str_Database+".dbo.SavedExtractions where Title=@Title",new SqlParameter("@Title","zAD_"+txt_Save.Text.Trim()));
 			
