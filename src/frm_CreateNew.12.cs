@@ -226,7 +226,7 @@ namespace ElleDex
 				str_Check = SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, str_Check, new SqlParameter("@UserName", BusinessLayer.str_CurrentUser)).ToString();
 			}
 			catch (Exception ex)
-			{ }
+			{ str_Check = ""; }
 			// No access-rights row for the user means no exclude rows are added.
 			if (str_Check.Trim() == "")
 				return;
@@ -392,7 +392,7 @@ namespace ElleDex
 			objIncl[8] = 100; objIncl[9] = "";objIncl[10] = "";objIncl[11] = "";objIncl[12] = "";objIncl[13] = "";
 
 			// With only the placeholder present, column 14 is just this count. Otherwise it is the
-			// previous row's column 5 count plus this one, for example 1,200 + 300 = 1500.
+			// running total: the column 5 counts of all rows above plus this one.
 			if (dg_Include.Rows.Count == 1)
 			{
 				objIncl[14] = str_Count;
@@ -400,7 +400,10 @@ namespace ElleDex
 			else
 			{
 				curRowcount = dg_Include.Rows.Count - 1;
-				objIncl[14] = Convert.ToInt32(dg_Include.Rows[curRowcount - 1].Cells[5].Value.ToString().Replace(",", "")) + Convert.ToInt32(str_Count.Replace(",", ""));
+				int cumCount = Convert.ToInt32(str_Count.Replace(",", ""));
+				for (int r = 0; r < curRowcount; r++)
+					cumCount += Convert.ToInt32(dg_Include.Rows[r].Cells[5].Value.ToString().Replace(",", ""));
+				objIncl[14] = cumCount;
 			}
 			dg_Include.Rows.Add(objIncl); 
 			// curRowcount stays 0 when the grid held only the placeholder, so this sets column 1
@@ -520,9 +523,9 @@ namespace ElleDex
 			DataColumnCollection col = ds.Tables[0].Columns;
 
 
-			// OpenWrite does not truncate an existing file. A shorter report written over a longer
-			// file would leave trailing bytes from the old content.
-			FileStream fs = File.OpenWrite(str_FileName);
+			// Create truncates an existing file, so no trailing bytes from older, longer content
+			// remain after the new report.
+			FileStream fs = File.Create(str_FileName);
 			XmlTextWriter rdlWriter = new XmlTextWriter(fs, Encoding.UTF8);
 			rdlWriter.Formatting = Formatting.Indented;
 			rdlWriter.WriteProcessingInstruction("xml", "version=\"1.0\" encoding=\"utf-8\"");
@@ -884,7 +887,10 @@ namespace ElleDex
 			// Counts are cleared before the VCC segment is added, because any added segment
 			// changes the cumulative totals.
 			Clear_CumCount();
+			int iRowsBefore = dg_Exclude.Rows.Count;
 			Fill_VCC_Details("EXCLUDE");
+			if (dg_Exclude.Rows.Count == iRowsBefore)
+				return;
 			Dt_VCC.Rows.Clear();
 			dg_VCC.DataSource = null;
 			btn_vccExclude.Enabled = false;
@@ -907,7 +913,10 @@ namespace ElleDex
 				return;
 			}
 			Clear_CumCount();
+			int iRowsBefore = dg_Include.Rows.Count;
 			Fill_VCC_Details("INCLUDE");
+			if (dg_Include.Rows.Count == iRowsBefore)
+				return;
 			Dt_VCC.Rows.Clear();
 			dg_VCC.DataSource = null;
 			btn_vccExclude.Enabled = false;
