@@ -296,7 +296,7 @@ namespace ElleDex
 
             for (r = 0; r < dg_Include.Rows.Count - 1; r++)
             {
-                // TOP PERCENT takes a share of each code's rows. SQL Server rounds a fractional
+                // TOP PERCENT takes a share of each line's rows. SQL Server rounds a fractional
                 // row count up, so 10 percent of 1,005 rows gives 101. With no ORDER BY, which
                 // rows are kept is not fixed between runs.
                 StrPercentage = " TOP (@Percentage) PERCENT ";
@@ -304,10 +304,11 @@ namespace ElleDex
                 // mark ("12.5"). A comma decimal or an empty cell throws here.
                 double percentage = double.Parse(dg_Include.Rows[r].Cells[8].Value.ToString().Trim(), NumberStyles.Float, CultureInfo.InvariantCulture);
 
-                // Rows are picked by Code, not by line number.
-                _sql = "INSERT INTO #URN SELECT " + StrPercentage + " * FROM #GrossOutput_URN WHERE CODE = @Code";
+                // Rows are picked by Code and by line number, so each line samples only the URNs it
+                // kept, even when two lines have the same code.
+                _sql = "INSERT INTO #URN SELECT " + StrPercentage + " * FROM #GrossOutput_URN WHERE CODE = @Code AND Linenumber = @Line";
                 SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, _sql, new SqlParameter("@Code", dg_Include.Rows[r].Cells[3].Value.ToString().Trim()),
-                    new SqlParameter("@Percentage", percentage));
+                    new SqlParameter("@Percentage", percentage), new SqlParameter("@Line", r + 1));
 
             }
 
