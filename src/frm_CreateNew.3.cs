@@ -452,8 +452,14 @@ namespace ElleDex
 			//First, condition 
 			str_Count=txt_SgvalCount.Text;
 
-			s_FromTreeNode=Return_Values_CLASS().PassStrNode;
-			NodeDT=Return_Values_CLASS().PassStrDT;
+			SgmtValuesValidations nodeVals=Return_Values_CLASS();
+			if (!nodeVals.PassBoolNs)
+			{
+				g_dupe=true;
+				return;
+			}
+			s_FromTreeNode=nodeVals.PassStrNode;
+			NodeDT=nodeVals.PassStrDT;
 			if (grp_SgmtValDate.Visible)
 			{
 				str_From="Date";
@@ -601,7 +607,10 @@ namespace ElleDex
 					else
 					{
 						int lastRow=dgv_Type.Rows.Count-1;
-						int cumCount=System.Convert.ToInt32(dgv_Type.Rows[lastRow-1].Cells[5].Value.ToString().Replace(",", ""))+ System.Convert.ToInt32(str_Count.Replace(",", ""));
+						// Column 14 is the running total of column 5; category rows leave it empty, so it is summed afresh.
+						int cumCount=System.Convert.ToInt32(str_Count.Replace(",", ""));
+						for (int r=0; r<lastRow; r++)
+							cumCount+=System.Convert.ToInt32(dgv_Type.Rows[r].Cells[5].Value.ToString().Replace(",", ""));
 						o[14]=cumCount.ToString();
 					}
 
