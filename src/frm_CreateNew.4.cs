@@ -499,7 +499,7 @@ namespace ElleDex
             {
                 entity = dg_DrillDown[i, 5].ToString().Trim().ToUpper();
                 tableName = dg_DrillDown[i, 6].ToString().Trim().ToUpper();
-                if (EntityStr.IndexOf(entity + "." + tableName) < 0)
+                if ((", " + EntityStr + ",").IndexOf(", " + entity + "." + tableName + ",") < 0)
                 {
                     TableStr = TableStr + " INNER JOIN " + entity + "." + tableName + " ON " + TempStr;
                     DV.RowFilter = "FlatTable_Name='" + tableName.Trim() + "' and FlatTable_Database='" + entity.Trim() + "'";
@@ -520,7 +520,15 @@ namespace ElleDex
             #endregion
             //Get Condition
             sqlStr = sqlStr + " INTO #DDCount " + TableStr + Get_DDWhere();
-            SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, sqlStr);
+            try
+            {
+                SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, sqlStr);
+            }
+            catch (SqlException)
+            {
+                MessageBox.Show("Please check your selection criteria as they cannot be evaluated.","Message",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+                return;
+            }
             #region created on 9th March 2007 to store sql string to temp tbl
             TempQ = sqlStr.Replace("'", "CHAR(39)");
             TempQ = "INSERT INTO [#UnsavedQueries] VALUES (" + BusinessLayer.b + ", 'SEL', 'DD', 2, '', '" + TempQ + "')";

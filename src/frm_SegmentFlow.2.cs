@@ -492,7 +492,15 @@ namespace ElleDex
         {
             if (Drilldown_Validations())
                 return;
-            Drilldown_Query();
+            try
+            {
+                Drilldown_Query();
+            }
+            catch (SqlException)
+            {
+                MessageBox.Show("Please check your selection criteria as they cannot be evaluated.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             btn_DDInclude.Enabled = true;
             btn_DDExclude.Enabled = true;
 			try{
@@ -560,7 +568,7 @@ namespace ElleDex
             {
 
                 curTables = dg_DrillDown[cnt, 6].ToString().Trim().ToUpper();
-                if (existTables.IndexOf(curTables) <= 0)
+                if (existTables.IndexOf(" " + curTables + ",") < 0)
                 {
                     strQry = strQry + Get_DDQueryPart(curTables) + " Union all ";
                     existTables = existTables + " " + curTables + ",";
