@@ -23,7 +23,10 @@ namespace ElleDex
                 txt_DDDescription.Focus();
                 return;
             }
+            int iRowsBefore = dg_Include.Rows.Count;
             Fill_DD_Details("INCLUDE");
+            if (dg_Include.Rows.Count == iRowsBefore)
+                return;
             Dt_DrillDown.Rows.Clear();
             btn_DDExclude.Enabled = false;
             btn_DDInclude.Enabled = false;
@@ -46,7 +49,10 @@ namespace ElleDex
                 txt_DDDescription.Focus();
                 return;
             }
+            int iRowsBefore = dg_Exclude.Rows.Count;
             Fill_DD_Details("EXCLUDE");
+            if (dg_Exclude.Rows.Count == iRowsBefore)
+                return;
             Dt_DrillDown.Rows.Clear();
             dg_DrillDown.DataSource = null;
             btn_DDExclude.Enabled = false;
@@ -75,7 +81,10 @@ namespace ElleDex
             else
             {
                iCount = dg_Include.Rows.Count - 1;
-                    objData[14] = Convert.ToInt32(dg_Include.Rows[iCount - 1].Cells[5].Value.ToString().Replace(",", "")) + Convert.ToInt32(str_Count.Replace(",", ""));
+                    int cumCount = Convert.ToInt32(str_Count.Replace(",", ""));
+                    for (int r = 0; r < iCount; r++)
+                        cumCount += Convert.ToInt32(dg_Include.Rows[r].Cells[5].Value.ToString().Replace(",", ""));
+                    objData[14] = cumCount;
             }
 
             dg_Include.Rows.Add(objData);
@@ -100,7 +109,10 @@ namespace ElleDex
             else
             {
                 iCount = dg_Include.Rows.Count - 1;
-                objData[14] = Convert.ToInt32(dg_Include.Rows[iCount - 1].Cells[5].Value.ToString().Replace(",", "")) + Convert.ToInt32(str_Count.Replace(",", ""));
+                int cumCount = Convert.ToInt32(str_Count.Replace(",", ""));
+                for (int r = 0; r < iCount; r++)
+                    cumCount += Convert.ToInt32(dg_Include.Rows[r].Cells[5].Value.ToString().Replace(",", ""));
+                objData[14] = cumCount;
             }
 
             dg_Include.Rows.Add(objData);
