@@ -42,8 +42,9 @@ namespace ElleDex
                 }
                 catch (Exception exe)
                 {
+                    MessageBox.Show(exe.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
-                // Also reached after a swallowed exception, so the wait cursor is always cleared.
+                // Also reached after a caught exception, so the wait cursor is always cleared.
                 this.UseWaitCursor = false;
 
             }
@@ -78,18 +79,17 @@ namespace ElleDex
         #region Scheduling Binding Events
         private void txt_CPDuration_Enter(object sender, EventArgs e)
         {
-            // Subtracting start minus one day counts both ends, so 1 to 3 gives 3; the TimeSpan
-            // string "3.00:00:00" is cut at the dot to keep the days. A same-day range gives
-            // "1.00:00:00" and so 1.
-            txt_CPDuration.Text = Convert.ToString(DTP_CPEndDate.Value - DTP_CPStartDate.Value.AddDays(-1)).Split(".".ToCharArray())[0];
+            // Subtracting start minus one day counts both ends, so 1 to 3 gives 3 days and a
+            // same-day range 1.
+            txt_CPDuration.Text = Convert.ToString((DTP_CPEndDate.Value.Date - DTP_CPStartDate.Value.Date.AddDays(-1)).Days);
         }
         private void DTP_CPStartDate_Leave(object sender, EventArgs e)
         {
-            txt_CPDuration.Text = Convert.ToString(DTP_CPEndDate.Value - DTP_CPStartDate.Value.AddDays(-1)).Split(".".ToCharArray())[0];
+            txt_CPDuration.Text = Convert.ToString((DTP_CPEndDate.Value.Date - DTP_CPStartDate.Value.Date.AddDays(-1)).Days);
         }
         private void DTP_CPEndDate_Leave(object sender, EventArgs e)
         {
-            txt_CPDuration.Text = Convert.ToString(DTP_CPEndDate.Value - DTP_CPStartDate.Value.AddDays(-1)).Split(".".ToCharArray())[0];
+            txt_CPDuration.Text = Convert.ToString((DTP_CPEndDate.Value.Date - DTP_CPStartDate.Value.Date.AddDays(-1)).Days);
         }
         private void dtp_CPCalStartdate_ValueChanged(object sender, EventArgs e)
         {
