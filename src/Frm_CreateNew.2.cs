@@ -548,6 +548,9 @@ namespace ElleDex
 
         private void dg_VCC_DragEnter(object sender, DragEventArgs e)
         {
+            if (e.Data == LastDragData)
+                return;
+            LastDragData = e.Data;
             TreeNode selectedNode = tvw_VCC.SelectedNode;
             if (selectedNode.Tag.ToString().IndexOf("@") > 0)
             {

@@ -12,10 +12,16 @@ namespace ElleDex
 	public partial class frm_CreateNew : System.Windows.Forms.Form
 	{
         #region Created on 9th July 2007
+        // The drag that last entered a criteria grid, so re-entering a grid in the same drag adds no more rows.
+        private IDataObject LastDragData = null;
+
         //Following function is used to drilldown query when user drags the any item from tree node to datagrid
         private void dg_DrillDown_DragEnter(object sender, DragEventArgs e)
         {
             
+            if (e.Data == LastDragData)
+                return;
+            LastDragData = e.Data;
             TreeNode node = tvw_Drilldown.SelectedNode;
            
             if (node.Tag.ToString().IndexOf("@") > 0)

@@ -302,6 +302,9 @@ namespace ElleDex
         }
         private void dg_DrillDown_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
         {
+            if (e.Data == LastDragData)
+                return;
+            LastDragData = e.Data;
             TreeNode SelectedNode = tvw_Drilldown.SelectedNode;
             int string_pos = 0;
 
@@ -449,6 +452,9 @@ namespace ElleDex
 
         private void dg_VCC_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
         {
+            if (e.Data == LastDragData)
+                return;
+            LastDragData = e.Data;
             TreeNode SelectedNode = tvw_VCC.SelectedNode;
             int string_pos = 0;
 

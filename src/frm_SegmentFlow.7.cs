@@ -611,8 +611,14 @@ namespace ElleDex
             tvw_LTJ.SelectedNode = tvw_LTJ.GetNodeAt(e.X, e.Y);
         }
 
+        // The drag that last entered a criteria grid, so re-entering a grid in the same drag adds no more rows.
+        private IDataObject LastDragData = null;
+
         private void dg_LTJ_DragEnter(object sender, DragEventArgs e)
         {
+            if (e.Data == LastDragData)
+                return;
+            LastDragData = e.Data;
             TreeNode treenode = tvw_LTJ.SelectedNode;
             int i = 0;
             // Only nodes whose tag has '@' after its first character are field nodes. The part
