@@ -76,7 +76,7 @@ namespace ElleDex
                 while (dr_Config.Read())
                 {
                     str_ADColumn = dr_Config.GetString(0);
-                    str_ADDataType = dr_Config.GetString(1);
+                    str_ADDataType = dr_Config.IsDBNull(1) ? "" : dr_Config.GetString(1);
 
                     // Col_Alias starts out equal to the column name. Databases and Db_Alias both
                     // get the selected database text.
@@ -204,7 +204,7 @@ namespace ElleDex
             while (dr_Config.Read())
             {
                 str_DrlColumn = dr_Config.GetString(0);
-                str_DrlColname = dr_Config.GetString(1);
+                str_DrlColname = dr_Config.IsDBNull(1) ? "" : dr_Config.GetString(1);
 
                 str_DrlEntry = "VALUES('" + SqlLiteral(str_UITbl) + "', '" + SqlLiteral(str_DrlColumn) + "', 'Textbox', '" + SqlLiteral(str_DrlColumn) + "', '" + SqlLiteral(str_FK)
                                + "', '" + SqlLiteral(str_UIDB) + "', '" + SqlLiteral(str_UITbl) + "', '" + SqlLiteral(str_DrlColname) + "', '" + SqlLiteral(str_UISvr) + "') ";
