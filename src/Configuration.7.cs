@@ -529,6 +529,9 @@ namespace ElleDex
             string str_Search;
 
             iniPath = Application.StartupPath.ToString() + "\\server.ini";
+            // A missing file, as on a fresh install, is a first run like an empty one.
+            if (!File.Exists(iniPath))
+                return true;
             StreamReader inputFile = new StreamReader(iniPath);
             str_Search = "";
             int int_SearchPos = 0;
