@@ -11,6 +11,8 @@ namespace ElleDex.Tests
         public void Read_ini_reports_a_first_start_and_reads_back_what_Configuration_wrote()
         {
             string ini = Path.Combine(Application.StartupPath, "server.ini");
+            File.Delete(ini);
+            Assert.True(new Configuration().Read_ini());
             File.WriteAllText(ini, "");
             BusinessLayer.str_Server = BusinessLayer.str_Database = BusinessLayer.str_UserID = BusinessLayer.str_Password = "";
             BusinessLayer bl = new BusinessLayer();
