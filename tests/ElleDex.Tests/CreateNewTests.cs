@@ -126,6 +126,25 @@ namespace ElleDex.Tests
         }
 
         [Fact]
+        public void Value_codes_of_one_category_are_listed_in_both_value_trees()
+        {
+            string db = BusinessLayer.str_Database + ".dbo.Segment_Config";
+            Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "UPDATE " + db + " SET Category = 'ACTIVITY' WHERE ValueType <> 'bit'");
+            try
+            {
+                frm_CreateNew form = new frm_CreateNew();
+                Assert.Empty(Forms.ClickAnswering(form, "frm_CreateNew_Load"));
+                Assert.Equal("ACTIVITY", Forms.Get<TreeView>(form, "tvw_SgmtValue").Nodes[0].Text);
+                Assert.Equal("ACTIVITY", Forms.Get<TreeView>(form, "tvw_VCC").Nodes[0].Text);
+                form.Close();
+            }
+            finally
+            {
+                Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "UPDATE " + db + " SET Category = CASE Code WHEN 'PREF' THEN 'CONTACT' WHEN 'AGE' THEN 'PROFILE' WHEN 'INC' THEN 'PROFILE' ELSE Category END");
+            }
+        }
+
+        [Fact]
         public void A_value_code_is_counted_and_included_and_an_empty_value_is_told()
         {
             frm_CreateNew form = Open();
