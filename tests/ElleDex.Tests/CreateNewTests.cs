@@ -39,12 +39,14 @@ namespace ElleDex.Tests
             return Forms.Get<TreeView>(form, tree).Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>())).First(n => n.Text.StartsWith(text));
         }
 
-        // Drags a tree node onto a grid: the grid's DragEnter adds the rows.
-        private static void Drag(frm_CreateNew form, string tree, string text, string grid)
+        // Drags a tree node onto a grid: the grid's DragEnter adds the rows (entering it as often as told in the one drag).
+        private static void Drag(frm_CreateNew form, string tree, string text, string grid, int enters = 1)
         {
             TreeNode node = Node(form, tree, text);
             node.TreeView.SelectedNode = node;
-            Forms.Click(form, grid + "_DragEnter", new DragEventArgs(new DataObject(node.ToString()), 0, 0, 0, DragDropEffects.All, DragDropEffects.None));
+            DragEventArgs drag = new DragEventArgs(new DataObject(node.ToString()), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+            for (int i = 0; i < enters; i++)
+                Forms.Click(form, grid + "_DragEnter", drag);
         }
 
         // Ticks a value code and gives its first operator and value, as a user does on the Value panel.
@@ -287,6 +289,38 @@ namespace ElleDex.Tests
             Assert.Equal("10", CountDrilldown(form, "LoyaltyTier", "=", "Gold", "<>", "NULL"));
             Assert.Equal("23", CountDrilldown(form, "OptInEmail", "=", "1", "<>", "0"));
             Assert.Equal("26", CountDrilldown(form, "MemberSince", ">", "2016-01-01", "<>", "NULL"));
+        }
+
+        // Two tables, the first one's name starting with the other's; a field dragged out of and back into the grid is one row.
+        [Fact]
+        public void A_drilldown_over_two_tables_is_counted_and_criteria_the_server_refuses_are_told()
+        {
+            installed.Sql.Scalar(BusinessLayer.str_Database, "INSERT INTO DrillDown_Config (FlatTable_Name, FlatTable_Column, Control_Type, Control_Label, URN_Column, FlatTable_Database, FTable_Alias, Col_DataType, Servers) VALUES ('dbo.CustomerSegments', 'Code', 'Textbox', 'Code', 'AR_URN', 'ElleDex_SampleData', 'dbo.CustomerSegments', 'varchar', '(local)')"
+                + " INSERT INTO DrillDown_Config (FlatTable_Name, FlatTable_Column, Control_Type, Control_Label, URN_Column, FlatTable_Database, FTable_Alias, Col_DataType, Servers) VALUES ('dbo.Customers', 'Town', 'Textbox', 'Town', 'URN', 'ElleDex_SampleData', 'dbo.Customers', 'varchar', '(local)')");
+            try
+            {
+                frm_CreateNew form = Open();
+                Choose(form, "rad_Drilldown");
+                Drag(form, "tvw_Drilldown", "Code", "dg_DrillDown", 2);
+                Drag(form, "tvw_Drilldown", "Town", "dg_DrillDown");
+                DataGrid grid = Forms.Get<DataGrid>(form, "dg_DrillDown");
+                Assert.Equal(2, Forms.Get<DataTable>(form, "Dt_DrillDown").Rows.Count);
+                grid[0, 1] = "=";
+                grid[0, 2] = "BOOK";
+                grid[1, 1] = "<>";
+                grid[1, 2] = "York";
+                Assert.Empty(Forms.ClickAnswering(form, "btn_DDCount_Click"));
+                Assert.Equal("5", Forms.Get<TextBox>(form, "txt_DDCount").Text);
+                Forms.Click(form, "btn_DDClear_Click");
+                Drag(form, "tvw_Drilldown", "MemberSince", "dg_DrillDown");
+                grid[0, 1] = ">";
+                grid[0, 2] = "soon";
+                Assert.Equal(new List<string> { "Please check your selection criteria as they cannot be evaluated.", "Your selection returned no records" }, Forms.ClickAnswering(form, "btn_DDCount_Click"));
+            }
+            finally
+            {
+                installed.Sql.Scalar(BusinessLayer.str_Database, "DELETE FROM DrillDown_Config WHERE FlatTable_Name IN ('dbo.CustomerSegments', 'dbo.Customers')");
+            }
         }
 
         [Fact]
