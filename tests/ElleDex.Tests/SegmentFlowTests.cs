@@ -102,14 +102,16 @@ namespace ElleDex.Tests
             return Forms.ClickAnswering(form, "btn_SgmtValCount_Click");
         }
 
-        // Drags a drilldown field onto the drilldown grid and types its operators and values.
-        private void AddDrill(string label, string op1, string from, string op2, string to)
+        // Drags a drilldown field onto the drilldown grid (entering it as often as told in the one drag) and types its operators and values.
+        private void AddDrill(string label, string op1, string from, string op2, string to, int enters = 1)
         {
             Get<RadioButton>("rad_Drilldown").Checked = true;
             Forms.Click(form, "rad_Drilldown_Click");
             TreeNode node = Node("tvw_Drilldown", label + "@");
             node.TreeView.SelectedNode = node;
-            Forms.Click(form, "dg_DrillDown_DragEnter", Drag(node));
+            DragEventArgs drag = Drag(node);
+            for (int i = 0; i < enters; i++)
+                Forms.Click(form, "dg_DrillDown_DragEnter", drag);
             System.Data.DataTable grid = Get<System.Data.DataTable>("Dt_DrillDown");
             System.Data.DataRow row = grid.Rows[grid.Rows.Count - 1];
             row[1] = op1;
@@ -254,6 +256,29 @@ namespace ElleDex.Tests
             Assert.Equal("DD", Row("dgv_Include", 0)[0]);
             Assert.Empty(Forms.ClickAnswering(form, "btn_Count_Click"));
             Assert.Equal("7", Get<TextBox>("txt_GetCount").Text);
+        }
+
+        // Two tables, the first one's name starting with the other's; a field dragged out of and back into the grid is one row.
+        [Fact]
+        public void A_drilldown_over_two_tables_counts_both_and_criteria_the_server_refuses_are_told()
+        {
+            flow.Scalar("INSERT INTO DrillDown_Config (FlatTable_Name, FlatTable_Column, Control_Type, Control_Label, URN_Column, FlatTable_Database, FTable_Alias, Col_DataType, Servers) VALUES ('dbo.CustomerSegments', 'Code', 'Textbox', 'Code', 'AR_URN', 'ElleDex_SampleData', 'dbo.CustomerSegments', 'varchar', '(local)')"
+                + " INSERT INTO DrillDown_Config (FlatTable_Name, FlatTable_Column, Control_Type, Control_Label, URN_Column, FlatTable_Database, FTable_Alias, Col_DataType, Servers) VALUES ('dbo.Customers', 'Town', 'Textbox', 'Town', 'URN', 'ElleDex_SampleData', 'dbo.Customers', 'varchar', '(local)')");
+            try
+            {
+                Open("rad_Main_DSM");
+                AddDrill("Code", "=", "BOOK", "", "", 2);
+                AddDrill("Town", "<>", "York", "", "");
+                Assert.Equal(2, Get<System.Data.DataTable>("Dt_DrillDown").Rows.Count);
+                Assert.Empty(Forms.ClickAnswering(form, "btn_DDCount_Click"));
+                Assert.Equal("5", Get<TextBox>("txt_DDCount").Text);
+                AddDrill("TotalOrders", ">", "five", "", "");
+                Assert.Equal(new[] { "Please check your selection criteria as they cannot be evaluated." }, Forms.ClickAnswering(form, "btn_DDCount_Click"));
+            }
+            finally
+            {
+                flow.Scalar("DELETE FROM DrillDown_Config WHERE FlatTable_Name IN ('dbo.CustomerSegments', 'dbo.Customers')");
+            }
         }
 
         [Fact]
