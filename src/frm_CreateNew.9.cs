@@ -547,8 +547,8 @@ namespace ElleDex
             {
                 strPercent = " TOP (" + dg_Include.Rows[_I1].Cells[8].Value.ToString().Trim() + ") PERCENT ";
 
-                strSQL = "INSERT INTO #URN SELECT " + strPercent + " * FROM #GrossOutput_URN WHERE CODE = '" + dg_Include.Rows[_I1].Cells[3].Value.ToString().Trim() + "'";
-                SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, strSQL);
+                strSQL = "INSERT INTO #URN SELECT " + strPercent + " * FROM #GrossOutput_URN WHERE CODE = '" + dg_Include.Rows[_I1].Cells[3].Value.ToString().Trim() + "' AND Linenumber = @Line";
+                SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, strSQL, new SqlParameter("@Line", _I1 + 1));
             }
 
             string str_SelCount = "";
