@@ -93,6 +93,10 @@ namespace ElleDex
 
             for (j = 0; j < max; j++)
             {
+                // Each row builds its own conditions; a NULL value with an operator other than =
+                // or <> leaves them empty.
+                condition1 = "";
+                condition2 = "";
                 table_name = dg_DrillDown[j, 6].ToString().Trim().ToUpper();
                 owner_name = dg_DrillDown[j, 5].ToString().Trim().ToUpper();
                 field_name = dg_DrillDown[j, 9].ToString().Trim().ToUpper();
