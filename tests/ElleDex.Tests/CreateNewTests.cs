@@ -289,6 +289,25 @@ namespace ElleDex.Tests
             Assert.Equal("10", CountDrilldown(form, "LoyaltyTier", "=", "Gold", "<>", "NULL"));
             Assert.Equal("23", CountDrilldown(form, "OptInEmail", "=", "1", "<>", "0"));
             Assert.Equal("26", CountDrilldown(form, "MemberSince", ">", "2016-01-01", "<>", "NULL"));
+            // A second row with NULL and > has no condition of its own, so it is told rather than counted with the first row's.
+            Drag(form, "tvw_Drilldown", "TotalOrders", "dg_DrillDown");
+            Pick(form, "dg_DrillDown", 1, 1, ">");
+            Forms.Get<DataGrid>(form, "dg_DrillDown")[1, 2] = "NULL";
+            Assert.Equal(new List<string> { "Please check your selection criteria as they cannot be evaluated.", "Your selection returned no records" }, Forms.ClickAnswering(form, "btn_DDCount_Click"));
+        }
+
+        // A drilldown may be named with the code of a line already included: each line then gives its own records, at its own percentage.
+        [Fact]
+        public void Get_Counts_samples_each_of_two_lines_with_one_code_by_its_own_percentage()
+        {
+            frm_CreateNew form = Open();
+            AddValue(form, "PUR", ">", "5", "Include");
+            Choose(form, "rad_Drilldown");
+            Assert.Equal("10", CountDrilldown(form, "LoyaltyTier", "=", "Gold", "", ""));
+            Include(form, "DD", "PUR_01_I", "Gold tier");
+            Forms.Get<DataGridView>(form, "dg_Include")[8, 0].Value = "50";
+            Assert.Empty(Forms.ClickAnswering(form, "btn_CumCount_Click"));
+            Assert.Equal(new List<string> { "PUR_01_I|15|15|8", "PUR_01_I|10|5|13" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 3, 5, 6, 9));
         }
 
         // Two tables, the first one's name starting with the other's; a field dragged out of and back into the grid is one row.
