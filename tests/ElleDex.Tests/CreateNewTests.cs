@@ -200,6 +200,8 @@ namespace ElleDex.Tests
             Assert.Empty(Forms.ClickAnswering(form, "btn_CumCount_Click"));
             // Record 1001 has two preferred contact methods, so two rows for one code.
             Assert.Equal(new List<string> { "MID|10|8|8|8", "NTH|9|7|15|15", "PREF_01_I|21|6|21|21", "BRONZE|10|3|24|24" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 3, 5, 6, 7, 9));
+            // Column 14 is the running total of the gross counts; category rows leave it empty.
+            Assert.Equal(new List<string> { "", "", "40", "50" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 14));
             Assert.Equal("24", Forms.Get<TextBox>(form, "txt_URNCount").Text);
             // Each line is flagged Selected from its own output column: the second is unticked.
             Assert.Equal("1:8,2:0,3:6,4:3", Scalar("SELECT LineNumber, SUM(Selected) FROM #URN GROUP BY LineNumber ORDER BY LineNumber"));
