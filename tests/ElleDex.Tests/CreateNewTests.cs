@@ -259,6 +259,7 @@ namespace ElleDex.Tests
                 Forms.Text(form, "txt_DDCode", refused[0]);
                 Forms.Text(form, "txt_DDDescription", "Silver tier");
                 Assert.Equal(new List<string> { refused[1] }, Forms.ClickAnswering(form, "btn_DDInclude_Click"));
+                Assert.Equal(refused[0], Forms.Get<TextBox>(form, "txt_DDCode").Text);
             }
             Assert.Equal(1, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 3).Count);
             Delete(form, "dg_Include", 0);
