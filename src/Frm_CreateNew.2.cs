@@ -237,6 +237,7 @@ namespace ElleDex
                 }
                 num++;
             }
+            text = "";
             num = 0;
             while (num < dataSet2.Tables["Tbl_SM"].Rows.Count)
             {
@@ -273,6 +274,7 @@ namespace ElleDex
                 }
                 num++;
             }
+            text = "";
             num = 0;
             while (num < dataSet2.Tables["Tbl_SM"].Rows.Count)
             {
@@ -546,6 +548,9 @@ namespace ElleDex
 
         private void dg_VCC_DragEnter(object sender, DragEventArgs e)
         {
+            if (e.Data == LastDragData)
+                return;
+            LastDragData = e.Data;
             TreeNode selectedNode = tvw_VCC.SelectedNode;
             if (selectedNode.Tag.ToString().IndexOf("@") > 0)
             {

@@ -12,10 +12,16 @@ namespace ElleDex
 	public partial class frm_CreateNew : System.Windows.Forms.Form
 	{
         #region Created on 9th July 2007
+        // The drag that last entered a criteria grid, so re-entering a grid in the same drag adds no more rows.
+        private IDataObject LastDragData = null;
+
         //Following function is used to drilldown query when user drags the any item from tree node to datagrid
         private void dg_DrillDown_DragEnter(object sender, DragEventArgs e)
         {
             
+            if (e.Data == LastDragData)
+                return;
+            LastDragData = e.Data;
             TreeNode node = tvw_Drilldown.SelectedNode;
            
             if (node.Tag.ToString().IndexOf("@") > 0)
@@ -499,7 +505,7 @@ namespace ElleDex
             {
                 entity = dg_DrillDown[i, 5].ToString().Trim().ToUpper();
                 tableName = dg_DrillDown[i, 6].ToString().Trim().ToUpper();
-                if (EntityStr.IndexOf(entity + "." + tableName) < 0)
+                if ((", " + EntityStr + ",").IndexOf(", " + entity + "." + tableName + ",") < 0)
                 {
                     TableStr = TableStr + " INNER JOIN " + entity + "." + tableName + " ON " + TempStr;
                     DV.RowFilter = "FlatTable_Name='" + tableName.Trim() + "' and FlatTable_Database='" + entity.Trim() + "'";
@@ -520,7 +526,15 @@ namespace ElleDex
             #endregion
             //Get Condition
             sqlStr = sqlStr + " INTO #DDCount " + TableStr + Get_DDWhere();
-            SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, sqlStr);
+            try
+            {
+                SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, sqlStr);
+            }
+            catch (SqlException)
+            {
+                MessageBox.Show("Please check your selection criteria as they cannot be evaluated.","Message",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+                return;
+            }
             #region created on 9th March 2007 to store sql string to temp tbl
             TempQ = sqlStr.Replace("'", "CHAR(39)");
             TempQ = "INSERT INTO [#UnsavedQueries] VALUES (" + BusinessLayer.b + ", 'SEL', 'DD', 2, '', '" + TempQ + "')";

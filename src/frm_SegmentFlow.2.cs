@@ -302,6 +302,9 @@ namespace ElleDex
         }
         private void dg_DrillDown_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
         {
+            if (e.Data == LastDragData)
+                return;
+            LastDragData = e.Data;
             TreeNode SelectedNode = tvw_Drilldown.SelectedNode;
             int string_pos = 0;
 
@@ -449,6 +452,9 @@ namespace ElleDex
 
         private void dg_VCC_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
         {
+            if (e.Data == LastDragData)
+                return;
+            LastDragData = e.Data;
             TreeNode SelectedNode = tvw_VCC.SelectedNode;
             int string_pos = 0;
 
@@ -492,7 +498,15 @@ namespace ElleDex
         {
             if (Drilldown_Validations())
                 return;
-            Drilldown_Query();
+            try
+            {
+                Drilldown_Query();
+            }
+            catch (SqlException)
+            {
+                MessageBox.Show("Please check your selection criteria as they cannot be evaluated.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             btn_DDInclude.Enabled = true;
             btn_DDExclude.Enabled = true;
 			try{
@@ -560,7 +574,7 @@ namespace ElleDex
             {
 
                 curTables = dg_DrillDown[cnt, 6].ToString().Trim().ToUpper();
-                if (existTables.IndexOf(curTables) <= 0)
+                if (existTables.IndexOf(" " + curTables + ",") < 0)
                 {
                     strQry = strQry + Get_DDQueryPart(curTables) + " Union all ";
                     existTables = existTables + " " + curTables + ",";

@@ -39,12 +39,14 @@ namespace ElleDex.Tests
             return Forms.Get<TreeView>(form, tree).Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>())).First(n => n.Text.StartsWith(text));
         }
 
-        // Drags a tree node onto a grid: the grid's DragEnter adds the rows.
-        private static void Drag(frm_CreateNew form, string tree, string text, string grid)
+        // Drags a tree node onto a grid: the grid's DragEnter adds the rows (entering it as often as told in the one drag).
+        private static void Drag(frm_CreateNew form, string tree, string text, string grid, int enters = 1)
         {
             TreeNode node = Node(form, tree, text);
             node.TreeView.SelectedNode = node;
-            Forms.Click(form, grid + "_DragEnter", new DragEventArgs(new DataObject(node.ToString()), 0, 0, 0, DragDropEffects.All, DragDropEffects.None));
+            DragEventArgs drag = new DragEventArgs(new DataObject(node.ToString()), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+            for (int i = 0; i < enters; i++)
+                Forms.Click(form, grid + "_DragEnter", drag);
         }
 
         // Ticks a value code and gives its first operator and value, as a user does on the Value panel.
@@ -126,6 +128,25 @@ namespace ElleDex.Tests
         }
 
         [Fact]
+        public void Value_codes_of_one_category_are_listed_in_both_value_trees()
+        {
+            string db = BusinessLayer.str_Database + ".dbo.Segment_Config";
+            Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "UPDATE " + db + " SET Category = 'ACTIVITY' WHERE ValueType <> 'bit'");
+            try
+            {
+                frm_CreateNew form = new frm_CreateNew();
+                Assert.Empty(Forms.ClickAnswering(form, "frm_CreateNew_Load"));
+                Assert.Equal("ACTIVITY", Forms.Get<TreeView>(form, "tvw_SgmtValue").Nodes[0].Text);
+                Assert.Equal("ACTIVITY", Forms.Get<TreeView>(form, "tvw_VCC").Nodes[0].Text);
+                form.Close();
+            }
+            finally
+            {
+                Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "UPDATE " + db + " SET Category = CASE Code WHEN 'PREF' THEN 'CONTACT' WHEN 'AGE' THEN 'PROFILE' WHEN 'INC' THEN 'PROFILE' ELSE Category END");
+            }
+        }
+
+        [Fact]
         public void A_value_code_is_counted_and_included_and_an_empty_value_is_told()
         {
             frm_CreateNew form = Open();
@@ -179,6 +200,8 @@ namespace ElleDex.Tests
             Assert.Empty(Forms.ClickAnswering(form, "btn_CumCount_Click"));
             // Record 1001 has two preferred contact methods, so two rows for one code.
             Assert.Equal(new List<string> { "MID|10|8|8|8", "NTH|9|7|15|15", "PREF_01_I|21|6|21|21", "BRONZE|10|3|24|24" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 3, 5, 6, 7, 9));
+            // Column 14 is the running total of the gross counts; category rows leave it empty.
+            Assert.Equal(new List<string> { "", "", "40", "50" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 14));
             Assert.Equal("24", Forms.Get<TextBox>(form, "txt_URNCount").Text);
             // Each line is flagged Selected from its own output column: the second is unticked.
             Assert.Equal("1:8,2:0,3:6,4:3", Scalar("SELECT LineNumber, SUM(Selected) FROM #URN GROUP BY LineNumber ORDER BY LineNumber"));
@@ -236,6 +259,7 @@ namespace ElleDex.Tests
                 Forms.Text(form, "txt_DDCode", refused[0]);
                 Forms.Text(form, "txt_DDDescription", "Silver tier");
                 Assert.Equal(new List<string> { refused[1] }, Forms.ClickAnswering(form, "btn_DDInclude_Click"));
+                Assert.Equal(refused[0], Forms.Get<TextBox>(form, "txt_DDCode").Text);
             }
             Assert.Equal(1, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 3).Count);
             Delete(form, "dg_Include", 0);
@@ -268,6 +292,57 @@ namespace ElleDex.Tests
             Assert.Equal("10", CountDrilldown(form, "LoyaltyTier", "=", "Gold", "<>", "NULL"));
             Assert.Equal("23", CountDrilldown(form, "OptInEmail", "=", "1", "<>", "0"));
             Assert.Equal("26", CountDrilldown(form, "MemberSince", ">", "2016-01-01", "<>", "NULL"));
+            // A second row with NULL and > has no condition of its own, so it is told rather than counted with the first row's.
+            Drag(form, "tvw_Drilldown", "TotalOrders", "dg_DrillDown");
+            Pick(form, "dg_DrillDown", 1, 1, ">");
+            Forms.Get<DataGrid>(form, "dg_DrillDown")[1, 2] = "NULL";
+            Assert.Equal(new List<string> { "Please check your selection criteria as they cannot be evaluated.", "Your selection returned no records" }, Forms.ClickAnswering(form, "btn_DDCount_Click"));
+        }
+
+        // A drilldown may be named with the code of a line already included: each line then gives its own records, at its own percentage.
+        [Fact]
+        public void Get_Counts_samples_each_of_two_lines_with_one_code_by_its_own_percentage()
+        {
+            frm_CreateNew form = Open();
+            AddValue(form, "PUR", ">", "5", "Include");
+            Choose(form, "rad_Drilldown");
+            Assert.Equal("10", CountDrilldown(form, "LoyaltyTier", "=", "Gold", "", ""));
+            Include(form, "DD", "PUR_01_I", "Gold tier");
+            Forms.Get<DataGridView>(form, "dg_Include")[8, 0].Value = "50";
+            Assert.Empty(Forms.ClickAnswering(form, "btn_CumCount_Click"));
+            Assert.Equal(new List<string> { "PUR_01_I|15|15|8", "PUR_01_I|10|5|13" }, Rows(Forms.Get<DataGridView>(form, "dg_Include"), 3, 5, 6, 9));
+        }
+
+        // Two tables, the first one's name starting with the other's; a field dragged out of and back into the grid is one row.
+        [Fact]
+        public void A_drilldown_over_two_tables_is_counted_and_criteria_the_server_refuses_are_told()
+        {
+            installed.Sql.Scalar(BusinessLayer.str_Database, "INSERT INTO DrillDown_Config (FlatTable_Name, FlatTable_Column, Control_Type, Control_Label, URN_Column, FlatTable_Database, FTable_Alias, Col_DataType, Servers) VALUES ('dbo.CustomerSegments', 'Code', 'Textbox', 'Code', 'AR_URN', 'ElleDex_SampleData', 'dbo.CustomerSegments', 'varchar', '(local)')"
+                + " INSERT INTO DrillDown_Config (FlatTable_Name, FlatTable_Column, Control_Type, Control_Label, URN_Column, FlatTable_Database, FTable_Alias, Col_DataType, Servers) VALUES ('dbo.Customers', 'Town', 'Textbox', 'Town', 'URN', 'ElleDex_SampleData', 'dbo.Customers', 'varchar', '(local)')");
+            try
+            {
+                frm_CreateNew form = Open();
+                Choose(form, "rad_Drilldown");
+                Drag(form, "tvw_Drilldown", "Code", "dg_DrillDown", 2);
+                Drag(form, "tvw_Drilldown", "Town", "dg_DrillDown");
+                DataGrid grid = Forms.Get<DataGrid>(form, "dg_DrillDown");
+                Assert.Equal(2, Forms.Get<DataTable>(form, "Dt_DrillDown").Rows.Count);
+                grid[0, 1] = "=";
+                grid[0, 2] = "BOOK";
+                grid[1, 1] = "<>";
+                grid[1, 2] = "York";
+                Assert.Empty(Forms.ClickAnswering(form, "btn_DDCount_Click"));
+                Assert.Equal("5", Forms.Get<TextBox>(form, "txt_DDCount").Text);
+                Forms.Click(form, "btn_DDClear_Click");
+                Drag(form, "tvw_Drilldown", "MemberSince", "dg_DrillDown");
+                grid[0, 1] = ">";
+                grid[0, 2] = "soon";
+                Assert.Equal(new List<string> { "Please check your selection criteria as they cannot be evaluated.", "Your selection returned no records" }, Forms.ClickAnswering(form, "btn_DDCount_Click"));
+            }
+            finally
+            {
+                installed.Sql.Scalar(BusinessLayer.str_Database, "DELETE FROM DrillDown_Config WHERE FlatTable_Name IN ('dbo.CustomerSegments', 'dbo.Customers')");
+            }
         }
 
         [Fact]
