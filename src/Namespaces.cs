@@ -1,4 +1,4 @@
-// Namespaces that the usings of frm_CreateNew.13.cs, frm_CreateNew.14.cs and Configuration.15.cs
+// Namespaces that the usings of frm_CreateNew.LogicCount.cs, frm_CreateNew.SavedLists.cs and Configuration.CampaignsAndDeclarations.cs
 // name; no type of theirs is used.
 namespace DexConn.Util { }
 namespace ElleDex.Report { }

@@ -4,7 +4,7 @@
 -- CREATE DATABASE or USE). Statements are separated by GO lines.
 -- It holds no licence row and no user row.
 -- The views Segmentation and MR_Segmentation are not created here: the Configuration's
--- Segmentation mapping steps create them over the mapped source tables (Configuration.8.cs).
+-- Segmentation mapping steps create them over the mapped source tables (Configuration.SegmentationMapping.cs).
 
 CREATE TABLE Licence (
     SCSKey varchar(100) NULL,
@@ -20,7 +20,7 @@ CREATE TABLE Licence (
 )
 GO
 
--- Column order fixed by the positional INSERT in Configuration.6.cs:502.
+-- Column order fixed by the positional INSERT in Configuration.ColumnGridsAndUsers.cs:502.
 CREATE TABLE User_Privileges (
     UserName varchar(100) NOT NULL,
     Field1 varchar(500) NULL,
@@ -48,7 +48,7 @@ CREATE TABLE Import_Config (
 )
 GO
 
--- Column order fixed by INSERT ... SELECT * FROM #Attach_Config (Configuration.6.cs:54,134).
+-- Column order fixed by INSERT ... SELECT * FROM #Attach_Config (Configuration.ColumnGridsAndUsers.cs:54,134).
 CREATE TABLE Attach_Config (
     DbTbl_Alias varchar(50) NULL,
     Col_Name varchar(50) NULL,
@@ -62,7 +62,7 @@ CREATE TABLE Attach_Config (
 )
 GO
 
--- Column order fixed by INSERT ... SELECT * FROM #DrillDown_Config (Configuration.6.cs:208,276).
+-- Column order fixed by INSERT ... SELECT * FROM #DrillDown_Config (Configuration.ColumnGridsAndUsers.cs:208,276).
 CREATE TABLE DrillDown_Config (
     FlatTable_Name varchar(50) NOT NULL,
     FlatTable_Column varchar(50) NOT NULL,
@@ -159,7 +159,7 @@ CREATE TABLE SavedExtractions (
 )
 GO
 
--- Column order fixed by INSERT ... SELECT TRID, A.* FROM [#UnsavedQueries] A (frm_CreateNew.10.cs:590,
+-- Column order fixed by INSERT ... SELECT TRID, A.* FROM [#UnsavedQueries] A (frm_CreateNew.SummaryAndSave.cs:590,
 -- #UnsavedQueries at frm_Navigation.cs:326).
 CREATE TABLE SavedExtraction_Queries (
     TRID int NOT NULL,
@@ -172,7 +172,7 @@ CREATE TABLE SavedExtraction_Queries (
 )
 GO
 
--- Only the bookkeeping columns: the Import & Compare step (Configuration.5.cs:240-272) drops this
+-- Only the bookkeeping columns: the Import & Compare step (Configuration.GridConfig.cs:240-272) drops this
 -- table and recreates it with the base table's columns followed by these three.
 CREATE TABLE Import_AllRecords (
     Import_Id varchar(20) NOT NULL,
@@ -242,7 +242,7 @@ BEGIN
 END
 GO
 
--- sp_VerifyInstallation: one row, 'TRUE' when the installation is complete (Configuration.10.cs:127).
+-- sp_VerifyInstallation: one row, 'TRUE' when the installation is complete (Configuration.InstallAndSampleData.cs:127).
 -- Complete means the checks of DatabaseLayer.CheckIncompleteConfig (DatabaseLayer.cs:34) all pass.
 CREATE PROCEDURE sp_VerifyInstallation
 AS

@@ -2,12 +2,12 @@
 -- Run inside a new, empty database named ElleDex_Trial AFTER src/Database/ElleDex.sql (the ElleDex
 -- schema) has been run in it, and after ElleDex_SampleData.sql has created the ElleDex_SampleData
 -- database that this configuration points at.
--- It holds no licence row and no user row: the Sample Data step (Configuration.10.cs:306-400)
+-- It holds no licence row and no user row: the Sample Data step (Configuration.InstallAndSampleData.cs:306-400)
 -- copies those in from the main database, then points the server names at the current server and
 -- stores the encrypted passwords, so server names ship as '(local)' and passwords ship empty.
 
 -- The Segmentation and MR_Segmentation views, as the Configuration's mapping steps would build
--- them over the mapped source tables (Configuration.8.cs:340,413). MR_Segmentation has no
+-- them over the mapped source tables (Configuration.SegmentationMapping.cs:340,413). MR_Segmentation has no
 -- DISTINCT, so that it stays a plain single-table view.
 CREATE VIEW Segmentation AS
 SELECT DISTINCT '9999' AS ParentID, Category, Code, Description, ISNULL(ValueType, 'bit') AS ValueType
@@ -20,7 +20,7 @@ FROM ElleDex_SampleData.dbo.CustomerSegments
 GO
 
 -- Import_AllRecords holds the base table's columns followed by the three bookkeeping columns
--- (as Configuration.5.cs:268-272 builds it).
+-- (as Configuration.GridConfig.cs:268-272 builds it).
 DROP TABLE Import_AllRecords
 GO
 
