@@ -261,9 +261,9 @@ namespace ElleDex
                         catch (Exception)
                         {
                         }
-                        string text4 = dataView2[j][1] + " - " + dataView2[j][2];
+                        string nodeText = dataView2[j][1] + " - " + dataView2[j][2];
                         code2 = random.Next();
-                        TreeNode treeNode2 = new TreeNode(text4);
+                        TreeNode treeNode2 = new TreeNode(nodeText);
                         treeNode2.Tag = dataView2[j][1].ToString().ToUpper().Trim() + "@_" + dataView2[j][4].ToString().ToUpper().Trim() + "_PRN" + code2;
                         node2.Nodes.Add(treeNode2);
                     }
@@ -298,9 +298,9 @@ namespace ElleDex
                         catch (Exception)
                         {
                         }
-                        string text5 = dataView3[k][1] + " - " + dataView3[k][2];
+                        string nodeText = dataView3[k][1] + " - " + dataView3[k][2];
                         code3 = random.Next();
-                        TreeNode treeNode3 = new TreeNode(text5);
+                        TreeNode treeNode3 = new TreeNode(nodeText);
                         treeNode3.Tag = dataView3[k][1].ToString().ToUpper().Trim() + "@_" + dataView3[k][4].ToString().ToUpper().Trim() + "_PRN" + code3;
                         node3.Nodes.Add(treeNode3);
                     }
@@ -313,23 +313,23 @@ namespace ElleDex
             }
             Ds.Tables.Add(databaseLayer.Fill_DataTable("Select FlatTable_Name,Control_Label,Col_DataType,Control_Type,FlatTable_Database,FlatTable_Column,URN_Column  from " + BusinessLayer.str_Database + ".dbo.DrillDown_Config ORDER BY FlatTable_Name,Control_Label", DatabaseLayer.con, "Tbl_DD"));
             BusinessLayer businessLayer = new BusinessLayer();
-            DataTable dataTable2 = businessLayer.SelectDistintCol(Ds.Tables["Tbl_DD"], "FlatTable_Name");
+            DataTable tableNames = businessLayer.SelectDistintCol(Ds.Tables["Tbl_DD"], "FlatTable_Name");
             num = 0;
-            while (num < dataTable2.Rows.Count)
+            while (num < tableNames.Rows.Count)
             {
                 TreeNode treeNode4 = new TreeNode();
-                string text6 = dataTable2.Rows[num][0].ToString();
-                treeNode4.Text = text6;
+                string flatTableName = tableNames.Rows[num][0].ToString();
+                treeNode4.Text = flatTableName;
                 int code4 = random.Next();
                 treeNode4.Tag = "PRN" + code4;
                 DataView dataView4 = new DataView(Ds.Tables["Tbl_DD"]);
-                dataView4.RowFilter = " FlatTable_Name='" + text6 + "'";
+                dataView4.RowFilter = " FlatTable_Name='" + flatTableName + "'";
                 for (int l = 0; l < dataView4.Count; l++)
                 {
-                    string text7 = dataView4[l][1].ToString() ?? "";
+                    string controlLabel = dataView4[l][1].ToString() ?? "";
                     TreeNode treeNode5 = new TreeNode
                     {
-                        Text = text7,
+                        Text = controlLabel,
                         Tag = dataView4[l][1].ToString().Trim() + "@" + dataView4[l][2].ToString().Trim()
                     };
                     treeNode4.Nodes.Add(treeNode5);
@@ -339,23 +339,23 @@ namespace ElleDex
                 num++;
             }
             Ds.Tables.Add(databaseLayer.Fill_DataTable("SELECT [DbTbl_Alias],[Col_Name],[Col_Alias],[Data_Type] FROM " + BusinessLayer.str_Database + "..Attach_Config ORDER BY DbTbl_Alias", DatabaseLayer.con, "Tbl_AD"));
-            dataTable2 = businessLayer.SelectDistintCol(Ds.Tables["Tbl_AD"], "DbTbl_Alias");
+            tableNames = businessLayer.SelectDistintCol(Ds.Tables["Tbl_AD"], "DbTbl_Alias");
             num = 0;
-            while (num < dataTable2.Rows.Count)
+            while (num < tableNames.Rows.Count)
             {
                 TreeNode treeNode6 = new TreeNode();
-                string text8 = dataTable2.Rows[num][0].ToString();
-                treeNode6.Text = text8;
+                string tableAlias = tableNames.Rows[num][0].ToString();
+                treeNode6.Text = tableAlias;
                 int code5 = random.Next();
                 treeNode6.Tag = "PRN" + code5;
                 DataView dataView5 = new DataView(Ds.Tables["Tbl_AD"]);
-                dataView5.RowFilter = " DbTbl_Alias='" + text8 + "'";
+                dataView5.RowFilter = " DbTbl_Alias='" + tableAlias + "'";
                 for (int m = 0; m < dataView5.Count; m++)
                 {
-                    string text9 = dataView5[m][1].ToString() ?? "";
+                    string colName = dataView5[m][1].ToString() ?? "";
                     TreeNode treeNode7 = new TreeNode
                     {
-                        Text = text9,
+                        Text = colName,
                         Tag = dataView5[m][1].ToString().Trim() + "@" + dataView5[m][2].ToString().Trim()
                     };
                     treeNode6.Nodes.Add(treeNode7);
@@ -451,14 +451,14 @@ namespace ElleDex
                 return;
             }
             str_NodeDataType = e.Node.Tag.ToString().ToUpper().Trim();
-            int num = 2 + str_NodeDataType.IndexOf("@_", 1);
-            int num2;
-            int num3;
+            int typeStart = 2 + str_NodeDataType.IndexOf("@_", 1);
+            int parentIndex;
+            int nodeIndex;
             try
             {
-                num2 = e.Node.Parent.Index;
-                num3 = e.Node.Index;
-                str_NodeDataType = str_NodeDataType.Substring(num, str_NodeDataType.IndexOf("_", num) - num);
+                parentIndex = e.Node.Parent.Index;
+                nodeIndex = e.Node.Index;
+                str_NodeDataType = str_NodeDataType.Substring(typeStart, str_NodeDataType.IndexOf("_", typeStart) - typeStart);
             }
             catch (Exception)
             {
@@ -471,7 +471,7 @@ namespace ElleDex
                     foreach (object obj in treeNode.Nodes)
                     {
                         TreeNode treeNode2 = (TreeNode)obj;
-                        if ((treeNode2.Checked && treeNode2.Index != num3) || (treeNode2.Checked && treeNode2.Parent.Index != num2))
+                        if ((treeNode2.Checked && treeNode2.Index != nodeIndex) || (treeNode2.Checked && treeNode2.Parent.Index != parentIndex))
                         {
                             treeNode2.Checked = false;
                         }
@@ -499,7 +499,7 @@ namespace ElleDex
                 MessageBox.Show("Please wait while ElleDex is refreshing your existing selections before adding new data.", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 RefreshData();
             }
-            string text = "";
+            string QueryStr = "";
             SqlCommand sqlCommand = new SqlCommand();
             sqlCommand.Connection = DatabaseLayer.con;
             sqlCommand.CommandTimeout = 32000;
@@ -511,21 +511,21 @@ namespace ElleDex
             }
             g_chkvld = false;
             g_LupSBV = false;
-            text = Return_SQL_CLASS().PassStrSQL;
-            if (text.Trim() != "")
+            QueryStr = Return_SQL_CLASS().PassStrSQL;
+            if (QueryStr.Trim() != "")
             {
-                sqlCommand.CommandText = "SELECT DISTINCT COUNT(*) " + text;
-                int num = 0;
+                sqlCommand.CommandText = "SELECT DISTINCT COUNT(*) " + QueryStr;
+                int count = 0;
                 try
                 {
-                    num = Convert.ToInt32(sqlCommand.ExecuteScalar());
+                    count = Convert.ToInt32(sqlCommand.ExecuteScalar());
                 }
                 catch (Exception)
                 {
                     MessageBox.Show("Invalid value entered in Value From / Value To", "Error");
-                    num = 0;
+                    count = 0;
                 }
-                txt_SgvalCount.Text = num.ToString();
+                txt_SgvalCount.Text = count.ToString();
                 Cursor = Cursors.Arrow;
                 btn_SgmtValExclude.Enabled = true;
                 btn_SgmtValInclude.Enabled = true;
@@ -561,10 +561,10 @@ namespace ElleDex
                 dataRow[3] = "";
                 dataRow[4] = "";
                 dataRow[6] = selectedNode.Parent.Text.Trim();
-                int num = 0;
-                num = selectedNode.Tag.ToString().IndexOf("@") + 2;
-                int num2 = 0;
-                num2 = selectedNode.Tag.ToString().Length;
+                int typeStart = 0;
+                typeStart = selectedNode.Tag.ToString().IndexOf("@") + 2;
+                int tagLength = 0;
+                tagLength = selectedNode.Tag.ToString().Length;
                 try
                 {
                     DataView dataView = new DataView(Ds.Tables["Tbl_VCC"]);
@@ -574,7 +574,7 @@ namespace ElleDex
                 {
                     MessageBox.Show(ex.Message, "Error");
                 }
-                string str_NodeDataType = selectedNode.Tag.ToString().Substring(num, num2 - num);
+                string str_NodeDataType = selectedNode.Tag.ToString().Substring(typeStart, tagLength - typeStart);
                 str_NodeDataType = str_NodeDataType.Substring(0, str_NodeDataType.IndexOf("_"));
                 dataRow[7] = str_NodeDataType;
                 Dt_VCC.Rows.Add(dataRow);
@@ -645,43 +645,43 @@ namespace ElleDex
         {
             DV = new DataView(Ds.Tables["Tbl_SM"]);
             DV.RowFilter = str_Filter;
-            object[] array = new object[15];
-            string text = "";
+            object[] rowValues = new object[15];
+            string str_Count = "";
             try
             {
-                int num2 = 0;
-                while (num2 < DV.Count)
+                int i = 0;
+                while (i < DV.Count)
                 {
-                    if (!Check_CodeExist(DV[num2][1].ToString().Trim().ToUpper()))
+                    if (!Check_CodeExist(DV[i][1].ToString().Trim().ToUpper()))
                     {
-                        array[0] = dgv_Type.Rows.Count;
-                        array[1] = 1;
-                        array[2] = DV[num2][0].ToString();
-                        array[3] = DV[num2][1].ToString();
-                        array[4] = DV[num2][2].ToString();
-                        text = DV[num2][5].ToString();
+                        rowValues[0] = dgv_Type.Rows.Count;
+                        rowValues[1] = 1;
+                        rowValues[2] = DV[i][0].ToString();
+                        rowValues[3] = DV[i][1].ToString();
+                        rowValues[4] = DV[i][2].ToString();
+                        str_Count = DV[i][5].ToString();
                         try
                         {
-                            text = BusinessLayer.ConvertToComma(Convert.ToInt64(text));
+                            str_Count = BusinessLayer.ConvertToComma(Convert.ToInt64(str_Count));
                         }
                         catch (Exception)
                         {
                         }
-                        array[5] = text;
-                        array[6] = "";
-                        array[7] = "";
-                        array[8] = 100;
-                        array[9] = "";
-                        array[10] = DV[num2][4].ToString();
-                        array[11] = "";
-                        array[12] = "";
-                        array[13] = "SEGMENTBYCATEGORY";
-                        array[14] = "";
-                        dgv_Type.Rows.Add(array);
+                        rowValues[5] = str_Count;
+                        rowValues[6] = "";
+                        rowValues[7] = "";
+                        rowValues[8] = 100;
+                        rowValues[9] = "";
+                        rowValues[10] = DV[i][4].ToString();
+                        rowValues[11] = "";
+                        rowValues[12] = "";
+                        rowValues[13] = "SEGMENTBYCATEGORY";
+                        rowValues[14] = "";
+                        dgv_Type.Rows.Add(rowValues);
                         int index = dgv_Type.Rows.Count - 1;
                         dgv_Type.Rows[index - 1].Cells[1].Value = 1;
                     }
-                    num2++;
+                    i++;
                 }
             }
             catch (Exception ex)
