@@ -468,9 +468,8 @@ namespace ElleDex
             {
                 if (treeNode.Nodes.Count > 0)
                 {
-                    foreach (object obj in treeNode.Nodes)
+                    foreach (TreeNode treeNode2 in treeNode.Nodes)
                     {
-                        TreeNode treeNode2 = (TreeNode)obj;
                         if ((treeNode2.Checked && treeNode2.Index != nodeIndex) || (treeNode2.Checked && treeNode2.Parent.Index != parentIndex))
                         {
                             treeNode2.Checked = false;
@@ -561,10 +560,8 @@ namespace ElleDex
                 dataRow[3] = "";
                 dataRow[4] = "";
                 dataRow[6] = selectedNode.Parent.Text.Trim();
-                int typeStart = 0;
-                typeStart = selectedNode.Tag.ToString().IndexOf("@") + 2;
-                int tagLength = 0;
-                tagLength = selectedNode.Tag.ToString().Length;
+                int typeStart = selectedNode.Tag.ToString().IndexOf("@") + 2;
+                int tagLength = selectedNode.Tag.ToString().Length;
                 try
                 {
                     DataView dataView = new DataView(Ds.Tables["Tbl_VCC"]);
