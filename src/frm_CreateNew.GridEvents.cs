@@ -61,13 +61,13 @@ namespace ElleDex
             if (this.dg_Include.CurrentCell.ColumnIndex == 8)
             {
 
-                int num;
+                int percent;
                 object value = dg_Include.CurrentCell.Value;
 
                 // The checks run in order, so a null value is rejected before ToString is called.
                 // Whole numbers from 0 to 100 pass, so "0" and "100" are accepted while "101",
                 // "-1", "50.5" and blank are rejected.
-                if ((value == null) || (value.ToString() == "") || !int.TryParse(value.ToString(), out num) || (num < 0) || (num > 100))
+                if ((value == null) || (value.ToString() == "") || !int.TryParse(value.ToString(), out percent) || (percent < 0) || (percent > 100))
                 {
                     MessageBox.Show("Output value must be between 0 - 100", "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     // CancelEdit puts back the value the cell held before the edit, so a rejected

@@ -520,16 +520,16 @@ namespace ElleDex
             strLstCols = "MR_Segmentation.Code@@@@@@" + BusinessLayer.str_Database.Trim() + "@@MR_Segmentation.Code@varchar@#";
             DataSet objDs = new DataSet();
             string SQLQry = "";
-            DataSet obj = new DataSet();
+            DataSet objds_Extraction = new DataSet();
             for (int SelCnt = 0; SelCnt < chkActivity.CheckedItems.Count; SelCnt++)
             {
-                obj = SqlHelper.ExecuteDataset(DatabaseLayer.con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.SavedExtractions where LTrim(RTrim(Title)) = @Title", new SqlParameter("@Title", "zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString().Trim()));
-                if (obj.Tables[0].Rows.Count > 0)
+                objds_Extraction = SqlHelper.ExecuteDataset(DatabaseLayer.con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.SavedExtractions where LTrim(RTrim(Title)) = @Title", new SqlParameter("@Title", "zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString().Trim()));
+                if (objds_Extraction.Tables[0].Rows.Count > 0)
                 {
 
                     // First link for this activity. The URN-only table created on save is dropped
                     // and recreated with URN and Code so the records can be copied in.
-                    if (obj.Tables[0].Rows[0]["LST_COLS"].ToString() == "")
+                    if (objds_Extraction.Tables[0].Rows[0]["LST_COLS"].ToString() == "")
                     {
                         SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Drop Table " + BusinessLayer.str_Database + ".dbo." + QuoteName("zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString().Trim()));
                         SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Create Table " + BusinessLayer.str_Database + ".dbo." + QuoteName("zAD_Public_" + chkActivity.CheckedItems[SelCnt].ToString().Trim()) + " (URN int, Code varchar(30))");
