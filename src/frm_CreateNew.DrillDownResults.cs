@@ -88,7 +88,7 @@ namespace ElleDex
             }
 
             dg_Include.Rows.Add(objData);
-            dg_Include.Rows[iCount].Cells[1].Value = 1;
+            dg_Include.Rows[iCount].Cells[(int)DexGridViewColumns.dgVQDesign_Not].Value = 1;
             this.AlignGrid();
             this.SetCountInGrid();
         }
@@ -116,7 +116,7 @@ namespace ElleDex
             }
 
             dg_Include.Rows.Add(objData);
-            dg_Include.Rows[iCount].Cells[1].Value = 1;
+            dg_Include.Rows[iCount].Cells[(int)DexGridViewColumns.dgVQDesign_Not].Value = 1;
             this.AlignGrid();
             this.SetCountInGrid();
         }
@@ -333,18 +333,18 @@ namespace ElleDex
 
             for (iLpCount = 0; iLpCount < dg_Include.Rows.Count; iLpCount++)
             {
-                if ((bool)dg_Include.Rows[iLpCount].Cells[1].FormattedValue && dg_Include.Rows[iLpCount].Cells[2].Value.ToString().ToUpper().Equals("DRILLDOWN"))
+                if ((bool)dg_Include.Rows[iLpCount].Cells[(int)DexGridViewColumns.dgVQDesign_Not].FormattedValue && dg_Include.Rows[iLpCount].Cells[(int)DexGridViewColumns.dgVQDesign_Type].Value.ToString().ToUpper().Equals("DRILLDOWN"))
                 {
-                    str_IDD = str_IDD + dg_Include.Rows[iLpCount].Cells[3].Value.ToString().ToUpper().Trim() + ",";
+                    str_IDD = str_IDD + dg_Include.Rows[iLpCount].Cells[(int)DexGridViewColumns.dgVQDesign_Code].Value.ToString().ToUpper().Trim() + ",";
                 }
             }
             for (iLpCount = 0; iLpCount < dg_Exclude.Rows.Count - 1; iLpCount++)
             {
-                if (dg_Exclude.Rows[iLpCount].Cells[0].Value.ToString().ToUpper().Equals("DRILLDOWN"))
+                if (dg_Exclude.Rows[iLpCount].Cells[(int)DexGridViewColumns.dgVEXQDesign_Type].Value.ToString().ToUpper().Equals("DRILLDOWN"))
                 {
-                    str_EDD = str_EDD + "'" + dg_Exclude.Rows[iLpCount].Cells[1].Value.ToString().ToUpper().Trim().Replace("'", "''") + "',";
+                    str_EDD = str_EDD + "'" + dg_Exclude.Rows[iLpCount].Cells[(int)DexGridViewColumns.dgVEXQDesign_Code].Value.ToString().ToUpper().Trim().Replace("'", "''") + "',";
                 }
-                else if (dg_Exclude.Rows[iLpCount].Cells[0].Value.ToString().ToUpper() == "SEGMENTBYVALUE")
+                else if (dg_Exclude.Rows[iLpCount].Cells[(int)DexGridViewColumns.dgVEXQDesign_Type].Value.ToString().ToUpper() == "SEGMENTBYVALUE")
                 {
                     if (str_SBV.Trim() == "")
                     {
@@ -357,8 +357,8 @@ namespace ElleDex
                 }
                 else
                 {
-                    if (str_Categories.Trim() != "") str_Categories = str_Categories + ", '" + Convert.ToString(dg_Exclude.Rows[iLpCount].Cells[1].Value).Replace("'", "''") + "'";
-                    else str_Categories = "'" + Convert.ToString(dg_Exclude.Rows[iLpCount].Cells[1].Value).Replace("'", "''") + "'";
+                    if (str_Categories.Trim() != "") str_Categories = str_Categories + ", '" + Convert.ToString(dg_Exclude.Rows[iLpCount].Cells[(int)DexGridViewColumns.dgVEXQDesign_Code].Value).Replace("'", "''") + "'";
+                    else str_Categories = "'" + Convert.ToString(dg_Exclude.Rows[iLpCount].Cells[(int)DexGridViewColumns.dgVEXQDesign_Code].Value).Replace("'", "''") + "'";
                 }
             }
 
@@ -413,18 +413,18 @@ namespace ElleDex
 
             for (iLpCount = 0; iLpCount < dg_Include.Rows.Count; iLpCount++)
             {
-                if ((bool)dg_Include.Rows[iLpCount].Cells[1].FormattedValue && dg_Include.Rows[iLpCount].Cells[2].Value.ToString().ToUpper().Equals("VCC"))
+                if ((bool)dg_Include.Rows[iLpCount].Cells[(int)DexGridViewColumns.dgVQDesign_Not].FormattedValue && dg_Include.Rows[iLpCount].Cells[(int)DexGridViewColumns.dgVQDesign_Type].Value.ToString().ToUpper().Equals("VCC"))
                 {
-                    str_IDD = str_IDD + dg_Include.Rows[iLpCount].Cells[3].Value.ToString().ToUpper().Trim() + ",";
+                    str_IDD = str_IDD + dg_Include.Rows[iLpCount].Cells[(int)DexGridViewColumns.dgVQDesign_Code].Value.ToString().ToUpper().Trim() + ",";
                 }
             }
             for (iLpCount = 0; iLpCount < dg_Exclude.Rows.Count - 1; iLpCount++)
             {
-                if (dg_Exclude.Rows[iLpCount].Cells[0].Value.ToString().ToUpper().Equals("VCC"))
+                if (dg_Exclude.Rows[iLpCount].Cells[(int)DexGridViewColumns.dgVEXQDesign_Type].Value.ToString().ToUpper().Equals("VCC"))
                 {
-                    str_EDD = str_EDD + "'" + dg_Exclude.Rows[iLpCount].Cells[1].Value.ToString().ToUpper().Trim().Replace("'", "''") + "',";
+                    str_EDD = str_EDD + "'" + dg_Exclude.Rows[iLpCount].Cells[(int)DexGridViewColumns.dgVEXQDesign_Code].Value.ToString().ToUpper().Trim().Replace("'", "''") + "',";
                 }
-                else if (dg_Exclude.Rows[iLpCount].Cells[0].Value.ToString().ToUpper() == "SEGMENTBYVALUE")
+                else if (dg_Exclude.Rows[iLpCount].Cells[(int)DexGridViewColumns.dgVEXQDesign_Type].Value.ToString().ToUpper() == "SEGMENTBYVALUE")
                 {
                     if (str_SBV.Trim() == "")
                     {
@@ -437,8 +437,8 @@ namespace ElleDex
                 }
                 else
                 {
-                    if (str_Categories.Trim() != "") str_Categories = str_Categories + ", '" + Convert.ToString(dg_Exclude.Rows[iLpCount].Cells[1].Value).Replace("'", "''") + "'";
-                    else str_Categories = "'" + Convert.ToString(dg_Exclude.Rows[iLpCount].Cells[1].Value).Replace("'", "''") + "'";
+                    if (str_Categories.Trim() != "") str_Categories = str_Categories + ", '" + Convert.ToString(dg_Exclude.Rows[iLpCount].Cells[(int)DexGridViewColumns.dgVEXQDesign_Code].Value).Replace("'", "''") + "'";
+                    else str_Categories = "'" + Convert.ToString(dg_Exclude.Rows[iLpCount].Cells[(int)DexGridViewColumns.dgVEXQDesign_Code].Value).Replace("'", "''") + "'";
                 }
             }
 
@@ -493,10 +493,10 @@ namespace ElleDex
                     {
                         for (int iLpCount = 0; iLpCount < dg_Include.RowCount - 1; iLpCount++)
                         {
-                            if (dg_Include[3, iLpCount].Value.ToString().Trim().ToUpper().Equals(strToken[0]))
+                            if (dg_Include[(int)DexGridViewColumns.dgVQDesign_Code, iLpCount].Value.ToString().Trim().ToUpper().Equals(strToken[0]))
                             {
-                                dg_Include[6, iLpCount].Value = strToken[2];
-                                if (dg_Include[2, iLpCount].Value.ToString().Trim().ToUpper().Equals("IMPORT") && strToken[0].Trim().ToUpper().Substring(0, 3).Equals("IMP"))
+                                dg_Include[(int)DexGridViewColumns.dgVQDesign_WorkCount, iLpCount].Value = strToken[2];
+                                if (dg_Include[(int)DexGridViewColumns.dgVQDesign_Type, iLpCount].Value.ToString().Trim().ToUpper().Equals("IMPORT") && strToken[0].Trim().ToUpper().Substring(0, 3).Equals("IMP"))
                                     str_ImpGridCols = str_ImpGridCols + "'" + strToken[0] + "',";
                                 break;
                             }
@@ -522,10 +522,10 @@ namespace ElleDex
                     {
                         for (int iLpCount = 0; iLpCount < dg_Include.RowCount - 1; iLpCount++)
                         {
-                            if (dg_Include[3, iLpCount].Value.ToString().Trim().ToUpper().Equals(strToken[0]))
+                            if (dg_Include[(int)DexGridViewColumns.dgVQDesign_Code, iLpCount].Value.ToString().Trim().ToUpper().Equals(strToken[0]))
                             {
-                                dg_Include[6, iLpCount].Value = strToken[2];
-                                if (dg_Include[2, iLpCount].Value.ToString().Trim().ToUpper().Equals("IMPORT") && strToken[0].Trim().ToUpper().Substring(0, 3).Equals("IMP"))
+                                dg_Include[(int)DexGridViewColumns.dgVQDesign_WorkCount, iLpCount].Value = strToken[2];
+                                if (dg_Include[(int)DexGridViewColumns.dgVQDesign_Type, iLpCount].Value.ToString().Trim().ToUpper().Equals("IMPORT") && strToken[0].Trim().ToUpper().Substring(0, 3).Equals("IMP"))
                                     str_ImpGridCols = str_ImpGridCols + "'" + strToken[0] + "',";
                                 break;
                             }

@@ -227,9 +227,9 @@ namespace ElleDex
                             _I1 = 0;
                             for (_I1 = 0; _I1 < dg_Include.RowCount - 1; _I1++)
                             {
-                                if (dg_Include[3, _I1].Value.Equals(strImportID + "_I"))
+                                if (dg_Include[(int)DexGridViewColumns.dgVQDesign_Code, _I1].Value.Equals(strImportID + "_I"))
                                 {
-                                    dg_Include[3, _I1].Value = strImportName + "_I";
+                                    dg_Include[(int)DexGridViewColumns.dgVQDesign_Code, _I1].Value = strImportName + "_I";
                                 }
                             }
                             strSQL = "UPDATE [#UnsavedQueries] SET Code = '" + strImportName + "_I' WHERE ((SECTION = 'INC') AND (Series = 'IMP') AND (Code = '" + strImportID + "_I'))";
@@ -250,9 +250,9 @@ namespace ElleDex
                             _I1 = 0;
                             for (_I1 = 0; _I1 < dg_Exclude.RowCount - 1; _I1++)
                             {
-                                if (dg_Exclude[1, _I1].Value.Equals(strImportID + "_E"))
+                                if (dg_Exclude[(int)DexGridViewColumns.dgVEXQDesign_Code, _I1].Value.Equals(strImportID + "_E"))
                                 {
-                                    dg_Exclude[1, _I1].Value = strImportName + "_E";
+                                    dg_Exclude[(int)DexGridViewColumns.dgVEXQDesign_Code, _I1].Value = strImportName + "_E";
                                 }
                             }
                             strSQL = "UPDATE [#UnsavedQueries] SET Code = '" + strImportName + "_E' WHERE ((SECTION = 'EXC') AND (Series = 'IMP') AND (Code = '" + strImportID + "_E'))";
@@ -330,9 +330,9 @@ namespace ElleDex
             for (_Q1 = 0; _Q1 < dg_Include.Rows.Count - 1; _Q1++)
             {
                 strString = "";
-                if (dg_Include.Rows[_Q1].Cells[2].Value.ToString().Trim().ToUpper() == "SEGMENTBYVALUE")
+                if (dg_Include.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVQDesign_Type].Value.ToString().Trim().ToUpper() == "SEGMENTBYVALUE")
                 {
-                    strTmp = dg_Include.Rows[_Q1].Cells[3].Value.ToString().Trim();
+                    strTmp = dg_Include.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVQDesign_Code].Value.ToString().Trim();
                     intLN = strTmp.Length - 5;
                     strOldLinkNumber = strTmp.Substring(0, intLN);
                     strQry = "SELECT Opr1, Val1, Opr2, Val2, DataType FROM #SBV WHERE (CS = '" + strTmp + "')";
@@ -395,42 +395,42 @@ namespace ElleDex
 
                     strQry = "SELECT DISTINCT COUNT(*) " + strString;
                     intTotalCount = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strQry));
-                    dg_Include[5, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
+                    dg_Include[(int)DexGridViewColumns.dgVQDesign_RecCount, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
                 }
-                else if (dg_Include.Rows[_Q1].Cells[2].Value.ToString().Trim().ToUpper() == "VCC")
+                else if (dg_Include.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVQDesign_Type].Value.ToString().Trim().ToUpper() == "VCC")
                 {
-                    strQry = "SELECT DISTINCT COUNT(*) FROM [#" + dg_Include.Rows[_Q1].Cells[3].Value.ToString().Trim() + "]";
+                    strQry = "SELECT DISTINCT COUNT(*) FROM [#" + dg_Include.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVQDesign_Code].Value.ToString().Trim() + "]";
                     intTotalCount = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strQry));
-                    dg_Include[5, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
+                    dg_Include[(int)DexGridViewColumns.dgVQDesign_RecCount, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
                 }
-                else if (dg_Include.Rows[_Q1].Cells[2].Value.ToString().Trim().ToUpper() == "DRILLDOWN")
+                else if (dg_Include.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVQDesign_Type].Value.ToString().Trim().ToUpper() == "DRILLDOWN")
                 {
-                    strQry = "SELECT DISTINCT COUNT(*) FROM [#" + dg_Include.Rows[_Q1].Cells[3].Value.ToString().Trim() + "]";
+                    strQry = "SELECT DISTINCT COUNT(*) FROM [#" + dg_Include.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVQDesign_Code].Value.ToString().Trim() + "]";
                     intTotalCount = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strQry));
-                    dg_Include[5, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
+                    dg_Include[(int)DexGridViewColumns.dgVQDesign_RecCount, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
                 }
-                else if (dg_Include.Rows[_Q1].Cells[2].Value.ToString().Trim().ToUpper() == "IMPORT")
+                else if (dg_Include.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVQDesign_Type].Value.ToString().Trim().ToUpper() == "IMPORT")
                 {
                     strQry = "SELECT DISTINCT COUNT(*) FROM "+BusinessLayer.str_Database+".dbo.Import_Allrecords ";
-                    strQry = strQry + "WHERE (Import_ID = '" + dg_Include.Rows[_Q1].Cells[3].Value.ToString().Trim() + "')";
+                    strQry = strQry + "WHERE (Import_ID = '" + dg_Include.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVQDesign_Code].Value.ToString().Trim() + "')";
                     intTotalCount = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strQry));
-                    dg_Include[5, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
+                    dg_Include[(int)DexGridViewColumns.dgVQDesign_RecCount, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
                 }
                 else
                 {
                     strQry = "SELECT DISTINCT COUNT(*) FROM "+BusinessLayer.str_Database+".dbo.MR_Segmentation";
-                    strQry = strQry + " WHERE (Code = '" + dg_Include.Rows[_Q1].Cells[3].Value.ToString().Trim() + "')";
+                    strQry = strQry + " WHERE (Code = '" + dg_Include.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVQDesign_Code].Value.ToString().Trim() + "')";
                     intTotalCount = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strQry));
-                    dg_Include[5, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
+                    dg_Include[(int)DexGridViewColumns.dgVQDesign_RecCount, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
                 }
             }
 
             for (_Q1 = 0; _Q1 < dg_Exclude.Rows.Count - 1; _Q1++)
             {
                 strString = "";
-                if (dg_Exclude.Rows[_Q1].Cells[0].Value.ToString().Trim().ToUpper() == "SEGMENTBYVALUE")
+                if (dg_Exclude.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVEXQDesign_Type].Value.ToString().Trim().ToUpper() == "SEGMENTBYVALUE")
                 {
-                    strTmp = dg_Exclude.Rows[_Q1].Cells[1].Value.ToString().Trim();
+                    strTmp = dg_Exclude.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVEXQDesign_Code].Value.ToString().Trim();
                     intLN = strTmp.Length - 5;
                     strOldLinkNumber = strTmp.Substring(0, intLN);
                     strQry = "SELECT Opr1, Val1, Opr2, Val2, DataType FROM #SBV WHERE (CS = '" + strTmp + "')";
@@ -493,31 +493,31 @@ namespace ElleDex
 
                     strQry = "SELECT DISTINCT COUNT(*) " + strString;
                     intTotalCount = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strQry));
-                    dg_Exclude[3, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
+                    dg_Exclude[(int)DexGridViewColumns.dgVEXQDesign_RecCount, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
                 }
-                else if (dg_Exclude.Rows[_Q1].Cells[0].Value.ToString().Trim().ToUpper() == "VCC")
+                else if (dg_Exclude.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVEXQDesign_Type].Value.ToString().Trim().ToUpper() == "VCC")
                 {
-                    strQry = "SELECT DISTINCT COUNT(*) FROM [#" + dg_Exclude.Rows[_Q1].Cells[1].Value.ToString().Trim() + "]";
+                    strQry = "SELECT DISTINCT COUNT(*) FROM [#" + dg_Exclude.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVEXQDesign_Code].Value.ToString().Trim() + "]";
                     intTotalCount = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strQry));
-                    dg_Exclude[3, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
+                    dg_Exclude[(int)DexGridViewColumns.dgVEXQDesign_RecCount, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
                 }
-                else if (dg_Exclude.Rows[_Q1].Cells[0].Value.ToString().Trim().ToUpper() == "DRILLDOWN")
+                else if (dg_Exclude.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVEXQDesign_Type].Value.ToString().Trim().ToUpper() == "DRILLDOWN")
                 {
-                    strQry = "SELECT DISTINCT COUNT(*) FROM [#" + dg_Exclude.Rows[_Q1].Cells[1].Value.ToString().Trim() + "]";
+                    strQry = "SELECT DISTINCT COUNT(*) FROM [#" + dg_Exclude.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVEXQDesign_Code].Value.ToString().Trim() + "]";
                     intTotalCount = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strQry));
-                    dg_Exclude[3, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
+                    dg_Exclude[(int)DexGridViewColumns.dgVEXQDesign_RecCount, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
                 }
-                else if (dg_Exclude.Rows[_Q1].Cells[0].Value.ToString().Trim().ToUpper() == "IMPORT")
+                else if (dg_Exclude.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVEXQDesign_Type].Value.ToString().Trim().ToUpper() == "IMPORT")
                 {
-                    strQry = "SELECT DISTINCT COUNT(*) FROM  "+BusinessLayer.str_Database+".dbo.Import_Allrecords WHERE (Import_ID = '" + dg_Exclude.Rows[_Q1].Cells[1].Value.ToString().Trim() + "')";
+                    strQry = "SELECT DISTINCT COUNT(*) FROM  "+BusinessLayer.str_Database+".dbo.Import_Allrecords WHERE (Import_ID = '" + dg_Exclude.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVEXQDesign_Code].Value.ToString().Trim() + "')";
                     intTotalCount = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strQry));
-                    dg_Exclude[3, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
+                    dg_Exclude[(int)DexGridViewColumns.dgVEXQDesign_RecCount, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
                 }
                 else
                 {
-                    strQry = "SELECT DISTINCT COUNT(*) FROM  "+BusinessLayer.str_Database+".dbo.MR_Segmentation WHERE (Code = '" + dg_Exclude.Rows[_Q1].Cells[1].Value.ToString().Trim() + "')";
+                    strQry = "SELECT DISTINCT COUNT(*) FROM  "+BusinessLayer.str_Database+".dbo.MR_Segmentation WHERE (Code = '" + dg_Exclude.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVEXQDesign_Code].Value.ToString().Trim() + "')";
                     intTotalCount = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strQry));
-                    dg_Exclude[3, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
+                    dg_Exclude[(int)DexGridViewColumns.dgVEXQDesign_RecCount, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
                 }
             }
 
@@ -528,7 +528,7 @@ namespace ElleDex
 
             for (_I1 = 0; _I1 < dg_Include.Rows.Count; _I1++)
             {
-                checkList[_I1] = Convert.ToBoolean(((DataGridViewCheckBoxCell)this.dg_Include.Rows[_I1].Cells[1]).EditedFormattedValue);
+                checkList[_I1] = Convert.ToBoolean(((DataGridViewCheckBoxCell)this.dg_Include.Rows[_I1].Cells[(int)DexGridViewColumns.dgVQDesign_Not]).EditedFormattedValue);
             }
 
             strSQL = "SELECT URN, MIN(Linenumber) as LN into #GrpURN from #tempURN WHERE Exclude=0 GROUP BY URN ORDER BY Min(Linenumber)";
@@ -547,7 +547,7 @@ namespace ElleDex
             {
                 strPercent = " TOP (" + dg_Include.Rows[_I1].Cells[8].Value.ToString().Trim() + ") PERCENT ";
 
-                strSQL = "INSERT INTO #URN SELECT " + strPercent + " * FROM #GrossOutput_URN WHERE CODE = '" + dg_Include.Rows[_I1].Cells[3].Value.ToString().Trim() + "' AND Linenumber = @Line";
+                strSQL = "INSERT INTO #URN SELECT " + strPercent + " * FROM #GrossOutput_URN WHERE CODE = '" + dg_Include.Rows[_I1].Cells[(int)DexGridViewColumns.dgVQDesign_Code].Value.ToString().Trim() + "' AND Linenumber = @Line";
                 SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, strSQL, new SqlParameter("@Line", _I1 + 1));
             }
 
@@ -558,19 +558,19 @@ namespace ElleDex
             int _LN = 1;
             for (_I1 = 0; _I1 < dg_Include.Rows.Count - 1; _I1++)
             {
-                Convert.ToInt64(dg_Include.Rows[_I1].Cells[5].Value.ToString().Replace(",", ""));
+                Convert.ToInt64(dg_Include.Rows[_I1].Cells[(int)DexGridViewColumns.dgVQDesign_RecCount].Value.ToString().Replace(",", ""));
                 strSQL = "SELECT DISTINCT COUNT(URN) FROM #GrossOutput_URN WHERE (Linenumber = " + _LN + ")";
 
                 intGrossRecords = Convert.ToInt64(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strSQL));
-                dg_Include.Rows[_I1].Cells[6].Value = BusinessLayer.ConvertToComma(Convert.ToInt64(intGrossRecords));
+                dg_Include.Rows[_I1].Cells[(int)DexGridViewColumns.dgVQDesign_WorkCount].Value = BusinessLayer.ConvertToComma(Convert.ToInt64(intGrossRecords));
                 intTotalRecords += intGrossRecords;
-                dg_Include.Rows[_I1].Cells[7].Value = BusinessLayer.ConvertToComma(Convert.ToInt64(intTotalRecords));
+                dg_Include.Rows[_I1].Cells[(int)DexGridViewColumns.dgVQDesign_GrossCount].Value = BusinessLayer.ConvertToComma(Convert.ToInt64(intTotalRecords));
 
                 strSQL = "SELECT DISTINCT COUNT(URN) FROM #URN WHERE (Linenumber = " + _LN + ")";
                 Int64 intSelCount = Convert.ToInt64(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strSQL));
                 intGTG += intSelCount;
                 str_SelCount = BusinessLayer.ConvertToComma(Convert.ToInt32(intGTG));
-                dg_Include.Rows[_I1].Cells[9].Value = str_SelCount;
+                dg_Include.Rows[_I1].Cells[(int)DexGridViewColumns.dgVQDesign_UniqueRec].Value = str_SelCount;
 
                 _LN++;
             }

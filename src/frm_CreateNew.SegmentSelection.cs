@@ -18,7 +18,7 @@ namespace ElleDex
 			int i=0;
 			for (i=0; i<dg_Include.Rows.Count; i++)
 			{
-				if  ((dg_Include.Rows[i].Cells[3].Value != null) && (dg_Include.Rows[i].Cells[3].Value.ToString().ToUpper().Trim().Equals(str_Code)))
+				if  ((dg_Include.Rows[i].Cells[(int)DexGridViewColumns.dgVQDesign_Code].Value != null) && (dg_Include.Rows[i].Cells[(int)DexGridViewColumns.dgVQDesign_Code].Value.ToString().ToUpper().Trim().Equals(str_Code)))
 				{
 					bl_ViewFlag=true;
 					return bl_ViewFlag;
@@ -26,7 +26,7 @@ namespace ElleDex
 			}
 			for (i=0; i<dg_Exclude.Rows.Count; i++)
 			{
-				if  ((dg_Exclude.Rows[i].Cells[1].Value != null) && (dg_Exclude.Rows[i].Cells[1].Value.ToString().ToUpper().Trim().Equals(str_Code)))
+				if  ((dg_Exclude.Rows[i].Cells[(int)DexGridViewColumns.dgVEXQDesign_Code].Value != null) && (dg_Exclude.Rows[i].Cells[(int)DexGridViewColumns.dgVEXQDesign_Code].Value.ToString().ToUpper().Trim().Equals(str_Code)))
 				{
 					bl_ViewFlag=true;
 					return bl_ViewFlag;
@@ -715,7 +715,7 @@ namespace ElleDex
 
 			for (i=0;i<dg_Include.Rows.Count;i++)
 			{
-				if (dg_Include.Rows[i].Cells[2].Value != null) 
+				if (dg_Include.Rows[i].Cells[(int)DexGridViewColumns.dgVQDesign_Type].Value != null) 
 				{
 					bl_Inc=true;
 					break;

@@ -100,7 +100,7 @@ namespace ElleDex
             //Last row is an empty row.
             for (i = 0; i < (dg_Include.Rows.Count - 1); i++)
             {
-                str_Code = dg_Include.Rows[i].Cells[3].Value.ToString().Trim();
+                str_Code = dg_Include.Rows[i].Cells[(int)DexGridViewColumns.dgVQDesign_Code].Value.ToString().Trim();
 
                 if (dg_Include.Rows[i].Cells[15].Value != null && dg_Include.Rows[i].Cells[15].Value != "")
                 {
