@@ -753,7 +753,7 @@ namespace ElleDex
                         // The drill-down rows removed are those for the table and database
                         // currently shown in the text boxes, before they are refreshed below.
                         SqlHelper.ExecuteNonQuery(con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.DrillDown_Config WHERE " +
-                        "((FlatTable_Name = '" + txt_ImpTable.Text.ToString().Replace("'", "''") + "') AND (FlatTable_Database = '" + txt_ImpDbase.Text.ToString().Replace("'", "''") + "'))");
+                        "((FlatTable_Name = '" + txt_ImpTable.Text.Replace("'", "''") + "') AND (FlatTable_Database = '" + txt_ImpDbase.Text.Replace("'", "''") + "'))");
                     }
                 }
             }

@@ -128,7 +128,7 @@ namespace ElleDex
         private void Fill_DD_Details(string str_FillGrid)
         {
             Int32 intCount = 0;
-            string strCode = txt_DDCode.Text.ToString().Trim();
+            string strCode = txt_DDCode.Text.Trim();
             string strTempName = "[#" + strCode.Replace("]", "]]") + "]";
             string str = "SELECT DISTINCT COUNT(Code) As CntCode FROM " + BusinessLayer.str_Database + ".dbo.segmentation WHERE CODE = @Code";
             string strQry = "";
@@ -166,11 +166,11 @@ namespace ElleDex
 
             if (str_FillGrid.Trim().ToUpper().Equals("INCLUDE"))
             {
-                DD_FillInclude(strCode, txt_DDDescription.Text.ToString(), txt_DDCount.Text.ToString());
+                DD_FillInclude(strCode, txt_DDDescription.Text, txt_DDCount.Text);
             }
             else if (str_FillGrid.Trim().ToUpper().Equals("EXCLUDE"))
             {
-                DD_FillExclude(strCode, txt_DDDescription.Text.ToString(), txt_DDCount.Text.ToString());
+                DD_FillExclude(strCode, txt_DDDescription.Text, txt_DDCount.Text);
             }
         }
 
@@ -181,7 +181,7 @@ namespace ElleDex
         private void Fill_VCC_Details(string str_FillGrid)
         {
             Int32 intCount = 0;
-            string strCode = txt_vccCode.Text.ToString().Trim();
+            string strCode = txt_vccCode.Text.Trim();
             string strTempName = "[#" + strCode.Replace("]", "]]") + "]";
             string str = "SELECT DISTINCT COUNT(Code) As CntCode FROM " + BusinessLayer.str_Database + ".dbo.segmentation WHERE CODE = @Code";
             string strQry = "";
@@ -219,11 +219,11 @@ namespace ElleDex
 
             if (str_FillGrid.Trim().ToUpper().Equals("INCLUDE"))
             {
-                VCC_FillInclude(strCode, txt_vccDescription.Text.ToString(), txt_vccCount.Text.ToString());
+                VCC_FillInclude(strCode, txt_vccDescription.Text, txt_vccCount.Text);
             }
             else if (str_FillGrid.Trim().ToUpper().Equals("EXCLUDE"))
             {
-                VCC_FillExclude(strCode, txt_vccDescription.Text.ToString(), txt_vccCount.Text.ToString());
+                VCC_FillExclude(strCode, txt_vccDescription.Text, txt_vccCount.Text);
             }
         }
 

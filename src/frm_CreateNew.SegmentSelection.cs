@@ -87,7 +87,7 @@ namespace ElleDex
 				topLevel=tvw_SgmtCategory.SelectedNode.Tag.ToString();
 			if(topLevel.Trim().ToUpper().Equals("PRN"))
 			{
-				str=tvw_SgmtCategory.SelectedNode.Text.ToString().Trim();
+				str=tvw_SgmtCategory.SelectedNode.Text.Trim();
 				strfilt=" Category ='"+str+"'";
 			}
 			else
@@ -131,7 +131,7 @@ namespace ElleDex
 			topLevel=tvw_SgmtGroup.SelectedNode.Tag.ToString().Substring(0,3);
 			if(topLevel.Trim().ToUpper().Equals("PRN"))
 			{
-				str=tvw_SgmtGroup.SelectedNode.Text.ToString().Trim();
+				str=tvw_SgmtGroup.SelectedNode.Text.Trim();
 				strfilt=" ParentID ='"+str+"'";
 			}
 			else
@@ -225,8 +225,8 @@ namespace ElleDex
 					str_ValType="Date";
 					str_FromOp=cmb_SgvalDateFrom.Text.Trim();
 					str_ToOp=cmb_SgvalDateTo.Text.Trim();
-					str_From=dtp_SgvalDateFrom.Text.ToString();
-					str_To=dtp_SgvalDateTo.Text.ToString();
+					str_From=dtp_SgvalDateFrom.Text;
+					str_To=dtp_SgvalDateTo.Text;
 				}
 			} // If was loaded from another segment
 			else if (g_LupSBV)

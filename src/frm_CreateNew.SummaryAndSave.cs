@@ -445,7 +445,7 @@ namespace ElleDex
 
             BusinessLayer.str_Tab_Name = "";
 
-            if (txt_Save.Text.ToString().Trim() == "")
+            if (txt_Save.Text.Trim() == "")
             {
                 MessageBox.Show("Please enter name to save URN Details", "Message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;

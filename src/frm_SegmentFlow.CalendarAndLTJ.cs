@@ -339,7 +339,7 @@ namespace ElleDex
                     string str_Resource = "'";
                     for (int i = 0; i < Tvw_Resources.Nodes.Count; i++)
                     {
-                        str_Resource = str_Resource + Tvw_Resources.Nodes[i].Text.ToString().Replace("'", "''") + "','";
+                        str_Resource = str_Resource + Tvw_Resources.Nodes[i].Text.Replace("'", "''") + "','";
                     }
                     // The string starts as a single quote, so "'" alone means the resource tree
                     // has no nodes.
