@@ -639,7 +639,7 @@ namespace ElleDex
         /// </summary>
         private void tvw_ADetails_ItemDrag(object sender, System.Windows.Forms.ItemDragEventArgs e)
         {
-            NodeToBeDeleted = (TreeNode)e.Item;
+            DragNode = (TreeNode)e.Item;
             string strText = e.Item.ToString();
             DoDragDrop(strText, DragDropEffects.Copy | DragDropEffects.Move);
         }

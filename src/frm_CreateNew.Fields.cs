@@ -64,7 +64,7 @@ namespace ElleDex
         private DataGrid.HitTestInfo hitTestGrid = DataGrid.HitTestInfo.Nowhere;
         private DataGridTextBoxColumn datagridtextBox1;
 
-        private TreeNode NodeToBeDeleted;
+        private TreeNode DragNode;
         private string str_NodeDataType = "";
         private bool g_dupe;
         private bool g_chkvld;

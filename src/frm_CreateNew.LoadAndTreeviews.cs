@@ -418,14 +418,14 @@ namespace ElleDex
 
         private void tvw_Drilldown_ItemDrag(object sender, ItemDragEventArgs e)
         {
-            NodeToBeDeleted = (TreeNode)e.Item;
+            DragNode = (TreeNode)e.Item;
             string data = e.Item.ToString();
             DoDragDrop(data, DragDropEffects.Copy | DragDropEffects.Move);
         }
 
         private void tvw_VCC_ItemDrag(object sender, ItemDragEventArgs e)
         {
-            NodeToBeDeleted = (TreeNode)e.Item;
+            DragNode = (TreeNode)e.Item;
             string data = e.Item.ToString();
             DoDragDrop(data, DragDropEffects.Copy | DragDropEffects.Move);
         }
@@ -591,7 +591,7 @@ namespace ElleDex
 
         private void tvw_SgmtCategory_ItemDrag(object sender, ItemDragEventArgs e)
         {
-            NodeToBeDeleted = (TreeNode)e.Item;
+            DragNode = (TreeNode)e.Item;
             string data = e.Item.ToString();
             DoDragDrop(data, DragDropEffects.Copy | DragDropEffects.Move);
         }

@@ -113,7 +113,7 @@ namespace ElleDex
 		}
 		private void tvw_SgmtGroup_ItemDrag(object sender, ItemDragEventArgs e)
 		{
-			NodeToBeDeleted = (TreeNode)e.Item;
+			DragNode = (TreeNode)e.Item;
 			string ss=e.Item.ToString();
 			DoDragDrop(ss, DragDropEffects.Copy | DragDropEffects.Move);
 		}

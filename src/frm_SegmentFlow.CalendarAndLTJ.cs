@@ -540,7 +540,7 @@ namespace ElleDex
         {
             // The dragged node is kept so the drop target can act on the source node later. Only
             // the node's ToString text is carried as the drag data.
-            NodeToBeDeleted = (TreeNode)e.Item;
+            DragNode = (TreeNode)e.Item;
             string str = e.Item.ToString().Trim();
             strLscText = str;
             DoDragDrop(str, DragDropEffects.Copy | DragDropEffects.Move);
@@ -601,7 +601,7 @@ namespace ElleDex
 
         private void tvw_LTJ_ItemDrag(object sender, ItemDragEventArgs e)
         {
-            NodeToBeDeleted = (TreeNode)e.Item;
+            DragNode = (TreeNode)e.Item;
             string str = e.Item.ToString();
             DoDragDrop(str, DragDropEffects.Copy | DragDropEffects.Move);
         }

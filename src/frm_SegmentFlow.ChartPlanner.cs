@@ -537,10 +537,10 @@ namespace ElleDex
 
         private void tvw_Activity_ItemDrag(object sender, ItemDragEventArgs e)
         {
-            NodeToBeDeleted = (TreeNode)e.Item;
+            DragNode = (TreeNode)e.Item;
             // Only root nodes (extractions) can be dragged; tasks and subtasks return before a
             // drag starts.
-            if (NodeToBeDeleted.Parent != null)
+            if (DragNode.Parent != null)
             {
                 return;
             }
@@ -551,14 +551,14 @@ namespace ElleDex
         }
         private void Tvw_InEx_ItemDrag(object sender, ItemDragEventArgs e)
         {
-            NodeToBeDeleted = (TreeNode)e.Item;
+            DragNode = (TreeNode)e.Item;
             string str = e.Item.ToString().Trim();
             // This drops the last bracketed part and all brackets from the node text, e.g.
             // "TreeNode: [A][B]" gives "TreeNode: A"; a text without '[' throws.
             str = str.Substring(0, str.LastIndexOf('['));
             str = str.Replace("[", "").Replace("]", "");
             strLscText = str;
-            if (NodeToBeDeleted.BackColor == Color.LightGreen)
+            if (DragNode.BackColor == Color.LightGreen)
             {
                 strINCLEXCLCode = "INCL";
             }
@@ -594,7 +594,7 @@ namespace ElleDex
 
         private void Tvw_URN_ItemDrag(object sender, ItemDragEventArgs e)
         {
-            NodeToBeDeleted = (TreeNode)e.Item;
+            DragNode = (TreeNode)e.Item;
             string str = e.Item.ToString().Trim();
             strLscText = str;
             DoDragDrop(str, DragDropEffects.Copy | DragDropEffects.Move); 
@@ -615,7 +615,7 @@ namespace ElleDex
 
         private void Tvw_Resources_ItemDrag(object sender, ItemDragEventArgs e)
         {
-            NodeToBeDeleted = (TreeNode)e.Item;
+            DragNode = (TreeNode)e.Item;
             string str = e.Item.ToString().Trim();
             strLscText = str;
             DoDragDrop(str, DragDropEffects.Copy | DragDropEffects.Move);

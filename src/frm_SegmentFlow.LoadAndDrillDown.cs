@@ -295,7 +295,7 @@ namespace ElleDex
 
         private void tvw_Drilldown_ItemDrag(object sender, System.Windows.Forms.ItemDragEventArgs e)
         {
-            NodeToBeDeleted = (TreeNode)e.Item;
+            DragNode = (TreeNode)e.Item;
             String SelectedText = e.Item.ToString();
 
             DoDragDrop(SelectedText, DragDropEffects.Move | DragDropEffects.Copy);

@@ -265,7 +265,7 @@ namespace ElleDex
 
 		private void tvw_SgmtCategory_ItemDrag(object sender, System.Windows.Forms.ItemDragEventArgs e)
 		{
-			NodeToBeDeleted = (TreeNode)e.Item;
+			DragNode = (TreeNode)e.Item;
 			string s  = e.Item.ToString();
 			DoDragDrop(s,DragDropEffects.Move | DragDropEffects.Copy);
 		}

@@ -231,7 +231,7 @@ namespace ElleDex
 		/// The fields from here to the end of the region hold working state rather than designer
 		/// controls. Nothing in this file assigns or disposes them.
 		/// </summary>
-		private TreeNode NodeToBeDeleted;
+		private TreeNode DragNode;
 		/// <summary>
 		/// This hit-test type only works with the older DataGrid controls. It cannot hold the
 		/// result of a DataGridView hit test, which is why hitTestGridView is a separate field.
