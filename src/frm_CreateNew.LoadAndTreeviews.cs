@@ -326,7 +326,7 @@ namespace ElleDex
                 dataView4.RowFilter = " FlatTable_Name='" + flatTableName + "'";
                 for (int l = 0; l < dataView4.Count; l++)
                 {
-                    string controlLabel = dataView4[l][1].ToString() ?? "";
+                    string controlLabel = dataView4[l][1].ToString();
                     TreeNode treeNode5 = new TreeNode
                     {
                         Text = controlLabel,
@@ -352,7 +352,7 @@ namespace ElleDex
                 dataView5.RowFilter = " DbTbl_Alias='" + tableAlias + "'";
                 for (int m = 0; m < dataView5.Count; m++)
                 {
-                    string colName = dataView5[m][1].ToString() ?? "";
+                    string colName = dataView5[m][1].ToString();
                     TreeNode treeNode7 = new TreeNode
                     {
                         Text = colName,
