@@ -81,10 +81,7 @@ namespace ElleDex
             else
             {
                iCount = dg_Include.Rows.Count - 1;
-                    int cumCount = Convert.ToInt32(str_Count.Replace(",", ""));
-                    for (int r = 0; r < iCount; r++)
-                        cumCount += Convert.ToInt32(dg_Include.Rows[r].Cells[5].Value.ToString().Replace(",", ""));
-                    objData[14] = cumCount;
+                    objData[14] = RunningTotal(dg_Include, iCount, str_Count);
             }
 
             dg_Include.Rows.Add(objData);
@@ -109,10 +106,7 @@ namespace ElleDex
             else
             {
                 iCount = dg_Include.Rows.Count - 1;
-                int cumCount = Convert.ToInt32(str_Count.Replace(",", ""));
-                for (int r = 0; r < iCount; r++)
-                    cumCount += Convert.ToInt32(dg_Include.Rows[r].Cells[5].Value.ToString().Replace(",", ""));
-                objData[14] = cumCount;
+                objData[14] = RunningTotal(dg_Include, iCount, str_Count);
             }
 
             dg_Include.Rows.Add(objData);

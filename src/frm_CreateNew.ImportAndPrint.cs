@@ -400,10 +400,7 @@ namespace ElleDex
 			else
 			{
 				curRowcount = dg_Include.Rows.Count - 1;
-				int cumCount = Convert.ToInt32(str_Count.Replace(",", ""));
-				for (int r = 0; r < curRowcount; r++)
-					cumCount += Convert.ToInt32(dg_Include.Rows[r].Cells[5].Value.ToString().Replace(",", ""));
-				objIncl[14] = cumCount;
+				objIncl[14] = RunningTotal(dg_Include, curRowcount, str_Count);
 			}
 			dg_Include.Rows.Add(objIncl); 
 			// curRowcount stays 0 when the grid held only the placeholder, so this sets column 1

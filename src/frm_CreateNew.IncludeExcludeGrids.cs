@@ -24,6 +24,16 @@ namespace ElleDex
             }
         }
 
+        // A new include row's running total: the counts of the rows above it plus its own. Category
+        // rows leave column 14 empty, so it is summed afresh.
+        private int RunningTotal(DataGridView grid, int rowsAbove, string str_Count)
+        {
+            int cumCount = Convert.ToInt32(str_Count.Replace(",", ""));
+            for (int r = 0; r < rowsAbove; r++)
+                cumCount += Convert.ToInt32(grid.Rows[r].Cells[(int)DexGridViewColumns.dgVQDesign_RecCount].Value.ToString().Replace(",", ""));
+            return cumCount;
+        }
+
         /// <summary>
         /// This reformats the count columns of both grids in place and is meant to be repeatable.
         /// In the exclude grid only the record count is formatted.

@@ -607,11 +607,7 @@ namespace ElleDex
 					else
 					{
 						int lastRow=dgv_Type.Rows.Count-1;
-						// Column 14 is the running total of column 5; category rows leave it empty, so it is summed afresh.
-						int cumCount=System.Convert.ToInt32(str_Count.Replace(",", ""));
-						for (int r=0; r<lastRow; r++)
-							cumCount+=System.Convert.ToInt32(dgv_Type.Rows[r].Cells[5].Value.ToString().Replace(",", ""));
-						o[14]=cumCount.ToString();
+						o[14]=RunningTotal(dgv_Type, lastRow, str_Count).ToString();
 					}
 
 					dgv_Type.Rows.Add(o);
