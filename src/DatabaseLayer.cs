@@ -363,7 +363,7 @@ namespace ElleDex
 
             obj_Cmd.CommandType = CommandType.StoredProcedure;
 
-            obj_Param1 = new SqlParameter(str_SQlQuery, SqlDbType.VarChar, 5000);
+            obj_Param1 = new SqlParameter("@str_SQlQuery", SqlDbType.VarChar, 5000);
 
             obj_Param1.Value = (str_SQlQuery);
 

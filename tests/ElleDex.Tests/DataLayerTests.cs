@@ -1,5 +1,7 @@
 using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
+using System.Windows.Forms;
 using Microsoft.ApplicationBlocks.Data;
 using Xunit;
 
@@ -51,6 +53,21 @@ namespace ElleDex.Tests
                 Assert.Equal(3, codes.GetInt32(0));
                 Assert.False(picked.Read());
             }
+        }
+
+        [Fact]
+        public void Execute_SP_SQL_hands_its_query_to_the_procedure_as_its_argument()
+        {
+            SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "CREATE TABLE SpQueries (Query varchar(5000))");
+            SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "CREATE PROCEDURE EM_SPExecuteSQL @str_SQlQuery varchar(5000) AS INSERT INTO SpQueries VALUES (@str_SQlQuery)");
+            string database = BusinessLayer.str_Database;
+            BusinessLayer.str_Database = "master";
+            Timer shut = new Timer { Interval = 50 };
+            shut.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) box.Close(); };
+            shut.Start();
+            try { Assert.True(new DatabaseLayer().Execute_SP_SQL("SELECT 1")); }
+            finally { shut.Dispose(); BusinessLayer.str_Database = database; }
+            Assert.Equal("SELECT 1", sql.Scalar("master", "SELECT Query FROM SpQueries"));
         }
     }
 }
