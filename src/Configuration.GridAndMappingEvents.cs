@@ -263,6 +263,8 @@ namespace ElleDex
         void dgv_ADetails_KeyDown(object sender, KeyEventArgs e)
         {
             string strSQLAll = "";
+            if (dgv_ADAll.CurrentCell == null)
+                return;
             int iSrc = dgv_ADAll.CurrentCell.RowIndex;
             string strTblAlias = dgv_ADAll[4, iSrc].Value.ToString().Trim();
             // Key value 46 is the Delete key. Answering No suppresses the key press, so the grid

@@ -323,7 +323,10 @@ namespace ElleDex
         {
             string str_Query = "";            
             // The server, database and table come from the current row of dgv_DDAll. They are read
-            // on every key press, not only on Delete, so a current cell is needed there.
+            // on every key press, not only on Delete, so with no current cell there the key does
+            // nothing.
+            if (dgv_DDAll.CurrentCell == null)
+                return;
             int int_Row = dgv_DDAll.CurrentCell.RowIndex;
             string str_Server = dgv_DDAll[0, int_Row].Value.ToString().Trim();
             string str_Database = dgv_DDAll[1, int_Row].Value.ToString().Trim();

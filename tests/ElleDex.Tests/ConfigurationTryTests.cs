@@ -110,6 +110,18 @@ namespace ElleDex.Tests
             }
         }
 
+        [Fact]
+        public void A_key_in_a_details_grid_whose_table_grid_has_no_current_cell_does_nothing()
+        {
+            using (Configuration config = Open())
+            {
+                Forms.Get<DataGridView>(config, "dgv_ADAll").CurrentCell = null;
+                Forms.Get<DataGridView>(config, "dgv_DDAll").CurrentCell = null;
+                Assert.Empty(Forms.ClickAnswering(new Key(Forms.Get<DataGridView>(config, "dgv_ADetails")), "Press", new KeyEventArgs(Keys.A)));
+                Assert.Empty(Forms.ClickAnswering(new Key(Forms.Get<DataGridView>(config, "dgv_DrillDown")), "Press", new KeyEventArgs(Keys.A)));
+            }
+        }
+
         // A key pressed on a grid as the window hands it over: the grid's KeyDown handlers, then
         // the grid's own handling of the key.
         private sealed class Key
