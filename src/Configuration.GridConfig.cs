@@ -228,6 +228,7 @@ namespace ElleDex
             string str_ImpColumns = "";
             string[] str_ImpColArray = new string[1];
             string[] str_GridRow = new string[3];
+            string str_ImpServer = "";
             string str_DocCase = Convert.ToString(SqlHelper.ExecuteScalar(con, CommandType.Text, "SELECT CONVERT(sysname, SERVERPROPERTY('collation'))"));
 
             btn_ImpSave.Enabled = false;
@@ -278,6 +279,7 @@ namespace ElleDex
             if (!cmb_ImpServer.Text.Trim().ToUpper().StartsWith("(LOCAL)") && cmb_ImpServer.Text.Trim().ToUpper() != BusinessLayer.str_Server.ToUpper() && cmb_ImpServer.Text.Trim().ToUpper() != str_LocalServer)
             {
                 DbLayer.dl_AddLinkedServer(cmb_ImpServer.Text.Trim());
+                str_ImpServer = "[" + EscapeSqlIdentifier(cmb_ImpServer.Text.Trim()) + "].";
             }
 
             // Dropping the view is a separate batch because CREATE VIEW must be the first
@@ -289,7 +291,7 @@ namespace ElleDex
             // The first branch tags source rows with 'Other', the second tags import rows with
             // their Import_Id. UNION also removes duplicates across the two branches.
             str_SQL = "CREATE VIEW [BaseAndImportUnion] AS SELECT DISTINCT " + bl_GetTableColumnNames(cmb_ImpServer.Text.Trim(), cmb_ImpDatabase.Text.Trim(), cmb_ImpTable.Text.Trim()) +
-                    ",'Other' As UnionSource FROM " + SqlObjectName(cmb_ImpDatabase.Text.Trim() + "." + cmb_ImpTable.Text.Trim());
+                    ",'Other' As UnionSource FROM " + str_ImpServer + SqlObjectName(cmb_ImpDatabase.Text.Trim() + "." + cmb_ImpTable.Text.Trim());
             
             // The import branch uses the collation-aware column list, so its text columns can be
             // combined with the source columns in the UNION.

@@ -164,6 +164,21 @@ namespace ElleDex.Tests
             }
         }
 
+        // The stand-in named as localhost is another server to the program, so it is linked and the
+        // union view reads the base table through it.
+        [Fact]
+        public void Import_setup_on_another_server_reads_the_base_table_through_the_linked_server()
+        {
+            using (Configuration config = Open())
+            {
+                string other = Server.Replace("127.0.0.1", "localhost");
+                Import(config, other, "dbo.Customers", "URN");
+                Answer(config, "btn_ImpSave_Click", "Yes", "No", "No");
+                Assert.Contains("FROM [" + other + "].[ElleDex_SampleData].[dbo].[Customers]", (string)Scalar("SELECT VIEW_DEFINITION FROM INFORMATION_SCHEMA.VIEWS WHERE TABLE_NAME = 'BaseAndImportUnion'"));
+                Assert.Equal(Count("SELECT COUNT(*) FROM ElleDex_SampleData.dbo.Customers"), Count("SELECT COUNT(*) FROM BaseAndImportUnion WHERE UnionSource = 'Other'"));
+            }
+        }
+
         [Fact]
         public void Old_import_rows_are_carried_over_by_the_mapping_chosen_for_a_new_base_table()
         {
