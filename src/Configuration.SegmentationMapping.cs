@@ -502,8 +502,8 @@ namespace ElleDex
                     dr.Read();
                     cmb_Users.Text = dr["UserName"].ToString().Trim();
 
-                    // A DBNull flag makes the bool cast throw, and the empty catch below then
-                    // abandons the rest of the update silently.
+                    // A DBNull flag makes the bool cast throw, and the catch below then shows the
+                    // error and abandons the rest of the update.
                     if ((bool)dr["IsAdmin"] == false)
                     {
                         chk_IsAdmin.Checked = false;
@@ -536,8 +536,9 @@ namespace ElleDex
                 Display_SelectedGroups();
                 Display_SelectedADetails();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Error");
             }
         }
         private void ClearUserPriviliges()
