@@ -96,7 +96,7 @@ namespace ElleDex
         /// </summary>
         private void AddNewRow_dgvADetails(string[] str_Source)
         {
-            if (dgv_DrillDown.RowCount > 0)
+            if (dgv_ADetails.RowCount > 0)
             { dgv_ADetails.Rows.Clear(); }
 
             for (int i = 0; i < str_Source.Length; i++)

@@ -235,6 +235,19 @@ namespace ElleDex.Tests
         }
 
         [Fact]
+        public void Attach_details_rows_loaded_again_replace_the_old_ones()
+        {
+            using (Configuration config = Open())
+            {
+                Forms.Get<DataGridView>(config, "dgv_ADetails").ColumnCount = 1;
+                MethodInfo load = typeof(Configuration).GetMethod("AddNewRow_dgvADetails", BindingFlags.NonPublic | BindingFlags.Instance);
+                load.Invoke(config, new object[] { new[] { "Town" } });
+                load.Invoke(config, new object[] { new[] { "FullName ", "Town" } });
+                Assert.Equal(new List<string> { "FullName", "Town" }, Column(config, "dgv_ADetails", 0));
+            }
+        }
+
+        [Fact]
         public void Attach_details_re_added_under_a_new_alias_keeps_no_row_under_the_old_one()
         {
             using (Configuration config = Open())
