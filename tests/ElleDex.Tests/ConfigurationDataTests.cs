@@ -164,6 +164,21 @@ namespace ElleDex.Tests
             }
         }
 
+        // The stand-in named as localhost is another server to the program, so it is linked and the
+        // union view reads the base table through it.
+        [Fact]
+        public void Import_setup_on_another_server_reads_the_base_table_through_the_linked_server()
+        {
+            using (Configuration config = Open())
+            {
+                string other = Server.Replace("127.0.0.1", "localhost");
+                Import(config, other, "dbo.Customers", "URN");
+                Answer(config, "btn_ImpSave_Click", "Yes", "No", "No");
+                Assert.Contains("FROM [" + other + "].[ElleDex_SampleData].[dbo].[Customers]", (string)Scalar("SELECT VIEW_DEFINITION FROM INFORMATION_SCHEMA.VIEWS WHERE TABLE_NAME = 'BaseAndImportUnion'"));
+                Assert.Equal(Count("SELECT COUNT(*) FROM ElleDex_SampleData.dbo.Customers"), Count("SELECT COUNT(*) FROM BaseAndImportUnion WHERE UnionSource = 'Other'"));
+            }
+        }
+
         [Fact]
         public void Old_import_rows_are_carried_over_by_the_mapping_chosen_for_a_new_base_table()
         {
@@ -216,6 +231,19 @@ namespace ElleDex.Tests
                 Delete(config, "dgv_ADAll", "dgv_ADAll_KeyDown", 4, "Prospects");
                 Assert.Equal(0, Count("SELECT COUNT(*) FROM Attach_Config WHERE DbTbl_Alias = 'Prospects'"));
                 Assert.Equal(8, Count("SELECT COUNT(*) FROM Attach_Config WHERE DbTbl_Alias = 'Customers'"));
+            }
+        }
+
+        [Fact]
+        public void Attach_details_rows_loaded_again_replace_the_old_ones()
+        {
+            using (Configuration config = Open())
+            {
+                Forms.Get<DataGridView>(config, "dgv_ADetails").ColumnCount = 1;
+                MethodInfo load = typeof(Configuration).GetMethod("AddNewRow_dgvADetails", BindingFlags.NonPublic | BindingFlags.Instance);
+                load.Invoke(config, new object[] { new[] { "Town" } });
+                load.Invoke(config, new object[] { new[] { "FullName ", "Town" } });
+                Assert.Equal(new List<string> { "FullName", "Town" }, Column(config, "dgv_ADetails", 0));
             }
         }
 
