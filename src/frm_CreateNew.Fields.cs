@@ -74,6 +74,8 @@ namespace ElleDex
         private bool bool_Refresh;
         private bool b_Exit;
         private bool bl_Fill;
+        // The value a dg_Include cell held when its edit began; a rejected % Output is put back to it.
+        private object obj_PcBeforeEdit;
 
         /// <summary>
         /// Created on first use and dropped again after use.

@@ -54,6 +54,11 @@ namespace ElleDex
             }
         }
 
+        private void dg_Include_CellBeginEdit(object sender, System.Windows.Forms.DataGridViewCellCancelEventArgs e)
+        {
+            obj_PcBeforeEdit = this.dg_Include[e.ColumnIndex, e.RowIndex].Value;
+        }
+
         private void dg_Include_CellEndEdit(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
             // Only column 8 holds the output percentage; edits to any other column skip validation
@@ -70,9 +75,9 @@ namespace ElleDex
                 if ((value == null) || (value.ToString() == "") || !int.TryParse(value.ToString(), out percent) || (percent < 0) || (percent > 100))
                 {
                     MessageBox.Show("Output value must be between 0 - 100", "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    // CancelEdit puts back the value the cell held before the edit, so a rejected
-                    // entry never stays in the grid.
-                    this.dg_Include.CancelEdit();
+                    // The edit is already committed when this handler runs, so the value the cell
+                    // held before the edit is put back, and a rejected entry never stays in the grid.
+                    this.dg_Include.CurrentCell.Value = obj_PcBeforeEdit;
                 }
                 else
                 {

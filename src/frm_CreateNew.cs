@@ -1450,6 +1450,7 @@ namespace ElleDex
             this.dg_Include.CellLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.dg_Include_CellLeave);
             this.dg_Include.Leave += new System.EventHandler(this.dg_Include_Leave);
             this.dg_Include.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(this.dg_Include_RowsAdded);
+            this.dg_Include.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dg_Include_CellBeginEdit);
             this.dg_Include.CellEndEdit += new System.Windows.Forms.DataGridViewCellEventHandler(this.dg_Include_CellEndEdit);
             this.dg_Include.DragEnter += new System.Windows.Forms.DragEventHandler(this.dg_Include_DragEnter);
             this.dg_Include.CurrentCellChanged += new System.EventHandler(this.dg_Include_CurrentCellChanged);

@@ -405,6 +405,37 @@ namespace ElleDex.Tests
             Assert.Equal(new List<string> { "1|MID|50|SEGMENTBYCATEGORY|10|C1", "2|PUR_01_I|100|PUR|25|" }, Rows(include, 0, 3, 8, 13, 14, 15));
         }
 
+        // A percentage outside 0 to 100 typed into column 8 is told and the cell keeps its value. (Mono's
+        // grid itself refuses a non-number there, as the cell holds a number.)
+        [Fact]
+        public void An_output_percentage_outside_0_to_100_is_told_and_not_kept()
+        {
+            frm_CreateNew form = Open();
+            AddValue(form, "PUR", ">", "5", "Include");
+            percentGrid = Forms.Get<DataGridView>(form, "dg_Include");
+            foreach (string typed in new[] { "150", "-1" })
+            {
+                percentTyped = typed;
+                Assert.Equal(new List<string> { "Output value must be between 0 - 100" }, Forms.ClickAnswering(this, "TypePercent"));
+                Assert.Equal("100", Convert.ToString(percentGrid[8, 0].Value));
+            }
+            percentTyped = "50";
+            Assert.Empty(Forms.ClickAnswering(this, "TypePercent"));
+            Assert.Equal("50", Convert.ToString(percentGrid[8, 0].Value));
+        }
+
+        private DataGridView percentGrid;
+        private string percentTyped;
+
+        // Types into the first row's % cell and leaves it for another cell.
+        private void TypePercent(object sender, EventArgs e)
+        {
+            percentGrid.CurrentCell = percentGrid[8, 0];
+            percentGrid.BeginEdit(true);
+            percentGrid.EditingControl.Text = percentTyped;
+            percentGrid.CurrentCell = percentGrid[3, 0];
+        }
+
         [Fact]
         public void Get_Counts_after_Up_counts_the_rows_in_their_new_order()
         {
