@@ -305,7 +305,7 @@ namespace ElleDex
 						intFromStrLen=strFrom.Length-strFrom.TrimStart('<','>','=','!').Length;
 					}
 					strStr=strFrom.Substring(0,intFromStrLen);
-					strFrom =strFrom.Substring(intFromStrLen,strFrom.Length-intFromStrLen);
+					strFrom =strFrom.Substring(intFromStrLen,strFrom.Length-intFromStrLen).Trim('\'');
 					strFromOpr=strStr+" CONVERT(";
 				}
 				if(str_ToVal.Trim()!="")
@@ -317,7 +317,7 @@ namespace ElleDex
 						intFromStrLen=strTo.Length-strTo.TrimStart('<','>','=','!').Length;
 					}
 					strStr=strTo.Substring(0,intFromStrLen);
-					strTo =strTo.Substring(intFromStrLen,strTo.Length-intFromStrLen);
+					strTo =strTo.Substring(intFromStrLen,strTo.Length-intFromStrLen).Trim('\'');
 					strToOpr = (str_FromVal.Trim()!="" ? " and (Data " : "")+ strStr +" CONVERT(";
 				}
 			}
@@ -326,42 +326,49 @@ namespace ElleDex
 			{
 				if(str_FromVal.Trim()!="")
 				{
-					strMRSQL += " "+ strFromOpr + "DATETIME, " + strFrom +", 102))";
+					strMRSQL += " "+ strFromOpr + "DATETIME, @From, 102))";
 				}
 				if(str_ToVal.Trim()!="")
 				{
-					strMRSQL +=  strToOpr + "DATETIME, " + strTo + ", 102))";
+					strMRSQL +=  strToOpr + "DATETIME, @To, 102))";
 				}
 			}
 			else if(str_CodeType.ToUpper().Trim()=="SMALLMONEY" || str_CodeType.ToUpper().Trim()=="MONEY")
 			{
 				if(str_FromVal.Trim()!="")
 				{
-					strMRSQL += " "+ strFromOpr + "MONEY, " + strFrom +"))";
+					strMRSQL += " "+ strFromOpr + "MONEY, @From))";
 				}
 				if(str_ToVal.Trim()!="")
 				{
-					strMRSQL +=  strToOpr + "MONEY, " + strTo +"))";
+					strMRSQL +=  strToOpr + "MONEY, @To))";
 				}
 			}
 			else 
 			{
+				// The leading <, >, = and ! are the operator; the value after them is compared as
+				// text for a text code and as a number for any other.
+				strFrom=str_FromVal.TrimStart('<','>','=','!');
+				strTo=str_ToVal.TrimStart('<','>','=','!');
+				strStr=(str_CodeType.ToUpper().Contains("CHAR") || str_CodeType.ToUpper().Contains("TEXT")) ? "NVARCHAR(4000)" : "FLOAT";
+				strFromOpr=str_FromVal.Substring(0,str_FromVal.Length-strFrom.Length)+" CONVERT("+strStr+", @From))";
+				strToOpr=str_ToVal.Substring(0,str_ToVal.Length-strTo.Length)+" CONVERT("+strStr+", @To))";
 				strMRSQL +=" ";
 				if (str_FromVal.Trim()!="" && str_ToVal.Trim()!="")
 				{
-					strMRSQL +=str_FromVal + ") and (Data " + str_ToVal+")";
+					strMRSQL +=strFromOpr + " and (Data " + strToOpr;
 				}
 				else if(str_FromVal.Trim()!="")
 				{
-					strMRSQL +=str_FromVal + ")";
+					strMRSQL +=strFromOpr;
 				}
 				else if(str_ToVal.Trim()!="")
 				{
-					strMRSQL +=str_ToVal + ")";
+					strMRSQL +=strToOpr;
 				}
 			}
 			
-			dbMRCount=Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strMRSQL));
+			dbMRCount=Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strMRSQL, new SqlParameter("@From", strFrom), new SqlParameter("@To", strTo)));
 			
 			return dbMRCount;
 		}

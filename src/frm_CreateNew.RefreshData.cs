@@ -374,11 +374,11 @@ namespace ElleDex
                     {
                         if (VOpr1.Trim() != "" && VOpr2.Trim() == "")
                         {
-                            strString = "FROM  "+BusinessLayer.str_Database+".dbo.MR_Segmentation WHERE ((Code = '" + strOldLinkNumber + "') and (data is not null) and (data " + VOpr1.Trim() + " '" + VVal1 + "'))";
+                            strString = "FROM  "+BusinessLayer.str_Database+".dbo.MR_Segmentation WHERE ((Code = '" + strOldLinkNumber + "') and (data is not null) and (data " + VOpr1.Trim() + " @Val1))";
                         }
                         else if (VOpr1.Trim() != "" && VOpr2.Trim() != "")
                         {
-                            strString = "FROM  "+BusinessLayer.str_Database+".dbo.MR_Segmentation WHERE ((Code = '" + strOldLinkNumber + "') and (data is not null) and (data " + VOpr1.Trim() + " '" + VVal1 + "') and  (data " + VOpr2.Trim() + " '" + VVal2 + "'))";
+                            strString = "FROM  "+BusinessLayer.str_Database+".dbo.MR_Segmentation WHERE ((Code = '" + strOldLinkNumber + "') and (data is not null) and (data " + VOpr1.Trim() + " @Val1) and  (data " + VOpr2.Trim() + " @Val2))";
                         }
                     }
                     else
@@ -394,7 +394,7 @@ namespace ElleDex
                     }
 
                     strQry = "SELECT DISTINCT COUNT(*) " + strString;
-                    intTotalCount = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strQry));
+                    intTotalCount = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strQry, new SqlParameter("@Val1", VVal1), new SqlParameter("@Val2", VVal2)));
                     dg_Include[(int)DexGridViewColumns.dgVQDesign_RecCount, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
                 }
                 else if (dg_Include.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVQDesign_Type].Value.ToString().Trim().ToUpper() == "VCC")
@@ -472,11 +472,11 @@ namespace ElleDex
                     {
                         if (VOpr1.Trim() != "" && VOpr2.Trim() == "")
                         {
-                            strString = "FROM  "+BusinessLayer.str_Database+".dbo.MR_Segmentation WHERE ((Code = '" + strOldLinkNumber + "') and (data is not null) and (data " + VOpr1.Trim() + " '" + VVal1 + "'))";
+                            strString = "FROM  "+BusinessLayer.str_Database+".dbo.MR_Segmentation WHERE ((Code = '" + strOldLinkNumber + "') and (data is not null) and (data " + VOpr1.Trim() + " @Val1))";
                         }
                         else if (VOpr1.Trim() != "" && VOpr2.Trim() != "")
                         {
-                            strString = "FROM  "+BusinessLayer.str_Database+".dbo.MR_Segmentation WHERE ((Code = '" + strOldLinkNumber + "') and (data is not null) and (data " + VOpr1.Trim() + " '" + VVal1 + "') and  (data " + VOpr2.Trim() + " '" + VVal2 + "'))";
+                            strString = "FROM  "+BusinessLayer.str_Database+".dbo.MR_Segmentation WHERE ((Code = '" + strOldLinkNumber + "') and (data is not null) and (data " + VOpr1.Trim() + " @Val1) and  (data " + VOpr2.Trim() + " @Val2))";
                         }
                     }
                     else
@@ -492,7 +492,7 @@ namespace ElleDex
                     }
 
                     strQry = "SELECT DISTINCT COUNT(*) " + strString;
-                    intTotalCount = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strQry));
+                    intTotalCount = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, strQry, new SqlParameter("@Val1", VVal1), new SqlParameter("@Val2", VVal2)));
                     dg_Exclude[(int)DexGridViewColumns.dgVEXQDesign_RecCount, _Q1].Value = BusinessLayer.ConvertToComma(intTotalCount);
                 }
                 else if (dg_Exclude.Rows[_Q1].Cells[(int)DexGridViewColumns.dgVEXQDesign_Type].Value.ToString().Trim().ToUpper() == "VCC")

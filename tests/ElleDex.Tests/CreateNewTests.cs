@@ -71,7 +71,7 @@ namespace ElleDex.Tests
             typeof(DataGridView).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] { new KeyEventArgs(Keys.Delete) });
         }
 
-        private static void AddValue(frm_CreateNew form, string code, string opr, string value, string side)
+        internal static void AddValue(frm_CreateNew form, string code, string opr, string value, string side)
         {
             Tick(form, code, opr, value);
             Assert.Empty(Forms.ClickAnswering(form, "btn_SgmtValCount_Click"));
@@ -403,6 +403,20 @@ namespace ElleDex.Tests
             Assert.Equal(new List<string> { "1|PUR_01_I|100|PUR|15|", "2|MID|50|SEGMENTBYCATEGORY|25|C1" }, Rows(include, 0, 3, 8, 13, 14, 15));
             Forms.Click(form, "btn_Down_Click");
             Assert.Equal(new List<string> { "1|MID|50|SEGMENTBYCATEGORY|10|C1", "2|PUR_01_I|100|PUR|25|" }, Rows(include, 0, 3, 8, 13, 14, 15));
+        }
+
+        // A value row's range counted again (SegmentValCount, which no job calls yet): the value goes
+        // as a parameter and is compared as the code's data type.
+        [Fact]
+        public void A_value_rows_range_is_counted_for_each_data_type()
+        {
+            frm_CreateNew form = Open();
+            Func<string, string, string, string, object> count = (code, type, from, to) =>
+                typeof(frm_CreateNew).GetMethod("SegmentValCount", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { code, type, from, to });
+            Assert.Equal(15.0, count("PUR", "int", ">5", ""));
+            Assert.Equal(29.0, count("SPD", "money", ">50", ""));
+            Assert.Equal(6.0, count("LPD", "datetime", ">='2023-02-01'", "<'2023-04-01'"));
+            Assert.Equal(10.0, count("PREF", "varchar", "=Email", ""));
         }
 
         // A percentage outside 0 to 100 typed into column 8 is told and the cell keeps its value. (Mono's

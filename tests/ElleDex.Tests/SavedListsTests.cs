@@ -45,8 +45,8 @@ namespace ElleDex.Tests
             form.Close();
         }
 
-        // Saves the GARD selection with Town as Public_<name>, or as <user>_<name> when not public.
-        internal static void Save(string name, bool pub = true)
+        // Saves the GARD selection (with any more criteria given) with Town as Public_<name>, or as <user>_<name> when not public.
+        internal static void Save(string name, bool pub = true, Action<frm_CreateNew> more = null)
         {
             frm_CreateNew form = Open(false);
             try
@@ -54,6 +54,7 @@ namespace ElleDex.Tests
                 TreeView tree = Forms.Get<TreeView>(form, "tvw_SgmtCategory");
                 tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Text == "INTERESTS").Nodes.Cast<TreeNode>().First(n => (string)n.Tag == "GARD");
                 Forms.Click(form, "dg_Include_DragEnter", new DragEventArgs(null, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+                if (more != null) more(form);
                 Assert.Empty(Forms.ClickAnswering(form, "btn_CumCount_Click"));
                 Forms.Click(form, "btn_Next_Click");
                 tree = Forms.Get<TreeView>(form, "tvw_ADetails");
@@ -192,6 +193,19 @@ namespace ElleDex.Tests
                 Gone("zAD_Public_Copy");
                 Saved("zAD_Public_Renamed", 10);
                 Assert.Contains("Public_Renamed", Lists(form));
+            });
+        }
+
+        // A text value with an apostrophe is counted again on a refresh.
+        [Fact]
+        public void Create_new_refresh_counts_an_excluded_text_value_with_an_apostrophe()
+        {
+            Save("Apostrophe", true, form => CreateNewTests.AddValue(form, "PREF", "=", "Don't mail", "Exclude"));
+            InCreateNew("Apostrophe", form =>
+            {
+                Assert.Empty(Forms.ClickAnswering(form, "btn_RefreshData_Click"));
+                Assert.Equal(10, Rows(form, "dgv_OpenExist"));
+                Assert.Equal("PREF_01_E|0", Convert.ToString(Forms.Get<DataGridView>(form, "dg_Exclude")[1, 0].Value) + "|" + Convert.ToString(Forms.Get<DataGridView>(form, "dg_Exclude")[3, 0].Value));
             });
         }
 
