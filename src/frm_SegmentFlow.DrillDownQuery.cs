@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Data.SqlClient;
+using System.Globalization;
 
 namespace ElleDex
 {
@@ -59,7 +60,7 @@ namespace ElleDex
                                 }
                                 else
                                 {
-                                    str_DDOld1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " " + dg_DrillDown[count_DrillDown, 2].ToString().Trim());
+                                    str_DDOld1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " " + Format_DDValue(dg_DrillDown[count_DrillDown, 2].ToString().Trim()));
                                 }
                                 if (dg_DrillDown[count_DrillDown, 4].ToString().Trim().ToUpper() == "NULL")
                                 {
@@ -75,7 +76,7 @@ namespace ElleDex
                                 }
                                 else
                                 {
-                                    str_DDNew1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 3].ToString().Trim() + " " + dg_DrillDown[count_DrillDown, 4].ToString().Trim());
+                                    str_DDNew1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 3].ToString().Trim() + " " + Format_DDValue(dg_DrillDown[count_DrillDown, 4].ToString().Trim()));
                                 }
                                 str_Where += " " + str_DDOld1 + " and " + str_DDNew1 + " and ";
                             }
@@ -83,9 +84,9 @@ namespace ElleDex
                             {
                                 str_Where += " " +
                                 str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " " +
-                                dg_DrillDown[count_DrillDown, 2].ToString().Trim() + " and " +
+                                Format_DDValue(dg_DrillDown[count_DrillDown, 2].ToString().Trim()) + " and " +
                                 str_LeftPart + " " + dg_DrillDown[count_DrillDown, 3].ToString().Trim() + " " +
-                                dg_DrillDown[count_DrillDown, 4].ToString().Trim() + " and ";
+                                Format_DDValue(dg_DrillDown[count_DrillDown, 4].ToString().Trim()) + " and ";
                             }
                         }
                         else
@@ -109,7 +110,7 @@ namespace ElleDex
                                     }
                                     else
                                     {
-                                        str_DDOld1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " '" + dg_DrillDown[count_DrillDown, 2].ToString().Trim() + "'");
+                                        str_DDOld1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " '" + dg_DrillDown[count_DrillDown, 2].ToString().Trim().Replace("'", "''") + "'");
                                     }
                                     if (dg_DrillDown[count_DrillDown, 4].ToString().Trim().ToUpper() == "NULL")
                                     {
@@ -125,7 +126,7 @@ namespace ElleDex
                                     }
                                     else
                                     {
-                                        str_DDNew1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 3].ToString().Trim() + " '" + dg_DrillDown[count_DrillDown, 4].ToString().Trim() + "'");
+                                        str_DDNew1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 3].ToString().Trim() + " '" + dg_DrillDown[count_DrillDown, 4].ToString().Trim().Replace("'", "''") + "'");
                                     }
                                     str_Where += " " + str_DDOld1 + " and " + str_DDNew1 + " and ";
                                 }
@@ -133,18 +134,18 @@ namespace ElleDex
                                 {
                                     str_Where += " " +
                                         str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " '" +
-                                        dg_DrillDown[count_DrillDown, 2].ToString().Trim() + "' and " +
+                                        dg_DrillDown[count_DrillDown, 2].ToString().Trim().Replace("'", "''") + "' and " +
                                         str_LeftPart + " " + dg_DrillDown[count_DrillDown, 3].ToString().Trim() + " '" +
-                                        dg_DrillDown[count_DrillDown, 4].ToString().Trim() + "' and ";
+                                        dg_DrillDown[count_DrillDown, 4].ToString().Trim().Replace("'", "''") + "' and ";
                                 }
                             }
                             else
                             {
                                 str_Where += " " +
                                 str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " '" +
-                                dg_DrillDown[count_DrillDown, 2].ToString().Trim() + "' and " +
+                                dg_DrillDown[count_DrillDown, 2].ToString().Trim().Replace("'", "''") + "' and " +
                                 str_LeftPart + " " + dg_DrillDown[count_DrillDown, 3].ToString().Trim() + " '" +
-                                dg_DrillDown[count_DrillDown, 4].ToString().Trim() + "' and ";
+                                dg_DrillDown[count_DrillDown, 4].ToString().Trim().Replace("'", "''") + "' and ";
                             }
                         }
                         else
@@ -168,7 +169,7 @@ namespace ElleDex
                                     }
                                     else
                                     {
-                                        str_DDOld1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " '" + dg_DrillDown[count_DrillDown, 2].ToString().Trim() + "'");
+                                        str_DDOld1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " '" + dg_DrillDown[count_DrillDown, 2].ToString().Trim().Replace("'", "''") + "'");
                                     }
                                     if (dg_DrillDown[count_DrillDown, 4].ToString().Trim().ToUpper() == "NULL")
                                     {
@@ -184,7 +185,7 @@ namespace ElleDex
                                     }
                                     else
                                     {
-                                        str_DDNew1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 3].ToString().Trim() + " '" + dg_DrillDown[count_DrillDown, 4].ToString().Trim() + "'");
+                                        str_DDNew1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 3].ToString().Trim() + " '" + dg_DrillDown[count_DrillDown, 4].ToString().Trim().Replace("'", "''") + "'");
                                     }
                                     str_Where += " " + str_DDOld1 + " and " + str_DDNew1 + " and ";
                                 }
@@ -192,18 +193,18 @@ namespace ElleDex
                                 {
                                     str_Where += " " +
                                         str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " '" +
-                                        dg_DrillDown[count_DrillDown, 2].ToString().Trim() + "' and " +
+                                        dg_DrillDown[count_DrillDown, 2].ToString().Trim().Replace("'", "''") + "' and " +
                                         str_LeftPart + " " + dg_DrillDown[count_DrillDown, 3].ToString().Trim() + " '" +
-                                        dg_DrillDown[count_DrillDown, 4].ToString().Trim() + "' and ";
+                                        dg_DrillDown[count_DrillDown, 4].ToString().Trim().Replace("'", "''") + "' and ";
                                 }
                             }
                             else
                             {
                                 str_Where += " " +
                                 str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " '" +
-                                dg_DrillDown[count_DrillDown, 2].ToString().Trim() + "' and " +
+                                dg_DrillDown[count_DrillDown, 2].ToString().Trim().Replace("'", "''") + "' and " +
                                 str_LeftPart + " " + dg_DrillDown[count_DrillDown, 3].ToString().Trim() + " '" +
-                                dg_DrillDown[count_DrillDown, 4].ToString().Trim() + "' and ";
+                                dg_DrillDown[count_DrillDown, 4].ToString().Trim().Replace("'", "''") + "' and ";
                             }
                         }
                         else
@@ -224,9 +225,9 @@ namespace ElleDex
                                 str_Value2 = "0";
                             str_Where += " " +
                             str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " " +
-                            str_Value1 + " and " +
+                            Format_DDValue(str_Value1) + " and " +
                             str_LeftPart + " " + dg_DrillDown[count_DrillDown, 3].ToString().Trim() + " " +
-                            str_Value2 + " and ";
+                            Format_DDValue(str_Value2) + " and ";
                         }
                     }
                     else
@@ -250,7 +251,7 @@ namespace ElleDex
                                 }
                                 else
                                 {
-                                    str_DDOld1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " " + dg_DrillDown[count_DrillDown, 2].ToString().Trim());
+                                    str_DDOld1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " " + Format_DDValue(dg_DrillDown[count_DrillDown, 2].ToString().Trim()));
                                 }
                                 str_Where += " " + str_DDOld1 + " and ";
                             }
@@ -259,7 +260,7 @@ namespace ElleDex
                                 str_Where += " " +
                                 str_LeftPart + " " +
                                 dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " " +
-                                dg_DrillDown[count_DrillDown, 2].ToString().Trim() + " and ";
+                                Format_DDValue(dg_DrillDown[count_DrillDown, 2].ToString().Trim()) + " and ";
                             }
                         }
                         else
@@ -281,7 +282,7 @@ namespace ElleDex
                                 }
                                 else
                                 {
-                                    str_DDOld1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " '" + dg_DrillDown[count_DrillDown, 2].ToString().Trim() + "'");
+                                    str_DDOld1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " '" + dg_DrillDown[count_DrillDown, 2].ToString().Trim().Replace("'", "''") + "'");
                                 }
                                 str_Where += " " + str_DDOld1 + " and ";
                             }
@@ -289,7 +290,7 @@ namespace ElleDex
                             {
                                 str_Where += " " + str_LeftPart +
                                     " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " '" +
-                                    dg_DrillDown[count_DrillDown, 2].ToString().Trim() + "' and ";
+                                    dg_DrillDown[count_DrillDown, 2].ToString().Trim().Replace("'", "''") + "' and ";
                             }
                         }
                         else
@@ -311,7 +312,7 @@ namespace ElleDex
                                 }
                                 else
                                 {
-                                    str_DDOld1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " '" + dg_DrillDown[count_DrillDown, 2].ToString().Trim() + "'");
+                                    str_DDOld1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " '" + dg_DrillDown[count_DrillDown, 2].ToString().Trim().Replace("'", "''") + "'");
                                 }
                                 str_Where += " " + str_DDOld1 + " and ";
                             }
@@ -319,7 +320,7 @@ namespace ElleDex
                             {
                                 str_Where += " " +
                                     str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " '" +
-                                    dg_DrillDown[count_DrillDown, 2].ToString().Trim() + "' and ";
+                                    dg_DrillDown[count_DrillDown, 2].ToString().Trim().Replace("'", "''") + "' and ";
                             }
                         }
                         else
@@ -334,7 +335,7 @@ namespace ElleDex
                             str_Where += " " +
                             str_LeftPart + " " +
                             dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " " +
-                            str_Value1 +
+                            Format_DDValue(str_Value1) +
                             " AND ";
                         }
                     }
@@ -371,6 +372,17 @@ namespace ElleDex
                     str_Where;
             }
             return str_DDQueryPart;
+        }
+        /// <summary>
+        /// A number or bit value is written bare; any other value is written as a quoted text
+        /// literal with its quotes doubled, which the server then compares (or refuses to convert).
+        /// </summary>
+        private static string Format_DDValue(string str_Value)
+        {
+            decimal dec_Value;
+            if (decimal.TryParse(str_Value, NumberStyles.Float, CultureInfo.InvariantCulture, out dec_Value))
+                return str_Value;
+            return "'" + str_Value.Replace("'", "''") + "'";
         }
         private void CreateDataTable()
         {

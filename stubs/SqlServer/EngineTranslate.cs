@@ -823,7 +823,8 @@ namespace SqlServerStandIn
         {
             if (ta.IsDate && !tb.IsDate && !tb.Unknown) b = "tsql_todate(" + b + ", NULL)";
             else if (tb.IsDate && !ta.IsDate && !ta.Unknown) a = "tsql_todate(" + a + ", NULL)";
-            else if (ta.IsNum && tb.IsStr) b = "tsql_num(" + b + ")";
+            // A text literal compared with a number is converted to it, and refused when it is none, as on SQL Server.
+            else if (ta.IsNum && tb.IsStr) b = (b.StartsWith("'") ? (ta.IsInt ? "tsql_toint(" : "tsql_tonum(") : "tsql_num(") + b + ")";
             else if (tb.IsNum && ta.IsStr) a = "tsql_num(" + a + ")";
         }
     }

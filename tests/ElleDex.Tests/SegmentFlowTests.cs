@@ -258,6 +258,28 @@ namespace ElleDex.Tests
             Assert.Equal("7", Get<TextBox>("txt_GetCount").Text);
         }
 
+        // Each data type's filter counts, and a text value with a quote is counted as typed, here and in Get Count.
+        [Fact]
+        public void Drilldown_filters_count_for_every_data_type_and_a_quote_in_a_value()
+        {
+            Open("rad_Main_DSM");
+            string[][] filters = {
+                new[] { "TotalOrders", ">", "3", "<", "10" }, new[] { "TotalSpend", ">", "100", "<>", "NULL" }, new[] { "LoyaltyTier", "<>", "Gold", "<>", "Silver" },
+                new[] { "LoyaltyTier", "LIKE", "G%", "", "" }, new[] { "OptInEmail", "=", "TRUE", "", "" }, new[] { "MemberSince", ">", "2016-01-01", "<", "2020-01-01" },
+                new[] { "Gender", "<>", "X's", "", "" } };
+            List<string> counts = new List<string>();
+            foreach (string[] f in filters)
+            {
+                Get<System.Data.DataTable>("Dt_DrillDown").Rows.Clear();
+                AddDrill(f[0], f[1], f[2], f[3], f[4]);
+                counts.Add(string.Join(" ", Forms.ClickAnswering(form, "btn_DDCount_Click")) + Get<TextBox>("txt_DDCount").Text);
+            }
+            Assert.Equal(new[] { "16", "24", "10", "10", "23", "15", "30" }, counts);
+            Forms.Click(form, "btn_DDInclude_Click");
+            Assert.Empty(Forms.ClickAnswering(form, "btn_Count_Click"));
+            Assert.Equal("30", Get<TextBox>("txt_GetCount").Text);
+        }
+
         // Two tables, the first one's name starting with the other's; a field dragged out of and back into the grid is one row.
         [Fact]
         public void A_drilldown_over_two_tables_counts_both_and_criteria_the_server_refuses_are_told()
