@@ -83,13 +83,6 @@ namespace ElleDex
 				}	
 
 				str_Count = this.txt_GetCount.Text.Replace(",","").Trim();
-				// In edit mode the old rows are removed outside any transaction, before the
-				// duplicate-code check and the inserts; if a later step fails, the segment stays
-				// deleted.
-				SqlHelper.ExecuteNonQuery(DatabaseLayer.con,System.Data.CommandType.Text,"Delete from " +BusinessLayer.str_Database +".dbo.SegmentationMaster where SegmentCode=@Code",new SqlParameter("@Code",this.txt_Code.Text.Trim()));
-				SqlHelper.ExecuteNonQuery(DatabaseLayer.con,System.Data.CommandType.Text,"Delete from " +BusinessLayer.str_Database +".dbo.Tbl_CodeCriteria where Code=@Code",new SqlParameter("@Code",this.txt_Code.Text.Trim()));
-				SqlHelper.ExecuteNonQuery(DatabaseLayer.con,System.Data.CommandType.Text,"Delete from " +BusinessLayer.str_Database +".dbo.Tbl_Selections where Code=@Code",new SqlParameter("@Code",this.txt_Code.Text.Trim()));		
-				SqlHelper.ExecuteNonQuery(DatabaseLayer.con,System.Data.CommandType.Text,"Delete from " +BusinessLayer.str_Database +".dbo.Segment_Config where Code=@Code",new SqlParameter("@Code",this.txt_Code.Text.Trim()));
 			}
 			else
 			{
@@ -103,10 +96,10 @@ namespace ElleDex
 				
 			// Counts are shown with thousands separators, e.g. "12,345" is stored as "12345".
 			str_Count = this.txt_GetCount.Text.Replace(",","").Trim();
-			// In edit mode the master row was just deleted, so this check only stops a new code
-			// that matches an existing segment.
+			// In edit mode the master row is the one being replaced, so this check only stops a new
+			// code that matches an existing segment.
 			SqlDataReader dr=SqlHelper.ExecuteReader(DatabaseLayer.con,System.Data.CommandType.Text,"Select * from " +BusinessLayer.str_Database +".dbo.SegmentationMaster where SegmentCode=@Code",new SqlParameter("@Code",this.txt_Code.Text.Trim()));	
-			if(dr.HasRows)
+			if(dr.HasRows && !this.rad_Edit.Checked)
 			{
 				System.Windows.Forms.MessageBox.Show("This Code name already exist","Message",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				dr.Close();this.UseCursor(false);return;
@@ -121,6 +114,15 @@ namespace ElleDex
 			SqlTransaction tran=DatabaseLayer.con.BeginTransaction();
 			try
 			{
+				// In edit mode the old rows are removed in the same transaction as the inserts, so
+				// a failed save keeps the segment.
+				if(this.rad_Edit.Checked)
+				{
+					SqlHelper.ExecuteNonQuery(tran,System.Data.CommandType.Text,"Delete from " +BusinessLayer.str_Database +".dbo.SegmentationMaster where SegmentCode=@Code",new SqlParameter("@Code",this.txt_Code.Text.Trim()));
+					SqlHelper.ExecuteNonQuery(tran,System.Data.CommandType.Text,"Delete from " +BusinessLayer.str_Database +".dbo.Tbl_CodeCriteria where Code=@Code",new SqlParameter("@Code",this.txt_Code.Text.Trim()));
+					SqlHelper.ExecuteNonQuery(tran,System.Data.CommandType.Text,"Delete from " +BusinessLayer.str_Database +".dbo.Tbl_Selections where Code=@Code",new SqlParameter("@Code",this.txt_Code.Text.Trim()));		
+					SqlHelper.ExecuteNonQuery(tran,System.Data.CommandType.Text,"Delete from " +BusinessLayer.str_Database +".dbo.Segment_Config where Code=@Code",new SqlParameter("@Code",this.txt_Code.Text.Trim()));
+				}
 				SqlHelper.ExecuteNonQuery(tran,System.Data.CommandType.Text,"Delete from " +BusinessLayer.str_Database +".dbo.MR_Segmentation where Code=@Code",new SqlParameter("@Code",this.txt_Code.Text.Trim()));
 				SqlHelper.ExecuteNonQuery(tran,System.Data.CommandType.Text,str_SQL,
 					new SqlParameter("@Category",this.txt_Category.Text.Trim()),

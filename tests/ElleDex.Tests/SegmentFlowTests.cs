@@ -383,6 +383,33 @@ namespace ElleDex.Tests
             Assert.Equal(6, Get<TreeView>("tvw_SgmtValue").Nodes.Count);
         }
 
+        // An edit whose records cannot be stored (its criterion selects no AR_URN column) keeps the segment.
+        [Fact]
+        public void An_edit_that_cannot_be_saved_keeps_the_segment()
+        {
+            SaveSegment("KEEPME");
+            DataGridView include = Get<DataGridView>("dgv_Include");
+            foreach (string source in new[] { "rad_SegmentationByValue" })
+            {
+                include.Rows.Clear();
+                Get<DataGridView>("dgv_Exclude").Rows.Clear();
+                Get<RadioButton>("rad_Edit").Checked = true;
+                Forms.Click(form, "rad_Edit_Click");
+                TreeNode node = Node("tvw_SgmtCategory", "KEEPME");
+                node.TreeView.SelectedNode = node;
+                Forms.Click(form, "dgv_Include_DragEnter", Drag(node));
+                Get<RadioButton>(source).Checked = true;
+                include.Rows.Clear();
+                Get<DataGridView>("dgv_Exclude").Rows.Clear();
+                include.Rows.Add(new object[] { "", "", "Select AR_URN as URN from MR_Segmentation where Code = 'BOOK'", "6" });
+                Assert.Empty(Forms.ClickAnswering(form, "btn_Count_Click"));
+                Assert.Single(Forms.ClickAnswering(form, "btn_Save_Click"));
+                foreach (string table in new[] { "SegmentationMaster WHERE SegmentCode", "Tbl_CodeCriteria WHERE Code", "Segment_Config WHERE Code", "MR_Segmentation WHERE Code" })
+                    Assert.Equal(table.StartsWith("MR") ? 11 : 1, flow.Scalar("SELECT COUNT(*) FROM " + table + " = 'KEEPME'"));
+                Assert.Equal(2, flow.Scalar("SELECT COUNT(*) FROM Tbl_Selections WHERE Code = 'KEEPME'"));
+            }
+        }
+
         [Fact]
         public void A_typed_criterion_runs_once_and_shows_its_row_count()
         {
