@@ -46,15 +46,6 @@ namespace ElleDex
           return;
         }
         URN = txt_GetCount.Text.Trim().Replace(",", "");
-        SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.SegmentationMaster where SegmentCode=@Code",
-          new SqlParameter("@Code", txt_Code.Text.Trim()));
-        SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.Tbl_CodeCriteria where Code=@Code",
-          new SqlParameter("@Code", txt_Code.Text.Trim()));
-        SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.Tbl_Selections where Code=@Code",
-          new SqlParameter("@Code", txt_Code.Text.Trim()));
-
-        SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.Segment_Config where Code=@Code",
-          new SqlParameter("@Code", txt_Code.Text.Trim()));
       }
       else
       {
@@ -68,7 +59,7 @@ namespace ElleDex
       URN = txt_GetCount.Text.Trim().Replace(",", "");
       Reader = SqlHelper.ExecuteReader(DatabaseLayer.con, CommandType.Text, "Select * from " + BusinessLayer.str_Database + ".dbo.SegmentationMaster where SegmentCode=@Code",
         new SqlParameter("@Code", txt_Code.Text.Trim()));
-      if (Reader.HasRows == true)
+      if (Reader.HasRows == true && rad_Edit.Checked == false)
       {
         MessageBox.Show("This Code name already exist", "Message", MessageBoxButtons.OK, MessageBoxIcon.Information);
         Reader.Close();
@@ -85,6 +76,19 @@ namespace ElleDex
       objTran = DatabaseLayer.con.BeginTransaction();
       try
       {
+        // Edit mode removes the old rows in this transaction, so a failed save keeps the segment
+        if (rad_Edit.Checked == true)
+        {
+          SqlHelper.ExecuteNonQuery(objTran, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.SegmentationMaster where SegmentCode=@Code",
+            new SqlParameter("@Code", txt_Code.Text.Trim()));
+          SqlHelper.ExecuteNonQuery(objTran, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.Tbl_CodeCriteria where Code=@Code",
+            new SqlParameter("@Code", txt_Code.Text.Trim()));
+          SqlHelper.ExecuteNonQuery(objTran, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.Tbl_Selections where Code=@Code",
+            new SqlParameter("@Code", txt_Code.Text.Trim()));
+
+          SqlHelper.ExecuteNonQuery(objTran, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.Segment_Config where Code=@Code",
+            new SqlParameter("@Code", txt_Code.Text.Trim()));
+        }
         SqlHelper.ExecuteNonQuery(objTran, CommandType.Text, "Delete from " + BusinessLayer.str_Database + ".dbo.MR_Segmentation where Code=@Code",
           new SqlParameter("@Code", txt_Code.Text.Trim()));
         SqlHelper.ExecuteNonQuery(objTran, CommandType.Text, strSql,

@@ -383,13 +383,13 @@ namespace ElleDex.Tests
             Assert.Equal(6, Get<TreeView>("tvw_SgmtValue").Nodes.Count);
         }
 
-        // An edit whose records cannot be stored (its criterion selects no AR_URN column) keeps the segment.
+        // An edit whose records cannot be stored (its criterion selects no AR_URN column) keeps the segment, by value and by category.
         [Fact]
         public void An_edit_that_cannot_be_saved_keeps_the_segment()
         {
             SaveSegment("KEEPME");
             DataGridView include = Get<DataGridView>("dgv_Include");
-            foreach (string source in new[] { "rad_SegmentationByValue" })
+            foreach (string source in new[] { "rad_SegmentationByValue", "rad_SegmentationbyCategory" })
             {
                 include.Rows.Clear();
                 Get<DataGridView>("dgv_Exclude").Rows.Clear();
