@@ -259,8 +259,11 @@ namespace ElleDex
                 }
 
             }
-            catch (Exception)
-            { }
+            catch (Exception err)
+            {
+                MessageBox.Show(err.Message, "Error");
+                return;
+            }
             this.Text = "Activity/Campaign Tracker";
             TaskMode = "";
  
@@ -653,7 +656,7 @@ namespace ElleDex
             }
             
             // This value only lasts if no Tbl_Task row matches the node text; in that case the
-            // save handler's Convert.ToInt64(TaskMode) throws and the outer catch swallows it.
+            // save handler fails and its outer catch shows the error.
             TaskMode = "EDIT";
                 
             DataSet ds = SqlHelper.ExecuteDataset(DatabaseLayer.con, CommandType.Text, "select * from Tbl_Task where TaskName =@TaskName", new SqlParameter("@TaskName", tvw_Activity.SelectedNode.Text));

@@ -514,5 +514,18 @@ namespace ElleDex.Tests
             Assert.Equal(0, flow.Scalar("SELECT COUNT(*) FROM Tbl_Task WHERE TaskName = 'Draft'"));
             Assert.Empty(Select("Harvest", "Plan").Nodes);
         }
+
+        // A task stored with a leading space is not found again by its tree node, so its edit fails: the failure is told.
+        [Fact]
+        public void A_task_save_that_fails_is_told()
+        {
+            SaveActivity("Frost", "2026-12-01", "2026-12-20");
+            Tracker("2026-12-01", 0);
+            Select("Frost");
+            Assert.Equal(new[] { "Task saved successfully" }, SaveTask("menuItem1_Click", " Thaw", "2026-12-02", "2026-12-05", null));
+            TreeNode thaw = Select("Frost", "Thaw");
+            Forms.Click(form, "tvw_Activity_NodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(thaw, MouseButtons.Left, 2, 0, 0));
+            Assert.Single(SaveTask(null, "Thaw", "2026-12-02", "2026-12-06", null));
+        }
     }
 }
