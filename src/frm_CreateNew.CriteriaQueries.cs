@@ -285,7 +285,7 @@ namespace ElleDex
             return value.Replace("'", "''");
         }
 
-        private static string NumberOrText(string value)
+        internal static string NumberOrText(string value)
         {
             decimal number;
             if (decimal.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out number))

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using System.Globalization;
 
 namespace ElleDex
 {
@@ -60,7 +59,7 @@ namespace ElleDex
                                 }
                                 else
                                 {
-                                    str_DDOld1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " " + Format_DDValue(dg_DrillDown[count_DrillDown, 2].ToString().Trim()));
+                                    str_DDOld1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " " + frm_CreateNew.NumberOrText(dg_DrillDown[count_DrillDown, 2].ToString().Trim()));
                                 }
                                 if (dg_DrillDown[count_DrillDown, 4].ToString().Trim().ToUpper() == "NULL")
                                 {
@@ -76,7 +75,7 @@ namespace ElleDex
                                 }
                                 else
                                 {
-                                    str_DDNew1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 3].ToString().Trim() + " " + Format_DDValue(dg_DrillDown[count_DrillDown, 4].ToString().Trim()));
+                                    str_DDNew1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 3].ToString().Trim() + " " + frm_CreateNew.NumberOrText(dg_DrillDown[count_DrillDown, 4].ToString().Trim()));
                                 }
                                 str_Where += " " + str_DDOld1 + " and " + str_DDNew1 + " and ";
                             }
@@ -84,9 +83,9 @@ namespace ElleDex
                             {
                                 str_Where += " " +
                                 str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " " +
-                                Format_DDValue(dg_DrillDown[count_DrillDown, 2].ToString().Trim()) + " and " +
+                                frm_CreateNew.NumberOrText(dg_DrillDown[count_DrillDown, 2].ToString().Trim()) + " and " +
                                 str_LeftPart + " " + dg_DrillDown[count_DrillDown, 3].ToString().Trim() + " " +
-                                Format_DDValue(dg_DrillDown[count_DrillDown, 4].ToString().Trim()) + " and ";
+                                frm_CreateNew.NumberOrText(dg_DrillDown[count_DrillDown, 4].ToString().Trim()) + " and ";
                             }
                         }
                         else
@@ -225,9 +224,9 @@ namespace ElleDex
                                 str_Value2 = "0";
                             str_Where += " " +
                             str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " " +
-                            Format_DDValue(str_Value1) + " and " +
+                            frm_CreateNew.NumberOrText(str_Value1) + " and " +
                             str_LeftPart + " " + dg_DrillDown[count_DrillDown, 3].ToString().Trim() + " " +
-                            Format_DDValue(str_Value2) + " and ";
+                            frm_CreateNew.NumberOrText(str_Value2) + " and ";
                         }
                     }
                     else
@@ -251,7 +250,7 @@ namespace ElleDex
                                 }
                                 else
                                 {
-                                    str_DDOld1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " " + Format_DDValue(dg_DrillDown[count_DrillDown, 2].ToString().Trim()));
+                                    str_DDOld1 = (str_LeftPart + " " + dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " " + frm_CreateNew.NumberOrText(dg_DrillDown[count_DrillDown, 2].ToString().Trim()));
                                 }
                                 str_Where += " " + str_DDOld1 + " and ";
                             }
@@ -260,7 +259,7 @@ namespace ElleDex
                                 str_Where += " " +
                                 str_LeftPart + " " +
                                 dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " " +
-                                Format_DDValue(dg_DrillDown[count_DrillDown, 2].ToString().Trim()) + " and ";
+                                frm_CreateNew.NumberOrText(dg_DrillDown[count_DrillDown, 2].ToString().Trim()) + " and ";
                             }
                         }
                         else
@@ -335,7 +334,7 @@ namespace ElleDex
                             str_Where += " " +
                             str_LeftPart + " " +
                             dg_DrillDown[count_DrillDown, 1].ToString().Trim() + " " +
-                            Format_DDValue(str_Value1) +
+                            frm_CreateNew.NumberOrText(str_Value1) +
                             " AND ";
                         }
                     }
@@ -372,17 +371,6 @@ namespace ElleDex
                     str_Where;
             }
             return str_DDQueryPart;
-        }
-        /// <summary>
-        /// A number or bit value is written bare; any other value is written as a quoted text
-        /// literal with its quotes doubled, which the server then compares (or refuses to convert).
-        /// </summary>
-        private static string Format_DDValue(string str_Value)
-        {
-            decimal dec_Value;
-            if (decimal.TryParse(str_Value, NumberStyles.Float, CultureInfo.InvariantCulture, out dec_Value))
-                return str_Value;
-            return "'" + str_Value.Replace("'", "''") + "'";
         }
         private void CreateDataTable()
         {
