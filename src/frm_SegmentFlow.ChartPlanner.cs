@@ -234,10 +234,8 @@ namespace ElleDex
                         {
                             for (int i = 0; i < dg_CPResources.Rows.Count; i++)
                             {
-                                // The blank new-row has a null Value, so ToString throws here; the
-                                // empty catch ends the loop, which is how rows already inserted
-                                // are kept.
-                                if (dg_CPResources.Rows[i].Cells[0].Value.ToString().Trim() != "")
+                                // A row without a name (the blank new-row among them) is skipped.
+                                if (dg_CPResources.Rows[i].Cells[0].Value != null && dg_CPResources.Rows[i].Cells[0].Value.ToString().Trim() != "")
                                 {
                                     t1 = "Insert into Tbl_Resources(ActivityID, ResourceName, Units) Values ('" + nTaskID + "',@ResourceName,@Units  )";
                                     SqlHelper.ExecuteDataset(DatabaseLayer.con, CommandType.Text, t1,
@@ -246,8 +244,11 @@ namespace ElleDex
                                 }
                             }
                         }
-                        catch (Exception)
-                        { }
+                        catch (Exception err)
+                        {
+                            MessageBox.Show(err.Message, "Error");
+                            return;
+                        }
                     }
                     MessageBox.Show("Task saved successfully", "Message");
                     clearAll();

@@ -549,5 +549,18 @@ namespace ElleDex.Tests
             Forms.Click(form, "tvw_Activity_NodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(thaw, MouseButtons.Left, 2, 0, 0));
             Assert.Single(SaveTask(null, "Thaw", "2026-12-02", "2026-12-06", null));
         }
+
+        // A resource row with units but no name is skipped, and the rows after it are kept.
+        [Fact]
+        public void A_resource_row_without_a_name_keeps_the_rows_after_it()
+        {
+            SaveActivity("Thistle", "2026-08-01", "2026-08-20");
+            Tracker("2026-08-01", 0);
+            Select("Thistle");
+            Forms.Click(form, "menuItem1_Click");
+            Get<DataGridView>("dg_CPResources").Rows.Add(null, "3");
+            Assert.Equal(new[] { "Task saved successfully" }, SaveTask(null, "Weed", "2026-08-02", "2026-08-05", "Ben"));
+            Assert.Equal("Ben", flow.Scalar("SELECT R.ResourceName FROM Tbl_Resources R INNER JOIN Tbl_Task T ON T.ID = R.ActivityID WHERE T.TaskName = 'Weed'"));
+        }
     }
 }
