@@ -190,10 +190,9 @@ namespace ElleDex
                         strSQL += " Values (" + nExtractID + "," + nSuperTaskID + ",@TaskName,@Description,@Effort,@Dependencies,@StartDate,@EndDate,@Duration,@Completion, @Priority,@DeadLine,@Notes) ";
                         SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, strSQL, BuildTaskParameters());
 
-                        // Ident_Current returns the last identity issued for Tbl_Task in any
-                        // session, so a concurrent insert elsewhere can make this return another
-                        // task's ID.
-                        nTaskID = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, " Select Ident_Current('Tbl_Task') "));
+                        // @@IDENTITY is the last identity issued on this connection, so another
+                        // user's insert at the same time does not change it.
+                        nTaskID = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, " Select @@IDENTITY "));
 
                     }
                     else
@@ -201,7 +200,7 @@ namespace ElleDex
                         strSQL = "insert into Tbl_Task (TRID, TaskName, Description, Effort, Dependencies, StartDate, EndDate, Duration, Completion, Priority, DeadLine, Notes)";
                         strSQL += " Values (" + nExtractID + ",@TaskName,@Description,@Effort,@Dependencies,@StartDate,@EndDate,@Duration,@Completion, @Priority,@DeadLine,@Notes) ";
                         SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, strSQL, BuildTaskParameters());
-                        nTaskID = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, " Select Ident_Current('Tbl_Task') "));
+                        nTaskID = Convert.ToInt32(SqlHelper.ExecuteScalar(DatabaseLayer.con, CommandType.Text, " Select @@IDENTITY "));
                     }
                 }
                 else
