@@ -755,7 +755,7 @@ namespace ElleDex
             strQ += " WHEN 52 THEN 'smallint' WHEN 56 THEN 'int' WHEN 58 THEN 'smalldatetime' WHEN 59 THEN 'real' WHEN 60 THEN 'money' WHEN 61 THEN 'datetime' ";
             strQ += " WHEN 62 THEN 'float' WHEN 98 THEN 'sql_variant' WHEN 99 THEN 'ntext' WHEN 104 THEN 'bit' WHEN 106 THEN 'decimal' WHEN 108 THEN 'numeric' ";
             strQ += " WHEN 122 THEN 'smallmoney' WHEN 127 THEN 'bigint' WHEN 165 THEN 'varbinary' WHEN 167 THEN 'varchar' WHEN 173 THEN 'binary' WHEN 175 THEN 'char' ";
-            strQ += " WHEN 189 THEN 'timestamp' WHEN 231 THEN 'nvarchar' WHEN 231 THEN 'sysname' WHEN 239 THEN 'nchar' WHEN 241 THEN 'xml' END, [Length] ";
+            strQ += " WHEN 189 THEN 'timestamp' WHEN 231 THEN 'nvarchar' WHEN 231 THEN 'sysname' WHEN 239 THEN 'nchar' WHEN 241 THEN 'xml' END, [prec], [scale] ";
             strQ += " FROM syscolumns WHERE (id =" + int_objId + ")";
 
             SqlDataReader rdr = SqlHelper.ExecuteReader(con, CommandType.Text, strQ);
@@ -774,7 +774,7 @@ namespace ElleDex
                     }
                     else
                     {
-                         str_Col_Len = " (" + (int_length) + "), ";
+                         str_Col_Len = " (" + (int_length) + ((str_Col_Type.ToUpper() == "DECIMAL") || (str_Col_Type.ToUpper() == "NUMERIC") ? ", " + rdr.GetInt32(3) : "") + "), ";
                     }
                     
                 }

@@ -286,7 +286,8 @@ namespace SqlServerStandIn
                             {
                                 var t = cs[i].Type.Unknown ? TT.Of(ColType.NVarChar, 4000) : cs[i].Type;
                                 if (kind == "syscolumns")
-                                    rows.Add(new object[] { cs[i].Name, IdOf(dbName, o.Name), (long)t.XType(), (long)t.XType(), (long)t.ByteLength(), (long)(i + 1), (long)(i + 1), (long)t.P, (long)t.S, 1L });
+                                    // prec: a character type's declared length (-1 for max), as SQL Server gives it.
+                                    rows.Add(new object[] { cs[i].Name, IdOf(dbName, o.Name), (long)t.XType(), (long)t.XType(), (long)t.ByteLength(), (long)(i + 1), (long)(i + 1), (long)(t.IsStr ? t.Len : t.P), (long)t.S, 1L });
                                 else
                                     rows.Add(new object[] { cs[i].Name, IdOf(dbName, o.Name), (long)(i + 1), (long)t.XType(), (long)t.XType(), (long)t.ByteLength(), (long)t.P, (long)t.S, 1L, t.Identity ? 1L : 0L });
                             }

@@ -224,6 +224,13 @@ namespace ElleDex.Tests
         }
 
         [Fact]
+        public void The_import_table_is_defined_with_the_declared_nvarchar_length_and_decimal_precision_and_scale()
+        {
+            installed.Sql.Scalar("ElleDex_Trial", "CREATE TABLE Widths (Name nvarchar(20) NULL, Spend decimal(10,2) NULL)");
+            Assert.Equal("[Name] nvarchar (20), [Spend] decimal (10, 2)", new frm_ImportCompare().bl_GetTableColumns(BusinessLayer.str_Server, BusinessLayer.str_Database, "dbo.Widths"));
+        }
+
+        [Fact]
         public void A_row_cleared_with_Clear_Entries_and_mapped_again_matches_on_its_whole_value()
         {
             Assert.Equal(new[] { "Matched Records from Import Table: 4 Rows", "Unmatched Records from Import Table: 2 Rows" }, MapEmail(CreateNew(), true));
