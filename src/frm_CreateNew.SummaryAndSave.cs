@@ -40,7 +40,7 @@ namespace ElleDex
             str_Get_Tab_Cols += " WHEN 52 THEN 'smallint' WHEN 56 THEN 'int' WHEN 58 THEN 'smalldatetime' WHEN 59 THEN 'real' WHEN 60 THEN 'money' WHEN 61 THEN 'datetime' ";
             str_Get_Tab_Cols += " WHEN 62 THEN 'float' WHEN 98 THEN 'sql_variant' WHEN 99 THEN 'ntext' WHEN 104 THEN 'bit' WHEN 106 THEN 'decimal' WHEN 108 THEN 'numeric' ";
             str_Get_Tab_Cols += " WHEN 122 THEN 'smallmoney' WHEN 127 THEN 'bigint' WHEN 165 THEN 'varbinary' WHEN 167 THEN 'varchar' WHEN 173 THEN 'binary' WHEN 175 THEN 'char' ";
-            str_Get_Tab_Cols += " WHEN 189 THEN 'timestamp' WHEN 231 THEN 'nvarchar' WHEN 231 THEN 'sysname' WHEN 239 THEN 'nchar' WHEN 241 THEN 'xml' END, [Length] ";
+            str_Get_Tab_Cols += " WHEN 189 THEN 'timestamp' WHEN 231 THEN 'nvarchar' WHEN 231 THEN 'sysname' WHEN 239 THEN 'nchar' WHEN 241 THEN 'xml' END, [prec], [scale] ";
 
             str_Get_Tab_Cols = str_Get_Tab_Cols + " FROM syscolumns WHERE (id =" + object_id + ")";
 
@@ -60,7 +60,7 @@ namespace ElleDex
                     if (dR_Reader.GetInt16(2) == -1)
                         str_Length = "(MAX), ";
                     else
-                        str_Length = " (" + dR_Reader.GetInt16(2) + "), ";
+                        str_Length = " (" + dR_Reader.GetInt16(2) + (str_Col_Type.ToUpper() == "DECIMAL" || str_Col_Type.ToUpper() == "NUMERIC" ? ", " + dR_Reader.GetInt32(3) : "") + "), ";
                 }
                 else
                     str_Length = ", ";

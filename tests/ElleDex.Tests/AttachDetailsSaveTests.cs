@@ -234,6 +234,14 @@ namespace ElleDex.Tests
         }
 
         [Fact]
+        public void A_table_is_defined_with_the_declared_nvarchar_length_and_decimal_precision_and_scale()
+        {
+            Scalar("CREATE TABLE Widths (Name nvarchar(20) NULL, Spend decimal(10,2) NULL)");
+            using (frm_CreateNew form = new frm_CreateNew())
+                Assert.Equal("[Name] nvarchar (20), [Spend] decimal (10, 2)", form.bl_GetTableColumns(BusinessLayer.str_Server, BusinessLayer.str_Database, "dbo.Widths"));
+        }
+
+        [Fact]
         public void Save_writes_the_public_list_its_saved_extraction_and_queries_after_refusing_an_empty_name()
         {
             InCreateNew(form =>
