@@ -359,7 +359,7 @@ namespace ElleDex
                 {
                     if (str_QueryWhere != "")
                     {
-                        str_QueryWhere = str_QueryWhere + " + ";
+                        str_QueryWhere = str_QueryWhere + " AND ";
                     }
                     str_QueryWhere = str_QueryWhere + " " + dgv_Selections[6, v].Value.ToString();
                 }

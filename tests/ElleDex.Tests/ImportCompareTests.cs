@@ -202,6 +202,27 @@ namespace ElleDex.Tests
             Assert.Equal(0, Scalar("SELECT COUNT(*) - COUNT(DISTINCT Linenumber) FROM #UnsavedQueries WHERE Section = 'IMP' AND Batch = " + BusinessLayer.b));
         }
 
+        [Fact]
+        public void User_queries_on_two_ticked_rows_must_both_hold()
+        {
+            string[] labels = null;
+            Wizard(CreateNew(), wizard =>
+            {
+                Choose(wizard, SampleCsv(), "rad_Base");
+                Forms.Click(wizard, "btn_Next3_Click");
+                foreach (DataGridViewRow row in Forms.Get<DataGridView>(wizard, "dgv_Selections").Rows.Cast<DataGridViewRow>().Where(r => "Town".Equals(r.Cells[0].Value) || "Email".Equals(r.Cells[0].Value)))
+                {
+                    ((DataGridViewComboBoxCell)row.Cells[1]).DataSource = frm_ImportCompare.str_Cols_I;
+                    row.Cells[1].Value = row.Cells[0].Value;
+                    row.Cells[2].Value = true;
+                    row.Cells[6].Value = "Town".Equals(row.Cells[0].Value) ? "FR.Town <> 'Exeter'" : "FR.Email <> 'mary.roberts@example.com'";
+                }
+                Forms.Click(wizard, "btn_Next4_Click");
+                labels = Counts(wizard);
+            });
+            Assert.Equal(new[] { "Matched Records from Import Table: 2 Rows", "Unmatched Records from Import Table: 4 Rows" }, labels);
+        }
+
         // Maps the file's Email on the base table's Email by its whole value, after Clear Entries on
         // that row if asked, and returns the last page's labels.
         private static string[] MapEmail(frm_CreateNew fcn, bool cleared)
