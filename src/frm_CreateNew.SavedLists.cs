@@ -105,7 +105,7 @@ namespace ElleDex
                 return;
             }
 
-            str_Tab_Name = dd_SavedResults.Text.Trim();
+            str_Tab_Name = dd_SavedResults.Text.Replace('/', '@').Trim();
             string new_Tab_name = txt_Save_Exist.Text.Trim();
 
             if (radioButton3.Checked)

@@ -196,6 +196,20 @@ namespace ElleDex.Tests
             });
         }
 
+        // A list saved with '@' in its name is listed with '/' and still copies.
+        [Fact]
+        public void Create_new_save_as_copies_a_list_whose_name_has_an_at_sign()
+        {
+            Save("At@Home");
+            InCreateNew("At/Home", form =>
+            {
+                Forms.Text(form, "txt_Save_Exist", "AtCopy");
+                Forms.ClickAnswering(form, "btn_SaveAs_Click");
+                Saved("zAD_Public_AtCopy", 10);
+                Assert.Equal(Queries("zAD_Public_At@Home"), Queries("zAD_Public_AtCopy"));
+            });
+        }
+
         // A text value with an apostrophe is counted again on a refresh.
         [Fact]
         public void Create_new_refresh_counts_an_excluded_text_value_with_an_apostrophe()
