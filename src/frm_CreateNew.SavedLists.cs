@@ -202,8 +202,8 @@ namespace ElleDex
 
         }
         /// <summary>
-        /// Drops every temp table visible in tempdb except this user's "#Test_&lt;user&gt;" tables
-        /// and "#UnsavedQueries". It runs whenever a list is opened, copied or started fresh.
+        /// Drops every temp table of this session in tempdb except this user's "#Test_&lt;user&gt;"
+        /// tables and "#UnsavedQueries". It runs whenever a list is opened, copied or started fresh.
         /// </summary>
         public void ClearTempTables_FE()
         {
@@ -270,8 +270,10 @@ namespace ElleDex
                 }
                 if (delete)
                 {
-                    sSQL = "DROP table " + QuoteTableName(Str_Temp_Tabl);
-                    SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, sSQL);
+                    // Other sessions' temp tables are listed too but cannot be reached, so only
+                    // the ones this session can name are dropped.
+                    sSQL = "IF OBJECT_ID(@Name, N'U') IS NOT NULL DROP table " + QuoteTableName(Str_Temp_Tabl);
+                    SqlHelper.ExecuteNonQuery(DatabaseLayer.con, CommandType.Text, sSQL, new SqlParameter("@Name", "tempdb.." + QuoteTableName(Str_Temp_Tabl)));
 
                 }
 
