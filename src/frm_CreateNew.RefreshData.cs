@@ -189,7 +189,11 @@ namespace ElleDex
                                 }
                                 catch (Exception ex)
                                 {
-                                    Console.WriteLine("Error: Failed to retrieve the required data from the Import data source.\n{0}", ex.Message);
+                                    MessageBox.Show("Failed to retrieve the required data from the Import data source.\n" + ex.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    lbl_RefreshingData.Visible = false;
+                                    pgb_Status.Visible = false;
+                                    p1.Visible = false;
+                                    p2.Visible = false;
                                     return;
                                 }
 
