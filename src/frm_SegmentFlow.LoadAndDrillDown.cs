@@ -232,16 +232,17 @@ namespace ElleDex
             chk_SgValFrom.Checked = false;
             chk_SgValTo.Checked = false;
             rad_Add.Checked = true;
-            cmb_Category.Visible = true;
+            cmb_Category.Visible = !rad_Main_LTJ.Checked;
             txt_Category.Visible = false;
             btn_New.Text = "&New";
             btn_New.Enabled = true;
-            grp_SgmtCategory.Visible = true;
+            // Life Time Journey keeps the groups its branch above showed; the other pages start on Category.
+            grp_SgmtCategory.Visible = !rad_Main_LTJ.Checked;
             grp_SgmtValue.Visible = false;
             grp_VCC.Visible = false;
             grp_Drilldown.Visible = false;
-            grp_LTJ.Visible = false;
-            Grp_AddEdit.Visible = true;
+            grp_LTJ.Visible = rad_Main_LTJ.Checked;
+            Grp_AddEdit.Visible = !rad_Main_LTJ.Checked;
         }
         private void rad_SegmentationbyCategory_Click(object sender, System.EventArgs e)
         {

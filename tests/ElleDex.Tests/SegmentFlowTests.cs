@@ -221,6 +221,14 @@ namespace ElleDex.Tests
         }
 
         [Fact]
+        public void Life_time_journey_opens_on_its_own_group_and_code_list()
+        {
+            Assert.Empty(Open("rad_Main_LTJ"));
+            Assert.Equal("Life Time Journey Planning", form.Text);
+            Assert.Equal(new[] { true, false, false, true, false }, new[] { "grp_LTJ", "grp_SgmtCategory", "Grp_AddEdit", "cmb_LscCode", "cmb_Category" }.Select(c => Get<Control>(c).Visible));
+        }
+
+        [Fact]
         public void A_value_code_is_counted_and_added_for_numbers_text_and_dates()
         {
             Open("rad_Main_DSM");
