@@ -829,7 +829,7 @@ namespace ElleDex
                 return;
             }
 
-            strResultsTitle = dd_SavedResults.Text.Trim();
+            strResultsTitle = dd_SavedResults.Text.Replace('/', '@').Trim();
             strResultsSaveAs = txt_Save.Text.Trim();
 
             if (rad_Public.Checked == true)
@@ -949,9 +949,9 @@ namespace ElleDex
             bl_Fill = false;
 
 
-            BusinessLayer.str_Tab_Name = dd_SavedResults.Text.Trim();
+            BusinessLayer.str_Tab_Name = dd_SavedResults.Text.Replace('/', '@').Trim();
 
-            strNotExist = dd_SavedResults.Text.Trim();
+            strNotExist = dd_SavedResults.Text.Replace('/', '@').Trim();
             int v = strNotExist.IndexOf("_");
             v++;
 
@@ -989,8 +989,8 @@ namespace ElleDex
 
                 strSqlExpr = "UPDATE " + BusinessLayer.str_Database + ".dbo.SavedExtractions SET TITLE = 'zAD_" + strNotExist.Replace("'", "''") + "', ";
                 strSqlExpr = strSqlExpr + "DATE_TIME = GetDate(), CurrentUser = '" + BusinessLayer.str_CurrentUser.Replace(" ", "").Replace("'", "''") + "', STATUS = @Status ";
-                strSqlExpr = strSqlExpr + "WHERE TITLE = 'zAD_" + dd_SavedResults.Text.Trim().Replace("'", "''") + "' ";
-                strSqlExpr = strSqlExpr + "USE [" + BusinessLayer.str_Database + "] EXEC sp_rename 'zAD_" + dd_SavedResults.Text.Trim().Replace("'", "''") + "', 'zAD_" + strNotExist.Replace("'", "''") + "'";
+                strSqlExpr = strSqlExpr + "WHERE TITLE = 'zAD_" + dd_SavedResults.Text.Replace('/', '@').Trim().Replace("'", "''") + "' ";
+                strSqlExpr = strSqlExpr + "USE [" + BusinessLayer.str_Database + "] EXEC sp_rename 'zAD_" + dd_SavedResults.Text.Replace('/', '@').Trim().Replace("'", "''") + "', 'zAD_" + strNotExist.Replace("'", "''") + "'";
 
                 Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(DatabaseLayer.con, System.Data.CommandType.Text, strSqlExpr, new SqlParameter("@Status", strStatus));
 

@@ -301,6 +301,31 @@ namespace ElleDex.Tests
             });
         }
 
+        // A stored '@' is shown as '/': save as, rename and overwrite find the list by its stored title.
+        [Fact]
+        public void Open_saved_save_as_rename_and_overwrite_find_a_list_with_an_at_sign()
+        {
+            Save("Os@At");
+            InOpenSaved("Os/At", form =>
+            {
+                Forms.Text(form, "txt_Save", "OsAtCopy");
+                Forms.ClickAnswering(form, "btn_SaveAs_Click");
+                Saved("zAD_Public_OsAtCopy", 10);
+                Pick(form, "Public_Os/At");
+                Forms.Text(form, "txt_Save", "OsAtRenamed");
+                Forms.ClickAnswering(form, "btn_Overwrite_Click");
+                Gone("zAD_Public_Os@At");
+                Saved("zAD_Public_OsAtRenamed", 10);
+            });
+            Save("Os@Refreshed");
+            InOpenSaved("Os/Refreshed", form =>
+            {
+                Forms.ClickAnswering(form, "btn_RefreshData_Click");
+                Assert.Equal(new List<string> { "Old data overwritten successfully with refreshed data" }, Forms.ClickAnswering(form, "btn_Overwrite_Click"));
+                Saved("zAD_Public_Os@Refreshed", 10);
+            });
+        }
+
         [Fact]
         public void Open_saved_delete_removes_the_list_and_the_mailings_recorded_for_it()
         {
