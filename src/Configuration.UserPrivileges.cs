@@ -250,6 +250,8 @@ namespace ElleDex
                     e.SuppressKeyPress = true;
                     return;
                 }
+                // Returns 1 when a ElleDex_Trial database exists on the server, as the save checks.
+                bool bl_UpDex = Convert.ToBoolean(SqlHelper.ExecuteScalar(con, CommandType.Text, "DECLARE @b bit IF db_id('ElleDex_Trial') IS NOT NULL  SET @b = 1 ELSE SET @b = 0 SELECT @b"));
                 for (int int_Count = 0; int_Count < dgv_Users.RowCount; int_Count++)
                 {
                     if (dgv_Users[0, int_Count].Selected == true)
@@ -262,13 +264,16 @@ namespace ElleDex
                             str_Query = "Delete from " + str_DB + ".dbo.AccessRights where UserName ='" + Escape_Sql(dgv_Users[0, int_Count].Value.ToString().Trim()) + "'";
                             SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Query);
 
-                            // The same rows are also removed from the ElleDex_Trial database,
-                            // whatever BusinessLayer.str_Database is.
-                            str_Query = "Delete from ElleDex_Trial.dbo.User_Privileges where UserName='" + Escape_Sql(dgv_Users[0, int_Count].Value.ToString().Trim()) + "'";
-                            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Query);
+                            // The same rows are also removed from the ElleDex_Trial database, when
+                            // there is one, whatever BusinessLayer.str_Database is.
+                            if (bl_UpDex == true)
+                            {
+                                str_Query = "Delete from ElleDex_Trial.dbo.User_Privileges where UserName='" + Escape_Sql(dgv_Users[0, int_Count].Value.ToString().Trim()) + "'";
+                                SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Query);
 
-                            str_Query = "Delete from ElleDex_Trial.dbo.AccessRights where UserName ='" + Escape_Sql(dgv_Users[0, int_Count].Value.ToString().Trim()) + "'";
-                            SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Query);
+                                str_Query = "Delete from ElleDex_Trial.dbo.AccessRights where UserName ='" + Escape_Sql(dgv_Users[0, int_Count].Value.ToString().Trim()) + "'";
+                                SqlHelper.ExecuteNonQuery(con, CommandType.Text, str_Query);
+                            }
                         }
                     }
                 }

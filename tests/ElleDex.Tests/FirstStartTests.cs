@@ -186,4 +186,34 @@ namespace ElleDex.Tests
             return Convert.ToInt32(Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteScalar(DatabaseLayer.con, System.Data.CommandType.Text, sql));
         }
     }
+
+    // The Users tab of a first start that has no sample data, so no ElleDex_Trial database, yet.
+    public class FirstStartWithoutSampleDataTests : IClassFixture<FirstStart>
+    {
+        private readonly FirstStart start;
+
+        public FirstStartWithoutSampleDataTests(FirstStart start)
+        {
+            this.start = start;
+        }
+
+        [Fact]
+        public void A_user_added_on_the_first_start_can_be_deleted_again()
+        {
+            Configuration config = start.CreateDatabase();
+            Forms.Click(config, "cmb_Users_Enter");
+            foreach (string user in new[] { ConfiguredSetup.User, "daemon" })
+            {
+                Forms.Get<ComboBox>(config, "cmb_Users").SelectedItem = user;
+                Forms.Get<CheckBox>(config, "chk_IsAdmin").Checked = user != "daemon";
+                Forms.ClickAnswering(config, "btn_UserSave_Click");
+            }
+            DataGridView grid = Forms.Get<DataGridView>(config, "dgv_Users");
+            grid.ClearSelection();
+            foreach (DataGridViewRow row in grid.Rows)
+                row.Cells[0].Selected = "daemon".Equals(row.Cells[0].Value);
+            Assert.Equal(new List<string> { "Do you want to delete selected records?" }, Forms.ClickAnswering(config, "dgv_Users_KeyDown", new KeyEventArgs(Keys.Delete), DialogResult.Yes));
+            Assert.Equal(0, start.Sql.Scalar(FirstStart.Database, "SELECT COUNT(*) FROM User_Privileges WHERE UserName = 'daemon'"));
+        }
+    }
 }
