@@ -291,7 +291,7 @@ namespace ElleDex
         }
 
         /// <summary>
-        /// Name, type name and length of each column of the table, in column order. The table is
+        /// Name, type name, length (or precision) and scale of each column of the table, in column order. The table is
         /// "OWNER.NAME" as the table lists give it, or a bare name of the database's own tables
         /// (Import_AllRecords, Temp_Import_AllRecords).
         /// </summary>
@@ -305,10 +305,11 @@ namespace ElleDex
                 new SqlParameter("@Table", str_Table)));
 
             string str_Get_Tab_Cols = "SELECT [name], DataType = CASE xtype WHEN 34 THEN 'image' WHEN 35 THEN 'text' WHEN 36 THEN 'uniqueidentifier' WHEN 48 THEN 'tinyint' ";
+            str_Get_Tab_Cols += " WHEN 40 THEN 'date' WHEN 41 THEN 'time' WHEN 42 THEN 'datetime2' WHEN 43 THEN 'datetimeoffset' ";
             str_Get_Tab_Cols += " WHEN 52 THEN 'smallint' WHEN 56 THEN 'int' WHEN 58 THEN 'smalldatetime' WHEN 59 THEN 'real' WHEN 60 THEN 'money' WHEN 61 THEN 'datetime' ";
             str_Get_Tab_Cols += " WHEN 62 THEN 'float' WHEN 98 THEN 'sql_variant' WHEN 99 THEN 'ntext' WHEN 104 THEN 'bit' WHEN 106 THEN 'decimal' WHEN 108 THEN 'numeric' ";
             str_Get_Tab_Cols += " WHEN 122 THEN 'smallmoney' WHEN 127 THEN 'bigint' WHEN 165 THEN 'varbinary' WHEN 167 THEN 'varchar' WHEN 173 THEN 'binary' WHEN 175 THEN 'char' ";
-            str_Get_Tab_Cols += " WHEN 189 THEN 'timestamp' WHEN 231 THEN 'nvarchar' WHEN 231 THEN 'sysname' WHEN 239 THEN 'nchar' WHEN 241 THEN 'xml' END, [Length] ";
+            str_Get_Tab_Cols += " WHEN 189 THEN 'timestamp' WHEN 231 THEN 'nvarchar' WHEN 231 THEN 'sysname' WHEN 239 THEN 'nchar' WHEN 241 THEN 'xml' END, [prec], [scale] ";
             str_Get_Tab_Cols += " FROM syscolumns WHERE (id = @id) ORDER BY colid";
 
             return SqlHelper.ExecuteDataset(conn, CommandType.Text, str_Get_Tab_Cols, new SqlParameter("@id", object_id)).Tables[0];
@@ -359,7 +360,7 @@ namespace ElleDex
                     if (Convert.ToInt32(row[2]) == -1)
                         str_Length = "(MAX), ";
                     else
-                        str_Length = " (" + Convert.ToInt32(row[2]) + "), ";
+                        str_Length = " (" + Convert.ToInt32(row[2]) + (str_Col_Type.ToUpper() == "DECIMAL" || str_Col_Type.ToUpper() == "NUMERIC" ? ", " + Convert.ToInt32(row[3]) : "") + "), ";
                 }
                 else
                     str_Length = ", ";

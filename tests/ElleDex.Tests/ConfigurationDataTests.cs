@@ -180,6 +180,14 @@ namespace ElleDex.Tests
         }
 
         [Fact]
+        public void An_import_table_is_defined_with_the_declared_nvarchar_length_and_decimal_precision_and_scale()
+        {
+            installed.Sql.Scalar(Source, "IF OBJECT_ID('dbo.Widths') IS NULL CREATE TABLE Widths (Name nvarchar(20) NULL, Spend decimal(10,2) NULL)");
+            using (Configuration config = new Configuration())
+                Assert.Equal("[Name] nvarchar (20), [Spend] decimal (10, 2)", config.bl_GetTableColumns(Server, Source, "dbo.Widths"));
+        }
+
+        [Fact]
         public void Old_import_rows_are_carried_over_by_the_mapping_chosen_for_a_new_base_table()
         {
             using (Configuration config = Open())
