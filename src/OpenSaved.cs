@@ -692,8 +692,10 @@ namespace ElleDex
 
                 if (bl_First == true)
                 {
-                    strSqlExpr = "DROP table " + strTabName;
-                    Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(DatabaseLayer.con, System.Data.CommandType.Text, strSqlExpr);
+                    // Other sessions' temp tables are listed too but cannot be reached, so only
+                    // the ones this session can name are dropped.
+                    strSqlExpr = "IF OBJECT_ID(@Name, N'U') IS NOT NULL DROP table " + strTabName;
+                    Microsoft.ApplicationBlocks.Data.SqlHelper.ExecuteNonQuery(DatabaseLayer.con, System.Data.CommandType.Text, strSqlExpr, new SqlParameter("@Name", "tempdb.." + strTabName));
                 }
             }
         }
