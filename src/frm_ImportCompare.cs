@@ -699,7 +699,7 @@ namespace ElleDex
             catch (Exception e)
             {
                 ImpF = true;
-                Console.WriteLine("Error: Failed to retrieve the required data from the DataBase.\n{0}", e.Message);
+                MessageBox.Show("Failed to retrieve the required data from the DataBase.\n" + e.Message, "Message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             

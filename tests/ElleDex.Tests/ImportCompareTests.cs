@@ -97,7 +97,7 @@ namespace ElleDex.Tests
         }
 
         [Fact]
-        public void Next_reads_the_csv_and_a_csv_without_the_key_column_gets_the_message()
+        public void Next_reads_the_csv_and_a_csv_without_the_key_column_or_with_a_wrong_value_gets_a_message()
         {
             frm_CreateNew fcn = CreateNew();
             string tab = "";
@@ -108,6 +108,10 @@ namespace ElleDex.Tests
 
             List<string> texts = Wizard(fcn, wizard => { ReadFile(wizard, Csv("Id,Title", "1001,Mr")); tab = Tab(wizard); });
             Assert.Contains("Foreign Key does not match. Please ensure that the format of the csv file you are trying to import complies with the import mappings your administrator has provided in the ElleDex Configuration module", texts);
+            Assert.Equal("tabPage1", tab);
+
+            texts = Wizard(fcn, wizard => { ReadFile(wizard, Csv(Header, "abc,Mr,James,Davies,14 Church Road,Exeter,EX1 2AB,james.davies@example.com")); tab = Tab(wizard); });
+            Assert.Contains(texts, t => t.StartsWith("Failed to retrieve the required data from the DataBase."));
             Assert.Equal("tabPage1", tab);
         }
 
